@@ -7,7 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using TypesPoint;
 using _OpenGL;
-using _GeometryWelvobex;
+using _GeometryGuaja;
 using _CurvesMat;
 
 

@@ -1,7 +1,7 @@
 using System.Diagnostics;
 
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-internal sealed class LocalizedStrings {
+internal sealed partial class LocalizedStrings {
     private static global::System.Resources.ResourceManager resourceMan;
 
     private static global::System.Globalization.CultureInfo resourceCulture;

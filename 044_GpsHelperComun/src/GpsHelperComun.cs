@@ -1,6 +1,6 @@
 using System;
 using _GnssUtils;
-using _GeometryWelvobex; 
+using _GeometryGuaja; 
 using TypesPoint; 
 
 

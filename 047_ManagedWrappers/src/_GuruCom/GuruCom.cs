@@ -2394,7 +2394,7 @@ namespace _GuruCom
                                         index1 = Setup.DegreesAverageCount;
                                     }
                                     for (int index2 = 0; index2 < index1; index2++)
-                                        AGS.AuxPage3.YawAngleDegree = _GeometryWelvobex.GeometryGua.Angle.AverageGrade360(AGS.AuxPage3.YawAngleDegreeArray, Setup.DegreesAverageCount, AGS.AuxPage3.YawAngleDegree);
+                                        AGS.AuxPage3.YawAngleDegree = _GeometryGuaja.GeometryGua.Angle.AverageGrade360(AGS.AuxPage3.YawAngleDegreeArray, Setup.DegreesAverageCount, AGS.AuxPage3.YawAngleDegree);
 
                                     // Radians come from the averaged yaw, not the raw value.
                                     AGS.AuxPage3.YawAngleRadian = AGS.AuxPage3.YawAngleDegree * 0.01745f;

@@ -1,0 +1,79 @@
+namespace TypesPoint {
+
+	public struct CPointF {
+		public float X;
+		public float Y;
+
+		public CPointF(float x, float y) {
+			X = x;
+			Y = y;
+		}
+	}
+
+	public struct CPointD {
+		public double X;
+		public double Y;
+
+		public CPointD(double x, double y) {
+			X = x;
+			Y = y;
+		}
+	}
+
+	public struct CPointSInt16 {
+		public short X;
+		public short Y;
+	}
+
+	public enum TypeCuves {
+		NoUseCuve,
+		LINE,
+		LINES,
+		Line,
+		Lines,
+		LineAB,
+		Line_Base,
+		LinePatron,
+		CanonicMat,
+		CanonicMusa,
+		CalcTwoPoints,
+		Heading,
+		CVA,
+		Curve,
+		Curves,
+		CurvesMat,
+		Curves_From_P,
+		C4,
+		Circuit,
+		ConstantRadio,
+		Helix,
+		Spirals,
+		LobbySmooth,
+		Waves,
+		Waypoint,
+		Point
+	}
+
+	public enum TypePointCuves {
+		Normal,
+		PointA,
+		PointB,
+		StartLine,
+		EndLine,
+		StartHead,
+		Head,
+		EndHead,
+		ClosePLoop
+	}
+
+	public enum TypeReferToGenerateCurve {
+		None,
+		From_1_a_2,
+		From_1_a_3,
+		FromNearPointToNearTank
+	}
+
+	public static class StringFormat {
+		public const string O1 = "0.0";
+	}
+}
