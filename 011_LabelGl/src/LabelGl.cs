@@ -19,7 +19,7 @@ namespace _LabelGl
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.BackColor = SolidColor.Black;
             this.FontFamily = "Microsoft Sans Serif";
-            this.FontBold = false;
+            this.FontBold = 0;
             this.FontSize = 14f;
             this.ForeColor = SolidColor.White;
             this.Name = "LabelGl";

@@ -59,7 +59,7 @@ namespace _OpenGLControl
 
         public String Text = String.Empty;
 
-        public Align TextAlign = Align.Left | Align.Middle;
+        public Align TextAlign = Align.Left | Align.VCenter;
 
 
         public bool Visible = true;

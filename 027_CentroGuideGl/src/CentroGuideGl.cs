@@ -62,7 +62,7 @@ namespace _CentroGuideGl
 			int i = d / CmForLed;
 			// ModeBar inverts which side is drawn mirrored: in bar mode a false _sign flips,
 			// otherwise a true one does.
-			var flipScale = ModeBar ? _sign ? Flip.None : Flip.Horizontal : _sign ? Flip.Horizontal : Flip.None;
+			var flipScale = ModeBar ? _sign ? Flip.None : Flip.Horz : _sign ? Flip.Horz : Flip.None;
 			if (!isAntennaConnected || !isSignAvailable)
 			{
 				r = BkgndImgNameN;
@@ -95,11 +95,11 @@ namespace _CentroGuideGl
 			RenderImage(r, 0F, 0F, Align.LeftTop, flipScale);
 			if (null != Text && Text != string.Empty)
 			{
-				RenderText(FontFamily, FontBold, 0, FontSize, Align.XCenter, 0, 0, Width, Height, Text, ForeColor);
+				RenderText(FontFamily, FontBold, 0, FontSize, Align.HCenter, 0, 0, Width, Height, Text, ForeColor);
 			}
 			if (null != BottomTxt && BottomTxt != string.Empty)
 			{
-				RenderText(BottomTxtFontFamily, BottomTxtFontBold, 0, BottomTxtFontSize, Align.XCenter, 0, 38, Width, Height - 38, BottomTxt, ForeColor);
+				RenderText(BottomTxtFontFamily, BottomTxtFontBold, 0, BottomTxtFontSize, Align.HCenter, 0, 38, Width, Height - 38, BottomTxt, ForeColor);
 			}
 		}
 		public void UpdateDrawInfo(bool isAntennaConnected, bool isSignAvailable, double distance, bool sign)

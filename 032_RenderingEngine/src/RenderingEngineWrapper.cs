@@ -447,9 +447,8 @@ namespace _RenderingEngine
 
         public static string GetResourcePath()
         {
-            // CodeBase is a URI, so GetDirectoryName keeps its "file:" prefix. The result ends
-            // with a backslash so that file names can be appended directly.
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\Resources\\";
+            // The result ends with a backslash so that file names can be appended directly.
+            return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\Resources\\";
         }
         public static string GetResourcePath(string resourceFileName)
         {

@@ -37,7 +37,7 @@ namespace _NotificationBtnGl
             {
                 // Text is drawn in a box starting 38 pixels from the left and 38 narrower than the
                 // control, so centring applies to the area beside the background image.
-                this.RenderText( FontFamily, FontBold, 0, FontSize, Align.Center | Align.Middle, 38, 0, Width-38, Height, Text, ForeColor );
+                this.RenderText( FontFamily, FontBold, 0, FontSize, Align.Center | Align.VCenter, 38, 0, Width-38, Height, Text, ForeColor );
             }
         }
     }

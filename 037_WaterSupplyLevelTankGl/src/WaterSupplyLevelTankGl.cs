@@ -54,7 +54,7 @@ namespace _WaterSupplyLevelTankGl {
             // Render  IconTB
             base.RenderImage(
                 "watersupplylevelgl\\image\\" + this.TankImageSuffix + "tb_Tank.gif", 7,
-                base.TitleAreaHeight + 9, Align.CenterCenter);
+                base.TitleAreaHeight + 9, Align.Center);
 
             // Nothing is drawn beside the tank until both litres and percentage have text, so only
             // the tank image shows before the first Update.
@@ -70,13 +70,13 @@ namespace _WaterSupplyLevelTankGl {
             // Render  Liters
             int RemainWidth = this.Width - 80, RemianHeight = 60;
             base.RenderText(
-                "Segoe UI", 0, 0, 26, Align.CenterLeft, 80, base.TitleAreaHeight, RemainWidth, RemianHeight,
+                "Segoe UI", 0, 0, 26, Align.LeftCenter, 80, base.TitleAreaHeight, RemainWidth, RemianHeight,
                 this.Liters, base.ContentTxtColor
             );
             if (this.ShowLiterSymbol) {
                 // Render  L
                 base.RenderText(
-                    "Tahoma", 0, 0, 16, Align.CenterLeft, 80, base.TitleAreaHeight,
+                    "Tahoma", 0, 0, 16, Align.LeftCenter, 80, base.TitleAreaHeight,
                     RemainWidth, this.Height - base.TitleAreaHeight, "點", base.ContentTxtColor
                 );
             }
@@ -85,18 +85,18 @@ namespace _WaterSupplyLevelTankGl {
             if (this.ShowPercentSymbol) {
                 // Render  Percents
                 base.RenderText(
-                    "Segoe UI", 0, 0, 20, Align.CenterLeft, 80, this.Height - 32,
+                    "Segoe UI", 0, 0, 20, Align.LeftCenter, 80, this.Height - 32,
                     RemainWidth - 11, 32, this.Percents, base.ContentTxtColor
                 );
                 // Render  Percent Symbol
                 base.RenderText(
-                    "Tahoma", 0, 0, 13, Align.CenterLeft, this.Width - 30,
+                    "Tahoma", 0, 0, 13, Align.LeftCenter, this.Width - 30,
                     this.Height - 32, 30, 32, "%", base.ContentTxtColor
                 );
             } else {
                 // Render  Percents
                 base.RenderText(
-                    "Segoe UI", 0, 0, 20, Align.CenterLeft, 80, this.Height - 32,
+                    "Segoe UI", 0, 0, 20, Align.LeftCenter, 80, this.Height - 32,
                     RemainWidth, 32, this.Percents, base.ContentTxtColor
                 );
             }

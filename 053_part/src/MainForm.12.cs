@@ -155,7 +155,7 @@ public sealed partial class MainForm : Form
 			}
 			else
 			{
-				RenderingEngine.GetMiniMapCenterDosis(ref AppState.TargetDose);
+				RenderingEngine.GetMiniMapCenterDosis(out AppState.TargetDose);
 			}
 			// While the map is referenced to GPS, GlControl5 is toggled on each run, which makes
 			// it blink.

@@ -276,7 +276,7 @@ public sealed partial class MainForm : Form
 		// value.
 		if (BackInfoPilot.BackInfoPilot.VariModeConsigna != ModeConsigna.OnDemand)
 		{
-			RenderingEngine.RenderingEngine.GetMiniMapCenterDosis(ref AppState.TargetDose);
+			RenderingEngine.RenderingEngine.GetMiniMapCenterDosis(out AppState.TargetDose);
 		}
 		this.GlLabel8.Text = AppState.TargetDose.ToString("0.00");
 		this.KeyInfoGl11.Text = AppState.TargetDose.ToString("0.0");

@@ -24,7 +24,7 @@
 #include <stdint.h>
 #include <stdio.h>
 #include <string.h>
-#include <ctype.h>
+#include <strings.h>
 #include <dirent.h>
 #include <sys/stat.h>
 #include <GLES/gl.h>
