@@ -183,7 +183,7 @@ namespace _BarSectGl
             else if (UNumber == UCountSections)
             {
                 UImageEnd = UName;
-                UflipImage = Flip.Vertical;
+                UflipImage = Flip.Vert;
             }            
             else
             {
