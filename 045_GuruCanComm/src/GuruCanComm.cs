@@ -211,7 +211,7 @@ namespace _GuruCanComm
         public bool OpenPort(uint dwIndex, byte sourceAddress, string FileFilter)
         {
             // Encuentro el directorio del ensamblado
-            string root = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            string root = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             bool Uno = false;
 
             Status.PortOpend = false;
@@ -226,8 +226,7 @@ namespace _GuruCanComm
             flexCAN.TimerSync = false;
             flexCAN.FIFOEnabled = true;
 
-            // The file name is FileFilter plus ".xml", placed next to the assembly. CodeBase is a
-            // URI, so root may keep a "file:" prefix when it is used as a file path.
+            // The file name is FileFilter plus ".xml", placed next to the assembly.
             string aux = root + StringResolver.bc(-1259596292) + FileFilter + @".xml";
             Uno = false;
             if (File.Exists(aux))
@@ -255,9 +254,7 @@ namespace _GuruCanComm
             // last byte of the ID, 0xE8 or 0xE6.
             if (Uno)
             {
-                // If the file existed but held an empty list, the deserialized object receives
-                // these two entries; otherwise idTable still holds whatever an earlier call left
-                // in it, so entries add up if OpenPort runs more than once with a missing file.
+                idTable.MyList.Clear();
                 idTable.MyList.Add(new ManagedWrappers.FlexCAN.FlexCAN.IDTableEntry());
                 idTable.MyList.Add(new ManagedWrappers.FlexCAN.FlexCAN.IDTableEntry());
                 idTable.MyList[0].Extended = true;

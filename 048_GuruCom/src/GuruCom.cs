@@ -530,6 +530,7 @@ namespace _GuruCom
             {
                 // The default table holds two extended-ID entries that match 0xE8 and 0xE6 under
                 // the mask 0xFF.
+                ho.MyList.Clear();
                 ho.MyList.Add(new FlexCAN.IDTableEntry());
                 ho.MyList.Add(new FlexCAN.IDTableEntry());
                 ho.MyList[0].Extended = true;
@@ -1339,6 +1340,9 @@ namespace _GuruCom
                 AGC_STEERING_ACT_TERRAN_SKID = 102,
                 AGC_STEERING_ACT_INVALID_LICENSE = 240,
                 AGC_STEERING_ACT_NO_ACTUATOR = 250,
+                DDmControl,
+                AGC_VEHICLE_STEER_ACTUATOR_TYPE_STANDARD_ELECTRIC,
+                AGC_VEHICLE_STEER_ACTUATOR_TYPE_AUTOMATIC_STEER_MAGNET,
             };
             public enum AGC_VEHICLE_WHEEL_ANGLE_SENSOR_SOURCES : byte
             {
@@ -1633,6 +1637,34 @@ namespace _GuruCom
                 AGC_MESSAGE_SPEED_MESSAGE,
                 AGC_MESSAGE_MOUNTING_CALIB,
                 AGC_MESSAGE_SYSTEM,
+                AGC_AUTOGUIDE_CENTER_ON_REF,
+                AGC_AUTOGUIDE_SET_REF,
+                AGC_GUIDE_ENGAGE_OFF_EVT,
+                AGC_GUIDE_LEFT_EVT,
+                AGC_GUIDE_RIGTH_EVT,
+                AGC_MESSAGE_BUS_VOLTAGE_HIGH,
+                AGC_MESSAGE_BUS_VOLTAGE_LOW,
+                AGC_MESSAGE_MOTOR_CONTROL_SATURATION,
+                AGC_MESSAGE_MOTOR_CURRENT_HIGH_LIMIT,
+                AGC_MESSAGE_MOTOR_CURRENT_LOW_LIMIT,
+                AGC_MESSAGE_MOTOR_CURRENT_SENSOR_MALFUNCTION,
+                AGC_MESSAGE_MOTOR_MOVEMENT_DELAY,
+                AGC_MESSAGE_MOTOR_SHORT_CIRCUIT_CURRENT,
+                AGC_MESSAGE_MOTOR_STAND_STILL_CURRENT_LIMIT,
+                AGC_MESSAGE_PWM_BUS_VOLTAGE_HIGH,
+                AGC_MESSAGE_PWM_BUS_VOLTAGE_LOW,
+                AGC_MESSAGE_PWM_CABLE_DETACHED,
+                AGC_MESSAGE_PWM_CALIBRATION_ERROR,
+                AGC_MESSAGE_PWM_SENSOR_MALFUNT,
+                AGC_MESSAGE_PWM_STEERING_READY,
+                AGC_MESSAGE_PWM_VEHICLE_LEFT_LIMIT,
+                AGC_MESSAGE_PWM_VEHICLE_RIGHT_LIMIT,
+                AGC_MESSAGE_SET_DRIFT_LINE,
+                AGC_MESSAGE_STEERING_ERROR,
+                AGC_MESSAGE_STEERING_OK,
+                AGC_MESSAGE_STEERING_READY,
+                EVT_CAN_AGC_STEERING_STATUS,
+                INVALID_STEERING_SETTING,
                 /// <summary>
                 /// Page-30 frames carry this enum in byte 2, and the cast in UpdateEvent accepts
                 /// any byte, including values with no named member.
@@ -2047,6 +2079,10 @@ namespace _GuruCom
                 AGS_STEERING_ENGAGE_STATE_CALIBRATING_WHEEL_ESTIMATOR,
                 AGS_STEERING_ENGAGE_STATE_CALIBRATING_OVERRIDE_SENSOR,
                 AGS_STEERING_ENGAGE_STATE_ERROR = 200,
+                DISABLE_HARDWARE,
+                BUTTON_STATE_SWITCH_IS_ON,
+                BUTTON_STATE_SWITCH_IS_OFF,
+                READY_TO_ENG,
             };
             public static AntennaStatus1 AntennaStatus1Var;
             public static AntennaStatus2 AntennaStatus2Var;
@@ -2286,11 +2322,12 @@ namespace _GuruCom
                 }
                 ListBytesGPD.Clear();
                 ListBytesGPD.AddRange(Message);
-                // The bytes are removed from the highest index to the lowest so each RemoveAt does
-                // not shift the indexes still to be removed.
-                ListBytesGPD.RemoveAt(47);
+                // The marshalling pads after SID, NumberOfSVs and NumberOfReferenceStations
+                // (offsets 1, 35 and 45). The bytes are removed from the highest index to the
+                // lowest so each RemoveAt does not shift the indexes still to be removed.
+                ListBytesGPD.RemoveAt(45);
                 ListBytesGPD.RemoveAt(35);
-                ListBytesGPD.RemoveAt(3);
+                ListBytesGPD.RemoveAt(1);
 
                 // The frame count is fixed at 45 payload bytes. 45/7 = 6, plus 1 gives 7, and the
                 // remainder of 3 adds one more, for 8 frames with 3 bytes in the last one.

@@ -352,7 +352,7 @@ namespace ManagedWrappers.FlexCAN
 						{
 							// marshal the array of structures copying it it to a managed structure
 							NativeIdTableEntry temp = new NativeIdTableEntry();
-							int ptr = table.Buffer.ToInt32();
+							long ptr = table.Buffer.ToInt64();
 							for(i = 0; i < table.Count; i++)
 							{
 								temp = (NativeIdTableEntry)Marshal.PtrToStructure((IntPtr)ptr, typeof(NativeIdTableEntry));
@@ -376,7 +376,7 @@ namespace ManagedWrappers.FlexCAN
 			}
 			set
 			{
-				int i, ptr;
+				int i; long ptr;
 				NativeIdTable	table = new NativeIdTable();
 				NativeIdTableEntry temp = new NativeIdTableEntry();
 
@@ -387,7 +387,7 @@ namespace ManagedWrappers.FlexCAN
 				table.Buffer = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(NativeIdTableEntry))*table.Count);
 				
 				// write the API ID Table entries to unmanaged memory
-				ptr = table.Buffer.ToInt32();
+				ptr = table.Buffer.ToInt64();
 				for(i = 0; i < value.idTable.Length; i++)
 				{
 					temp.Extended2 = (uint)(value.idTable[i].Extended? 1 : 0);
@@ -657,7 +657,7 @@ namespace ManagedWrappers.FlexCAN
 			canTransferStruct.Count = (uint)canTransfer.Length;
 
 			// build unmanaged version of API-layer structure
-			int ptr = canTransferStruct.Buffer.ToInt32();
+			long ptr = canTransferStruct.Buffer.ToInt64();
 			for(int i = 0; i < canTransfer.Length; i++)
 			{
 				canTransfer[i].MailboxIndex = canPackets[i].mbIndex;
@@ -690,7 +690,7 @@ namespace ManagedWrappers.FlexCAN
 			{
 				// Walk the same block again; the driver writes each packet's outcome, timestamp
 				// and received frame back into the entry it came from.
-				ptr = canTransferStruct.Buffer.ToInt32();
+				ptr = canTransferStruct.Buffer.ToInt64();
 
 				// get results from the DLL; each CAN packet will have different return values depending on their success
 				for(int i = 0; i < canTransfer.Length; i++)
@@ -774,7 +774,7 @@ namespace ManagedWrappers.FlexCAN
 				ret = (ReturnValues)FlexCANReadFIFO(port, canStructPtr, ref msgCount);
 				if (ret == ReturnValues.ERROR_SUCCESS)
 				{
-					int buf = canStructPtr.ToInt32();
+					long buf = canStructPtr.ToInt64();
 					for(i = 0; i < msgCount; i++)
 					{
 						canReceived[i] = (NativeCanFrame)Marshal.PtrToStructure((IntPtr)buf, typeof(NativeCanFrame));
