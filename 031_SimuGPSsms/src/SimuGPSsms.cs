@@ -39,7 +39,7 @@ namespace _SimuGPSsms
 
         public static string GetRMCfromSimulator(float speed_kph, float WheelAngle)
         {
-            String gll_str = "GPRMC,";
+            String gll_str = "GPRMC," + DateTime.UtcNow.ToString("HHmmss.ff", CultureInfo.InvariantCulture) + ",A,";
 
             GnssUtils.LLApointD position = SimulatorTimerRefreshAndGetLLA(speed_kph, WheelAngle);
 
@@ -90,8 +90,7 @@ namespace _SimuGPSsms
             // The checksum is the XOR of every character between '$' and '*', so it is computed
             // before those delimiters are added.
             byte crc = CalculCKecksum(gll_str.ToCharArray());
-            // "X" does not pad, so a checksum below 0x10 is written as one hex digit.
-            gll_str = "$" + gll_str + "*" + crc.ToString("X");
+            gll_str = "$" + gll_str + "*" + crc.ToString("X2");
 
             return gll_str;
         }

@@ -31,6 +31,7 @@ namespace _NmeaUbloxComSms
             this.components = new System.ComponentModel.Container();
             this.serialPort1 = new System.IO.Ports.SerialPort(this.components);
             this.serialPort1.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.serialPort1_DataReceived);
+            _SerialPoller.SerialPoller.Watch(this.serialPort1, this.serialPort1_DataReceived);
         }
 
         #endregion

@@ -305,9 +305,7 @@ namespace _NmeaUbloxComSms
         {
             if(serialPort1.IsOpen)
             {
-                // The command argument is not sent; the same fixed text is always written, and
-                // only while the port is open.
-                serialPort1.Write("RTCM3TEST ON\r\n");
+                serialPort1.Write(command + "\r\n");
             }
         }//fin de SendCommandAsciiAbbre
         //
@@ -365,7 +363,7 @@ namespace _NmeaUbloxComSms
                 // The GGA fix quality goes into the upper four bits of this byte, and the lower
                 // four stay zero.
                 N2K_GPS_POSITION_DATA_T1.TypeOfSystem_GNSSMethod=(byte)((byte)NmeaUbloxComSms.GGA.Quality1 << 4);
-                N2K_GPS_POSITION_DATA_T1.GNSSIntegrity_Rvd=Nmea2KSoport.GNSS_INTEGRITY_E.GNSSiSafe;
+                N2K_GPS_POSITION_DATA_T1.GNSSIntegrity_Rvd=Nmea2KSoport.GNSS_INTEGRITY_E.SAFE;
                 N2K_GPS_POSITION_DATA_T1.NumberOfSVs=NmeaUbloxComSms.GGA.NumSV;
                 // HDOP is carried in hundredths: 0.9 becomes 90. Geoidal separation also uses
                 // hundredths.
@@ -412,7 +410,7 @@ namespace _NmeaUbloxComSms
                         // computed over the sentence; failures only bump CountErroresChecksum and
                         // the line is dropped.
                         byte Checksum = CFuncionesRS232.ChecksumNMEAExtract(TmpFrameLine[j]);
-                        if (Checksum == byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(TmpFrameLine[j]), System.Globalization.NumberStyles.HexNumber))
+                        if (Checksum == byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(TmpFrameLine[j]).Substring(1), System.Globalization.NumberStyles.HexNumber))
                         {
                             NmeaUbloxComSms.Rs232.CheckComunication = 0;
                             string[] TmpStg = TmpFrameLine[j].Split(',');

@@ -77,6 +77,7 @@ namespace _ToolMonitorRunApp
             timer1 = new System.Windows.Forms.Timer();
             serialPort1.BaudRate = 38400;
             serialPort1.DataReceived += new SerialDataReceivedEventHandler(serialPort1_DataReceived);
+            _SerialPoller.SerialPoller.Watch(serialPort1, serialPort1_DataReceived);
             timer1.Interval = 1000;
             timer1.Tick += new EventHandler(timer1_Tick);
         }
@@ -109,7 +110,7 @@ namespace _ToolMonitorRunApp
                     for (int i = 0; i < lines.Length - 1; i++)
                     {
                         byte checksum = CFuncionesRS232.ChecksumNMEAExtract(lines[i]);
-                        byte expected = byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(lines[i]), NumberStyles.HexNumber);
+                        byte expected = byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(lines[i]).Substring(1), NumberStyles.HexNumber);
                         // Only sentences whose received checksum matches the computed one reset
                         // CheckComunication or reach the type check; mismatches only increase the
                         // error count.
@@ -136,8 +137,8 @@ namespace _ToolMonitorRunApp
             }
             catch
             {
-                // An exception from any line, including a parse of the computed checksum, stops
-                // the rest of this batch, and those sentences are not retried.
+                // An exception from any line stops the rest of this batch, and those sentences are
+                // not retried.
                 Rs232.CountErroresRs232++;
             }
         }

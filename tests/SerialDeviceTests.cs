@@ -1,0 +1,163 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using _GnssUtils;
+using _NmeaUbloxComSms;
+using _SimuGPSsms;
+using _ToolMonitorRunApp;
+
+namespace FieldTerminal.Tests
+{
+    /// <summary>
+    /// A pty pair (socat) standing in for a serial cable: the program opens ProgramPort, the test
+    /// plays the device on the other end.
+    /// </summary>
+    public sealed class PtyCable : IDisposable
+    {
+        readonly Process socat;
+        readonly FileStream device;
+        public readonly string ProgramPort;
+
+        public PtyCable()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "pty" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            ProgramPort = Path.Combine(dir, "program");
+            string devicePort = Path.Combine(dir, "device");
+            socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + ProgramPort + " pty,raw,echo=0,link=" + devicePort) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !(File.Exists(ProgramPort) && File.Exists(devicePort)); i++)
+                Thread.Sleep(20);
+            device = new FileStream(devicePort, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+        }
+
+        public void Write(string text)
+        {
+            byte[] b = Encoding.ASCII.GetBytes(text);
+            device.Write(b, 0, b.Length);
+            device.Flush();
+        }
+
+        /// <summary>What the program wrote, waiting until it holds the expected text or time runs out.</summary>
+        public string ReadUntil(string expected, int timeoutMs = 3000)
+        {
+            var text = new StringBuilder();
+            var buffer = new byte[256];
+            var watch = Stopwatch.StartNew();
+            while (!text.ToString().Contains(expected) && watch.ElapsedMilliseconds < timeoutMs)
+            {
+                var read = device.ReadAsync(buffer, 0, buffer.Length);
+                while (!read.IsCompleted && watch.ElapsedMilliseconds < timeoutMs)
+                    Application.DoEvents();
+                if (read.IsCompleted)
+                    text.Append(Encoding.ASCII.GetString(buffer, 0, read.Result));
+            }
+            return text.ToString();
+        }
+
+        public static void Wait(Func<bool> done, int timeoutMs = 3000)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < timeoutMs)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public void Dispose()
+        {
+            socat.Kill();
+            socat.WaitForExit();
+        }
+    }
+
+    public class SerialDeviceTests
+    {
+        static string Nmea(string body)
+        {
+            byte sum = 0;
+            foreach (char c in body)
+                sum ^= (byte)c;
+            return "$" + body + "*" + sum.ToString("X2") + "\r\n";
+        }
+
+        [Fact]
+        public void GpsSentencesOnThePortAreParsedAndBadChecksumsCounted()
+        {
+            using (var cable = new PtyCable())
+            using (var gps = new NmeaUbloxComSms())
+            {
+                gps.serialPort1.PortName = cable.ProgramPort;
+                gps.serialPort1.Open();
+                NmeaUbloxComSms.Rs232.FrameGGANew = NmeaUbloxComSms.Rs232.FrameRMCNew = false;
+                int errors = NmeaUbloxComSms.Rs232.CountErroresChecksum;
+                cable.Write(Nmea("GPGGA,123519.00,4807.0380,N,01131.0000,E,2,08,0.9,545.4,M,46.9,M,,"));
+                cable.Write(Nmea("GPRMC,123519.00,A,4807.0380,N,01131.0000,E,10.0,84.4,230323,003.1,W"));
+                cable.Write("$GPRMC,123520.00,A,4807.0380,N,01131.0000,E,10.0,84.4,230323,003.1,W*00\r\n");
+                PtyCable.Wait(() => NmeaUbloxComSms.Rs232.CountErroresChecksum > errors);
+                Assert.True(NmeaUbloxComSms.Rs232.FrameGGANew);
+                Assert.True(NmeaUbloxComSms.Rs232.FrameRMCNew);
+                Assert.Equal(errors + 1, NmeaUbloxComSms.Rs232.CountErroresChecksum);
+
+                NmeaUbloxComSms.ProcessMsnGGA();
+                NmeaUbloxComSms.ProcessMsnRMC();
+                NmeaUbloxComSms.TimeByItem.UpdateInfo();
+                Assert.Equal(48.1173, NmeaUbloxComSms.RMC.Lat, 4);
+                Assert.Equal(11.516667, NmeaUbloxComSms.RMC.Long, 5);
+                Assert.Equal(18.52f, NmeaUbloxComSms.RMC.Speed, 3);
+                Assert.Equal(84.4f, NmeaUbloxComSms.RMC.Cog, 3);
+                Assert.Equal(NmeaUbloxComSms.Quality.DifferentialGPS, NmeaUbloxComSms.GGA.Quality1);
+                Assert.True(NmeaUbloxComSms.Status.SignAvailable);
+                Assert.Equal(8, NmeaUbloxComSms.GGA.NumSV);
+                Assert.Equal(45319f, NmeaUbloxComSms.GGA.TimeSeg, 2);
+                Assert.Equal(new[] { 2023, 3, 23, 12, 35, 19 }, new[] { NmeaUbloxComSms.TimeByItem.Anio, NmeaUbloxComSms.TimeByItem.Month, NmeaUbloxComSms.TimeByItem.Day, NmeaUbloxComSms.TimeByItem.Hora, NmeaUbloxComSms.TimeByItem.Min, NmeaUbloxComSms.TimeByItem.Second });
+
+                gps.SendCommandAsciiAbbre("GXVER");
+                Assert.Contains("GXVER\r\n", cable.ReadUntil("GXVER\r\n"));
+                gps.serialPort1.Close();
+            }
+        }
+
+        [Fact]
+        public void SimulatorDrivesPositionsTheParserAccepts()
+        {
+            SimuGPSsms.LoadRef(new GnssUtils.LLApointD(-34.6, -58.4, 0));
+            SimuGPSsms.ResetPosition();
+            double lastLat = double.NaN;
+            for (int i = 0; i < 40; i++)
+            {
+                string rmc = SimuGPSsms.GetRMCfromSimulator(36, 0);
+                Assert.Equal(_FuncionesRS232.CFuncionesRS232.ChecksumNMEAExtract(rmc), Convert.ToByte(_FuncionesRS232.CFuncionesRS232.ChecksumNMEAGenerar(rmc).Substring(1), 16));
+                NmeaUbloxComSms.Rs232.FrameRMCString = rmc;
+                NmeaUbloxComSms.RMC.Speed = 0;
+                NmeaUbloxComSms.ProcessMsnRMC();
+                Assert.Equal(36f, NmeaUbloxComSms.RMC.Speed, 1);
+                Assert.Equal(NmeaUbloxComSms.StatusData.DataValid, NmeaUbloxComSms.RMC.Status1);
+                lastLat = NmeaUbloxComSms.RMC.Lat;
+            }
+            // 40 steps of 0.05 s at 10 m/s: 20 m from the reference.
+            var ned = GnssUtils.LLAtoNED_LLAref(new GnssUtils.LLApointD(NmeaUbloxComSms.RMC.Lat, NmeaUbloxComSms.RMC.Long, 0), new GnssUtils.LLApointD(-34.6, -58.4, 0));
+            Assert.Equal(20, Math.Sqrt(ned.x * ned.x + ned.y * ned.y), 0);
+        }
+
+        [Fact]
+        public void ToolMonitorSendsItsHeartbeatEverySecond()
+        {
+            using (var cable = new PtyCable())
+            using (var monitor = new ToolMonitorRunApp())
+            {
+                monitor.serialPort1.PortName = cable.ProgramPort;
+                monitor.serialPort1.Open();
+                monitor.EnableModule = true;
+                string sent = cable.ReadUntil("-7889879482-788987968", 3500);
+                Assert.StartsWith("-7889879481-788987968", sent);
+                monitor.EnableModule = false;
+                monitor.serialPort1.Close();
+            }
+        }
+    }
+}
