@@ -9,7 +9,7 @@ using _OpenGLControl;
 namespace _BarSectGl
 {
     /// <summary>
-    /// This is stored as a byte. The values matter only in StateFull mode.
+    /// This is stored as a byte. The values matter only in MANUALBUTTON mode.
     /// </summary>
     public enum SectionState : byte
     {
@@ -34,7 +34,7 @@ namespace _BarSectGl
         private bool UNeedSimpleStateAuto = true;
         private bool UNeedSimpleStateManual = true;
         private SectionState UNeedStateFull;
-        private SectionsModeWork UStatesWork = SectionsModeWork.StateFull;
+        private SectionsModeWork UStatesWork = SectionsModeWork.MANUALBUTTON;
         /// <summary>
         /// This must be 1 to 14 or the control draws nothing. It is a public field, so it is not
         /// checked when set.
@@ -84,8 +84,8 @@ namespace _BarSectGl
             string UEtalonImage = "BarSectGreen1";
             switch (UStatesWork)
             {
-                case SectionsModeWork.StateFullSimple:
-                case SectionsModeWork.StateFullSimpleEx:
+                case SectionsModeWork.AUTOREAL:
+                case SectionsModeWork.AUTOVIRTUAL:
                     if (UPlayMode && UNeedSimpleStateAuto==true)
                     {
                         UEtalonImage = "BarSectGreen1";
@@ -95,7 +95,7 @@ namespace _BarSectGl
                         UEtalonImage = "BarSectGray";
                     }
                     break;
-                case SectionsModeWork.StateFullSimpleByAdapter:
+                case SectionsModeWork.MANUAL:
                     if (UPlayMode && UNeedSimpleStateManual == true)
                     {
                         UEtalonImage = "BarSectGreen1";
@@ -105,9 +105,9 @@ namespace _BarSectGl
                         UEtalonImage = "BarSectGray";
                     }
                     break;
-                case SectionsModeWork.StateFull:
+                case SectionsModeWork.MANUALBUTTON:
 
-                    // Only StateFull mode reads the three-way section state. The other modes use
+                    // Only MANUALBUTTON mode reads the three-way section state. The other modes use
                     // the boolean flags instead.
                     switch (UNeedStateFull)
                     {
@@ -122,7 +122,7 @@ namespace _BarSectGl
                             break;
                     }
                     break;
-                case SectionsModeWork.StateFullManual:
+                case SectionsModeWork.MANUALVIRTUAL:
                     if (UStateSimpleManual)
                     {
                         UEtalonImage = "BarSectGreen1";
@@ -270,10 +270,10 @@ namespace _BarSectGl
             get { return UStatesWork;}
             set
             {
-                // When moving from StateFullSimple to StateFullSimpleByAdapter with the auto flag
+                // When moving from AUTOREAL to MANUAL with the auto flag
                 // on, the manual flag is forced on. This keeps the section lit across the switch.
-                if (value == SectionsModeWork.StateFullSimpleByAdapter && 
-                    UStatesWork == SectionsModeWork.StateFullSimple &&
+                if (value == SectionsModeWork.MANUAL && 
+                    UStatesWork == SectionsModeWork.AUTOREAL &&
                     UNeedSimpleStateAuto ==true)
                 {
                     UNeedSimpleStateManual = true;

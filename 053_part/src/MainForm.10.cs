@@ -37,7 +37,7 @@ public sealed partial class MainForm : Form
 		if (ModeFlags.dq)
 		{
 			// Curve points are only sent for the simulated AB-point process.
-			if (_BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess1 == _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.SimuPointOnAB)
+			if (_BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess1 == _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload2)
 			{
 				// The busy depth is raised around the send. The short sleep comes before the busy
 				// state changes.
@@ -305,17 +305,17 @@ public sealed partial class MainForm : Form
 		bool automationIsRunning = false;
 		bool gpsSpeedActiveOn = false;
 		AutoPlayState.vh = false;
-		// Stop1 makes the speed rule depend on a mode flag. Stop2 always turns it on, and any
-		// other value leaves it off.
+		// ToZeroWarning makes the speed rule depend on a mode flag. ToZero always turns it on, and
+		// any other value leaves it off.
 		switch (_BackInfoPilot.BackInfoPilot.ModesPlayStop.SpeedToZero)
 		{
-		case _BackInfoPilot.BackInfoPilot.ModesPlayStopSpeedZero.Stop1:
+		case _BackInfoPilot.BackInfoPilot.ModesPlayStopSpeedZero.ToZeroWarning:
 			if (ModeFlags.dn)
 			{
 				AutoPlayState.vh = true;
 			}
 			break;
-		case _BackInfoPilot.BackInfoPilot.ModesPlayStopSpeedZero.Stop2:
+		case _BackInfoPilot.BackInfoPilot.ModesPlayStopSpeedZero.ToZero:
 			AutoPlayState.vh = true;
 			break;
 		}
@@ -742,13 +742,13 @@ public sealed partial class MainForm : Form
 				case _BackInfoPilot.BackInfoPilot.SourceHeading.Gps:
 					_GpsHelperComun.GpsHelperComun.Heading.Update(_NmeaUbloxComSms.NmeaUbloxComSms.RMC.Cog, _GpsHelperComun.GpsHelperComun.Speed.IsUpperTo0_5Km);
 					break;
-				case _BackInfoPilot.BackInfoPilot.SourceHeading.Canbus:
+				case _BackInfoPilot.BackInfoPilot.SourceHeading.Pilot:
 					switch (_BackInfoPilot.BackInfoPilot.Pilot.TypePilot1)
 					{
 					case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CanSteer:
 						_GpsHelperComun.GpsHelperComun.Heading.Update(_GuruCom.GuruCom.AGS.AuxPage3.YawAngleDegree, _GpsHelperComun.GpsHelperComun.Speed.IsUpperTo0_5Km);
 						break;
-					case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CanSteerSms:
+					case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.SteerSms:
 						// The filtered heading arrives in hundredths, so 9000 gives 90.0 degrees.
 						// The X and Y corrections below use the same scale.
 						_GpsHelperComun.GpsHelperComun.Heading.Update(_GuruCom.GuruCom.AGS.AntennaStatus2Var.FilteredHeading_ui16 / 100.0f, _GpsHelperComun.GpsHelperComun.Speed.IsUpperTo0_5Km);
@@ -768,7 +768,7 @@ public sealed partial class MainForm : Form
 						_GpsHelperComun.GpsHelperComun.OffsetRoll.Update(_GuruCom.GuruCom.AGS.AuxPage3.RollAngleRadian);
 						_GpsHelperComun.GpsHelperComun.Points.GetPointAutoDriveFull();
 						break;
-					case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CanSteerSms:
+					case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.SteerSms:
 						_GpsHelperComun.GpsHelperComun.UpdatePoint(_NmeaUbloxComSms.NmeaUbloxComSms.LlaCurrent);
 						_GpsHelperComun.GpsHelperComun.OffsetIntegral.Update(_GuruCom.GuruCom.AGS.AntennaStatus2Var.CorrectionX_i16 / 100.0f, _GuruCom.GuruCom.AGS.AntennaStatus2Var.CorrectionY_i16 / 100.0f);
 						_GpsHelperComun.GpsHelperComun.Points.GetPointAutoDriveFull();

@@ -65,10 +65,10 @@ public sealed partial class MainForm: System.Windows.Forms.Form
 
                   switch(BackInfoPilot.Pilot.TypePilot1 )
                   {
-                    case BackInfoPilot.Pilot.TypePilot.Can:
+                    case BackInfoPilot.Pilot.TypePilot.CanSteer:
                          GpsHelperComun.Heading.Update(GuruCom.AGS.AuxPage3.YawAngleDegree, GpsHelperComun.Speed.IsUpperTo0_5Km);
                         break;
-                    case BackInfoPilot.Pilot.TypePilot.Sms:
+                    case BackInfoPilot.Pilot.TypePilot.SteerSms:
 
                          // The heading arrives in hundredths of a degree, so 12345 becomes 123.45
                          // degrees.
@@ -90,7 +90,7 @@ public sealed partial class MainForm: System.Windows.Forms.Form
         {
             switch (BackInfoPilot.Pilot.TypePilot1)
             {
-                case BackInfoPilot.Pilot.TypePilot.Can:
+                case BackInfoPilot.Pilot.TypePilot.CanSteer:
                     GpsHelperComun.UpdatePoint( GuruCom.Nmea2Read.LlaCurrent);
                     GpsHelperComun.OffsetAnntena.Update();
 
@@ -101,7 +101,7 @@ public sealed partial class MainForm: System.Windows.Forms.Form
                     GpsHelperComun.Points.GetPointDirectDriveFull();
 
                     break;
-                case BackInfoPilot.Pilot.TypePilot.Sms:
+                case BackInfoPilot.Pilot.TypePilot.SteerSms:
 
                     GpsHelperComun.UpdatePoint(GuruCom.Nmea2Read.LlaCurrent);
 
@@ -143,7 +143,7 @@ public sealed partial class MainForm: System.Windows.Forms.Form
         {
                    
           
-               case BackInfoPilot.ModeReadInfoGps.Control:
+               case BackInfoPilot.ModeReadInfoGps.Rs232Nmea:
                    if(ProcessRmcFrame() == false )
                    {
      
@@ -152,7 +152,7 @@ public sealed partial class MainForm: System.Windows.Forms.Form
                 
                 break;
                
-               case BackInfoPilot.ModeReadInfoGps.Normal:
+               case BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS:
                    if(UpdateFromNewNmeaMessage() == false )
                    {
                  

@@ -180,7 +180,7 @@ public sealed partial class MainForm : Form
 			// The curve is sent on a separate thread so the UI timer is not blocked. ToSend is
 			// cleared first, and together with the IsSending check this keeps a second sender from
 			// starting on the next tick.
-			if (ModeFlags.PilotEnabled && BackInfoPilot.Pilot.PatronGuie.TypeProcess1 == BackInfoPilot.Pilot.PatronGuie.TypeProcess.Equidistance && CurvesMat.Status.SendCurve.ToSend && !CurveSender.IsSending)
+			if (ModeFlags.PilotEnabled && BackInfoPilot.Pilot.PatronGuie.TypeProcess1 == BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload2 && CurvesMat.Status.SendCurve.ToSend && !CurveSender.IsSending)
 			{
 				CurvesMat.Status.SendCurve.ToSend = false;
 				ThreadStart threadStart = new ThreadStart(this.SendCurveToSteer);
@@ -191,7 +191,7 @@ public sealed partial class MainForm : Form
 			{
 				if (LinePatron.Status.IsProcessHead)
 				{
-					if (BackInfoPilot.MarchaR.MarchaRModeHeadland1 == BackInfoPilot.MarchaRModeHeadland.FullAuto)
+					if (BackInfoPilot.MarchaR.MarchaRModeHeadland1 == BackInfoPilot.MarchaRModeHeadland.Automatic)
 					{
 						// Headland reverse sequence: Waiting, then Reversing, then an optional
 						// ManualDelay, then Reset, then back to Waiting. It advances at most one
@@ -213,7 +213,7 @@ public sealed partial class MainForm : Form
 							{
 								AutoSteerControl.ReverseInProgress = false;
 								this.KeySimpleGl38.Visible = false;
-								if (this.sectionSync.SectionsModeWork1 == SectionsModeWork.VirtualAndManual)
+								if (this.sectionSync.SectionsModeWork1 == SectionsModeWork.AUTOREAL)
 								{
 									AutoSteerControl.HeadlandState.Counter = 0;
 									// The delay is counted in runs of this block. The limit is
@@ -221,7 +221,7 @@ public sealed partial class MainForm : Form
 									// unit of TimeModeManual. Sections stay in Manual until the
 									// counter passes the limit.
 									AutoSteerControl.HeadlandState.CounterLimit = BackInfoPilot.MarchaR.TimeModeManual * 2;
-									this.ApplySectionsMode(SectionsModeWork.Manual);
+									this.ApplySectionsMode(SectionsModeWork.MANUAL);
 									AutoSteerControl.HeadlandState.Step = AutoSteerControl.HeadlandState.HeadlandStep.ManualDelay;
 								}
 								else
@@ -234,7 +234,7 @@ public sealed partial class MainForm : Form
 							AutoSteerControl.HeadlandState.Counter++;
 							if (AutoSteerControl.HeadlandState.Counter > AutoSteerControl.HeadlandState.CounterLimit)
 							{
-								this.ApplySectionsMode(SectionsModeWork.VirtualAndManual);
+								this.ApplySectionsMode(SectionsModeWork.AUTOREAL);
 								AutoSteerControl.HeadlandState.Step = AutoSteerControl.HeadlandState.HeadlandStep.Reset;
 							}
 							break;
@@ -249,7 +249,7 @@ public sealed partial class MainForm : Form
 						}
 					}
 				}
-				else if (BackInfoPilot.MarchaR.MarchaRModeNormal1 == BackInfoPilot.MarchaRModeNormal.Auto)
+				else if (BackInfoPilot.MarchaR.MarchaRModeNormal1 == BackInfoPilot.MarchaRModeNormal.Automatic)
 				{
 					// Sequence outside headland processing: None, then Reversing, then Reset. It
 					// runs only when heading inversion is enabled.
@@ -269,9 +269,9 @@ public sealed partial class MainForm : Form
 							AutoSteerControl.ReverseInProgress = false;
 							this.KeySimpleGl38.Visible = false;
 							AutoSteerControl.InvertHeadingState.Step = AutoSteerControl.InvertHeadingState.InvertHeadingStep.Reset;
-							if (this.sectionSync.SectionsModeWork1 == SectionsModeWork.VirtualAndManual)
+							if (this.sectionSync.SectionsModeWork1 == SectionsModeWork.AUTOREAL)
 							{
-								this.ApplySectionsMode(SectionsModeWork.VirtualAndManual);
+								this.ApplySectionsMode(SectionsModeWork.AUTOREAL);
 							}
 						}
 						break;
@@ -437,10 +437,10 @@ public sealed partial class MainForm : Form
 			}
 			switch (AppState.ReadGpsMode)
 			{
-			case BackInfoPilot.ModeReadInfoGps.Old:
+			case BackInfoPilot.ModeReadInfoGps.Rs232Nmea:
 				this.PollGgaFrame();
 				break;
-			case BackInfoPilot.ModeReadInfoGps.New:
+			case BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS:
 				this.CountCommTimeout();
 				break;
 			}
@@ -1164,11 +1164,11 @@ public sealed partial class MainForm : Form
 						this.sectionCutPanel.SendMsnToSyncroManual(AutoPlayState.IsWorking, AppState.MasterSwitch, AppState.AutoRegulation, GpsHelperComun.Speed.Value, AppState.TargetDose);
 					}
 					break;
-				case SectionsModeWork.Manual:
+				case SectionsModeWork.MANUAL:
 					SectionFlags.ActiveBits = this.sectionCutPanel.UpdateGetSectionsManual();
 					this.sectionCutPanel.SendMsnToSyncroManual(AutoPlayState.IsWorking, AppState.MasterSwitch, AppState.AutoRegulation, GpsHelperComun.Speed.Value, AppState.TargetDose);
 					break;
-				case SectionsModeWork.VirtualAndManual:
+				case SectionsModeWork.AUTOREAL:
 					this.sectionCutPanel.SendMsnToSyncroAuto(AutoPlayState.IsWorking, AppState.MasterSwitch, AppState.AutoRegulation, GpsHelperComun.Speed.Value, AppState.TargetDose, MapJobJr.GetSectionsActiveV0());
 					SectionFlags.ActiveBits = MapJobJr.GetSectionsBitsActive();
 					break;
@@ -1180,13 +1180,13 @@ public sealed partial class MainForm : Form
 				case SectionsModeWork.TestWithBucles:
 					this.sectionCutPanel.SendMsnTest(AutoPlayState.IsWorking, AppState.MasterSwitch, AppState.MasterSwitch, false, (int)((byte)GpsHelperComun.Speed.Value), (int)((short)AppState.TargetDose), 100);
 					break;
-				case SectionsModeWork.Auto:
+				case SectionsModeWork.AUTOVIRTUAL:
 					this.sectionCutPanel.SendMsnToSyncroAuto(AutoPlayState.IsWorking, AppState.MasterSwitch, AppState.AutoRegulation, GpsHelperComun.Speed.Value, AppState.TargetDose, MapJobJr.GetSectionsActiveV0());
 					SectionFlags.ActiveBits = MapJobJr.GetSectionsBitsActive();
 					break;
 				}
 			}
-			else if (this.sectionCutPanel.UModeWork == SectionsModeWork.Auto)
+			else if (this.sectionCutPanel.UModeWork == SectionsModeWork.AUTOVIRTUAL)
 			{
 				this.sectionCutPanel.UpdateSetSectionsVirtual(AutoPlayState.IsWorking, MapJobJr.GetSectionsActiveV0());
 				SectionFlags.ActiveBits = MapJobJr.GetSectionsBitsActive();
@@ -1283,11 +1283,11 @@ public sealed partial class MainForm : Form
 			AppState.SectionsModeRequested = false;
 			if (this.sectionCutPanel.InfoModule.SectionsAuto)
 			{
-				this.sectionCutPanel.UModeWork = SectionsModeWork.VirtualAndManual;
+				this.sectionCutPanel.UModeWork = SectionsModeWork.AUTOREAL;
 			}
 			else
 			{
-				this.sectionCutPanel.UModeWork = SectionsModeWork.Manual;
+				this.sectionCutPanel.UModeWork = SectionsModeWork.MANUAL;
 			}
 			this.RefreshSectionsModeDisplay();
 		}

@@ -255,14 +255,14 @@ public sealed partial class MainForm : Form
         // The mask sets all 16 bits.
         ushort mask = 65535;
         ushort period = 1000;
-        // IMU heading is reported every 250 against 1000 for GPS. Any other source keeps the 1000
+        // Pilot heading is reported every 250 against 1000 for GPS. Any other source keeps the 1000
         // default.
         switch (AppState.HeadingSource)
         {
             case _BackInfoPilot.BackInfoPilot.SourceHeading.Gps:
                 period = 1000;
                 break;
-            case _BackInfoPilot.BackInfoPilot.SourceHeading.Imu:
+            case _BackInfoPilot.BackInfoPilot.SourceHeading.Pilot:
                 period = 250;
                 break;
         }
@@ -349,10 +349,10 @@ public sealed partial class MainForm : Form
         _NmeaUbloxComSms.NmeaUbloxComSms.Rs232.FrameGGANew = true;
         switch (AppState.ReadInfoGpsMode)
         {
-            case (_BackInfoPilot.BackInfoPilot.ModeReadInfoGps.Xsens):
+            case (_BackInfoPilot.BackInfoPilot.ModeReadInfoGps.Rs232Nmea):
                 PollGgaFrame();
                 break;
-            case (_BackInfoPilot.BackInfoPilot.ModeReadInfoGps.Gwr):
+            case (_BackInfoPilot.BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS):
                 CountCommTimeout();
                 break;
         }

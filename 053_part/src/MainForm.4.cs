@@ -87,11 +87,11 @@ public sealed partial class MainForm : Form
 			string letOfUnit = string.Empty;
 			switch (seriInfo.MainInfoCompu.Varios.UnitToUseVar)
 			{
-			case SeriInfo.UnitToUse.Metric:
-				letOfUnit = BackInfoPilot.BackInfoPilot.Language.GetLetOfUnit(SeriInfo.UnitToUse.Metric);
+			case BackInfoPilot.BackInfoPilot.UnitToUse.Metric:
+				letOfUnit = BackInfoPilot.BackInfoPilot.Language.GetLetOfUnit(BackInfoPilot.BackInfoPilot.UnitToUse.Metric);
 				break;
-			case SeriInfo.UnitToUse.British:
-				letOfUnit = BackInfoPilot.BackInfoPilot.Language.GetLetOfUnit(SeriInfo.UnitToUse.British);
+			case BackInfoPilot.BackInfoPilot.UnitToUse.Imperial:
+				letOfUnit = BackInfoPilot.BackInfoPilot.Language.GetLetOfUnit(BackInfoPilot.BackInfoPilot.UnitToUse.Imperial);
 				break;
 			}
 			CargarNum.CargarNum cargarNum = new CargarNum.CargarNum(letOfUnit, BackInfoPilot.BackInfoPilot.VariDosisManual.ToString());
@@ -260,7 +260,7 @@ public sealed partial class MainForm : Form
 		this.KeySimpleGl7.RotateItem();
 		if (this.KeySimpleGl7.ItemIndex == 0)
 		{
-			BackInfoPilot.BackInfoPilot.ModeLightingMap = ModeLighting.Dawn;
+			BackInfoPilot.BackInfoPilot.ModeLightingMap = ModeLighting.Day;
 			return;
 		}
 		BackInfoPilot.BackInfoPilot.ModeLightingMap = ModeLighting.Night;
@@ -272,9 +272,9 @@ public sealed partial class MainForm : Form
 
 	private void OnPaintUpdateLabels(object sender, PaintEventArgs e)
 	{
-		// In on-demand mode the target dose is not taken from the map centre and keeps its last
+		// In manual mode the target dose is not taken from the map centre and keeps its last
 		// value.
-		if (BackInfoPilot.BackInfoPilot.VariModeConsigna != ModeConsigna.OnDemand)
+		if (BackInfoPilot.BackInfoPilot.VariModeConsigna != ModeConsigna.Manual)
 		{
 			RenderingEngine.RenderingEngine.GetMiniMapCenterDosis(out AppState.TargetDose);
 		}
@@ -637,7 +637,7 @@ public sealed partial class MainForm : Form
 		this.SetPortsState(false, false, false);
 		switch (BackInfoPilot.BackInfoPilot.Pilot.TypePilot1)
 		{
-		case BackInfoPilot.BackInfoPilot.Pilot.TypePilot.WasCanSteer:
+		case BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CanSteer:
 			PilotCanSteerConfig.PilotConfCanSteerUpdate(BackInfoPilot.BackInfoPilot.Idioma);
 			PilotCanSteerConfig.ShowDialog();
 			if (ModeFlags.IsCanSteer)
@@ -646,7 +646,7 @@ public sealed partial class MainForm : Form
 				GpsHelperComun.GpsHelperComun.Setup.AntennaHight = BackInfoCanSteer.BackInfoCanSteer.AntennaHeight / 1000f;
 			}
 			break;
-		case BackInfoPilot.BackInfoPilot.Pilot.TypePilot.WasSteerSms:
+		case BackInfoPilot.BackInfoPilot.Pilot.TypePilot.SteerSms:
 			CanSteerSmsConfig.ConfCanSteerSmsUpdate(BackInfoPilot.BackInfoPilot.Idioma);
 			CanSteerSmsConfig.ShowDialog();
 			break;
@@ -814,14 +814,14 @@ public sealed partial class MainForm : Form
 
 	private void OnSelectUnitMetric(object sender, EventArgs e)
 	{
-		seriInfo.MainInfoCompu.Varios.UnitToUseVar = SeriInfo.UnitToUse.Metric;
+		seriInfo.MainInfoCompu.Varios.UnitToUseVar = BackInfoPilot.BackInfoPilot.UnitToUse.Metric;
 		this.KeyInfoGl8.ContentRightImgName0 = "IB27";
 		this.GlControl8.Visible = false;
 	}
 
 	private void OnSelectUnitImperial(object sender, EventArgs e)
 	{
-		seriInfo.MainInfoCompu.Varios.UnitToUseVar = SeriInfo.UnitToUse.British;
+		seriInfo.MainInfoCompu.Varios.UnitToUseVar = BackInfoPilot.BackInfoPilot.UnitToUse.Imperial;
 		this.KeyInfoGl8.ContentRightImgName0 = "IB40";
 		this.GlControl8.Visible = false;
 	}

@@ -183,20 +183,20 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // Only the unit icon changes; the values above are shown without any conversion here.
         switch (seriInfo.MainInfoCompu.Varios.UnitToUseVar)
         {
-            case _SeriInfoPilot.SeriInfo.UnitToUse.Metric:
+            case _BackInfoPilot.BackInfoPilot.UnitToUse.Metric:
                 KeyInfoGl8.ContentRightImgName0 = "C_L_H_M";
                 break;
-            case _SeriInfoPilot.SeriInfo.UnitToUse.English:
+            case _BackInfoPilot.BackInfoPilot.UnitToUse.Imperial:
                 KeyInfoGl8.ContentRightImgName0 = "C_Gal_H_A";
                 break;
         }//switch (seriInfo.MainInfoCompu.Varios.UnitToUseVar)
 
         // teclaFPDispayLigth
 
-        if (_BackInfoPilot.BackInfoPilot.ModeLightingMap == _BackInfoPilot.ModeLighting.Manual)
+        if (_BackInfoPilot.BackInfoPilot.ModeLightingMap == _BackInfoPilot.ModeLighting.Day)
         {
             KeySimpleGl7.ItemIndex = 0;
-        }//if (_BackInfoPilot.BackInfoPilot.ModeLightingMap == _BackInfoPilot.ModeLighting.Manual)
+        }//if (_BackInfoPilot.BackInfoPilot.ModeLightingMap == _BackInfoPilot.ModeLighting.Day)
         else
         {
             KeySimpleGl7.ItemIndex = 1;
@@ -255,7 +255,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 
         //teclaFPCentro-----------------------------
-        if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.Choice)
+        if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.Map)
         {
             // SubItemIndex follows the same N/S choice as the text, so the two stay in step.
             KeyInfoGl10.Text = "N";
@@ -265,14 +265,14 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             KeyInfoGl10.Text = "S";
             KeyInfoGl10.SubItemIndex = 1;
-        }//if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.Choice)
+        }//if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.Map)
 
 
         switch (_BackInfoPilot.BackInfoPilot.VariModeConsigna)
         {
-            // In Choice mode only the button color changes; the mini map's visibility is left as
+            // In Map mode only the button color changes; the mini map's visibility is left as
             // it is.
-            case _BackInfoPilot.ModeConsigna.Choice:
+            case _BackInfoPilot.ModeConsigna.Map:
                 if (AppState.vq == true)
                 {
                     KeyInfoGl9.NormalImgColor0 = _RenderingEngine.SolidColor.White;

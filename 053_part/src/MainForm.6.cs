@@ -83,9 +83,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         ((System.Windows.Forms.Control)Panel5).Visible = _BackInfoPilot.BackInfoPilot.Pilot.EnableInfoFactory;
         _GuruCom.GuruCom.Setup.DegreesAverageCount = _BackInfoPilot.BackInfoPilot.GradesAverageCount;
         // The NMEA 2000 reader is turned off first and turned back on only when GPS data comes
-        // over Bluetooth NMEA 2000.
+        // over NMEA 2000.
         _GuruCom.GuruCom.Nmea2Read.Enable = false;
-        if (AppState.GpsReadMode == _BackInfoPilot.BackInfoPilot.ModeReadInfoGps.Nmea2Bluetooth)
+        if (AppState.GpsReadMode == _BackInfoPilot.BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS)
         {
             _GuruCom.GuruCom.Nmea2Read.Enable = true;
         }
@@ -105,19 +105,19 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         _LinePatron.LinePatron.Setup.Head.DistanceToPointMax = _BackInfoPilot.BackInfoPilot.UmbralHeadDistanceToPointMax;
         _LinePatron.LinePatron.Setup.Head.GradesToRect = _BackInfoPilot.BackInfoPilot.UmbralHeadGradesToRect;
         // With pattern guidance on, the guide extension depends on how the pattern was made. A
-        // file plan gets no extension. Both AB line kinds use ExtendRectaAB. Any other process
+        // New1 pattern gets no extension. Reload1 and Reload2 use ExtendRectaAB. Any other process
         // type leaves ExtendGuie at its previous value.
         if (ModeFlags.PatternGuideEnabled)
         {
             switch (_BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
             {
-                case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.AppFilePlan:
+                case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.New1:
                     _LinePatron.LinePatron.Setup.ExtendGuie = 0f;
                     break;
-                case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.ABLines:
+                case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload1:
                     _LinePatron.LinePatron.Setup.ExtendGuie = (float)_BackInfoPilot.BackInfoPilot.ExtendRectaAB;
                     break;
-                case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.ABLinesCorrection1:
+                case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload2:
                     _LinePatron.LinePatron.Setup.ExtendGuie = (float)_BackInfoPilot.BackInfoPilot.ExtendRectaAB;
                     break;
             }
@@ -155,8 +155,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         _GpsHelperComun.GpsHelperComun.Setup.Degree.AverageCountPilot = _BackInfoPilot.BackInfoPilot.GradesAverageCountPilot;
         switch (_BackInfoPilot.BackInfoPilot.Pilot.TypePilot1)
         {
-            case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CanBus:
-                // CanBus steering stores the height in millimetres, so 2500 gives 2.5 m.
+            case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CanSteer:
+                // CanSteer steering stores the height in millimetres, so 2500 gives 2.5 m.
                 _GpsHelperComun.GpsHelperComun.Setup.AntennaHight = (float)_BackInfoCanSteer.BackInfoCanSteer.AntennaHeight / 1000f;
                 // The CanBus offsets are unsigned with 32000 as the zero point. For example, 32500
                 // gives +0.5 m and 31200 gives -0.8 m. Roll is enabled only on this branch.
@@ -164,10 +164,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 _GpsHelperComun.GpsHelperComun.Setup.SetOffsetImplement(((float)_BackInfoCanSteer.BackInfoCanSteer.ImplementOffsetFromCenter - 32000f) / 1000f);
                 _GpsHelperComun.GpsHelperComun.Setup.SetRollEnable(true);
                 break;
-            case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.Sms:
-                // SMS steering stores signed millimetres with no bias, so -300 gives -0.3 m. Roll
-                // is turned off here. Any other pilot type leaves the height, offsets and roll as
-                // they were before.
+            case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.SteerSms:
+                // SteerSms steering stores signed millimetres with no bias, so -300 gives -0.3 m.
+                // Roll is turned off here. Any other pilot type leaves the height, offsets and roll
+                // as they were before.
                 _GpsHelperComun.GpsHelperComun.Setup.AntennaHight = (float)_BackInfoSteerSms.BackInfoSteerSms.ToolConfig1.AntennaHeight_ui16 / 1000f;
                 _GpsHelperComun.GpsHelperComun.Setup.SetOffsetAntena((float)_BackInfoSteerSms.BackInfoSteerSms.ToolConfig2.AntennaOffsetLeftRight_i16 / 1000f);
                 _GpsHelperComun.GpsHelperComun.Setup.SetOffsetImplement((float)_BackInfoSteerSms.BackInfoSteerSms.ToolConfig2.ImplementOffsetLeftRight_i16 / 1000f);
@@ -366,27 +366,27 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         masterFlowPort.serialPort1.PortName = _BackInfoPilot.BackInfoPilot.PortModuleMFRNumber;
         masterFlowPort.AnchoLabor = (float)_BackInfoPilot.BackInfoPilot.AnchoLabor;
         masterFlowPort.Resolution = sectionSync.FlowResolution;
-        // All flow module flags are cleared before the switch. Master uses the master function
-        // only. Flow uses the flow function only. Combined uses both. Any other mode leaves the
-        // module disabled. ModeFlags.FlowModuleEnabled, set here, later decides whether the dose
-        // keys are enabled.
+        // All flow module flags are cleared before the switch. OnlyMaster uses the master
+        // function only. OnlyFlow uses the flow function only. MasteAndFlow uses both. Any other
+        // mode leaves the module disabled. ModeFlags.FlowModuleEnabled, set here, later decides
+        // whether the dose keys are enabled.
         masterFlowPort.EnableModulo = false;
         masterFlowPort.EnableUseMaster = false;
         masterFlowPort.EnableUseFlow = false;
         ModeFlags.FlowModuleEnabled = false;
         switch (_BackInfoPilot.BackInfoPilot.ModuleMFRMode1)
         {
-            case _BackInfoPilot.ModuleMFRMode.Master:
+            case _BackInfoPilot.ModuleMFRMode.OnlyMaster:
                 masterFlowPort.EnableModulo = true;
                 masterFlowPort.EnableUseMaster = true;
                 break;
-            case _BackInfoPilot.ModuleMFRMode.Combined:
+            case _BackInfoPilot.ModuleMFRMode.MasteAndFlow:
                 masterFlowPort.EnableModulo = true;
                 masterFlowPort.EnableUseMaster = true;
                 masterFlowPort.EnableUseFlow = true;
                 ModeFlags.FlowModuleEnabled = true;
                 break;
-            case _BackInfoPilot.ModuleMFRMode.Flow:
+            case _BackInfoPilot.ModuleMFRMode.OnlyFlow:
                 masterFlowPort.EnableModulo = true;
                 masterFlowPort.EnableUseFlow = true;
                 ModeFlags.FlowModuleEnabled = true;
@@ -397,7 +397,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // The switch box module is enabled only for the one supported switch box type. Otherwise
         // it stays off.
         _SwicherRs232Com.SwicherRs232Com.EnableModulo = false;
-        if (_BackInfoPilot.BackInfoPilot.ModuleSwichera1 == _BackInfoPilot.ModuleSwichera.JohnDeereV1)
+        if (_BackInfoPilot.BackInfoPilot.ModuleSwichera1 == _BackInfoPilot.ModuleSwichera.Active)
         {
             _SwicherRs232Com.SwicherRs232Com.EnableModulo = true;
         }

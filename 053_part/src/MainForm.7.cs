@@ -23,7 +23,7 @@ public sealed partial class MainForm:Form
         //configurando los modulos
 
         sectionCutPanel.UEnableModulo = false;
-        // Auto play starts disabled. Only the conf_auto and fixgen section modes turn it back on,
+        // Auto play starts disabled. Only the AUTOREAL and fixgen section modes turn it back on,
         // and PlayStopAutoEnable can still force it off at the end.
         AutoPlayState.vg = false;
 
@@ -123,18 +123,18 @@ public sealed partial class MainForm:Form
         // Simulated and demo data always arrive as raw GPS, whatever input mode is configured.
         if (ModeFlags.dt || ModeFlags.ds)
         {
-            AppState.wj = BackInfoPilot.ModeReadInfoGps.RawGPS;
+            AppState.wj = BackInfoPilot.ModeReadInfoGps.Rs232Nmea;
         }
-        // ModeFlags.dp later opens the CAN port in SetPortsState. It is needed for the averaged
-        // CAN GPS input or for the pilot.
-        if ((AppState.wj == BackInfoPilot.ModeReadInfoGps.AvgSgpsCan) || (_BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot))
+        // ModeFlags.dp later opens the CAN port in SetPortsState. It is needed for the NMEA 2000
+        // GPS input or for the pilot.
+        if ((AppState.wj == BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS) || (_BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot))
         {
             ModeFlags.dp = true;
         }
 
 
         // Flow regulation uses the control module. Both proportional modes raise ModeFlags.dl and
-        // ModeFlags.dk, and only proportional2 with the voltipres set point can show the mini map.
+        // ModeFlags.dk, and only proportional2 with the Map set point can show the mini map.
         if (_BackInfoPilot.BackInfoPilot.ModesWorkSystem.PulveControlFlow)
         {
             switch (sectionSync.ValvuleRegModeWork1)
@@ -148,7 +148,7 @@ public sealed partial class MainForm:Form
                     ModeFlags.dk = true;
                     switch (_BackInfoPilot.BackInfoPilot.VariModeConsigna)
                     {
-                        case ModeConsigna.voltipres:
+                        case ModeConsigna.Map:
                             // The mini map is shown only when both AppState.vq and AppState.vp are
                             // true.
                             if (AppState.vq && AppState.vp)
@@ -158,20 +158,20 @@ public sealed partial class MainForm:Form
                             break;
                     }
                     break;
-                case ValvuleRegModeWork.off:
+                case ValvuleRegModeWork.NoUse:
                     break;
             }
             sectionCutPanel.UEnableModulo = true;
         }
 
-        // Section cutting also uses the control module. conf_manual and conf_auto set up the
-        // section count, the manual mask and the map's section use, while auto and manual only set
-        // the count.
+        // Section cutting also uses the control module. MANUAL and AUTOREAL set up the
+        // section count, the manual mask and the map's section use, while AUTOVIRTUAL and
+        // MANUALVIRTUAL only set the count.
         if (_BackInfoPilot.BackInfoPilot.ModesWorkSystem.PulveCorteSections)
         {
             switch (sectionSync.SectionsModeWork1)
             {
-                case SectionsModeWork.conf_manual:
+                case SectionsModeWork.MANUAL:
                     ModeFlags.dm = true;
                     ModeFlags.dk = true;
                     sectionCutPanel.UCountSections = _BackInfoPilot.BackInfoPilot.SectionsCount;
@@ -181,7 +181,7 @@ public sealed partial class MainForm:Form
                     _MachineGl.MachineGl.SectionsToUse = true;
                     _MapJobJr.MapJobJr.Setup.SectionsToUse = true;
                     break;
-                case SectionsModeWork.conf_auto:
+                case SectionsModeWork.AUTOREAL:
                     ModeFlags.dm = true;
                     ModeFlags.dk = true;
 
@@ -192,17 +192,17 @@ public sealed partial class MainForm:Form
                     {
                         if (sectionCutPanel.InfoModule.SectionsAuto)
                         {
-                            sectionCutPanel.UModeWork = SectionsModeWork.conf_auto;
+                            sectionCutPanel.UModeWork = SectionsModeWork.AUTOREAL;
                             ModeFlags.dn = true;
                         }
                         else
                         {
-                            sectionCutPanel.UModeWork = SectionsModeWork.conf_manual;
+                            sectionCutPanel.UModeWork = SectionsModeWork.MANUAL;
                         }
                     }
                     else
                     {
-                        sectionCutPanel.UModeWork = SectionsModeWork.conf_auto;
+                        sectionCutPanel.UModeWork = SectionsModeWork.AUTOREAL;
                         ModeFlags.dn = true;
                     }
 
@@ -218,15 +218,15 @@ public sealed partial class MainForm:Form
 
 
                     break;
-                case SectionsModeWork.auto:
+                case SectionsModeWork.AUTOVIRTUAL:
                     sectionCutPanel.UCountSections = _BackInfoPilot.BackInfoPilot.SectionsCount;
 
                     break;
-                case SectionsModeWork.manual:
+                case SectionsModeWork.MANUALVIRTUAL:
                     sectionCutPanel.UCountSections = _BackInfoPilot.BackInfoPilot.SectionsCount;
 
                     break;
-                case SectionsModeWork.off:
+                case SectionsModeWork.NoUse:
                     break;
             }
             sectionCutPanel.UEnableModulo = true;
@@ -264,17 +264,17 @@ public sealed partial class MainForm:Form
 
         switch (_BackInfoPilot.BackInfoPilot.SourceHeading1)
         {
-            case _BackInfoPilot.BackInfoPilot.SourceHeading.onlyGps:
-                AppState.wk = _BackInfoPilot.BackInfoPilot.SourceHeading.onlyGps;
+            case _BackInfoPilot.BackInfoPilot.SourceHeading.Gps:
+                AppState.wk = _BackInfoPilot.BackInfoPilot.SourceHeading.Gps;
 
                 break;
-            case _BackInfoPilot.BackInfoPilot.SourceHeading.withPilotSherlock:
-                AppState.wk = _BackInfoPilot.BackInfoPilot.SourceHeading.withPilotSherlock;
+            case _BackInfoPilot.BackInfoPilot.SourceHeading.Pilot:
+                AppState.wk = _BackInfoPilot.BackInfoPilot.SourceHeading.Pilot;
                 // The pilot heading source applies only with the pilot on and on a real receiver.
                 // Without the pilot, or in demo or simulator mode, it falls back to GPS only.
                 if (ModeFlags.dq == false || ModeFlags.dt == true || ModeFlags.ds == true)
                 {
-                    AppState.wk = _BackInfoPilot.BackInfoPilot.SourceHeading.onlyGps;
+                    AppState.wk = _BackInfoPilot.BackInfoPilot.SourceHeading.Gps;
                 }
                 break;
         }
@@ -314,19 +314,19 @@ public sealed partial class MainForm:Form
         sectionSync.AnchoLaborSect15 = (ushort)(_BackInfoPilot.BackInfoPilot.SectionsLength[15] * 100.0f);
 
 
-        // Only fixgen and conf_auto rebuild the total working width. Every other mode keeps the
+        // Only fixgen and AUTOREAL rebuild the total working width. Every other mode keeps the
         // stored AnchoLabor.
         switch (sectionSync.SectionsModeWork1)
         {
             case _SectClassAux.SectionsModeWork.fixgen:
                 sumWidths = true;
                 break;
-            case _SectClassAux.SectionsModeWork.conf_auto:
+            case _SectClassAux.SectionsModeWork.AUTOREAL:
                 sumWidths = true;
                 break;
-            case _SectClassAux.SectionsModeWork.off:
+            case _SectClassAux.SectionsModeWork.NoUse:
                 break;
-            case _SectClassAux.SectionsModeWork.conf_manual:
+            case _SectClassAux.SectionsModeWork.MANUAL:
                 break;
         }
         if (sumWidths)
@@ -472,7 +472,7 @@ public sealed partial class MainForm:Form
             // default without lowering it.
             switch (_BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
             {
-                case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.FromControlPilot:
+                case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.New1:
                     {
                         string question = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(419);
                         if (MessageDialogs.MostrarSiNo(question, StringTable.ee(1550419456)))
@@ -483,7 +483,7 @@ public sealed partial class MainForm:Form
                         busyDepth = busyDepth - 1;
                     }
                     break;
-                case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.Ant4V2CircuitAct:
+                case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload1:
                     // The Bezier path is sent only for circuit guidance, and only with the ports
                     // closed around the transfer by SetBusyState.
                     if (MessageDialogs.MostrarSiNo(StringTable.ee(1550419539), StringTable.ee(1550419560)) && _BackInfoPilot.BackInfoPilot.TypeOfGuie == TypesPoint.TypeCuves.Circuit)

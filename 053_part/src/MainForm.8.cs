@@ -313,7 +313,7 @@ public sealed partial class MainForm : Form
             {
                 try
                 {
-                    _BackInfoPilot.BackInfoPilot.VariModeConsigna = _BackInfoPilot.ModeConsigna.auto;
+                    _BackInfoPilot.BackInfoPilot.VariModeConsigna = _BackInfoPilot.ModeConsigna.Map;
                     this.seriInfo.MainInfoCompu.LoteMap.DosisManual = Convert.ToSingle(tempCargarNum.ResuValue);
                     if (_BackInfoPilot.BackInfoPilot.SpeedManualMode != true)
                     {
@@ -732,7 +732,7 @@ public sealed partial class MainForm : Form
     /// </summary>
     private void OnModeConsignaMouseDown(object sender, MouseEventArgs e)
     {
-        if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.auto)
+        if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.Map)
         {
             if (this.CheckOperationAllowed(false, false, false, true, true, false, true, true))
             {
@@ -742,7 +742,7 @@ public sealed partial class MainForm : Form
         }
         else
         {
-            _BackInfoPilot.BackInfoPilot.VariModeConsigna = _BackInfoPilot.ModeConsigna.auto;
+            _BackInfoPilot.BackInfoPilot.VariModeConsigna = _BackInfoPilot.ModeConsigna.Map;
         }
 
         this.RefreshModeDisplay();
@@ -797,7 +797,7 @@ public sealed partial class MainForm : Form
         {
             switch (_BackInfoPilot.BackInfoPilot.VariModeConsigna)
             {
-                case _BackInfoPilot.ModeConsigna.auto: // //
+                case _BackInfoPilot.ModeConsigna.Map: // //
                     switch (this.sectionSync.ValvuleRegModeWork1)
                     {
                         case _SectClassAux.ValvuleRegModeWork.approximate:
@@ -809,7 +809,7 @@ public sealed partial class MainForm : Form
                             this.GlControl4.Visible = false;
                             break;
 
-                        case _SectClassAux.ValvuleRegModeWork.manual:
+                        case _SectClassAux.ValvuleRegModeWork.ValvRegManual:
                             this.KeySimpleGl31.BkgndImgName = StringTable.GetFromLang(1550419093);
                             this.KeySimpleGl31.SubItemIndex = 3;
                             this.KeySimpleGl31.ContentDownLineTxt = StringTable.GetFromLang(1550419132);
@@ -819,7 +819,7 @@ public sealed partial class MainForm : Form
                             this.miniMap.Visible = false;
                             break;
 
-                        case _SectClassAux.ValvuleRegModeWork.automatic:
+                        case _SectClassAux.ValvuleRegModeWork.ValvRegAuto:
                             this.KeySimpleGl31.SubItemIndex = 1;
                             this.KeySimpleGl31.ContentDownLineTxt = StringTable.GetFromLang(1550419140);
                             if (this.sectionCutPanel.InfoModule.ReguladoraAuto)
@@ -850,7 +850,7 @@ public sealed partial class MainForm : Form
 
                             switch (_BackInfoPilot.BackInfoPilot.VariModeConsigna)
                             {
-                                case _BackInfoPilot.ModeConsigna.auto: // //
+                                case _BackInfoPilot.ModeConsigna.Map: // //
                                     this.miniMap.Visible = false;
                                     break;
 

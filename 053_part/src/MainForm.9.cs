@@ -35,12 +35,12 @@ using _PilotSetDriftLine;
                         KeySimpleGl37.ContentDownLineTxt = StringTable.ee(1550419124);
                         break;
 
-                    case _SectClassAux.SectionsModeWork.Seed:
+                    case _SectClassAux.SectionsModeWork.MANUAL:
                         KeySimpleGl37.SubItemIndex = 3;
                         KeySimpleGl37.ContentDownLineTxt = StringTable.ee(1550419132);
                         break;
 
-                    case _SectClassAux.SectionsModeWork.Agroquimico:
+                    case _SectClassAux.SectionsModeWork.AUTOREAL:
                         KeySimpleGl37.SubItemIndex = 1;
                         KeySimpleGl37.ContentDownLineTxt = StringTable.ee(1550419140);
                         // Only the agrochemical mode shows the image for auto or manual sections;
@@ -77,7 +77,7 @@ using _PilotSetDriftLine;
         {
             if (sectionCutPanel.UEnableModulo == true)
             {
-                if (_BackInfoPilot.BackInfoPilot.VariModeConsigna != _BackInfoPilot.ModeConsigna.ConsignaOffLine)
+                if (_BackInfoPilot.BackInfoPilot.VariModeConsigna != _BackInfoPilot.ModeConsigna.Manual)
                 {
                     if ((sectionSync.ValvuleRegModeWork1 == _SectClassAux.ValvuleRegModeWork.ValvRegManual) || (sectionSync.ValvuleRegModeWork1 == _SectClassAux.ValvuleRegModeWork.ValvRegAuto))
                     {
@@ -131,7 +131,7 @@ using _PilotSetDriftLine;
 
 
         /// <summary>
-        /// Flips the section mode between Agroquimico and Seed; any other mode becomes Agroquimico.
+        /// Flips the section mode between AUTOREAL and MANUAL; any other mode becomes AUTOREAL.
         /// </summary>
         private void OnSectionsToggleClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
@@ -139,16 +139,16 @@ using _PilotSetDriftLine;
             if (KeySimpleGl37.SubItemIndex == 5)
                 return;
 
-            if (sectionSync.SectionsModeWork1 == _SectClassAux.SectionsModeWork.Agroquimico)
+            if (sectionSync.SectionsModeWork1 == _SectClassAux.SectionsModeWork.AUTOREAL)
             {
-                sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.Seed;
+                sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.MANUAL;
                 _MapJobJr.MapJobJr.ProcessSects.ModeAuto = false;
                 ModeFlags.dn = false;
                 AutoPlayState.vg = false;
             }
             else
             {
-                sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.Agroquimico;
+                sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.AUTOREAL;
                 _MapJobJr.MapJobJr.ProcessSects.ModeAuto = true;
                 ModeFlags.dn = true;
                 AutoPlayState.vg = true;
@@ -174,7 +174,7 @@ using _PilotSetDriftLine;
         {
             sectionCutPanel.UModeWork = argSectionsModeWork;
 
-            if (argSectionsModeWork == _SectClassAux.SectionsModeWork.Agroquimico)
+            if (argSectionsModeWork == _SectClassAux.SectionsModeWork.AUTOREAL)
             {
                 sectionCutPanel.InfoModule.SectionsAuto = true;
             }
@@ -338,10 +338,10 @@ using _PilotSetDriftLine;
                 {
                     switch (_BackInfoPilot.BackInfoPilot.Pilot.TypePilot1)
                     {
-                        case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.One:
+                        case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CanSteer:
                             GuideFlags.xk = true;
                             break;
-                        case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.Two:
+                        case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.SteerSms:
                             _BackInfoSteerSms.BackInfoSteerSms.GetInfoFromRegistry(false);
                             // The working width is stored in hundredths as UInt16; 12.5 becomes
                             // 1250, and widths over 655.35 do not fit the 16-bit value.
@@ -418,7 +418,7 @@ using _PilotSetDriftLine;
 
 
         /// <summary>
-        /// Follows the switch box sections selector, mapping it to Agroquimico or Seed, without
+        /// Follows the switch box sections selector, mapping it to AUTOREAL or MANUAL, without
         /// sending the mode to the module.
         /// </summary>
         private void OnSwicherSectionsTick(object sender, System.EventArgs e)
@@ -427,14 +427,14 @@ using _PilotSetDriftLine;
             {
                 if (_SwicherRs232Com.SwicherRs232Com.Status.ModeSect == true)
                 {
-                    sectionCutPanel.UModeWork = _SectClassAux.SectionsModeWork.Agroquimico;
-                    sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.Agroquimico;
+                    sectionCutPanel.UModeWork = _SectClassAux.SectionsModeWork.AUTOREAL;
+                    sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.AUTOREAL;
 
                 }
                 else
                 {
-                    sectionCutPanel.UModeWork = _SectClassAux.SectionsModeWork.Seed;
-                    sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.Seed;
+                    sectionCutPanel.UModeWork = _SectClassAux.SectionsModeWork.MANUAL;
+                    sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.MANUAL;
                 }
 
                 ControlHighContrast();

@@ -399,8 +399,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             if ( sectionSync.SectionsModeWork1 != _SectClassAux.SectionsModeWork.Max6Section )
             {
-                sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.None;
-                sectionSync.CorteGeneralModeWork1 = _SectClassAux.CorteGeneralModeWork.None;
+                sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.NoUse;
+                sectionSync.CorteGeneralModeWork1 = _SectClassAux.CorteGeneralModeWork.NoUse;
             }
             _BackInfoPilot.BackInfoPilot.ModesWorkSystem.PulveCorteSections = false;
             ModeFlags.SectionCutEnabled = false;
@@ -409,8 +409,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // are all turned off together.
         if ( FileWatchState.Unlock.TestCanBus == false )
         {
-            sectionSync.ValvuleRegModeWork1 = _SectClassAux.ValvuleRegModeWork.None;
-            sectionSync.CaudalimetroModeWork1 = _SectClassAux.CaudalimetroModeWork.None;
+            sectionSync.ValvuleRegModeWork1 = _SectClassAux.ValvuleRegModeWork.NoUse;
+            sectionSync.CaudalimetroModeWork1 = _SectClassAux.CaudalimetroModeWork.NoUse;
             _BackInfoPilot.BackInfoPilot.ModesWorkSystem.PulveControlFlow = false;
             ModeFlags.FlowControlEnabled = false;
         }

@@ -169,23 +169,23 @@ namespace _Max10SectConfMain
 
             switch (BackInfoPilot.DrifType1)
             {
-                case BackInfoPilot.DrifType.NO_COMPENSAR:
+                case BackInfoPilot.DrifType.LocalDrift:
                     iTecla21.Dato = "NO";
                     break;
-                case BackInfoPilot.DrifType.GNSS:
+                case BackInfoPilot.DrifType.GlobalDrift:
                     iTecla21.Dato = "GNSS";
                     break;
             }
 
             switch (BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
             {
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.ESPERAR_DESCONECTAR_SINERROR:
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.New1:
                     iTecla17.Dato = "ESPERAR HASTA DESCONECTAR";
                     break;
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.IMMEDIATELY_DESCONECTAR_SINERROR:
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload1:
                     iTecla17.Dato = "INMEDIATO DESCONECTAR";
                     break;
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.IGNORE:
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload2:
                     iTecla17.Dato = "IGNORAR";
                     break;
 
@@ -394,10 +394,10 @@ namespace _Max10SectConfMain
             // UpdateTeclas. A value with no case leaves the previous text on the key.
             switch (BackInfoPilot.DrifType1)
             {
-                case BackInfoPilot.DrifType.NO_COMPENSAR:
+                case BackInfoPilot.DrifType.LocalDrift:
                     iTecla21.Dato = "NO";
                     break;
-                case BackInfoPilot.DrifType.GNSS:
+                case BackInfoPilot.DrifType.GlobalDrift:
                     iTecla21.Dato = "GNSS";
                     break;
             }
@@ -419,13 +419,13 @@ namespace _Max10SectConfMain
 
             switch (BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
             {
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.ESPERAR_DESCONECTAR_SINERROR:
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.New1:
                     iTecla17.Dato = "ESPERAR HASTA DESCONECTAR";
                     break;
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.IMMEDIATELY_DESCONECTAR_SINERROR:
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload1:
                     iTecla17.Dato = "INMEDIATO DESCONECTAR";
                     break;
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.IGNORE:
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload2:
                     iTecla17.Dato = "IGNORAR";
                     break;
 

@@ -1544,28 +1544,28 @@ namespace _Max10SectConfMain
             }
             switch (BackInfoPilot.SourceHeading1)
             {
-                case BackInfoPilot.SourceHeading.ModulePAOGGA: teclaConfIbTdLight33.Dato = "PAOGGA"; break;
-                case BackInfoPilot.SourceHeading.GPHDT: teclaConfIbTdLight33.Dato = "GPHDT"; break;
+                case BackInfoPilot.SourceHeading.Gps: teclaConfIbTdLight33.Dato = "PAOGGA"; break;
+                case BackInfoPilot.SourceHeading.Pilot: teclaConfIbTdLight33.Dato = "GPHDT"; break;
             }
             switch (BackInfoPilot.ModeReadInfoGps1)
             {
-                case BackInfoPilot.ModeReadInfoGps.NoExtend: teclaConfIbTdLight35.Dato = "Z120"; break;
-                case BackInfoPilot.ModeReadInfoGps.Extend: teclaConfIbTdLight35.Dato = "NMEA"; break;
+                case BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS: teclaConfIbTdLight35.Dato = "Z120"; break;
+                case BackInfoPilot.ModeReadInfoGps.Rs232Nmea: teclaConfIbTdLight35.Dato = "NMEA"; break;
             }
             teclaConfIbTdLight30.Dato = sectInfo.FlowResolution.ToString();
 
             if (BackInfoPilot.CommDisableMsnFail) teclaConfIbTdLight9.Dato = Reventa.IdiomaStrings.SI; else teclaConfIbTdLight9.Dato = Reventa.IdiomaStrings.NO;
             switch (BackInfoPilot.DrifType1)
             {
-                case BackInfoPilot.DrifType.Ignore: teclaConfIbTdLight27.Dato = "CANCEL"; break;
-                case BackInfoPilot.DrifType.Apply: teclaConfIbTdLight27.Dato = "APPLY"; break;
+                case BackInfoPilot.DrifType.LocalDrift: teclaConfIbTdLight27.Dato = "CANCEL"; break;
+                case BackInfoPilot.DrifType.GlobalDrift: teclaConfIbTdLight27.Dato = "APPLY"; break;
             }
 
             switch (BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
             {
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.Limit: teclaConfIbTdLight23.Dato = "LIMIT"; break;
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.SO: teclaConfIbTdLight23.Dato = "SO"; break;
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.SOAndSI: teclaConfIbTdLight23.Dato = "SO/SI"; break;
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.New1: teclaConfIbTdLight23.Dato = "LIMIT"; break;
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload1: teclaConfIbTdLight23.Dato = "SO"; break;
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload2: teclaConfIbTdLight23.Dato = "SO/SI"; break;
             }
 
         }
@@ -1735,9 +1735,9 @@ namespace _Max10SectConfMain
 
         private void teclaConfIbTdLight10_Click(object sender, EventArgs e)
         {
-            // Module sync runs only with a section or flow license, or when ModuleMFRMode is one
-            // of the two SectMap modes. Otherwise the tap does nothing.
-            if (LicenseMapSections || LicenseMapFlow || BackInfoPilot.ModuleMFRMode1 == ModuleMFRMode.SectMapAndMFROnlyUpdateRegisters || BackInfoPilot.ModuleMFRMode1 == ModuleMFRMode.SectMapMFRMode)
+            // Module sync runs only with a section or flow license, or when ModuleMFRMode is
+            // OnlyFlow or MasteAndFlow. Otherwise the tap does nothing.
+            if (LicenseMapSections || LicenseMapFlow || BackInfoPilot.ModuleMFRMode1 == ModuleMFRMode.MasteAndFlow || BackInfoPilot.ModuleMFRMode1 == ModuleMFRMode.OnlyFlow)
             {
                 //Guarda  y conf módulo:
                 sectInfo.SaveToRegistry();
@@ -1914,12 +1914,12 @@ namespace _Max10SectConfMain
             {
                 switch (sectInfo.SectionsModeWork1)
                 {
-                    // Cycles Auto, AutoDoble, Manual, Map. Map and any other value fall through to
-                    // the default and return to Auto.
-                    case SectionsModeWork.Auto: sectInfo.SectionsModeWork1 = SectionsModeWork.AutoDoble; break;
-                    case SectionsModeWork.AutoDoble: sectInfo.SectionsModeWork1 = SectionsModeWork.Manual; break;
-                    case SectionsModeWork.Manual: sectInfo.SectionsModeWork1 = SectionsModeWork.Map; break;
-                    default: sectInfo.SectionsModeWork1 = SectionsModeWork.Auto; break;
+                    // Cycles AUTOVIRTUAL, AutoDoble, MANUAL, Map. Map and any other value fall
+                    // through to the default and return to AUTOVIRTUAL.
+                    case SectionsModeWork.AUTOVIRTUAL: sectInfo.SectionsModeWork1 = SectionsModeWork.AutoDoble; break;
+                    case SectionsModeWork.AutoDoble: sectInfo.SectionsModeWork1 = SectionsModeWork.MANUAL; break;
+                    case SectionsModeWork.MANUAL: sectInfo.SectionsModeWork1 = SectionsModeWork.Map; break;
+                    default: sectInfo.SectionsModeWork1 = SectionsModeWork.AUTOVIRTUAL; break;
                 }
             }
             else mensajes.MostrarOK(BackInfoPilot.Idioma, 389, 383);
@@ -1994,11 +1994,11 @@ namespace _Max10SectConfMain
             // an enum member changes what is displayed.
             switch (BackInfoPilot.ModuleMFRMode1)
             {
-                case ModuleMFRMode.Disable: BackInfoPilot.ModuleMFRMode1 = ModuleMFRMode.MFROnlyUpdateRegisters; break;
-                case ModuleMFRMode.MFROnlyUpdateRegisters: BackInfoPilot.ModuleMFRMode1 = ModuleMFRMode.SectMapMFRMode; break;
-                case ModuleMFRMode.SectMapMFRMode: BackInfoPilot.ModuleMFRMode1 = ModuleMFRMode.SectMapAndMFROnlyUpdateRegisters; break;
-                case ModuleMFRMode.SectMapAndMFROnlyUpdateRegisters: BackInfoPilot.ModuleMFRMode1 = ModuleMFRMode.Disable; break;
-                default: BackInfoPilot.ModuleMFRMode1 = ModuleMFRMode.Disable; break;
+                case ModuleMFRMode.NoUse: BackInfoPilot.ModuleMFRMode1 = ModuleMFRMode.OnlyMaster; break;
+                case ModuleMFRMode.OnlyMaster: BackInfoPilot.ModuleMFRMode1 = ModuleMFRMode.OnlyFlow; break;
+                case ModuleMFRMode.OnlyFlow: BackInfoPilot.ModuleMFRMode1 = ModuleMFRMode.MasteAndFlow; break;
+                case ModuleMFRMode.MasteAndFlow: BackInfoPilot.ModuleMFRMode1 = ModuleMFRMode.NoUse; break;
+                default: BackInfoPilot.ModuleMFRMode1 = ModuleMFRMode.NoUse; break;
             }
             teclaConfIbTdLight32.Dato = BackInfoPilot.ModuleMFRMode1.ToString();
         }
@@ -2040,12 +2040,12 @@ namespace _Max10SectConfMain
         }
         private void teclaConfIbTdLight22_MouseDown(object sender, MouseEventArgs e)
         {
-            // Toggles between Disable and SwicheraMFR. Any other value is left unchanged, but its
+            // Toggles between NoUse and Active. Any other value is left unchanged, but its
             // name is still displayed.
             switch (BackInfoPilot.ModuleSwichera1)
             {
-                case ModuleSwichera.Disable: BackInfoPilot.ModuleSwichera1 = ModuleSwichera.SwicheraMFR; break;
-                case ModuleSwichera.SwicheraMFR: BackInfoPilot.ModuleSwichera1 = ModuleSwichera.Disable; break;
+                case ModuleSwichera.NoUse: BackInfoPilot.ModuleSwichera1 = ModuleSwichera.Active; break;
+                case ModuleSwichera.Active: BackInfoPilot.ModuleSwichera1 = ModuleSwichera.NoUse; break;
             }
             teclaConfIbTdLight22.Dato = BackInfoPilot.ModuleSwichera1.ToString();
         }
@@ -2146,14 +2146,14 @@ namespace _Max10SectConfMain
                 (int)BackInfoPilot.SourceHeading1, 477, 55, 20);
             selecItemFromList.ShowDialog();
             // The selected index is cast straight to SourceHeading, so the item order must match
-            // the enum values: index 0 is ModulePAOGGA and index 1 is GPHDT.
+            // the enum values: index 0 is Gps and index 1 is Pilot.
             BackInfoPilot.SourceHeading1 = (BackInfoPilot.SourceHeading)selecItemFromList.ResuSelected;
             selecItemFromList.Close();
 
             switch (BackInfoPilot.SourceHeading1)
             {
-                case BackInfoPilot.SourceHeading.ModulePAOGGA: teclaConfIbTdLight33.Dato = "PAOGGA"; break;
-                case BackInfoPilot.SourceHeading.GPHDT: teclaConfIbTdLight33.Dato = "GPHDT"; break;
+                case BackInfoPilot.SourceHeading.Gps: teclaConfIbTdLight33.Dato = "PAOGGA"; break;
+                case BackInfoPilot.SourceHeading.Pilot: teclaConfIbTdLight33.Dato = "GPHDT"; break;
             }
         }
         private void teclaConfIbTdLight30_Click(object sender, EventArgs e)
@@ -2176,18 +2176,18 @@ namespace _Max10SectConfMain
 
         private void teclaConfIbTdLight35_Click(object sender, EventArgs e)
         {
-            if (BackInfoPilot.ModeReadInfoGps1 == BackInfoPilot.ModeReadInfoGps.NoExtend)
+            if (BackInfoPilot.ModeReadInfoGps1 == BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS)
             {
-                BackInfoPilot.ModeReadInfoGps1 = BackInfoPilot.ModeReadInfoGps.Extend;
+                BackInfoPilot.ModeReadInfoGps1 = BackInfoPilot.ModeReadInfoGps.Rs232Nmea;
             }
             else
             {
-                BackInfoPilot.ModeReadInfoGps1 = BackInfoPilot.ModeReadInfoGps.NoExtend;
+                BackInfoPilot.ModeReadInfoGps1 = BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS;
             }
             switch (BackInfoPilot.ModeReadInfoGps1)
             {
-                case BackInfoPilot.ModeReadInfoGps.NoExtend: teclaConfIbTdLight35.Dato = "Z120"; break;
-                case BackInfoPilot.ModeReadInfoGps.Extend: teclaConfIbTdLight35.Dato = "NMEA"; break;
+                case BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS: teclaConfIbTdLight35.Dato = "Z120"; break;
+                case BackInfoPilot.ModeReadInfoGps.Rs232Nmea: teclaConfIbTdLight35.Dato = "NMEA"; break;
             }
         }
 
@@ -2217,9 +2217,9 @@ namespace _Max10SectConfMain
 
             switch (BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
             {
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.Limit: teclaConfIbTdLight23.Dato = "LIMIT"; break;
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.SO: teclaConfIbTdLight23.Dato = "SO"; break;
-                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.SOAndSI: teclaConfIbTdLight23.Dato = "SO/SI"; break;
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.New1: teclaConfIbTdLight23.Dato = "LIMIT"; break;
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload1: teclaConfIbTdLight23.Dato = "SO"; break;
+                case BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload2: teclaConfIbTdLight23.Dato = "SO/SI"; break;
             }
         }
         private void teclaConfIbTdLight27_Click(object sender, EventArgs e)
@@ -2232,15 +2232,15 @@ namespace _Max10SectConfMain
             type[1] = 1;
             _SelectItemFromList.SelectItemFromList selecItemFromList = new _SelectItemFromList.SelectItemFromList(strTitulo1, items, type, (int)BackInfoPilot.DrifType1, 477, 55, 20);
             selecItemFromList.ShowDialog();
-            // The selected index is cast straight to DrifType, so index 0 must stay Ignore
-            // (CANCEL) and index 1 Apply.
+            // The selected index is cast straight to DrifType, so index 0 must stay LocalDrift
+            // (CANCEL) and index 1 GlobalDrift.
             BackInfoPilot.DrifType1 = (BackInfoPilot.DrifType)selecItemFromList.ResuSelected;
             selecItemFromList.Close();
 
             switch (BackInfoPilot.DrifType1)
             {
-                case BackInfoPilot.DrifType.Ignore: teclaConfIbTdLight27.Dato = "CANCEL"; break;
-                case BackInfoPilot.DrifType.Apply: teclaConfIbTdLight27.Dato = "APPLY"; break;
+                case BackInfoPilot.DrifType.LocalDrift: teclaConfIbTdLight27.Dato = "CANCEL"; break;
+                case BackInfoPilot.DrifType.GlobalDrift: teclaConfIbTdLight27.Dato = "APPLY"; break;
             }
         }
 

@@ -753,19 +753,19 @@ namespace _OtherConfPilot
         }
         void ToggleCustomInterfazJob(object sender, EventArgs e)
         {
-            // Two-state toggle: any value other than NoCustomInterfaz switches back to
-            // NoCustomInterfaz.
-            if (BackInfoPilot.Menu.CustomInterfazJob == BackInfoPilot.CustomInterfaz.NoCustomInterfaz)
+            // Two-state toggle: any value other than Standard switches back to
+            // Standard.
+            if (BackInfoPilot.Menu.CustomInterfazJob == BackInfoPilot.CustomInterfaz.Standard)
             {
-                BackInfoPilot.Menu.CustomInterfazJob = BackInfoPilot.CustomInterfaz.CustomInterfaz;
+                BackInfoPilot.Menu.CustomInterfazJob = BackInfoPilot.CustomInterfaz.Custom;
                 // The label is written here directly, in the "Name:value" form with the enum
                 // member's name as the value, instead of through a refresher.
-                ActionButton88.Text = "CustomInterfaz:" + BackInfoPilot.CustomInterfaz.CustomInterfaz.ToString();
+                ActionButton88.Text = "CustomInterfaz:" + BackInfoPilot.CustomInterfaz.Custom.ToString();
             }
             else
             {
-                BackInfoPilot.Menu.CustomInterfazJob = BackInfoPilot.CustomInterfaz.NoCustomInterfaz;
-                ActionButton88.Text = "CustomInterfaz:" + BackInfoPilot.CustomInterfaz.NoCustomInterfaz.ToString();
+                BackInfoPilot.Menu.CustomInterfazJob = BackInfoPilot.CustomInterfaz.Standard;
+                ActionButton88.Text = "CustomInterfaz:" + BackInfoPilot.CustomInterfaz.Standard.ToString();
             }
         }
     }

@@ -545,30 +545,30 @@ namespace _OtherConfPilot
         #region CurvesCreate
         private void OnActionFirstClick(object sender, EventArgs e)
             {
-            // Each click advances ActionFirst one step around a fixed four-state ring: CreateP,
-            // EditP, EditR3, EditNil, then back to CreateP. Four clicks return it to where it
-            // started. A value outside these four cases matches no branch and stays as it is,
-            // though the labels still refresh.
+            // Each click advances ActionFirst one step around a fixed four-state ring:
+            // RoundVertex, Interpolate, CleanUnnecessaryPoints, None, then back to RoundVertex.
+            // Four clicks return it to where it started. A value outside these four cases matches
+            // no branch and stays as it is, though the labels still refresh.
             switch (BackInfoPilot.CurvesCreate.ActionFirst)
                 {
-                case BackInfoPilot.CurvesCreate.Actions.CreateP:
+                case BackInfoPilot.CurvesCreate.Actions.RoundVertex:
                     {
-                    BackInfoPilot.CurvesCreate.ActionFirst = BackInfoPilot.CurvesCreate.Actions.EditP;
+                    BackInfoPilot.CurvesCreate.ActionFirst = BackInfoPilot.CurvesCreate.Actions.Interpolate;
                     break;
                     }
-                case BackInfoPilot.CurvesCreate.Actions.EditP:
+                case BackInfoPilot.CurvesCreate.Actions.Interpolate:
                     {
-                    BackInfoPilot.CurvesCreate.ActionFirst = BackInfoPilot.CurvesCreate.Actions.EditR3;
+                    BackInfoPilot.CurvesCreate.ActionFirst = BackInfoPilot.CurvesCreate.Actions.CleanUnnecessaryPoints;
                     break;
                     }
-                case BackInfoPilot.CurvesCreate.Actions.EditR3:
+                case BackInfoPilot.CurvesCreate.Actions.CleanUnnecessaryPoints:
                     {
-                    BackInfoPilot.CurvesCreate.ActionFirst = BackInfoPilot.CurvesCreate.Actions.EditNil;
+                    BackInfoPilot.CurvesCreate.ActionFirst = BackInfoPilot.CurvesCreate.Actions.None;
                     break;
                     }
-                case BackInfoPilot.CurvesCreate.Actions.EditNil:
+                case BackInfoPilot.CurvesCreate.Actions.None:
                     {
-                    BackInfoPilot.CurvesCreate.ActionFirst = BackInfoPilot.CurvesCreate.Actions.CreateP;
+                    BackInfoPilot.CurvesCreate.ActionFirst = BackInfoPilot.CurvesCreate.Actions.RoundVertex;
                     break;
                     }
                 }//swith
@@ -581,24 +581,24 @@ namespace _OtherConfPilot
             // one handler, change it in all three so the buttons stay consistent.
             switch (BackInfoPilot.CurvesCreate.ActionSecond)
                 {
-                case BackInfoPilot.CurvesCreate.Actions.CreateP:
+                case BackInfoPilot.CurvesCreate.Actions.RoundVertex:
                     {
-                    BackInfoPilot.CurvesCreate.ActionSecond = BackInfoPilot.CurvesCreate.Actions.EditP;
+                    BackInfoPilot.CurvesCreate.ActionSecond = BackInfoPilot.CurvesCreate.Actions.Interpolate;
                     break;
                     }
-                case BackInfoPilot.CurvesCreate.Actions.EditP:
+                case BackInfoPilot.CurvesCreate.Actions.Interpolate:
                     {
-                    BackInfoPilot.CurvesCreate.ActionSecond = BackInfoPilot.CurvesCreate.Actions.EditR3;
+                    BackInfoPilot.CurvesCreate.ActionSecond = BackInfoPilot.CurvesCreate.Actions.CleanUnnecessaryPoints;
                     break;
                     }
-                case BackInfoPilot.CurvesCreate.Actions.EditR3:
+                case BackInfoPilot.CurvesCreate.Actions.CleanUnnecessaryPoints:
                     {
-                    BackInfoPilot.CurvesCreate.ActionSecond = BackInfoPilot.CurvesCreate.Actions.EditNil;
+                    BackInfoPilot.CurvesCreate.ActionSecond = BackInfoPilot.CurvesCreate.Actions.None;
                     break;
                     }
-                case BackInfoPilot.CurvesCreate.Actions.EditNil:
+                case BackInfoPilot.CurvesCreate.Actions.None:
                     {
-                    BackInfoPilot.CurvesCreate.ActionSecond = BackInfoPilot.CurvesCreate.Actions.CreateP;
+                    BackInfoPilot.CurvesCreate.ActionSecond = BackInfoPilot.CurvesCreate.Actions.RoundVertex;
                     break;
                     }
                 }//swith
@@ -612,24 +612,24 @@ namespace _OtherConfPilot
             // unlisted value is left unchanged.
             switch (BackInfoPilot.CurvesCreate.ActionThird)
                 {
-                case BackInfoPilot.CurvesCreate.Actions.CreateP:
+                case BackInfoPilot.CurvesCreate.Actions.RoundVertex:
                     {
-                    BackInfoPilot.CurvesCreate.ActionThird = BackInfoPilot.CurvesCreate.Actions.EditP;
+                    BackInfoPilot.CurvesCreate.ActionThird = BackInfoPilot.CurvesCreate.Actions.Interpolate;
                     break;
                     }
-                case BackInfoPilot.CurvesCreate.Actions.EditP:
+                case BackInfoPilot.CurvesCreate.Actions.Interpolate:
                     {
-                    BackInfoPilot.CurvesCreate.ActionThird = BackInfoPilot.CurvesCreate.Actions.EditR3;
+                    BackInfoPilot.CurvesCreate.ActionThird = BackInfoPilot.CurvesCreate.Actions.CleanUnnecessaryPoints;
                     break;
                     }
-                case BackInfoPilot.CurvesCreate.Actions.EditR3:
+                case BackInfoPilot.CurvesCreate.Actions.CleanUnnecessaryPoints:
                     {
-                    BackInfoPilot.CurvesCreate.ActionThird = BackInfoPilot.CurvesCreate.Actions.EditNil;
+                    BackInfoPilot.CurvesCreate.ActionThird = BackInfoPilot.CurvesCreate.Actions.None;
                     break;
                     }
-                case BackInfoPilot.CurvesCreate.Actions.EditNil:
+                case BackInfoPilot.CurvesCreate.Actions.None:
                     {
-                    BackInfoPilot.CurvesCreate.ActionThird = BackInfoPilot.CurvesCreate.Actions.CreateP;
+                    BackInfoPilot.CurvesCreate.ActionThird = BackInfoPilot.CurvesCreate.Actions.RoundVertex;
                     break;
                     }
                 }//swith

@@ -39,16 +39,16 @@ namespace _OtherConfPilot
 			// caption as it was before.
 			switch (actions2)
 			{
-			case Actions.Ninguna:
+			case Actions.None:
 				this.ActionButton123.Text = Labels.au(-2057179356);
 				break;
-			case Actions.IniciarSecuencia:
+			case Actions.RoundVertex:
 				this.ActionButton123.Text = Labels.au(-2057179364);
 				break;
-			case Actions.Continuar:
+			case Actions.Interpolate:
 				this.ActionButton123.Text = Labels.au(-2057180931);
 				break;
-			case Actions.Finalizar:
+			case Actions.CleanUnnecessaryPoints:
 				this.ActionButton123.Text = Labels.au(-2057180966);
 				break;
 			}
@@ -59,16 +59,16 @@ namespace _OtherConfPilot
 			Actions actions4 = actions3;
 			switch (actions4)
 			{
-			case Actions.Ninguna:
+			case Actions.None:
 				this.ActionButton122.Text = Labels.au(-2057180994);
 				break;
-			case Actions.IniciarSecuencia:
+			case Actions.RoundVertex:
 				this.ActionButton122.Text = Labels.au(-2057181031);
 				break;
-			case Actions.Continuar:
+			case Actions.Interpolate:
 				this.ActionButton122.Text = Labels.au(-2057181063);
 				break;
-			case Actions.Finalizar:
+			case Actions.CleanUnnecessaryPoints:
 				this.ActionButton122.Text = Labels.au(-2057181095);
 				break;
 			}
@@ -77,16 +77,16 @@ namespace _OtherConfPilot
 			Actions actionThird = BackInfoPilot.CurvesCreate.ActionThird;
 			switch (actionThird)
 			{
-			case Actions.Ninguna:
+			case Actions.None:
 				this.ActionButton128.Text = Labels.au(-2057181124);
 				break;
-			case Actions.IniciarSecuencia:
+			case Actions.RoundVertex:
 				this.ActionButton128.Text = Labels.au(-2057181164);
 				break;
-			case Actions.Continuar:
+			case Actions.Interpolate:
 				this.ActionButton128.Text = Labels.au(-2057180683);
 				break;
-			case Actions.Finalizar:
+			case Actions.CleanUnnecessaryPoints:
 				this.ActionButton128.Text = Labels.au(-2057180718);
 				break;
 			}

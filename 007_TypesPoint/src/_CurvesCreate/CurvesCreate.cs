@@ -6,19 +6,12 @@ using _Bezier;
 using _PilotHelper;
 using _GeometryGuaja;
 using TypesPoint;
+using Actions = _BackInfoPilot.BackInfoPilot.CurvesCreate.Actions;
 
 namespace _CurvesCreate
 {
     public static partial class CurvesCreate
     {
-        public enum Actions
-        {
-            None,
-            RoundVertex,
-            Interpolate,
-            CleanUnnecessaryPoints
-        }
-
         public static class Setup
         {
             public static float AnchoLabor
