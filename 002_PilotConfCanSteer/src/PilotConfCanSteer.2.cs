@@ -1,14 +1,6 @@
 using System.Windows.Forms;
 using _GuruCom;
 using _MensajesPro;
-using _Func_C;
-using _Eval;
-using _LowPassFilter;
-using _RampLimit;
-using _ManualSync;
-using _ConfigMagica;
-using _ConfigACE;
-using _FPForm;
 
 
 

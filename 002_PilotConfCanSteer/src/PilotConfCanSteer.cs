@@ -10,12 +10,7 @@ namespace _PilotConfCanSteer
 	using _CargarNum;
 	using _FuncionesRS232;
 	using _GetStringIdioma;
-	using _Guru;
 	using _MensajesPro;
-	using _PilotCalibRollGu;
-	using _PilotCalibStdElecGu;
-	using _PilotGetBufferGu;
-	using _PilotSyncroInfoGu;
 	using _SelectItemFromList;
 	using _TeclaConfIbTdLight;
 	using _TeclaFPSimple;

@@ -1,7 +1,7 @@
 using _GuruCom.GuruCom;
 using _GuruCom.GuruCom.AGC;
 using _GuruCom.GuruCom.CC;
-using CMensajesFP;
+using _MensajesPro;
 using Microsoft.Win32;
 using System;
 

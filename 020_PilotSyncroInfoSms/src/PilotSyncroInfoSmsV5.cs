@@ -11,7 +11,7 @@ using System.Reflection;
 using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
-using CMensajesFP;
+using _MensajesPro;
 using _GetStringIdioma;
 using _GuruCom;
 using _TeclaFPSimple;
@@ -231,7 +231,7 @@ namespace _PilotSyncroInfoSms
     {
       // A cancel always reports failure and lists each page still unconfirmed.
       ResuOk = false;
-      _ReportInfo.ReportInfo report = new _ReportInfo.ReportInfo();
+      _ReportInfoMax7.ReportInfoMax7 report = new _ReportInfoMax7.ReportInfoMax7();
       report.ListReport.Items.Clear();
       for (int pgn = 0; pgn < ListPgns.Count; pgn++) {
         for (int page = 0; page < ListPgns[pgn].ListPages.Count; page++) {

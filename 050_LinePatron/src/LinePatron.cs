@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using EvaluationPointCurve;
 using OpenGLES;
 using TypesPoint;
 using _OpenGL;

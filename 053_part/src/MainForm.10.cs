@@ -1,5 +1,4 @@
 using _ControlPanelInfoTest;
-using _CWinceSpecial;
 using _GetStringIdiomaLight;
 using _GpsHelperComun;
 using _GuruCom;

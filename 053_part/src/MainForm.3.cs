@@ -28,17 +28,13 @@ using _RenderingEngine;
 
 using _BackInfoSectSyncro;
 using _Max10SectConfMain;
-using _Max10SectConfBase;
 using _ConfCanSteerSms;
-using _ConfCanSteerBase;
 using _SectClassAux;
-using _PilotConfCanSteerGu;
 
 using _SeriInfoPilot;
 
 
 
-using _Mensajes;
 
 using _ShpAppJr;
 
@@ -46,7 +42,6 @@ using _OpenGL;
 using _SimuGPSsms;
 using _GestionMapPilot;
 using _MapCsv;
-using _flagGl;
 
 
 using _CanonicLine;
@@ -62,11 +57,9 @@ using _CurvesCreate;
 
 
 
-using _MapJobJrComplete;
 
 using _PilotHelper;
 
-using _PilotSendTpFromBuffGu;
 
 using _NmeaUbloxComSms;
 
@@ -76,12 +69,10 @@ using _BackInfoPilot;
 
 
 
-using _CurvesMatComplete;
 
 
 using _VirtualAntenna;
 
-using _MachineGlNamespace;
 
 
 
@@ -89,13 +80,10 @@ using _ToolMonitorRunApp;
 
 using _BackInfoShpApp;
 
-using _SoundNotificatorNs;
 
 using _BackInfoSteerSms;
 
-using _PilotConfForSlaveBaseCanSteer;
 
-using _LICENCIA;
 
 public sealed partial class MainForm : System.Windows.Forms.Form {
 

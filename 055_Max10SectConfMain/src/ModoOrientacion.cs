@@ -8,9 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using _MensajesPro;
-using _Teclas;
-using _Teclado;
-using _Interfaces;
 using _GetStringIdiomaLight;
 using _TeclaConfIbTdLight;
 using _BackInfoPilot;

@@ -5,10 +5,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using _Teclas;
-using _Teclado;
 using _MensajesPro;
-using _Interfaces;
 using _GetStringIdiomaLight;
 using _TeclaConfIbTdLight;
 using _BackInfoPilot;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Threading;
-using CMensajesFP;
+using _MensajesPro;
 using _CargarText;
 
 namespace _NovatelConf

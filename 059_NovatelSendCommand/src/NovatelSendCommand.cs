@@ -39,7 +39,7 @@ namespace _NovatelSendCommand
         int _ErrorComm = 0;
         bool _Configure = false;
 
-        CMensajesFP.Mensaje _mensajeFuntional = new CMensajesFP.Mensaje();
+        _MensajesPro.Mensaje _mensajeFuntional = new _MensajesPro.Mensaje();
         private System.ComponentModel.IContainer components;
         private System.IO.Ports.SerialPort _NovatelUART;
         private System.Windows.Forms.Timer timer1;

@@ -1,6 +1,5 @@
 using _BackInfoPilot;
 using _CargarNum;
-using MensajesProV10;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

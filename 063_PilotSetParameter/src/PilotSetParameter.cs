@@ -14,7 +14,7 @@ namespace _PilotSetParameter
         #region Declaraciones
         GuruCom.CC.CONFIGURE_COMMAND_NONSPEC_P0_T Setting = new GuruCom.CC.CONFIGURE_COMMAND_NONSPEC_P0_T();
 
-        CMensajesFP.Mensaje MessageBox;
+        _MensajesPro.Mensaje MessageBox;
 
         int Language;
         string Carpeta;
@@ -45,7 +45,7 @@ namespace _PilotSetParameter
             ValorEscribir = (UInt16)(ancho * 1000);
             this.Text = _GetStringIdioma.GetStringIdioma.GetString(Idioma, Caption);
             Carpeta = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            MessageBox = new CMensajesFP.Mensaje();
+            MessageBox = new _MensajesPro.Mensaje();
 
             // The port must be open before the timers start, because every tick writes a frame.
             MyGuruCom.OpenPort(1, 128, FileFilter);

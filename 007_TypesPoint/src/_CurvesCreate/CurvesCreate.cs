@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using _Bezier;
 using _PilotHelper;
 using _GeometryGuaja;
 using TypesPoint;

@@ -280,8 +280,8 @@ namespace _MensajesPro
 
 		public Mensaje()
 		{
-			// CodeBase is a URI, so the directory taken from it keeps the URI form.
-			string directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			// CodeBase is a URI; the folder is taken from its local path.
+			string directory = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 			checked
 			{
 				this.filePath = directory + StringTable.GetString(-1029591289);

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using CMensajesFP;
+using _MensajesPro;
 
 namespace _PilotSetDriftLine
 {

@@ -73,7 +73,7 @@ namespace _PilotGetBuffer
         }
         void Resultado()
         {
-            _ReportInfo.ReportInfo formMsg = new _ReportInfo.ReportInfo();
+            _ReportInfoMax7.ReportInfoMax7 formMsg = new _ReportInfoMax7.ReportInfoMax7();
             formMsg.ListReport.Items.Clear();
             // The group prints as at least four hex digits, for example 0xFFF8 gives "ERROR RECIBO
             // PGN=0xFFF8 Buffer=45" for page 45; the extra page is not shown.
