@@ -208,10 +208,10 @@ namespace FieldTerminal.Tests
             var square = new[] { new CPointF(0, 0), new CPointF(100, 0), new CPointF(100, 100), new CPointF(0, 100) };
             Assert.True(GeometryGua.IsPointInPolygonV1(new CPointF(50, 50), square));
             Assert.False(GeometryGua.IsPointInPolygonV1(new CPointF(150, 50), square));
-            Assert.Equal(1, GeometryGua.PolygonArea(square), 4);
+            Assert.Equal(10000, GeometryGua.PolygonArea(square), 1);
             // A strip of left/right edge pairs, 100 m wide and 100 m long.
             var strip = new[] { new CPointF(0, 0), new CPointF(100, 0), new CPointF(0, 50), new CPointF(100, 50), new CPointF(0, 100), new CPointF(100, 100) };
-            Assert.Equal(1, GeometryGua.PolygonAreaByTriangule(strip), 4);
+            Assert.Equal(10000, GeometryGua.PolygonAreaByTriangule(strip), 1);
         }
     }
 }

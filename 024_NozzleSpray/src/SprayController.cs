@@ -138,7 +138,7 @@ namespace NozzleSpray
             //update active
             for (i = 0; i < Sections.Count; i++)
             {
-                // Hysteresis: a section turns on when any Pon is inside, but turns off only when
+                // Hysteresis: a section turns on when any Pon is outside, but turns off only when
                 // every Pon and Poff is inside. A section with no points turns off and never turns
                 // back on.
                 if(Sections[i].Active == true)
@@ -159,11 +159,11 @@ namespace NozzleSpray
                     }
                 }else
                 {
-                    //check if Pon is in poligone
+                    //check if a Pon is out of poligone
                     bool ToOn= false;
                     for ( j = 0; j < Sections[i].PointEspecials.Count; j++)
                     {
-                        if (Sections[i].PointEspecials[j].InPoligonePon)
+                        if (!Sections[i].PointEspecials[j].InPoligonePon)
                         {
                             ToOn = true;
                             break;

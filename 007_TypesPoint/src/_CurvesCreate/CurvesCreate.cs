@@ -69,8 +69,8 @@ namespace _CurvesCreate
         static List<SegmentRange> __cvsi = new List<SegmentRange>();
         static List<PilotHelper.CubicCoeficients> __patternCurveCubic = new List<PilotHelper.CubicCoeficients>();
         /// <summary>
-        /// This prefix is joined directly to the cache file names, so it must include its own
-        /// trailing separator when it names a folder.
+        /// The job's folder, a separator and its name. The suffixes of the pass files are joined
+        /// to it directly.
         /// </summary>
         static string __CacheFilePainter = string.Empty;
 
@@ -818,9 +818,9 @@ namespace _CurvesCreate
                 if (compared < Math.PI / 2 || prevAngle < Math.PI / 2)
                 {
                     compared += HalfPi;
-                    compared /= TwoPi;
+                    compared %= TwoPi;
                     prevAngle += HalfPi;
-                    prevAngle /= TwoPi;
+                    prevAngle %= TwoPi;
                 }
                 // 0.017453292 rad is 1°.
                 if (Math.Abs(compared - prevAngle) > 0.017453292f)
@@ -875,7 +875,8 @@ namespace _CurvesCreate
             }
             else
             {
-                controlPoints.AddRange(head);
+                // All but the last, t[startIndex], which the next loop adds.
+                controlPoints.AddRange(head.GetRange(0, head.Count - 1));
             }
             for (int i = startIndex; i < endIndex; i++)
             {
@@ -1108,17 +1109,16 @@ namespace _CurvesCreate
             sr = __cvsio;
         }
 
-        const string CacheFile = "cachecurves";
         /// <summary>
-        /// Writes five binary files, named by the prefix plus "cachecurves" plus 1 to 5, with no
-        /// separator. File 1 holds the pattern points. File 2 holds the Negative-side path points.
-        /// File 3 holds the Positive-side path points. File 4 holds the Negative-side ranges. File
-        /// 5 holds the Positive-side ranges. Each point is written as X then Y. Each range is
-        /// written as StartIndex then Count. Existing files are overwritten.
+        /// Writes the five pass files CurvesMat loads (ProccessFile.LoadListsFromFileParalell),
+        /// named by the prefix plus a suffix. _Patten holds the pattern points, _Right the
+        /// Negative-side path points, _Left the Positive-side path points, _IndeRight the
+        /// Negative-side ranges and _IndeLeft the Positive-side ranges. Each point is written as X
+        /// then Y. Each range is written as StartIndex then Count. Existing files are overwritten.
         /// </summary>
         static void ToCacheAllPoints()
         {
-            string filename = __CacheFilePainter + CacheFile + "1";
+            string filename = __CacheFilePainter + "_Patten.pnt";
             using (BinaryWriter bw = new BinaryWriter(new FileStream(filename, FileMode.Create, FileAccess.Write)))
             {
                 for (int i = 0; i < __cp.Count; i++)
@@ -1127,7 +1127,7 @@ namespace _CurvesCreate
                     bw.Write(__cp[i].Y);
                 }
             }
-            filename = __CacheFilePainter + CacheFile + "2";
+            filename = __CacheFilePainter + "_Right.pnt";
             using (BinaryWriter bw = new BinaryWriter(new FileStream(filename, FileMode.Create, FileAccess.Write)))
             {
                 for (int j = 0; j < __cvsi.Count; j++)
@@ -1139,7 +1139,7 @@ namespace _CurvesCreate
                     }
                 }
             }
-            filename = __CacheFilePainter + CacheFile + "3";
+            filename = __CacheFilePainter + "_Left.pnt";
             using (BinaryWriter bw = new BinaryWriter(new FileStream(filename, FileMode.Create, FileAccess.Write)))
             {
                 for (int j = 0; j < __cvsio.Count; j++)
@@ -1151,7 +1151,7 @@ namespace _CurvesCreate
                     }
                 }
             }
-            filename = __CacheFilePainter + CacheFile + "4";
+            filename = __CacheFilePainter + "_IndeRight.pnt";
             using (BinaryWriter bw = new BinaryWriter(new FileStream(filename, FileMode.Create, FileAccess.Write)))
             {
                 for (int i = 0; i < __cvsi.Count; i++)
@@ -1160,7 +1160,7 @@ namespace _CurvesCreate
                     bw.Write(__cvsi[i].Count);
                 }
             }
-            filename = __CacheFilePainter + CacheFile + "5";
+            filename = __CacheFilePainter + "_IndeLeft.pnt";
             using (BinaryWriter bw = new BinaryWriter(new FileStream(filename, FileMode.Create, FileAccess.Write)))
             {
                 for (int i = 0; i < __cvsio.Count; i++)
@@ -1385,7 +1385,9 @@ namespace _CurvesCreate
         static CPointF CalculatePointOnSlope(CPointF p, float slope, Direction direction, float distance)
         {
             float dx = distance / (float)Math.Sqrt(1f + slope * slope);
-            float dy = slope * dx;
+            // A vertical tangent (slope ±∞, as GetSlope gives for a north or south step) runs
+            // along Y only.
+            float dy = float.IsInfinity(slope) ? Math.Sign(slope) * distance : slope * dx;
             if (direction == Direction.Negative)
             {
                 dx = -dx;
@@ -1432,11 +1434,11 @@ namespace _CurvesCreate
 
         /// <summary>
         /// Fits a chain of cubic segments, each with parameter t from 0 to 1, plus a straight
-        /// lead-in line and lead-out line. Returns null for fewer than 5 points.
+        /// lead-in line and lead-out line. Returns null for fewer than 3 points.
         /// </summary>
         static List<PilotHelper.CubicCoeficients> BuildCubicCoeficients(List<CPointF> points, float curvatureTolerance, bool smooth)
         {
-            if (points.Count < 5)
+            if (points.Count < 3)
                 return null;
 
             float farDistance = 50f;

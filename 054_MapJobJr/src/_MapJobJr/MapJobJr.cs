@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using _GeometryGuaja;
 using System.Drawing;
-using _CorVirPro;
+using NozzleSpray;
 
 namespace _MapJobJr
 {
@@ -232,13 +232,13 @@ namespace _MapJobJr
 
             static public float DistanceBetweenNozzle
             {
-                get { return CorVirPro.Setup.DistanceBetweenNozzle; }
-                set { CorVirPro.Setup.DistanceBetweenNozzle = value; }
+                get { return SprayController.Setup.DistanceBetweenNozzle; }
+                set { SprayController.Setup.DistanceBetweenNozzle = value; }
             }
             static public float FactoOverlapNozzle
             {
-                get { return CorVirPro.Setup.FactoOverlapNozzle; }
-                set { CorVirPro.Setup.FactoOverlapNozzle = value; }
+                get { return SprayController.Setup.FactoOverlapNozzle; }
+                set { SprayController.Setup.FactoOverlapNozzle = value; }
             }
 
             static public float AnticipoOnTimerMs { 
@@ -246,7 +246,7 @@ namespace _MapJobJr
                 set 
                 { 
                     anticipoOnTimerMs = value;
-                    CorVirPro.Setup.AnticipoOnTimerMs = anticipoOnTimerMs;
+                    SprayController.Setup.AnticipoOnTimerMs = anticipoOnTimerMs;
                 } 
             }
 
@@ -254,7 +254,7 @@ namespace _MapJobJr
                 get { return anticipoOffTimerMs; }
                 set { 
                     anticipoOffTimerMs = value;
-                    CorVirPro.Setup.AnticipoOffTimerMs = anticipoOffTimerMs;
+                    SprayController.Setup.AnticipoOffTimerMs = anticipoOffTimerMs;
                 }
             }
 
@@ -273,8 +273,8 @@ namespace _MapJobJr
             }
             static public bool EnableAngularComponent
             {
-                get { return CorVirPro.Setup.EnableAngularComponent; }
-                set { CorVirPro.Setup.EnableAngularComponent = value; }
+                get { return SprayController.Setup.EnableAngularComponent; }
+                set { SprayController.Setup.EnableAngularComponent = value; }
             }
         }
         public static float DesDistanceRectToPoint = 0.4f;
@@ -396,7 +396,7 @@ namespace _MapJobJr
         public static void UpdateSectionsLists(int Count, float[] SectionsLength)
         {
 
-                CorVirPro.UpdateLists(Count, SectionsLength);
+                SprayController.UpdateLists(Count, SectionsLength);
             
             ProcessSects.Sections.Clear();
             ProcessSects.PointSect.Clear();
@@ -1575,15 +1575,15 @@ namespace _MapJobJr
             gl.PushMatrix();
             OpenGl.Set2DTo3DMatrix();
 
-            for (i = 0; i < CorVirPro.Sections.Count; i++)
+            for (i = 0; i < SprayController.Sections.Count; i++)
             {
-                for (int j = 0; j < CorVirPro.Sections[i].PointEspecials.Count; j++)
+                for (int j = 0; j < SprayController.Sections[i].PointEspecials.Count; j++)
                 {
-                    PointsTemp[0] = new CPointF(CorVirPro.Sections[i].PointEspecials[j].Pon.X, CorVirPro.Sections[i].PointEspecials[j].Pon.Y);
+                    PointsTemp[0] = new CPointF(SprayController.Sections[i].PointEspecials[j].PointOn.X, SprayController.Sections[i].PointEspecials[j].PointOn.Y);
                     PointsTemp[1] = new CPointF(PointsTemp[0].X, PointsTemp[0].Y + 0.5f);
                     PointsTemp[2] = new CPointF(PointsTemp[0].X + 0.5f, PointsTemp[0].Y);
                     OpenGl.DibujarPoligono(PointsTemp, Color.Red, 1.0f);
-                    PointsTemp[0] = new CPointF(CorVirPro.Sections[i].PointEspecials[j].Poff.X, CorVirPro.Sections[i].PointEspecials[j].Poff.Y);
+                    PointsTemp[0] = new CPointF(SprayController.Sections[i].PointEspecials[j].Poff.X, SprayController.Sections[i].PointEspecials[j].Poff.Y);
                     PointsTemp[1] = new CPointF(PointsTemp[0].X, PointsTemp[0].Y + 0.5f);
                     PointsTemp[2] = new CPointF(PointsTemp[0].X + 0.5f, PointsTemp[0].Y);
                     OpenGl.DibujarPoligono(PointsTemp, Color.Yellow, 1.0f);
@@ -1639,7 +1639,7 @@ namespace _MapJobJr
 
         public static bool SectionsAnyActive
         {
-            get { return CorVirPro.SectionsAnyActive; }
+            get { return SprayController.SectionsAnyActive; }
         }
 
         /// <summary>
@@ -1715,13 +1715,13 @@ namespace _MapJobJr
         }
         private static void CalculateInPolygoneCon()
         {
-            for (int i = 0; i < CorVirPro.Sections.Count; i++)
+            for (int i = 0; i < SprayController.Sections.Count; i++)
             {
-                for (int j = 0; j < CorVirPro.Sections[i].PointEspecials.Count; j++)
+                for (int j = 0; j < SprayController.Sections[i].PointEspecials.Count; j++)
                 {
 
-                    CorVirPro.Sections[i].PointEspecials[j].InPoligonePon = TrayectoriaOcupada(CorVirPro.Sections[i].PointEspecials[j].Pon);
-                    CorVirPro.Sections[i].PointEspecials[j].InPoligonePoff = TrayectoriaOcupada(CorVirPro.Sections[i].PointEspecials[j].Poff);
+                    SprayController.Sections[i].PointEspecials[j].InPoligonePon = TrayectoriaOcupada(SprayController.Sections[i].PointEspecials[j].PointOn);
+                    SprayController.Sections[i].PointEspecials[j].InPoligonePoff = TrayectoriaOcupada(SprayController.Sections[i].PointEspecials[j].Poff);
                 }
             }
 
@@ -1730,13 +1730,13 @@ namespace _MapJobJr
 
         public static bool[] GetSectionsActiveV0()
         {
-            CorVirPro.UpdateSectionsActive();
+            SprayController.UpdateSectionsActive();
        
-            return CorVirPro.SectionActive;
+            return SprayController.SectionActive;
         }
         public static int GetSectionsBitsActive()
         {
-            return CorVirPro.SectionBits;
+            return SprayController.SectionBits;
         }
 
 
@@ -1758,7 +1758,7 @@ namespace _MapJobJr
                     ProcessSects.PointSect[i] = GeometryGua.GetNewPointOrgRadLong(PointRelativeVentFixed, DifAngle, ProcessSects.PtLengthLeftToRight[i]);
                 }
 
-                CorVirPro.UpdatePoints(_PointCurrentRelative, UltimoAngulo);
+                SprayController.UpdatePoints(_PointCurrentRelative, UltimoAngulo);
                 CalculateInPolygoneCon();
             }
         }
@@ -1767,11 +1767,11 @@ namespace _MapJobJr
 
         public static void UpdateSpeeds(float speedLineal, float speedAngular, float Angle)
         {
-            CorVirPro.SpeedLineal = speedLineal;
+            SprayController.SpeedLineal = speedLineal;
             
             if (MapJobJr.Setup.ToUseVirtualAntenna)
             {
-                CorVirPro.SpeedAngular = speedAngular;
+                SprayController.SpeedAngular = speedAngular;
                 UltimoAngulo = Angle;
             }
             else
@@ -1789,7 +1789,7 @@ namespace _MapJobJr
                 SpeedAngularFromMap = _Delta / _Time;
                 SpeedAngularFromMap = GeometryGua.AverageStdFloat(VelocidadesFiltradas, SpAnAverageCount, SpeedAngularFromMap);
                 SpeedAngularFromMap = SpeedAngularFromMap * FactorAjustmentSpeedAngular;
-                CorVirPro.SpeedAngular = SpeedAngularFromMap;
+                SprayController.SpeedAngular = SpeedAngularFromMap;
             }
 
 
@@ -2092,7 +2092,7 @@ namespace _MapJobJr
                 {
                     if (ProcessSects.ModeAuto)
                     {
-                        CorVirPro.UpdatePoints(RelativePoint, UltimoAngulo);
+                        SprayController.UpdatePoints(RelativePoint, UltimoAngulo);
                         CalculateInPolygoneCon();
                     }
                     if (ProcessSects.PointSect.Count > 0)
