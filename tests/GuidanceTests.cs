@@ -179,7 +179,7 @@ namespace FieldTerminal.Tests
         }
 
         [Fact]
-        public void ShortPatternFitsWithoutThrowing()
+        public void ShortStraightPatternFitsAndGivesPasses()
         {
             // The callers send patterns from three points on.
             var three = new[] { new CPointF(0, 0), new CPointF(0, 10), new CPointF(5, 20) };
@@ -189,6 +189,18 @@ namespace FieldTerminal.Tests
             Near(three[2], end, 1e-3);
             Assert.Equal(segments.Count * 69 + 69, PilotHelper.PatronGuide.GetBezier3erCansteer(0, 0, segments.ToArray()).Length);
             Assert.Null(CurvesCreate.ToCubicCoeficientsWithoutSmooth(new[] { new CPointF(0, 0), new CPointF(0, 10) }));
+
+            // A short straight pattern heading north gives straight passes a work width away.
+            string dir = NewDir();
+            CurvesCreate.Setup.AnchoLabor = 10;
+            CurvesCreate.Setup.CountCurvesMax = 1;
+            CurvesCreate.SetPatternCurve(new[] { new CPointF(0, 0), new CPointF(0, 10), new CPointF(0, 20), new CPointF(0, 30) }, dir + "\\" + "line");
+            CurvesMat.PathWorks = dir;
+            CurvesMat.Setup.AnchoLabor = 10;
+            CurvesMat.ProccessFile.LoadListsFromFileParalell("line");
+            Assert.NotEmpty(CurvesMat.Curves.Job.RightPoints);
+            Assert.All(CurvesMat.Curves.Job.RightPoints, q => Assert.Equal(10, q.X, 2));
+            Assert.All(CurvesMat.Curves.Job.LeftPoints, q => Assert.Equal(-10, q.X, 2));
         }
 
         [Fact]
@@ -413,6 +425,63 @@ namespace FieldTerminal.Tests
             FlagGl.LoadFromFile1("job");
             FlagGl.SaveToFile1("copy");
             Assert.Equal(saved, File.ReadAllBytes(dir + "\\" + "copy.Flags"));
+        }
+
+        [Fact]
+        public void PartsDrawTheirFrameThroughTheGlLayer()
+        {
+            // Coverage 6 m wide from the origin north, an AB line 8 m west with its passes 2 m
+            // apart, the recorded curve moved 8 m east, a flag and the machine at the origin.
+            string dir = NewDir();
+            DriveStrip(dir);
+            MapJobJr.PlayMapeo = false;
+            MapJobJr.ColorNoOverlap = Color.Green;
+            MapJobJr.Alfa = 1;
+            MapJobJr.ToReferenceToGps = true;
+            LinePatron.Setup.AnchoLabor = 2;
+            LinePatron.Setup.AspectLine.Color1 = Color.Red;
+            LinePatron.Setup.AspectParalell.Color1 = Color.Blue;
+            LinePatron.PointCurrentRelative = new CPointF(-8, 0);
+            LinePatron.LoadPatronFromTwoPoint(false, new CPointF(-8, -100), new CPointF(-8, 100));
+            CurvesMat.PathWorks = dir;
+            CurvesMat.Setup.AnchoLabor = 2;
+            CurvesCreate.Setup.AnchoLabor = 2;
+            CurvesCreate.Setup.CountCurvesMax = 1;
+            CurvesCreate.SetPatternCurve(RecordCurve().ToArray(), dir + "\\" + "curve");
+            CurvesMat.ProccessFile.LoadListsFromFileParalell("curve");
+            CurvesMat.UpdateDriftToAllParalell(true, 8, -40);
+            CurvesMat.Setup.AspectPatron.Color1 = Color.Cyan;
+            CurvesMat.Setup.AspectParalell.Color1 = Color.Navy;
+            FlagGl.FactorScale = 0.03f;
+            FlagGl.ColorBanderin = Color.Magenta;
+            FlagGl.CreateNewWork("job");
+            FlagGl.SumarBandera(new CPointF(4, 8));
+            MachineGl.AnchoLabor = 6;
+            MachineGl.SectionsUpdateLists(3, new float[] { 2, 2, 2 });
+            MachineGl.ColorBarA = Color.Orange;
+            MachineGl.ColorBarB = Color.Purple;
+
+            var root = new OpenGLControl { Size = new Size(1026, 793) };
+            root.Paint += (s, e) =>
+            {
+                MapJobJr.DrawAllPolygones(0, 0, 0);
+                LinePatron.DrawThreeParalell();
+                LinePatron.DrawGuieLine();
+                CurvesMat.DrawAllParallel();
+                FlagGl.DrawFlag(0);
+                MachineGl.DrawMachine(0, 0, 0, 0);
+            };
+            // A row across the passes, columns through two sections of the machine's bar and one
+            // through the flag.
+            var points = Enumerable.Range(0, 1026).Select(x => new Point(x, 300))
+                .Concat(Enumerable.Range(600, 190).SelectMany(y => new[] { new Point(460, y), new Point(512, y) }))
+                .Concat(Enumerable.Range(500, 100).Select(y => new Point(660, y))).ToArray();
+            using (var window = new GlWindow())
+            {
+                var seen = window.RenderAndRead(root, points);
+                foreach (var color in new[] { Color.White, Color.Green, Color.Blue, Color.Red, Color.Cyan, Color.Navy, Color.Magenta, Color.Orange, Color.Purple })
+                    Assert.True(seen.Any(c => Math.Abs(c.R - color.R) < 3 && Math.Abs(c.G - color.G) < 3 && Math.Abs(c.B - color.B) < 3), color.Name);
+            }
         }
     }
 }
