@@ -1185,7 +1185,7 @@ namespace _CurvesCreate
         /// <summary>
         /// Replaces the pattern and rebuilds all paths. The pattern is fitted with cubic segments,
         /// each segment is sampled at 20 points, the result is thinned, and then every path is
-        /// offset from it. A pattern with fewer than 5 points is rejected, and __cp and the stored
+        /// offset from it. A pattern with fewer than 3 points is rejected, and __cp and the stored
         /// paths are then left unchanged.
         /// </summary>
         static public void SetPatternCurve(CPointF[] Curve)
