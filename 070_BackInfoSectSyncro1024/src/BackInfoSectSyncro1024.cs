@@ -1,3 +1,4 @@
+using _MensajesPro;
 using Microsoft.Win32;
 using System;
 using System.Runtime.InteropServices;
@@ -109,7 +110,9 @@ namespace _BackInfoSectSyncro1024
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message, RegistryName);
+                CMensajeOK cMensajeOK = new CMensajeOK(RegistryName, ex.Message);
+                cMensajeOK.ShowDialog();
+                cMensajeOK.Dispose();
             }
         }
 

@@ -1,3 +1,4 @@
+using _MensajesPro;
 using Microsoft.Win32;
 using System;
 
@@ -199,7 +200,9 @@ namespace _BackInfoSteerSms
             {
                 if (TriggerMsn)
                 {
-                    System.Windows.Forms.MessageBox.Show(ex.Message, RegistryName);
+                    CMensajeOK cMensajeOK = new CMensajeOK(RegistryName, ex.Message);
+                    cMensajeOK.ShowDialog();
+                    cMensajeOK.Dispose();
                 }
                 ValoresFabrica();
                 SaveToRegistry();
@@ -266,7 +269,9 @@ namespace _BackInfoSteerSms
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message, RegistryName);
+                CMensajeOK cMensajeOK = new CMensajeOK(RegistryName, ex.Message);
+                cMensajeOK.ShowDialog();
+                cMensajeOK.Dispose();
             }
         }
 

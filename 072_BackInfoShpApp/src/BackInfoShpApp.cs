@@ -1,3 +1,4 @@
+using _MensajesPro;
 using Microsoft.Win32;
 using System;
 
@@ -59,7 +60,9 @@ namespace _BackInfoShpApp
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message, RegistryName);
+                CMensajeOK cMensajeOK = new CMensajeOK(RegistryName, ex.Message);
+                cMensajeOK.ShowDialog();
+                cMensajeOK.Dispose();
             }
         }
 

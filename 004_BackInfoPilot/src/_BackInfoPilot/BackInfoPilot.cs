@@ -1,3 +1,4 @@
+using _MensajesPro;
 using Microsoft.Win32;
 using System;
 using System.Drawing;
@@ -731,7 +732,9 @@ namespace _BackInfoPilot
             {
                 if (TriggerMsn)
                 {
-                    System.Windows.Forms.MessageBox.Show(ex.Message, name);
+                    CMensajeOK cMensajeOK = new CMensajeOK(name, ex.Message);
+                    cMensajeOK.ShowDialog();
+                    cMensajeOK.Dispose();
                 }
                 // Defaults come first, so the save overwrites whatever was partly loaded.
                 ValoresFabrica();
@@ -995,7 +998,9 @@ namespace _BackInfoPilot
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message, name);
+                CMensajeOK cMensajeOK = new CMensajeOK(name, ex.Message);
+                cMensajeOK.ShowDialog();
+                cMensajeOK.Dispose();
             }
         }
 
