@@ -179,6 +179,21 @@ namespace FieldTerminal.Tests
         }
 
         [Fact]
+        public void CanSteerSettingsSaveReadBackAndFactoryValues()
+        {
+            _BackInfoCanSteer.BackInfoCanSteer.ValoresFabrica();
+            _BackInfoCanSteer.BackInfoCanSteer.LaborWidth = 1250;
+            _BackInfoCanSteer.BackInfoCanSteer.UserSensitivity = 80;
+            _BackInfoCanSteer.BackInfoCanSteer.SaveToRegistry();
+            _BackInfoCanSteer.BackInfoCanSteer.ValoresFabrica();
+            Assert.Equal(8000, _BackInfoCanSteer.BackInfoCanSteer.LaborWidth);
+            _BackInfoCanSteer.BackInfoCanSteer.GetInfoFromRegistry(false);
+            Assert.Equal(1250, _BackInfoCanSteer.BackInfoCanSteer.LaborWidth);
+            Assert.Equal(80, _BackInfoCanSteer.BackInfoCanSteer.UserSensitivity);
+            Registry.Users.DeleteSubKeyTree("654149067");
+        }
+
+        [Fact]
         public void LightTextsFollowTheLanguageSetByUpdateList()
         {
             // The same table as GetStringIdiomaJrTests writes, since it is loaded once per process.

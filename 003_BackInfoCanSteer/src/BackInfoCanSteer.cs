@@ -1,6 +1,6 @@
-using _GuruCom.GuruCom;
-using _GuruCom.GuruCom.AGC;
-using _GuruCom.GuruCom.CC;
+using static _GuruCom.GuruCom;
+using static _GuruCom.GuruCom.AGC;
+using static _GuruCom.GuruCom.CC;
 using _MensajesPro;
 using Microsoft.Win32;
 using System;
