@@ -17,15 +17,15 @@ public sealed partial class MainForm : Form
 {
 	private void OnToggleModeClick(object sender, EventArgs e)
 	{
-		// Only Point and Curve toggle. Any other mode is left unchanged.
+		// The key swaps between the heading taken from the points and the external heading.
 		switch (_MapJobJr.MapJobJr.Setup.ModeAddPoint1)
 		{
-		case _MapJobJr.MapJobJr.ModeAddPoint.Point:
-			_MapJobJr.MapJobJr.Setup.ModeAddPoint1 = _MapJobJr.MapJobJr.ModeAddPoint.Curve;
+		case _MapJobJr.MapJobJr.ModeAddPoint.HeadingForPoints:
+			_MapJobJr.MapJobJr.Setup.ModeAddPoint1 = _MapJobJr.MapJobJr.ModeAddPoint.HeadingExtern;
 			this.Button13.Text = StringTable.ee(1550419262);
 			break;
-		case _MapJobJr.MapJobJr.ModeAddPoint.Curve:
-			_MapJobJr.MapJobJr.Setup.ModeAddPoint1 = _MapJobJr.MapJobJr.ModeAddPoint.Point;
+		case _MapJobJr.MapJobJr.ModeAddPoint.HeadingExtern:
+			_MapJobJr.MapJobJr.Setup.ModeAddPoint1 = _MapJobJr.MapJobJr.ModeAddPoint.HeadingForPoints;
 			this.Button13.Text = StringTable.ee(1550419283);
 			break;
 		}
@@ -33,7 +33,7 @@ public sealed partial class MainForm : Form
 
 	private void OnSendCurvesClick(object sender, EventArgs e)
 	{
-		if (ModeFlags.dq)
+		if (ModeFlags.PilotEnabled)
 		{
 			// Curve points are only sent for the simulated AB-point process.
 			if (_BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess1 == _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload2)
@@ -103,7 +103,7 @@ public sealed partial class MainForm : Form
 						if (this.PositionSendCounter > this.PositionSendInterval)
 						{
 							this.PositionSendCounter = 0;
-							if (ModeFlags.dq)
+							if (ModeFlags.PilotEnabled)
 							{
 								if (_GpsHelperComun.GpsHelperComun.Status.SignAvailable)
 								{
@@ -141,31 +141,31 @@ public sealed partial class MainForm : Form
 	{
 		this.LastActionTick = Environment.TickCount;
 		this.StartTick = Environment.TickCount;
-		AutoPlayState.ve = true;
+		AutoPlayState.IsWorking = true;
 		_MapJobJr.MapJobJr.PlayMapeo = true;
-		AppState.wa = true;
+		AppState.RefreshIndicators = true;
 	}
 
 	private void StopPlayback()
 	{
 		// vz is only raised when playback was actually running.
-		if (AutoPlayState.ve)
+		if (AutoPlayState.IsWorking)
 		{
-			AutoPlayState.ve = false;
+			AutoPlayState.IsWorking = false;
 			AppState.vz = true;
 		}
 		_MapJobJr.MapJobJr.PlayMapeo = false;
-		AppState.wa = true;
+		AppState.RefreshIndicators = true;
 	}
 
 	private void StopManualSpeed()
 	{
 		this.LastActionTick = Environment.TickCount;
-		AutoPlayState.ve = false;
-		AutoPlayState.vf = false;
+		AutoPlayState.IsWorking = false;
+		AutoPlayState.IsRecording = false;
 		_MapJobJr.MapJobJr.PlayMapeo = false;
 		AppState.vz = true;
-		AppState.wa = true;
+		AppState.RefreshIndicators = true;
 		// Manual section states are stored when work stops.
 		_BackInfoPilot.BackInfoPilot.SectionsManualBackU16 = this.sectionCutPanel.UpdateGetSectionsManual();
 	}
@@ -175,14 +175,14 @@ public sealed partial class MainForm : Form
 		if (!_BackInfoPilot.BackInfoPilot.SpeedManualMode)
 		{
 			this.LastActionTick = Environment.TickCount;
-			// The result decides whether work may start. A refused check leaves vf false, and the
-			// play state below follows it.
-			AutoPlayState.vf = this.CheckOperationAllowed(false, false, true, !this.sectionCutPanel.UEnableModulo, true, true, !ModeFlags.dq, true);
-			if (AutoPlayState.vf)
+			// The result decides whether work may start. A refused check leaves IsRecording false,
+			// and the play state below follows it.
+			AutoPlayState.IsRecording = this.CheckOperationAllowed(false, false, true, !this.sectionCutPanel.UEnableModulo, true, true, !ModeFlags.PilotEnabled, true);
+			if (AutoPlayState.IsRecording)
 			{
 				// Starting without an open job asks for confirmation and opens a new file.
 				// Declining cancels the start.
-				if (!AppState.vp)
+				if (!AppState.IsJobOpen)
 				{
 					if (this.ConfirmYesNoWithCode(_BackInfoPilot.BackInfoPilot.Idioma, 16, 24))
 					{
@@ -193,7 +193,7 @@ public sealed partial class MainForm : Form
 					}
 					else
 					{
-						AutoPlayState.vf = false;
+						AutoPlayState.IsRecording = false;
 					}
 				}
 			}
@@ -201,18 +201,18 @@ public sealed partial class MainForm : Form
 			// following the button.
 			if (!AutoPlayState.vi)
 			{
-				AutoPlayState.ve = AutoPlayState.vf;
-				_MapJobJr.MapJobJr.PlayMapeo = AutoPlayState.vf;
+				AutoPlayState.IsWorking = AutoPlayState.IsRecording;
+				_MapJobJr.MapJobJr.PlayMapeo = AutoPlayState.IsRecording;
 			}
 			this.RefreshTimer.Enabled = true;
 		}
-		// wa is set even in manual speed mode, where nothing else changes.
-		AppState.wa = true;
+		// RefreshIndicators is set even in manual speed mode, where nothing else changes.
+		AppState.RefreshIndicators = true;
 	}
 
 	private void OnPlayPauseClick(object sender, EventArgs e)
 	{
-		if (AutoPlayState.vf)
+		if (AutoPlayState.IsRecording)
 		{
 			// A second press stops work. Otherwise it engages, then notifies steering control.
 			this.StopManualSpeed();
@@ -229,7 +229,7 @@ public sealed partial class MainForm : Form
 	{
 		if (_BackInfoPilot.BackInfoPilot.SpeedManualMode)
 		{
-			if (AutoPlayState.vf)
+			if (AutoPlayState.IsRecording)
 			{
 				this.KeyMultiInfoPanel.ItemIndex = 1;
 			}
@@ -240,7 +240,7 @@ public sealed partial class MainForm : Form
 		}
 		else
 		{
-			if (!AppState.vp)
+			if (!AppState.IsJobOpen)
 			{
 				this.KeyMultiInfoPanel.ItemIndex = 0;
 			}
@@ -250,9 +250,9 @@ public sealed partial class MainForm : Form
 				// held.
 				if (AutoPlayState.vi)
 				{
-					if (AutoPlayState.vf)
+					if (AutoPlayState.IsRecording)
 					{
-						if (AutoPlayState.ve)
+						if (AutoPlayState.IsWorking)
 						{
 							this.KeyMultiInfoPanel.ItemIndex = 1;
 							this.KeyMultiInfoPanel.NormalImgColor1 = _RenderingEngine.VertGradientColor.Green1;
@@ -270,7 +270,7 @@ public sealed partial class MainForm : Form
 				}
 				else
 				{
-					if (AutoPlayState.ve)
+					if (AutoPlayState.IsWorking)
 					{
 						this.KeyMultiInfoPanel.ItemIndex = 1;
 						this.KeyMultiInfoPanel.NormalImgColor1 = _RenderingEngine.VertGradientColor.Green1;
@@ -331,13 +331,13 @@ public sealed partial class MainForm : Form
 				speedStopOn = true;
 			}
 		}
-		if (AutoSteerControl.tx)
+		if (AutoSteerControl.ReverseInProgress)
 		{
 			gpsSpeedActiveOn = true;
 		}
 		bool buttonToPush = false;
 		bool autoSteerStopOn = false;
-		if (ModeFlags.dq)
+		if (ModeFlags.PilotEnabled)
 		{
 			if (_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithHookPilot && AppState.vo)
 			{
@@ -362,7 +362,7 @@ public sealed partial class MainForm : Form
 		// Otherwise play state is left to the user.
 		if (AutoPlayState.vi)
 		{
-			if (AutoPlayState.ve)
+			if (AutoPlayState.IsWorking)
 			{
 				bool stopWorking = false;
 				// Stop if the section rule found no active section, if the speed rule saw 0.5 or
@@ -444,10 +444,10 @@ public sealed partial class MainForm : Form
 	{
 		// The flag stays set for the whole send and is cleared on every exit path, including when
 		// no curve exists.
-		aa.to = true;
+		CurveSender.IsSending = true;
 		if (_CurvesMat.CurvesMat.ThreePassWork.PassWorkCentral == null)
 		{
-			aa.to = false;
+			CurveSender.IsSending = false;
 		}
 		else
 		{
@@ -455,7 +455,7 @@ public sealed partial class MainForm : Form
 			// only cleared.
 			if (_CurvesMat.CurvesMat.ThreePassWork.PassWorkCentral.Count < 3)
 			{
-				aa.to = false;
+				CurveSender.IsSending = false;
 			}
 			else
 			{
@@ -493,7 +493,7 @@ public sealed partial class MainForm : Form
 					}
 				}
 				this.GlControl.ForeColor = _RenderingEngine.SolidColor.White;
-				aa.to = false;
+				CurveSender.IsSending = false;
 			}
 		}
 	}
@@ -508,7 +508,7 @@ public sealed partial class MainForm : Form
 		else
 		{
 			ModeFlags.dt = false;
-			if (!ModeFlags.ds)
+			if (!ModeFlags.SimulatorEnabled)
 			{
 				this.CanBus.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 18, 255, 255, uint.MaxValue);
 			}
@@ -736,7 +736,7 @@ public sealed partial class MainForm : Form
 				{
 					_GpsHelperComun.GpsHelperComun.Speed.IsUpperTo0_5Km = false;
 				}
-				switch (AppState.wk)
+				switch (AppState.HeadingSource)
 				{
 				case _BackInfoPilot.BackInfoPilot.SourceHeading.Gps:
 					_GpsHelperComun.GpsHelperComun.Heading.Update(_NmeaUbloxComSms.NmeaUbloxComSms.RMC.Cog, _GpsHelperComun.GpsHelperComun.Speed.IsUpperTo0_5Km);
@@ -757,7 +757,7 @@ public sealed partial class MainForm : Form
 				}
 				// Steering mode builds the corrected position for the vehicle type. The plain path
 				// uses only the antenna offset.
-				if (ModeFlags.dq)
+				if (ModeFlags.PilotEnabled)
 				{
 					switch (_BackInfoPilot.BackInfoPilot.Pilot.TypePilot1)
 					{
@@ -790,14 +790,14 @@ public sealed partial class MainForm : Form
 
 	public void UpdateGpsQuality()
 	{
-		switch (AppState.wj)
+		switch (AppState.ReadInfoGpsMode)
 		{
 		case _BackInfoPilot.BackInfoPilot.ModeReadInfoGps.Rs232Nmea:
 			_GpsHelperComun.GpsHelperComun.Status.QualityUpdate((byte)_NmeaUbloxComSms.NmeaUbloxComSms.GGA.Quality1);
 			_GpsHelperComun.GpsHelperComun.Status.NumSV = _NmeaUbloxComSms.NmeaUbloxComSms.GGA.NumSV;
 			_GpsHelperComun.GpsHelperComun.Status.HDOP = _NmeaUbloxComSms.NmeaUbloxComSms.GGA.HDOP;
 			_NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.UpdateInfo();
-			_GpsHelperComun.GpsHelperComun.TimeByItem.UpdateInfo(_NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Anio, _NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Mes, _NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Dia, _NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Hora, _NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Min, _NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Seg);
+			_GpsHelperComun.GpsHelperComun.TimeByItem.UpdateInfo(_NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Anio, _NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Month, _NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Day, _NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Hora, _NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Min, _NmeaUbloxComSms.NmeaUbloxComSms.TimeByItem.Second);
 			break;
 		case _BackInfoPilot.BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS:
 			_GpsHelperComun.GpsHelperComun.Status.QualityUpdate(_GuruCom.GuruCom.Nmea2Read.GNSSPositionData.GNSSMethod);

@@ -52,7 +52,7 @@ public sealed partial class MainForm: System.Windows.Forms.Form
         }
 
         // A source with no matching case leaves the heading at its previous value.
-        switch( AppState.SourceHeading)
+        switch( AppState.HeadingSource)
         {
 
             case BackInfoPilot.SourceHeading.Gps:
@@ -86,7 +86,7 @@ public sealed partial class MainForm: System.Windows.Forms.Form
 
         // The local correction depends on the pilot type, and a pilot type with no matching case
         // leaves the point unchanged from the last fix.
-        if (ModeFlags.DirectDriveLocalMode)
+        if (ModeFlags.PilotEnabled)
         {
             switch (BackInfoPilot.Pilot.TypePilot1)
             {
@@ -139,7 +139,7 @@ public sealed partial class MainForm: System.Windows.Forms.Form
     private void UpdateNavigationPoints()
     {
 
-        switch (AppState.ModeReadInfoGps)
+        switch (AppState.ReadInfoGpsMode)
         {
                    
           
@@ -163,14 +163,14 @@ public sealed partial class MainForm: System.Windows.Forms.Form
             
         }
 
-        CurveData.PointUpdate = GpsHelperComun.Points.End;
+        CurveData.PointCurrentAverage = GpsHelperComun.Points.End;
         CurveData.PointCurrent = GpsHelperComun.Points.End;
         CurveData.PointCurrentAverage = GpsHelperComun.Points.End;
 
 
         // The raw point is already stored above, so an early return below leaves every consumer on
         // the uncorrected point and skips the heading and map updates for this tick.
-        if (ModeFlags.AddVirtualAntannaToLocalPoints)
+        if (ModeFlags.UseVirtualAntenna)
         {
 
             VirtualAntenna.UpdatePoint(CurveData.PointCurrent, AutoSteerControl.SpeedMapKmByH);
@@ -192,7 +192,7 @@ public sealed partial class MainForm: System.Windows.Forms.Form
             }
             
             CurveData.PointCurrentAverage = VirtualAntenna.ResuPoint;
-            CurveData.PointUpdate = VirtualAntenna.ResuPoint;
+            CurveData.PointCurrentAverage = VirtualAntenna.ResuPoint;
         }
 
 
@@ -201,7 +201,7 @@ public sealed partial class MainForm: System.Windows.Forms.Form
         CurveData.HeadingUpdate = GpsHelperComun.Heading.ValueMapDegreeAv;
         CurveData.HeadingCurrentAverage = GpsHelperComun.Heading.ValueMapDegreeAv;
 
-        if (ModeFlags.AddVirtualAntannaToLocalPoints && VirtualAntenna.Status.IsValid )
+        if (ModeFlags.UseVirtualAntenna && VirtualAntenna.Status.IsValid )
         {
             Single ang = GeometryGua.Angle.GetDeltaDegreed360FromTwoAngleAbs(GpsHelperComun.Heading.ValueDegree, VirtualAntenna.ResuAzimutGrade );
             

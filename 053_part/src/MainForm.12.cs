@@ -289,7 +289,7 @@ public sealed partial class MainForm : Form
 				// busyDepth is incremented around slow work and shown in PublicLabel8 as the
 				// number of busy tasks. Every increment must be matched by a decrement on the same
 				// path.
-				this.busyDepth++;
+				busyDepth++;
 				Thread.Sleep(100);
 				if (GuideFlags.ClearGuidance)
 				{
@@ -301,24 +301,24 @@ public sealed partial class MainForm : Form
 					this.RefreshGuidanceState(true);
 				}
 				this.SyncGuideTypeSelection();
-				this.busyDepth--;
+				busyDepth--;
 			}
 			if (BackInfoPilot.TypeOfGuie == TypeCuves.Curve && CurvesMat.Status.ThereIsCurve)
 			{
-				this.busyDepth++;
+				busyDepth++;
 				Thread.Sleep(30);
 				// At or below 2 km/h the nearest pass is searched again from scratch. Above that
 				// speed, only a change to the adjacent pass is checked, which is cheaper.
 				if (!GpsHelperComun.Speed.IsUpperTo2Km)
 				{
-					CurvesMat.SearchSegmentToGuie.GetPassProximity(CurveData.CalcPoint);
+					CurvesMat.SearchSegmentToGuie.GetPassProximity(CurveData.PointCurrentAverage);
 					CurvesMat.SearchSegmentToGuie.LoadThreePassToWork();
 				}
 				else
 				{
 					CurvesMat.ThreePassWork.CheckChangeOfPass();
 				}
-				this.busyDepth--;
+				busyDepth--;
 			}
 			if (this.Panel8.Visible)
 			{
@@ -393,10 +393,10 @@ public sealed partial class MainForm : Form
 				this.InfoLabel18.Text = "Azimut Calc A1A2 (deg): " + VirtualAntenna.ResuAzimutGrade.ToString("0.0000");
 				this.InfoLabel17.Text = "Heading Calc CxCy (deg): " + CurveData.HeadingCxCy.ToString("0.0000");
 				this.InfoLabel16.Text = "Heading Calc CyCx (deg): " + CurveData.HeadingCyCx.ToString("0.0000");
-				this.InfoLabel2.Text = "Calc-Point-LocalY (m): " + CurveData.CalcPoint.Y.ToString("0.00");
-				this.InfoLabel3.Text = "Calc-Point-LocalX (m): " + CurveData.CalcPoint.X.ToString("0.00");
-				this.InfoLabel19.Text = "Nta1-Point-LocalY (m): " + CurveData.AntennaPoint.Y.ToString("0.00");
-				this.InfoLabel20.Text = "Nta1-Point-LocalX (m): " + CurveData.AntennaPoint.X.ToString("0.00");
+				this.InfoLabel2.Text = "Calc-Point-LocalY (m): " + CurveData.PointCurrentAverage.Y.ToString("0.00");
+				this.InfoLabel3.Text = "Calc-Point-LocalX (m): " + CurveData.PointCurrentAverage.X.ToString("0.00");
+				this.InfoLabel19.Text = "Nta1-Point-LocalY (m): " + CurveData.PointCurrent.Y.ToString("0.00");
+				this.InfoLabel20.Text = "Nta1-Point-LocalX (m): " + CurveData.PointCurrent.X.ToString("0.00");
 				this.InfoLabel4.Text = "Count in Area: " + MapJobJr.DiscrPolygonActives.ToString() + "/" + MapJobJr.DiscrPolygonAll.ToString();
 				this.InfoLabel5.Text = "Point of Map: " + MapJobJr.CountPointMap().ToString();
 				this.InfoLabel7.Text = "Zoom Pixel/Meter: " + BackInfoPilot.Zoom.ToString("0.00");
@@ -435,7 +435,7 @@ public sealed partial class MainForm : Form
 			{
 				this.ControlPanelInfo3.UpdateDato(CurvesMat.Status.DistanceCurve.ToString("0.0000"), 2);
 			}
-			switch (AppState.ReadGpsMode)
+			switch (AppState.ReadInfoGpsMode)
 			{
 			case BackInfoPilot.ModeReadInfoGps.Rs232Nmea:
 				this.PollGgaFrame();
@@ -445,7 +445,7 @@ public sealed partial class MainForm : Form
 				break;
 			}
 			this.UpdateGpsQuality();
-			if (ModeFlags.MasterFlowEnabled)
+			if (ModeFlags.FlowModuleEnabled)
 			{
 				this.masterFlowPort.UpdateSpeed(GpsHelperComun.Speed.Value);
 				this.masterFlowPort.UpdateFailComm();
@@ -483,7 +483,7 @@ public sealed partial class MainForm : Form
 				}
 			}
 			this.PublicLabel7.Text = "Tasks (number): " + this.BusyCount.ToString();
-			this.PublicLabel8.Text = "Tasks Thread (number): " + this.busyDepth.ToString();
+			this.PublicLabel8.Text = "Tasks Thread (number): " + busyDepth.ToString();
 			if (StatusMessage.IsShown)
 			{
 				StatusMessage.Ticks++;
@@ -509,7 +509,7 @@ public sealed partial class MainForm : Form
 			// pending until a job is opened.
 			if (AppState.SaveRequested && AppState.IsJobOpen)
 			{
-				this.busyDepth++;
+				busyDepth++;
 				Thread.Sleep(200);
 				AppState.SaveRequested = false;
 				if (ModeFlags.SimulatorEnabled)
@@ -518,7 +518,7 @@ public sealed partial class MainForm : Form
 				}
 				MapJobJr.SaveListsToFileV1(true);
 				this.seriInfo.Save(BackInfoPilot.FileToJob);
-				this.busyDepth--;
+				busyDepth--;
 			}
 			if (this.IsFlagB)
 			{
@@ -530,7 +530,7 @@ public sealed partial class MainForm : Form
 				this.statusLabel.Text = "Simulator (%): " + NmeaUbloxComSms.Sim.GetInfoStreamPorcent().ToString() + "%";
 				if (BackInfoPilot.SimulatorContinue && NmeaUbloxComSms.Sim.EventEndFile)
 				{
-					this.busyDepth++;
+					busyDepth++;
 					Thread.Sleep(200);
 					NmeaUbloxComSms.Sim.EventEndFile = false;
 					EngageState.Requested = true;
@@ -542,7 +542,7 @@ public sealed partial class MainForm : Form
 					this.StopManualSpeed();
 					AppState.RefreshIndicators = true;
 					SimulatorState.Restart = true;
-					this.busyDepth--;
+					busyDepth--;
 				}
 			}
 			if (AutoPlayState.IsWorking && GpsHelperComun.Speed.Value > this.seriInfo.MainInfoCompu.LoteMap.SpeedMaxima)
@@ -586,11 +586,11 @@ public sealed partial class MainForm : Form
 					";",
 					num5.ToString("0.000"),
 					";",
-					AppState.AppliedDose.ToString("0.0000")
+					AppState.CurrentDose.ToString("0.0000")
 				};
 				MapCsv.AddLine(string.Concat(array));
 			}
-			if (ModeFlags.SectionCutEnabled || ModeFlags.MasterFlowEnabled)
+			if (ModeFlags.DosingModuleEnabled || ModeFlags.FlowModuleEnabled)
 			{
 				this.GlLabel1.Text = string.Empty;
 				if (PanelSectCorteGl.Fail.SomeFail)
@@ -746,7 +746,7 @@ public sealed partial class MainForm : Form
 					{
 						this.LastSyncTime = new DateTime(GpsHelperComun.TimeByItem.Anio, GpsHelperComun.TimeByItem.Mes, GpsHelperComun.TimeByItem.Dia, GpsHelperComun.TimeByItem.Hora, GpsHelperComun.TimeByItem.Min, GpsHelperComun.TimeByItem.Seg);
 						this.LastSyncTime = this.LastSyncTime.AddHours((double)BackInfoPilot.HoraAjusteDevice);
-						this.GetSystemTime(ref systemTime);
+						GetSystemTime(ref systemTime);
 						systemTime.Year = Convert.ToUInt16(this.LastSyncTime.Year);
 						systemTime.Month = Convert.ToUInt16(this.LastSyncTime.Month);
 						systemTime.Day = Convert.ToUInt16(this.LastSyncTime.Day);
@@ -754,7 +754,7 @@ public sealed partial class MainForm : Form
 						systemTime.Minute = Convert.ToUInt16(this.LastSyncTime.Minute);
 						systemTime.Second = Convert.ToUInt16(this.LastSyncTime.Second);
 						systemTime.Milliseconds = 0;
-						this.SetSystemTime(ref systemTime);
+						SetSystemTime(ref systemTime);
 						this.IsFlagD = true;
 					}
 				}
@@ -769,14 +769,14 @@ public sealed partial class MainForm : Form
 			ModuleEnableFlags.EmptyTank = false;
 			if (AutoPlayState.IsWorking)
 			{
-				if (ModeFlags.SectionCutEnabled || ModeFlags.MasterFlowEnabled)
+				if (ModeFlags.DosingModuleEnabled || ModeFlags.FlowModuleEnabled)
 				{
-					if (ProcessState2.DoseCheckEnabled && GpsHelperComun.Speed.IsUpperTo2Km && this.sectionSync.ValvuleRegModeWork1 == ValvuleRegModeWork.ControlWithCargaPV)
+					if (ProcessState2.ToleranceCheckEnabled && GpsHelperComun.Speed.IsUpperTo2Km && this.sectionSync.ValvuleRegModeWork1 == ValvuleRegModeWork.ControlWithCargaPV)
 					{
 						// Relative dose deviation in percent. For example, a target of 100 and an
 						// applied dose of 88 gives 12%, which is out of range when the tolerance
 						// is 10. A target of 0 makes this division produce infinity or NaN.
-						float num6 = Math.Abs(AppState.TargetDose - AppState.AppliedDose);
+						float num6 = Math.Abs(AppState.TargetDose - AppState.CurrentDose);
 						num6 = num6 / AppState.TargetDose * 100f;
 						if (num6 > BackInfoPilot.RegPorcentToleranceOK)
 						{
@@ -784,7 +784,7 @@ public sealed partial class MainForm : Form
 						}
 					}
 					ushort num7;
-					if (ModeFlags.SectionCutEnabled)
+					if (ModeFlags.DosingModuleEnabled)
 					{
 						num7 = this.sectionCutPanel.InfoModule.LevelTank;
 					}
@@ -792,7 +792,7 @@ public sealed partial class MainForm : Form
 					{
 						num7 = MasterFlowRs232Com.Status.LevelTank;
 					}
-					if (ModuleEnableFlags.TankCheckEnabled)
+					if (ModuleEnableFlags.TankLevelCheckEnabled)
 					{
 						if (num7 < BackInfoPilot.RegLevelMinimumTank)
 						{
@@ -818,7 +818,7 @@ public sealed partial class MainForm : Form
 			// Sounds are checked in priority order and at most one plays per run. Section failure,
 			// master-flow communication failure and an empty tank use the first sound, then low
 			// tank, then dose out of range.
-			if (ModeFlags.SectionCutEnabled && PanelSectCorteGl.Fail.SomeFail && AutoPlayState.IsWorking)
+			if (ModeFlags.DosingModuleEnabled && PanelSectCorteGl.Fail.SomeFail && AutoPlayState.IsWorking)
 			{
 				this.SoundFirst.Play();
 			}
@@ -882,8 +882,8 @@ public sealed partial class MainForm : Form
 						this.ShowErrorMessage("I00026", "I00001");
 						Thread.Sleep(3500);
 						this.SetPortsState(false, false, false);
-						this.IsAutoMode = true;
-						this.UpdateThread.Join();
+						IsAutoMode = true;
+						UpdateThread.Join();
 						this.IsBusy = true;
 						this.ProcessingThread.Join();
 						this.ResetSession();
@@ -906,8 +906,8 @@ public sealed partial class MainForm : Form
 							this.ShowErrorMessageById(58, 383);
 							Thread.Sleep(3500);
 							this.SetPortsState(false, false, false);
-							this.IsAutoMode = true;
-							this.UpdateThread.Join();
+							IsAutoMode = true;
+							UpdateThread.Join();
 							this.IsBusy = true;
 							this.ProcessingThread.Join();
 							this.ResetSession();
@@ -931,8 +931,8 @@ public sealed partial class MainForm : Form
 							this.ShowErrorMessageById(58, 384);
 							Thread.Sleep(3500);
 							this.SetPortsState(false, false, false);
-							this.IsAutoMode = true;
-							this.UpdateThread.Join();
+							IsAutoMode = true;
+							UpdateThread.Join();
 							this.IsBusy = true;
 							this.ProcessingThread.Join();
 							this.ResetSession();
@@ -983,10 +983,10 @@ public sealed partial class MainForm : Form
 					this.seriInfo.MainInfoCompu.LoteMap.Fertilizante = num9 / 1000f;
 				}
 			}
-			this.busyDepth++;
+			busyDepth++;
 			Thread.Sleep(100);
 			MapJobJr.UpdateHectares();
-			this.busyDepth--;
+			busyDepth--;
 			this.UpdateAreaSpeed();
 		}
 		this.StateValue08++;
@@ -1012,7 +1012,7 @@ public sealed partial class MainForm : Form
 				{
 					// This form of Monitor.Enter with a ref flag ensures Exit is called only if
 					// the lock was actually taken, even if an exception occurs.
-					Monitor.Enter(this.SendLock, ref flag2);
+					Monitor.Enter(SendLock, ref flag2);
 					this.NmeaMessages.UpdateMsn2KGCSGF();
 					this.NmeaMessages.UpdateMsn2KGPF();
 					this.NmeaMessages.UpdateMsn2KGPD();
@@ -1021,7 +1021,7 @@ public sealed partial class MainForm : Form
 				{
 					if (flag2)
 					{
-						Monitor.Exit(this.SendLock);
+						Monitor.Exit(SendLock);
 					}
 				}
 			}
@@ -1033,7 +1033,7 @@ public sealed partial class MainForm : Form
 		{
 			GuideFlags.ConfigRequested = false;
 			JobActions.ClearAll();
-			this.busyDepth++;
+			busyDepth++;
 			Thread.Sleep(200);
 			GuideFlags.SendConfigRequested = true;
 			if (flag3)
@@ -1056,13 +1056,13 @@ public sealed partial class MainForm : Form
 					this.ShowConfigureDialog();
 				}
 			}
-			this.busyDepth--;
+			busyDepth--;
 		}
 		if (GuideFlags.SkipResume)
 		{
 			GuideFlags.SkipResume = false;
 			// SkipResume drops one busyDepth count.
-			this.busyDepth--;
+			busyDepth--;
 		}
 		if (AppState.PortsResumeRequested)
 		{
@@ -1093,11 +1093,11 @@ public sealed partial class MainForm : Form
 			this.StateValue02 = 0;
 			if (BackInfoPilot.BarLightWithAntReal)
 			{
-				PatronGuieLine.UpdateDistanceToRectAB1(CurveData.CalcPoint);
+				PatronGuieLine.UpdateDistanceToRectAB1(CurveData.PointCurrentAverage);
 			}
 			else
 			{
-				PatronGuieLine.UpdateDistanceToRectAB1(CurveData.AntennaPoint);
+				PatronGuieLine.UpdateDistanceToRectAB1(CurveData.PointCurrent);
 			}
 			// A NaN or infinite distance is replaced with 0 so the light bar never draws an
 			// invalid value.
@@ -1221,7 +1221,7 @@ public sealed partial class MainForm : Form
 			{
 				JobActions.ClearAll();
 				SectionFlags.VersionRequested = false;
-				this.busyDepth++;
+				busyDepth++;
 				Thread.Sleep(200);
 				flag5 = true;
 				this.SetPortsState(false, false, false);
@@ -1240,12 +1240,12 @@ public sealed partial class MainForm : Form
 				{
 					AppState.IsNewFirmware = true;
 				}
-				this.busyDepth--;
+				busyDepth--;
 			}
 			if (SectionFlags.SyncRequested && JobActions.CanSync)
 			{
 				JobActions.ClearAll();
-				this.busyDepth++;
+				busyDepth++;
 				Thread.Sleep(200);
 				SectionFlags.SyncRequested = false;
 				if (!flag5)
@@ -1261,16 +1261,16 @@ public sealed partial class MainForm : Form
 				{
 					this.ShowErrorMessageById(149, 197);
 				}
-				this.busyDepth--;
+				busyDepth--;
 			}
 			if (flag5)
 			{
 				this.SetPortsState(true, true, true);
 			}
 		}
-		if (AppState.EngageRequested)
+		if (AppState.PlayStartRequested)
 		{
-			AppState.EngageRequested = false;
+			AppState.PlayStartRequested = false;
 			this.EngageAutoGuide();
 		}
 		if (AppState.ModeRefreshRequested && BackInfoPilot.ModesWorkSystem.PulveControlFlow)
@@ -1289,7 +1289,7 @@ public sealed partial class MainForm : Form
 			{
 				this.sectionCutPanel.UModeWork = SectionsModeWork.MANUAL;
 			}
-			this.RefreshSectionsModeDisplay();
+			this.ControlHighContrast();
 		}
 		if (this.masterFlowPort.EnableModulo)
 		{

@@ -9,12 +9,12 @@ public sealed partial class MainForm : Form
     private void RefreshGuidanceState(bool FirstTime)
     {
         TypesPoint.TypeCuves tipeOfFile;
-        string dataFile = AppState.APP_ROAD + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_saved.mat";
-        string loadFile = AppState.APP_ROAD + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_load.mat";
+        string dataFile = AppState.WorkDirectory + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_saved.mat";
+        string loadFile = AppState.WorkDirectory + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_load.mat";
         bool dataFileExist = File.Exists(dataFile);
         bool loadFileExist = File.Exists(loadFile);
-        string dataFileSMS = AppState.APP_ROAD + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_saved.bux";
-        string loadFileSMS = AppState.APP_ROAD + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_load.bux";
+        string dataFileSMS = AppState.WorkDirectory + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_saved.bux";
+        string loadFileSMS = AppState.WorkDirectory + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_load.bux";
         bool dataFileExistSMS = File.Exists(dataFileSMS);
         bool loadFileExistSMS = File.Exists(loadFileSMS);
         AppState.FLAG_OPEN_WORK = false;
@@ -40,11 +40,11 @@ public sealed partial class MainForm : Form
                         respuestaType.ShowDialog();
                         if (respuestaType.XGuie == true)
                         {
-                            _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.LINE;
+                            _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.Lines;
                         }
                         else
                         {
-                            _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.CVA;
+                            _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.Curve;
                         }
                         respuestaType.Close();
                     }
@@ -61,21 +61,21 @@ public sealed partial class MainForm : Form
                     respuestaType.ShowDialog();
                     if (respuestaType.XGuie == true)
                     {
-                        _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.LINE;
+                        _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.Lines;
                     }
                     else
                     {
-                        _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.CVA;
+                        _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.Curve;
                     }
                     respuestaType.Close();
                 }
                 else if (dataFileExist == true)
                 {
-                    _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.LINE;
+                    _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.Lines;
                 }
                 else if (loadFileExist == true)
                 {
-                    _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.CVA;
+                    _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.Curve;
                 }
             }
 
@@ -83,8 +83,8 @@ public sealed partial class MainForm : Form
         tipeOfFile = _BackInfoPilot.BackInfoPilot.TypeOfGuie;
         switch (tipeOfFile)
         {
-            case TypesPoint.TypeCuves.LINE:
-            case TypesPoint.TypeCuves.LINES:
+            case TypesPoint.TypeCuves.Lines:
+            case TypesPoint.TypeCuves.Heading:
                 _CurvesMat.CurvesMat.CloseWork();
                 if (dataFileExist == true)
                 {
@@ -101,7 +101,7 @@ public sealed partial class MainForm : Form
                     SetPortsState(true, true, true);
                 }
                 break;
-            case TypesPoint.TypeCuves.CVA:
+            case TypesPoint.TypeCuves.Curve:
                 // The curve settings are saved before the curve lists load.
                 seriInfo.Save(_BackInfoPilot.BackInfoPilot.FileToJob);
                 if (loadFileExist == true)
@@ -185,7 +185,7 @@ public sealed partial class MainForm : Form
             _CurvesCreate.CurvesCreate.GetPatterCurveCubic().ToArray());
         // The device file is overwritten before sending, so it matches what was sent even if the
         // transfer fails.
-        _FileFuntions.FileFuntions.SaveBytesToFile(data, AppState.APP_ROAD + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_load.bux");
+        _FileFuntions.FileFuntions.SaveBytesToFile(data, AppState.WorkDirectory + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_load.bux");
         SendBytesToDevice(data, code);
     }
 
@@ -215,12 +215,12 @@ public sealed partial class MainForm : Form
         string path = string.Empty;
         switch (_BackInfoPilot.BackInfoPilot.TypeOfGuie)
         {
-            case TypesPoint.TypeCuves.LINE:
-            case TypesPoint.TypeCuves.LINES:
-                path = AppState.APP_ROAD + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_saved.bux";
+            case TypesPoint.TypeCuves.Lines:
+            case TypesPoint.TypeCuves.Heading:
+                path = AppState.WorkDirectory + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_saved.bux";
                 break;
-            case TypesPoint.TypeCuves.CVA:
-                path = AppState.APP_ROAD + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_load.bux";
+            case TypesPoint.TypeCuves.Curve:
+                path = AppState.WorkDirectory + "\\" + _BackInfoPilot.BackInfoPilot.FileToJob + "\\" + "_load.bux";
                 break;
         }
         // Two zero 16-bit values fill the four bytes written at offset 21 of the guidance device
@@ -366,11 +366,6 @@ public sealed partial class MainForm : Form
         UpdateNavigationPoints();
 
     }
-    #endregion
-
-    #region Utils
-    [System.Runtime.InteropServices.DllImport("coredll.dll")]
-    private static extern void GetSystemTime(ref SystemTime time);
     #endregion
 
 }

@@ -1,5 +1,17 @@
-using BackInfoPilot;
-using SeriInfoPilot;
+using _BackInfoPilot;
+using BackInfoCanSteer = _BackInfoCanSteer;
+using BackInfoPilot = _BackInfoPilot;
+using BackInfoSteerSms = _BackInfoSteerSms;
+using CargarNum = _CargarNum;
+using CurvesMat = _CurvesMat;
+using GetStringIdiomaLight = _GetStringIdiomaLight;
+using GpsHelperComun = _GpsHelperComun;
+using GuruCom = _GuruCom;
+using LinePatron = _LinePatron;
+using MapJobJr = _MapJobJr;
+using MasterFlowRs232Com = _MasterFlowRs232Com;
+using PatronGuieLine = _PatronGuieLine;
+using RenderingEngine = _RenderingEngine;
 using System;
 using System.Drawing;
 using System.Threading;
@@ -66,7 +78,7 @@ public sealed partial class MainForm : Form
 		Thread.Sleep(200);
 		// With a section module or master flow the key only cycles its display index 0/1 -> 2 -> 3
 		// -> 1 and no dose dialog is shown.
-		if (ModeFlags.IsSectionModule || ModeFlags.IsMasterFlow)
+		if (ModeFlags.DosingModuleEnabled || ModeFlags.FlowModuleEnabled)
 		{
 			if (this.KeyInfoGl8.ItemIndex == 0 || this.KeyInfoGl8.ItemIndex == 1)
 			{
@@ -117,12 +129,12 @@ public sealed partial class MainForm : Form
 		busyDepth--;
 		// The key colour is refreshed after both branches so it reflects the dose against the
 		// tolerance limits.
-		this.KeyInfoGl8.UpdateIndexColor_teclaFPModule(ModeFlags.IsSectionModule || ModeFlags.IsMasterFlow, ProcessState2.IsActive, sectionCutPanel.StatusRs232.Fail, AppState.CurrentDose, AppState.TargetDose, BackInfoPilot.BackInfoPilot.RegPorcentToleranceOK, BackInfoPilot.BackInfoPilot.RegPorcentToleranceMax);
+		this.KeyInfoGl8.UpdateIndexColor_teclaFPModule(ModeFlags.DosingModuleEnabled || ModeFlags.FlowModuleEnabled, ProcessState2.ToleranceCheckEnabled, sectionCutPanel.StatusRs232.Fail, AppState.CurrentDose, AppState.TargetDose, BackInfoPilot.BackInfoPilot.RegPorcentToleranceOK, BackInfoPilot.BackInfoPilot.RegPorcentToleranceMax);
 	}
 
 	private void OnToggleTankPanel(object sender, EventArgs e)
 	{
-		if (ModeFlags.IsMasterFlow || ModeFlags.IsSectionModule)
+		if (ModeFlags.FlowModuleEnabled || ModeFlags.DosingModuleEnabled)
 		{
 			// Index 3 is the averaging view; the confirm result is not used, so the accumulators
 			// are reset whatever the answer.
@@ -157,11 +169,11 @@ public sealed partial class MainForm : Form
 		// Dose is only read above the speed threshold; when stopped or slow it stays at zero.
 		if (GpsHelperComun.GpsHelperComun.Speed.IsUpperTo0_5Km)
 		{
-			if (ModeFlags.IsSectionModule)
+			if (ModeFlags.DosingModuleEnabled)
 			{
 				AppState.CurrentDose = sectionCutPanel.InfoModule.LxHa;
 			}
-			else if (ModeFlags.IsMasterFlow)
+			else if (ModeFlags.FlowModuleEnabled)
 			{
 				AppState.CurrentDose = MasterFlowRs232Com.MasterFlowRs232Com.Status.LxHa;
 			}
@@ -179,7 +191,7 @@ public sealed partial class MainForm : Form
 
 	private void OnMinimumTankLevelClick(object sender, EventArgs e)
 	{
-		if (ModeFlags.IsMasterFlow || ModeFlags.IsSectionModule)
+		if (ModeFlags.FlowModuleEnabled || ModeFlags.DosingModuleEnabled)
 		{
 			busyDepth++;
 			Thread.Sleep(200);
@@ -214,7 +226,7 @@ public sealed partial class MainForm : Form
 	{
 		// The flags passed in select which preconditions must hold; this one needs the module
 		// enabled, guidance on and CAN steering present.
-		if (!this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.IsGuidanceOn, true, !ModeFlags.IsCanSteer, false))
+		if (!this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.UseVirtualAntenna, true, !ModeFlags.PilotEnabled, false))
 		{
 			return;
 		}
@@ -352,13 +364,13 @@ public sealed partial class MainForm : Form
 	{
 		switch (BackInfoPilot.BackInfoPilot.TypeOfGuie)
 		{
-		case TypeCuves.Waypoint:
+		case TypeCuves.Heading:
 			this.KeySimpleGl22.ItemIndex = 0;
 			break;
-		case TypeCuves.CalcTwoPoints:
+		case TypeCuves.Lines:
 			this.KeySimpleGl22.ItemIndex = 1;
 			break;
-		case TypeCuves.Curves:
+		case TypeCuves.Curve:
 			this.KeySimpleGl22.ItemIndex = 2;
 			break;
 		}
@@ -396,7 +408,7 @@ public sealed partial class MainForm : Form
 		// with the stored type, so a refused change reverts the display.
 		if (this.CheckOperationAllowed(false, false, false, true, true, true, true, true))
 		{
-			BackInfoPilot.BackInfoPilot.TypeOfGuie = TypeCuves.Waypoint;
+			BackInfoPilot.BackInfoPilot.TypeOfGuie = TypeCuves.Heading;
 			busyDepth++;
 			Thread.Sleep(200);
 			this.RefreshGuidanceState(false);
@@ -412,7 +424,7 @@ public sealed partial class MainForm : Form
 	{
 		if (this.CheckOperationAllowed(false, false, false, true, true, true, true, true))
 		{
-			BackInfoPilot.BackInfoPilot.TypeOfGuie = TypeCuves.CalcTwoPoints;
+			BackInfoPilot.BackInfoPilot.TypeOfGuie = TypeCuves.Lines;
 			busyDepth++;
 			Thread.Sleep(200);
 			this.RefreshGuidanceState(false);
@@ -428,7 +440,7 @@ public sealed partial class MainForm : Form
 	{
 		if (this.CheckOperationAllowed(false, false, false, true, true, true, true, true))
 		{
-			BackInfoPilot.BackInfoPilot.TypeOfGuie = TypeCuves.Curves;
+			BackInfoPilot.BackInfoPilot.TypeOfGuie = TypeCuves.Curve;
 			busyDepth++;
 			Thread.Sleep(200);
 			this.RefreshGuidanceState(false);
@@ -447,26 +459,26 @@ public sealed partial class MainForm : Form
 		// loader.
 		switch (BackInfoPilot.BackInfoPilot.TypeOfGuie)
 		{
-		case TypeCuves.Curves:
+		case TypeCuves.Curve:
 			CurvesMat.CurvesMat.ProcessLoadPatron.SetCancel();
 			break;
-		case TypeCuves.CalcTwoPoints:
-		case TypeCuves.Waypoint:
+		case TypeCuves.Lines:
+		case TypeCuves.Heading:
 			LinePatron.LinePatron.CancelAllProcessOfLoad();
 			break;
 		}
 		// On CAN steering the pilot is also told to cancel with command 22.
-		if (ModeFlags.IsCanSteer)
+		if (ModeFlags.PilotEnabled)
 		{
 			CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 22, 0xFF, 0xFF, 4294967295u);
 		}
 		this.SyncGuideTypeSelection();
-		AppState.IsLoadingPatron = false;
+		AppState.IsSettingPattern = false;
 	}
 
 	private void OnLoadHeadClick(object sender, EventArgs e)
 	{
-		if (!this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.IsGuidanceOn, true, !ModeFlags.IsCanSteer, true))
+		if (!this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.UseVirtualAntenna, true, !ModeFlags.PilotEnabled, true))
 		{
 			return;
 		}
@@ -640,7 +652,7 @@ public sealed partial class MainForm : Form
 		case BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CanSteer:
 			PilotCanSteerConfig.PilotConfCanSteerUpdate(BackInfoPilot.BackInfoPilot.Idioma);
 			PilotCanSteerConfig.ShowDialog();
-			if (ModeFlags.IsCanSteer)
+			if (ModeFlags.PilotEnabled)
 			{
 				// The stored antenna height is divided by 1000, i.e. millimetres to metres.
 				GpsHelperComun.GpsHelperComun.Setup.AntennaHight = BackInfoCanSteer.BackInfoCanSteer.AntennaHeight / 1000f;
@@ -676,7 +688,7 @@ public sealed partial class MainForm : Form
 	{
 		// With CAN steering this key toggles the fine-adjust keys; otherwise it shifts the
 		// guidance line by the bar distance.
-		if (ModeFlags.IsCanSteer)
+		if (ModeFlags.PilotEnabled)
 		{
 			if (this.KeySimpleGl15.Visible)
 			{
@@ -700,18 +712,18 @@ public sealed partial class MainForm : Form
 			this.KeySimpleGl14.BkgndImgName = "IB68";
 			return;
 		}
-		if (this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.IsGuidanceOn, true, !ModeFlags.IsCanSteer, false))
+		if (this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.UseVirtualAntenna, true, !ModeFlags.PilotEnabled, false))
 		{
 			this.MoveGuidance((float)PatronGuieLine.PatronGuieLine.DistanciaBar);
 			string format = GetStringIdiomaLight.GetStringIdiomaLight.GetString(492);
 			string text = GetStringIdiomaLight.GetStringIdiomaLight.GetString(493);
-			MainForm.HelpMessages.Show("MENSAJES DE AYUDA", format + " " + text + " Permite alejar la linea de guiado desplazando los ejes de las pasadas a izquierda o derecha");
+			Notifier.ShowMessage("MENSAJES DE AYUDA", format + " " + text + " Permite alejar la linea de guiado desplazando los ejes de las pasadas a izquierda o derecha");
 		}
 	}
 
 	private void OnAdjustLineUpClick(object sender, EventArgs e)
 	{
-		if (!this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.IsGuidanceOn, true, !ModeFlags.IsCanSteer, false))
+		if (!this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.UseVirtualAntenna, true, !ModeFlags.PilotEnabled, false))
 		{
 			return;
 		}
@@ -724,13 +736,13 @@ public sealed partial class MainForm : Form
 
 	private void OnShiftRightClick(object sender, EventArgs e)
 	{
-		if (!this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.IsGuidanceOn, true, !ModeFlags.IsCanSteer, false))
+		if (!this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.UseVirtualAntenna, true, !ModeFlags.PilotEnabled, false))
 		{
 			return;
 		}
 		// CAN steering shifts the line with command 2 on the bus; other setups move the local
 		// guidance line.
-		if (ModeFlags.IsCanSteer)
+		if (ModeFlags.PilotEnabled)
 		{
 			CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 02, 0xFF, 0xFF, 4294967295u);
 			return;
@@ -738,12 +750,12 @@ public sealed partial class MainForm : Form
 		this.MoveGuidance((float)PatronGuieLine.PatronGuieLine.DistanciaBar);
 		string format = GetStringIdiomaLight.GetStringIdiomaLight.GetString(492);
 		string text = GetStringIdiomaLight.GetStringIdiomaLight.GetString(493);
-		MainForm.HelpMessages.Show("MENSAJES DE AYUDA", format + " " + text + " Permite alejar la linea de guiado desplazando los ejes de las pasadas a izquierda o derecha");
+		Notifier.ShowMessage("MENSAJES DE AYUDA", format + " " + text + " Permite alejar la linea de guiado desplazando los ejes de las pasadas a izquierda o derecha");
 	}
 
 	private void OnShiftLeftClick(object sender, EventArgs e)
 	{
-		if (!this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.IsGuidanceOn, true, !ModeFlags.IsCanSteer, false))
+		if (!this.CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.UseVirtualAntenna, true, !ModeFlags.PilotEnabled, false))
 		{
 			return;
 		}

@@ -21,12 +21,12 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         switch (_BackInfoPilot.BackInfoPilot.TypeOfGuie)
         {
             // Any other guide type leaves the pass text unchanged from the previous refresh.
-            case TypesPoint.TypeCuves.CurvesMat:
+            case TypesPoint.TypeCuves.Curve:
                 GlControl.Text = _CurvesMat.CurvesMat.Status.Pass.ToString();
                 break;
-            case TypesPoint.TypeCuves.LinePatron:
-            // C4 guidance shares the LinePatron pass counter.
-            case TypesPoint.TypeCuves.C4:
+            case TypesPoint.TypeCuves.Lines:
+            // Heading guidance shares the LinePatron pass counter.
+            case TypesPoint.TypeCuves.Heading:
                 GlControl.Text = _LinePatron.LinePatron.Status.Pass.ToString();
                 break;
         }// switch (_BackInfoPilot.BackInfoPilot.TypeOfGuie)
@@ -70,29 +70,29 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         }
         else
         {
-            KeyInfoGl6.Text = AreaData.ek.ToString(TypesPoint.StringFormat.O1);
+            KeyInfoGl6.Text = AreaData.AreaRate.ToString(TypesPoint.StringFormat.O1);
         }//if (KeyInfoGl6.ItemIndex == 0)
 
         //-------------------------------
 
         //--------------------------------
 
-        if (ModeFlags.dl)
+        if (ModeFlags.DosingModuleEnabled)
         {
-            // When both dl and dr are set, the dr branch runs last, so the MasterFlow tank level
-            // wins.
+            // When both flags are set, the flow module branch runs last, so the MasterFlow tank
+            // level wins.
             sectionSync.LevelTank = sectionCutPanel.InfoModule.LevelTank;
-        }//if (ModeFlags.dl)
+        }//if (ModeFlags.DosingModuleEnabled)
 
-        if (ModeFlags.dr)
+        if (ModeFlags.FlowModuleEnabled)
         {
             sectionSync.LevelTank = _MasterFlowRs232Com.MasterFlowRs232Com.Status.LevelTank;
-        }//if (ModeFlags.dr)
+        }//if (ModeFlags.FlowModuleEnabled)
 
-        // The tank gauge is marked active when either dl or dr is set, matching the two level
+        // The tank gauge is marked active when either flag is set, matching the two level
         // sources above.
-        WaterTankGl.Update((ModeFlags.dl || ModeFlags.dr),
-                    ModuleEnableFlags.dc,
+        WaterTankGl.Update((ModeFlags.DosingModuleEnabled || ModeFlags.FlowModuleEnabled),
+                    ModuleEnableFlags.TankLevelCheckEnabled,
                     (float)sectionSync.LevelTank, (float)_BackInfoPilot.BackInfoPilot.RegCapacityTank,
                     _BackInfoPilot.BackInfoPilot.WaterSupplyPorcentToleranceOK, _BackInfoPilot.BackInfoPilot.WaterSupplyPorcentToleranceMax);
 
@@ -142,18 +142,18 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         switch (KeyInfoGl11.ItemIndex)
         {
             case 0:
-                ((_OpenGLControl.OpenGLControl)KeyInfoGl11).Text = AppState.vs.ToString("F1");
+                ((_OpenGLControl.OpenGLControl)KeyInfoGl11).Text = AppState.CurrentDose.ToString("F1");
                 break;
             default:
-                ((_OpenGLControl.OpenGLControl)KeyInfoGl11).Text = AppState.vr.ToString("F1");
+                ((_OpenGLControl.OpenGLControl)KeyInfoGl11).Text = AppState.TargetDose.ToString("F1");
                 break;
         }//switch (KeyInfoGl11.ItemIndex)
 
         // The color index is computed before the switch below reads ItemIndex, so the shown value
         // follows the state just set.
-        KeyInfoGl8.UpdateIndexColor_teclaFPModule((ModeFlags.dl || ModeFlags.dr),
-                                            ProcessState2.bo, sectionCutPanel.StatusRs232.Fail,
-                                            AppState.vs, AppState.vr,
+        KeyInfoGl8.UpdateIndexColor_teclaFPModule((ModeFlags.DosingModuleEnabled || ModeFlags.FlowModuleEnabled),
+                                            ProcessState2.ToleranceCheckEnabled, sectionCutPanel.StatusRs232.Fail,
+                                            AppState.CurrentDose, AppState.TargetDose,
                                             _BackInfoPilot.BackInfoPilot.RegPorcentToleranceOK, _BackInfoPilot.BackInfoPilot.RegPorcentToleranceMax);
 
         switch (KeyInfoGl8.ItemIndex)
@@ -162,21 +162,21 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = (seriInfo.MainInfoCompu.LoteMap.Fertilizante * 1000).ToString("F1");
                 break;
             case 1:
-                ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = AppState.vs.ToString("F1");
+                ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = AppState.CurrentDose.ToString("F1");
                 break;
             case 2:
-                // With neither dl nor dr set, the text is left as it was.
-                if (ModeFlags.dl)
+                // With neither flag set, the text is left as it was.
+                if (ModeFlags.DosingModuleEnabled)
                 {
                     ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = sectionCutPanel.InfoModule.LxM.ToString("F1");
                 }
-                else if (ModeFlags.dr)
+                else if (ModeFlags.FlowModuleEnabled)
                 {
                     ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = _MasterFlowRs232Com.MasterFlowRs232Com.Status.LxM.ToString("F1");
                 }
                 break;
             case 3:
-                ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = AppState.vw.ToString("F1");
+                ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = AppState.AverageDose.ToString("F1");
                 break;
         }//switch (KeyInfoGl8.ItemIndex)
 
@@ -241,7 +241,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // sets.
         UpdateKeyItemState();
 
-        KeyInfoGl3.UpdateDato_teclaFP1_1teclaFPGestionMapas(AppState.vp, _BackInfoPilot.BackInfoPilot.FileToJob);
+        KeyInfoGl3.UpdateDato_teclaFP1_1teclaFPGestionMapas(AppState.IsJobOpen, _BackInfoPilot.BackInfoPilot.FileToJob);
 
 
         if (miniMap.ToReferenceToGps == true)
@@ -273,17 +273,17 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             // In Map mode only the button color changes; the mini map's visibility is left as
             // it is.
             case _BackInfoPilot.ModeConsigna.Map:
-                if (AppState.vq == true)
+                if (AppState.MyMapProjectIsValid == true)
                 {
                     KeyInfoGl9.NormalImgColor0 = _RenderingEngine.SolidColor.White;
                 }
                 else
                 {
                     KeyInfoGl9.NormalImgColor0 = _RenderingEngine.VertGradientColor.Gray1;
-                }//if (AppState.vq == true)
+                }//if (AppState.MyMapProjectIsValid == true)
                 break;
             case _BackInfoPilot.ModeConsigna.Manual:
-                if (AppState.vq == true)
+                if (AppState.MyMapProjectIsValid == true)
                 {
 
                     //Pase esta proyecto de si de arriba
@@ -300,7 +300,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                     // last set.
                     miniMap.Visible = false;
                     KeyInfoGl9.NormalImgColor0 = _RenderingEngine.VertGradientColor.Gray1;
-                }//if (AppState.vq == true)
+                }//if (AppState.MyMapProjectIsValid == true)
                 break;
             default:
                 break;
@@ -312,7 +312,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
     private void UpdateAuxPanelVisibility()
     {
-        if (ModeFlags.dq == true)
+        if (ModeFlags.PilotEnabled == true)
         {
             KeySimpleGl33.Visible = true;
             KeySimpleGl32.Enabled = true;
@@ -326,7 +326,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             KeySimpleGl35.Visible = false;
 
             KeySimpleGl32.Enabled = false;
-        }//if (ModeFlags.dq == true)
+        }//if (ModeFlags.PilotEnabled == true)
 
 
     }//private void UpdateAuxPanelVisibility()

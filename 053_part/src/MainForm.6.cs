@@ -59,14 +59,14 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         LocalizedStrings.Text721 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(721);
         // These message text lists are loaded in the language chosen in the settings, from files
         // in the configuration folder.
-        _FileFuntions.FileFuntions.GetListStringFromFile(ref _GuruCom.GuruCom.AGC.ListMESSAGES_E, _BackInfoPilot.BackInfoPilot.Idioma, AppState.ConfigPath + "AGC_MESSAGESv1.txt");
-        _FileFuntions.FileFuntions.GetListStringFromFile(ref _GuruCom.GuruCom.AGC.ListSTEERING_MESSAGE_E, _BackInfoPilot.BackInfoPilot.Idioma, AppState.ConfigPath + "STEERING_MESSAGES_v1.txt");
-        _FileFuntions.FileFuntions.GetListStringFromFile(ref _GuruCom.GuruCom.AGS.ListSTEERING_ENGAGE_STATE_E, _BackInfoPilot.BackInfoPilot.Idioma, AppState.ConfigPath + "STEERING_ENGAGE_STATE_v1.txt");
+        _FileFuntions.FileFuntions.GetListStringFromFile(ref _GuruCom.GuruCom.AGC.ListMESSAGES_E, _BackInfoPilot.BackInfoPilot.Idioma, AppState.DataDirectory + "AGC_MESSAGESv1.txt");
+        _FileFuntions.FileFuntions.GetListStringFromFile(ref _GuruCom.GuruCom.AGC.ListSTEERING_MESSAGE_E, _BackInfoPilot.BackInfoPilot.Idioma, AppState.DataDirectory + "STEERING_MESSAGES_v1.txt");
+        _FileFuntions.FileFuntions.GetListStringFromFile(ref _GuruCom.GuruCom.AGS.ListSTEERING_ENGAGE_STATE_E, _BackInfoPilot.BackInfoPilot.Idioma, AppState.DataDirectory + "STEERING_ENGAGE_STATE_v1.txt");
         _GuruCom.GuruCom.ListFilterAGC_MESSAGE_STEERING_MESSAGE_E.Clear();
         // The filter list is cleared before loading so that repeated calls do not add duplicate
         // entries. Each line must be a decimal number from 0 to 255. Anything else makes
         // Convert.ToByte throw, and the list is then left partly filled.
-        string[] array = _FileFuntions.FileFuntions.GetListStringFromFile(AppState.ConfigPath + "AGC_MESSAGE_STEERING_MESSAGE_E_Listfilter.txt", 0);
+        string[] array = _FileFuntions.FileFuntions.GetListStringFromFile(AppState.DataDirectory + "AGC_MESSAGE_STEERING_MESSAGE_E_Listfilter.txt", 0);
         for (int i = 0; i < array.Length; i++)
         {
             _GuruCom.GuruCom.ListFilterAGC_MESSAGE_STEERING_MESSAGE_E.Add((_GuruCom.GuruCom.AGC.AGC_MESSAGE_STEERING_MESSAGE_E)System.Convert.ToByte(array[i]));
@@ -74,7 +74,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         _GuruCom.GuruCom.ListFilterAGC_MESSAGES_E.Clear();
         // This file follows the same rules as the steering message filter above: the list is
         // cleared first, and each line must be a decimal byte.
-        array = _FileFuntions.FileFuntions.GetListStringFromFile(AppState.ConfigPath + "AGC_MESSAGES_Listfilter.txt", 0);
+        array = _FileFuntions.FileFuntions.GetListStringFromFile(AppState.DataDirectory + "AGC_MESSAGES_Listfilter.txt", 0);
         for (int j = 0; j < array.Length; j++)
         {
             _GuruCom.GuruCom.ListFilterAGC_MESSAGES_E.Add((_GuruCom.GuruCom.AGC.AGC_MESSAGES_E)System.Convert.ToByte(array[j]));
@@ -85,11 +85,11 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // The NMEA 2000 reader is turned off first and turned back on only when GPS data comes
         // over NMEA 2000.
         _GuruCom.GuruCom.Nmea2Read.Enable = false;
-        if (AppState.GpsReadMode == _BackInfoPilot.BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS)
+        if (AppState.ReadInfoGpsMode == _BackInfoPilot.BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS)
         {
             _GuruCom.GuruCom.Nmea2Read.Enable = true;
         }
-        _LinePatron.LinePatron.Setup.PathWorks = AppState.WorksPath;
+        _LinePatron.LinePatron.Setup.PathWorks = AppState.WorkDirectory;
         _LinePatron.LinePatron.Setup.AnchoLabor = _BackInfoPilot.BackInfoPilot.AnchoLabor;
         _LinePatron.LinePatron.Setup.AspectHead.Widht = (float)_BackInfoPilot.BackInfoPilot.GuiaHeadAnchoLinea;
         _LinePatron.LinePatron.Setup.AspectHead.Color1 = System.Drawing.Color.FromArgb(_BackInfoPilot.BackInfoPilot.ConvertStringColorToInt(_BackInfoPilot.BackInfoPilot.GuiaHeadColorLinea));
@@ -132,7 +132,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         _CurvesMat.CurvesMat.Setup.AnchoLabor = _BackInfoPilot.BackInfoPilot.AnchoLabor;
         _CurvesMat.CurvesMat.Setup.LinePointMaxDistance = _BackInfoPilot.BackInfoPilot.CurvesMat.LinePointMaxDistance;
         _CurvesMat.CurvesMat.Setup.TwoPointMaxDistance = _BackInfoPilot.BackInfoPilot.CurvesMat.TwoPointMaxDistance;
-        _CurvesMat.CurvesMat.PathWorks = AppState.WorksPath;
+        _CurvesMat.CurvesMat.PathWorks = AppState.WorkDirectory;
         ((System.Windows.Forms.Control)Panel8).Visible = _BackInfoPilot.BackInfoPilot.CurvesMat.panelCruveMat;
         _CurvesCreate.CurvesCreate.Setup.EdgeRoundingMinAngle = _BackInfoPilot.BackInfoPilot.CurvesCreate.EdgeRoundingMinAngle;
         _CurvesCreate.CurvesCreate.Setup.TwoPointMaxDistance = _BackInfoPilot.BackInfoPilot.CurvesCreate.TwoPointMaxDistance;
@@ -174,7 +174,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 _GpsHelperComun.GpsHelperComun.Setup.SetRollEnable(false);
                 break;
         }
-        _NmeaUbloxComSms.NmeaUbloxComSms.Setup.PathWorks = AppState.ConfigPath;
+        _NmeaUbloxComSms.NmeaUbloxComSms.Setup.PathWorks = AppState.DataDirectory;
         NmeaMessages.serialPort1.PortName = _BackInfoPilot.BackInfoPilot.PortAntenaNumber;
         NmeaMessages.serialPort1.BaudRate = _BackInfoPilot.BackInfoPilot.PortAntenaSpeed;
         // The zoom is kept within the range used by the map. Values below 20 become 20.1 rather
@@ -227,16 +227,16 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             ((_OpenGLControl.OpenGLControl)KeySimpleGl28).Visible = false;
             ((_OpenGLControl.OpenGLControl)KeySimpleGl29).Visible = false;
         }
-        _MapCsv.MapCsv.PathWorks = AppState.WorksPath;
+        _MapCsv.MapCsv.PathWorks = AppState.WorkDirectory;
         _PatronGuieLine.PatronGuieLine.AnchoLabor = _BackInfoPilot.BackInfoPilot.AnchoLabor;
         _PatronGuieLine.PatronGuieLine.Apertura = _BackInfoPilot.BackInfoPilot.iApertura;
-        // The "no curve" guide type is not kept. It is replaced by the constant-radius type and
+        // The "no curve" guide type is not kept. It is replaced by the spiral type and
         // saved back to the settings.
         if (_BackInfoPilot.BackInfoPilot.TypeOfGuie == TypesPoint.TypeCuves.NoUseCuve)
         {
-            _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.ConstantRadio;
+            _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.Spirals;
         }
-        _MapJobJr.MapJobJr.PathWorks = AppState.WorksPath;
+        _MapJobJr.MapJobJr.PathWorks = AppState.WorkDirectory;
         _MapJobJr.MapJobJr.WidthWork = _BackInfoPilot.BackInfoPilot.AnchoLabor;
         _MapJobJr.MapJobJr.ZoomGeneral = StateRatio;
         _MapJobJr.MapJobJr.ToReferenceToGps = _BackInfoPilot.BackInfoPilot.ShpJobToReferenceToGps;
@@ -292,7 +292,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         _MachineGl.MachineGl.AlfaTriangle = _BackInfoPilot.BackInfoPilot.MachineAlfaTriangle;
         _MachineGl.MachineGl.AlfaBar = _BackInfoPilot.BackInfoPilot.MachineAlfaBar;
         _MachineGl.MachineGl.SectionsUpdateLists(_BackInfoPilot.BackInfoPilot.SectionsCount, _BackInfoPilot.BackInfoPilot.SectionsLength);
-        _FlagGl.FlagGl.PathWorks = AppState.WorksPath;
+        _FlagGl.FlagGl.PathWorks = AppState.WorkDirectory;
         _FlagGl.FlagGl.FactorScale = 0.1f;
         _FlagGl.FlagGl.AlfaBanderin = 0.7f;
         _FlagGl.FlagGl.AlfaBase = 0.7f;
@@ -416,13 +416,13 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             case _BackInfoPilot.BackInfoPilot.CustomInterfaz.RendimientoFastAllInOne:
                 ((_OpenGLControl.OpenGLControl)KeySimpleGl38).BkgndImgName = "FastIcon_v4_xxx_icono_font_chico1.png";
-                ((System.Windows.Forms.Control)KeySimpleGl38).Location = new System.Drawing.Point(768, 126);
-                ((System.Windows.Forms.Control)KeySimpleGl38).Size = new System.Drawing.Size(94, 84);
+                ((_OpenGLControl.OpenGLControl)KeySimpleGl38).Location = new System.Drawing.Point(768, 126);
+                ((_OpenGLControl.OpenGLControl)KeySimpleGl38).Size = new System.Drawing.Size(94, 84);
                 break;
             case _BackInfoPilot.BackInfoPilot.CustomInterfaz.M3TseedV1:
                 ((_OpenGLControl.OpenGLControl)KeySimpleGl38).BkgndImgName = "Icon_m3tseedv1_garriria1.png";
-                ((System.Windows.Forms.Control)KeySimpleGl38).Location = new System.Drawing.Point(663, 536);
-                ((System.Windows.Forms.Control)KeySimpleGl38).Size = new System.Drawing.Size(133, 133);
+                ((_OpenGLControl.OpenGLControl)KeySimpleGl38).Location = new System.Drawing.Point(663, 536);
+                ((_OpenGLControl.OpenGLControl)KeySimpleGl38).Size = new System.Drawing.Size(133, 133);
                 break;
         }
         ApplyTitleTexts();
@@ -450,14 +450,14 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             ((_OpenGLControl.OpenGLControl)KeyInfoGl11).ForeColor = _RenderingEngine.SolidColor.White;
             KeyInfoGl11.ContentRightImgName0 = "Botones_garriria_v1_100006.png";
             KeyInfoGl11.ContentRightImgName1 = "Botones_garriria_v1_100006.png";
-            ((System.Windows.Forms.Control)KeyInfoGl11).Enabled = true;
+            ((_OpenGLControl.OpenGLControl)KeyInfoGl11).Enabled = true;
             KeyInfoGl10.TitleTxtColor0 = _RenderingEngine.SolidColor.White;
             KeyInfoGl10.ContentTxtColor0 = _RenderingEngine.SolidColor.White;
             ((_OpenGLControl.OpenGLControl)KeyInfoGl10).ForeColor = _RenderingEngine.SolidColor.White;
-            ((System.Windows.Forms.Control)KeyInfoGl10).Enabled = true;
-            ((System.Windows.Forms.Control)KeyInfoGl9).Enabled = true;
+            ((_OpenGLControl.OpenGLControl)KeyInfoGl10).Enabled = true;
+            ((_OpenGLControl.OpenGLControl)KeyInfoGl9).Enabled = true;
             ((_KeyMultiInfoGl.KeyMultiInfoGl)WaterTankGl).TitleTxtColor0 = _RenderingEngine.SolidColor.White;
-            ((System.Windows.Forms.Control)WaterTankGl).Enabled = true;
+            ((_OpenGLControl.OpenGLControl)WaterTankGl).Enabled = true;
         }
         else
         {
@@ -470,14 +470,14 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             KeyInfoGl11.ContentRightImgName0 = "Botones_garriria_v1_100009.png";
             KeyInfoGl11.ContentRightImgName1 = "Botones_garriria_v1_100009.png";
             ((_OpenGLControl.OpenGLControl)KeyInfoGl11).ForeColor = _RenderingEngine.SolidColor.Grey;
-            ((System.Windows.Forms.Control)KeyInfoGl11).Enabled = false;
+            ((_OpenGLControl.OpenGLControl)KeyInfoGl11).Enabled = false;
             KeyInfoGl10.TitleTxtColor0 = _RenderingEngine.VertGradientColor.Gray2;
             KeyInfoGl10.ContentTxtColor0 = _RenderingEngine.VertGradientColor.Gray2;
             ((_OpenGLControl.OpenGLControl)KeyInfoGl10).ForeColor = _RenderingEngine.VertGradientColor.Gray2;
-            ((System.Windows.Forms.Control)KeyInfoGl10).Enabled = false;
-            ((System.Windows.Forms.Control)KeyInfoGl9).Enabled = false;
+            ((_OpenGLControl.OpenGLControl)KeyInfoGl10).Enabled = false;
+            ((_OpenGLControl.OpenGLControl)KeyInfoGl9).Enabled = false;
             ((_KeyMultiInfoGl.KeyMultiInfoGl)WaterTankGl).TitleTxtColor0 = _RenderingEngine.VertGradientColor.Gray2;
-            ((System.Windows.Forms.Control)WaterTankGl).Enabled = false;
+            ((_OpenGLControl.OpenGLControl)WaterTankGl).Enabled = false;
         }
         ((_OpenGLControl.OpenGLControl)GlLabel1).FontSize = _BackInfoPilot.BackInfoPilot.Rendering.ZocaloMain1FontSize;
         ((_OpenGLControl.OpenGLControl)statusLabel).FontSize = _BackInfoPilot.BackInfoPilot.Rendering.ZocaloMain2FontSize;

@@ -9,13 +9,6 @@ using _ReportInfoMax7;
 public sealed partial class MainForm:Form
 {
     /// <summary>
-    /// Resolves GetSystemTime from coredll.dll, the Windows CE system library, so this binding only
-    /// resolves where that library exists.
-    /// </summary>
-    [System.Runtime.InteropServices.DllImport("coredll.dll", EntryPoint = "GetSystemTime")]
-    private static extern void GetSystemTime(ref SystemTime p0);
-
-    /// <summary>
     ///  configura los parametros en base a la configuracion cargada
     /// </summary>
     private void ApplyWorkModes()
@@ -29,25 +22,25 @@ public sealed partial class MainForm:Form
 
         miniMap.Visible = false;
         sectionCutPanel.UCountSections = 0;
-        SectionFlags.up = false;
+        SectionFlags.UseActiveWidth = false;
         _MapJobJr.MapJobJr.Setup.SectionsToUse = false;
         _MachineGl.MachineGl.SectionsToUse = false;
         _MapJobJr.MapJobJr.ProcessSects.ModeAuto = false;
         ModeFlags.dn = false;
         sectionCutPanel.UModeWork = sectionSync.SectionsModeWork1;
-        ModeFlags.dl = false;
+        ModeFlags.DosingModuleEnabled = false;
         ModeFlags.dm = false;
         ModeFlags.dk = false;
-        // ModeFlags.dq follows the Pilot work mode. It starts true and is cleared when Pilot is
+        // ModeFlags.PilotEnabled follows the Pilot work mode. It starts true and is cleared when Pilot is
         // off, and the heading source and the pilot error bar read it further down.
-        ModeFlags.dq = true;
+        ModeFlags.PilotEnabled = true;
         ModeFlags.dp = false;
         if (!_BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot)
         {
-            ModeFlags.dq = false;
+            ModeFlags.PilotEnabled = false;
         }
         //calculando si se usa el simulador
-        ModeFlags.ds = false;
+        ModeFlags.SimulatorEnabled = false;
 
         int antennaType;
         antennaType = (int)_BackInfoPilot.BackInfoPilot.TypeAntena;
@@ -75,10 +68,10 @@ public sealed partial class MainForm:Form
             antennaType = antennaType - 4;
             string simFile = StringTable.ee(1550419658) + antennaType.ToString();
             // The simulator counts as active only if its file loads. On failure the user is told
-            // and ModeFlags.ds stays false.
+            // and ModeFlags.SimulatorEnabled stays false.
             if (_NmeaUbloxComSms.NmeaUbloxComSms.Sim.LoadFileForSimulator(simFile, changed))
             {
-                ModeFlags.ds = true;
+                ModeFlags.SimulatorEnabled = true;
                 ReadSimulatorToReference();
             }
             else
@@ -90,12 +83,12 @@ public sealed partial class MainForm:Form
                                    StringTable.ee(1550427346),
                                    _GetStringIdiomaLight.GetStringIdiomaLight.GetString(490),
                                    firstPart + StringTable.ee(1550427391) + secondPart);
-                ModeFlags.ds = false;
+                ModeFlags.SimulatorEnabled = false;
             }
         }
         else
         {
-            ModeFlags.ds = false;
+            ModeFlags.SimulatorEnabled = false;
             statusLabel.Text = string.Empty;
             // With a real antenna, any stream still open from an earlier simulator run is disposed
             // so its file is released.
@@ -105,9 +98,9 @@ public sealed partial class MainForm:Form
             }
         }
         // The simulator feed is enabled for a loaded simulator file or for CAN steer demo mode.
-        // Demo mode sets Enable even when ModeFlags.ds is false.
+        // Demo mode sets Enable even when ModeFlags.SimulatorEnabled is false.
         _NmeaUbloxComSms.NmeaUbloxComSms.Sim.Enable = false;
-        if (ModeFlags.ds)
+        if (ModeFlags.SimulatorEnabled)
         {
             _NmeaUbloxComSms.NmeaUbloxComSms.Sim.Enable = true;
         }
@@ -119,39 +112,39 @@ public sealed partial class MainForm:Form
         }
 
         //Tipo de informacion de entrada
-        AppState.wj = _BackInfoPilot.BackInfoPilot.ModeReadInfoGps1;
+        AppState.ReadInfoGpsMode = _BackInfoPilot.BackInfoPilot.ModeReadInfoGps1;
         // Simulated and demo data always arrive as raw GPS, whatever input mode is configured.
-        if (ModeFlags.dt || ModeFlags.ds)
+        if (ModeFlags.dt || ModeFlags.SimulatorEnabled)
         {
-            AppState.wj = BackInfoPilot.ModeReadInfoGps.Rs232Nmea;
+            AppState.ReadInfoGpsMode = BackInfoPilot.ModeReadInfoGps.Rs232Nmea;
         }
         // ModeFlags.dp later opens the CAN port in SetPortsState. It is needed for the NMEA 2000
         // GPS input or for the pilot.
-        if ((AppState.wj == BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS) || (_BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot))
+        if ((AppState.ReadInfoGpsMode == BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS) || (_BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot))
         {
             ModeFlags.dp = true;
         }
 
 
-        // Flow regulation uses the control module. Both proportional modes raise ModeFlags.dl and
+        // Flow regulation uses the control module. Both proportional modes raise ModeFlags.DosingModuleEnabled and
         // ModeFlags.dk, and only proportional2 with the Map set point can show the mini map.
         if (_BackInfoPilot.BackInfoPilot.ModesWorkSystem.PulveControlFlow)
         {
             switch (sectionSync.ValvuleRegModeWork1)
             {
                 case ValvuleRegModeWork.proporcional:
-                    ModeFlags.dl = true;
+                    ModeFlags.DosingModuleEnabled = true;
                     ModeFlags.dk = true;
                     break;
                 case ValvuleRegModeWork.proporcional2:
-                    ModeFlags.dl = true;
+                    ModeFlags.DosingModuleEnabled = true;
                     ModeFlags.dk = true;
                     switch (_BackInfoPilot.BackInfoPilot.VariModeConsigna)
                     {
                         case ModeConsigna.Map:
-                            // The mini map is shown only when both AppState.vq and AppState.vp are
+                            // The mini map is shown only when both AppState.MyMapProjectIsValid and AppState.IsJobOpen are
                             // true.
-                            if (AppState.vq && AppState.vp)
+                            if (AppState.MyMapProjectIsValid && AppState.IsJobOpen)
                             {
                                 miniMap.Visible = true;
                             }
@@ -177,7 +170,7 @@ public sealed partial class MainForm:Form
                     sectionCutPanel.UCountSections = _BackInfoPilot.BackInfoPilot.SectionsCount;
                     sectionCutPanel.UpdateSetSectionsManual(_BackInfoPilot.BackInfoPilot.SectionsManualBackU16);
 
-                    SectionFlags.up = true;
+                    SectionFlags.UseActiveWidth = true;
                     _MachineGl.MachineGl.SectionsToUse = true;
                     _MapJobJr.MapJobJr.Setup.SectionsToUse = true;
                     break;
@@ -211,7 +204,7 @@ public sealed partial class MainForm:Form
                     AutoPlayState.vg = true;
 
 
-                    SectionFlags.up = true;
+                    SectionFlags.UseActiveWidth = true;
                     _MapJobJr.MapJobJr.Setup.SectionsToUse = true;
                     _MapJobJr.MapJobJr.ProcessSects.ModeAuto = true;
                     _MachineGl.MachineGl.SectionsToUse = true;
@@ -239,7 +232,7 @@ public sealed partial class MainForm:Form
         {
             sectionCutPanel.UCountSections = _BackInfoPilot.BackInfoPilot.SectionsCount;
             AutoPlayState.vg = true;
-            SectionFlags.up = true;
+            SectionFlags.UseActiveWidth = true;
 
             _MapJobJr.MapJobJr.Setup.SectionsToUse = true;
             _MachineGl.MachineGl.SectionsToUse = true;
@@ -265,22 +258,22 @@ public sealed partial class MainForm:Form
         switch (_BackInfoPilot.BackInfoPilot.SourceHeading1)
         {
             case _BackInfoPilot.BackInfoPilot.SourceHeading.Gps:
-                AppState.wk = _BackInfoPilot.BackInfoPilot.SourceHeading.Gps;
+                AppState.HeadingSource = _BackInfoPilot.BackInfoPilot.SourceHeading.Gps;
 
                 break;
             case _BackInfoPilot.BackInfoPilot.SourceHeading.Pilot:
-                AppState.wk = _BackInfoPilot.BackInfoPilot.SourceHeading.Pilot;
+                AppState.HeadingSource = _BackInfoPilot.BackInfoPilot.SourceHeading.Pilot;
                 // The pilot heading source applies only with the pilot on and on a real receiver.
                 // Without the pilot, or in demo or simulator mode, it falls back to GPS only.
-                if (ModeFlags.dq == false || ModeFlags.dt == true || ModeFlags.ds == true)
+                if (ModeFlags.PilotEnabled == false || ModeFlags.dt == true || ModeFlags.SimulatorEnabled == true)
                 {
-                    AppState.wk = _BackInfoPilot.BackInfoPilot.SourceHeading.Gps;
+                    AppState.HeadingSource = _BackInfoPilot.BackInfoPilot.SourceHeading.Gps;
                 }
                 break;
         }
 
         AppState.wo = false;
-        if (ModeFlags.dq && _BackInfoPilot.BackInfoPilot.Menu.ShowBarLightErrorModulePilot)
+        if (ModeFlags.PilotEnabled && _BackInfoPilot.BackInfoPilot.Menu.ShowBarLightErrorModulePilot)
         {
             AppState.wo = true;
         }
@@ -392,7 +385,7 @@ public sealed partial class MainForm:Form
         while (searching)
         {
             name = StringTable.ee(1550419685) + index.ToString(StringTable.ee(1550419701));
-            string path = AppState.vu + StringTable.ee(1550428136) + name + StringTable.ee(1550419707);
+            string path = AppState.WorkDirectory + StringTable.ee(1550428136) + name + StringTable.ee(1550419707);
             if (!System.IO.File.Exists(path))
             {
                 break;
@@ -422,7 +415,7 @@ public sealed partial class MainForm:Form
         busyDepth = busyDepth + 1;
         Thread.Sleep(200);
 
-        if (AppState.vp)
+        if (AppState.IsJobOpen)
         {
             _MapJobJr.MapJobJr.SaveListsToFileV1(true);
             seriInfo.Save(_BackInfoPilot.BackInfoPilot.FileToJob);
@@ -447,11 +440,11 @@ public sealed partial class MainForm:Form
 
     private void OnSaveFlagsClick(object sender, EventArgs e)
     {
-        // A flag is added at CurveData.br and the whole flag list is written to the job file at
+        // A flag is added at CurveData.PointCurrentAverage and the whole flag list is written to the job file at
         // once.
-        if (CheckOperationAllowed(false, false, false, true, !ModeFlags.du, true, true, true))
+        if (CheckOperationAllowed(false, false, false, true, !ModeFlags.UseVirtualAntenna, true, true, true))
         {
-            _FlagGl.FlagGl.SumarBandera(CurveData.br);
+            _FlagGl.FlagGl.SumarBandera(CurveData.PointCurrentAverage);
             _FlagGl.FlagGl.SaveToFile1(_BackInfoPilot.BackInfoPilot.FileToJob);
         }
     }
@@ -484,9 +477,9 @@ public sealed partial class MainForm:Form
                     }
                     break;
                 case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload1:
-                    // The Bezier path is sent only for circuit guidance, and only with the ports
+                    // The Bezier path is sent only for curve guidance, and only with the ports
                     // closed around the transfer by SetBusyState.
-                    if (MessageDialogs.MostrarSiNo(StringTable.ee(1550419539), StringTable.ee(1550419560)) && _BackInfoPilot.BackInfoPilot.TypeOfGuie == TypesPoint.TypeCuves.Circuit)
+                    if (MessageDialogs.MostrarSiNo(StringTable.ee(1550419539), StringTable.ee(1550419560)) && _BackInfoPilot.BackInfoPilot.TypeOfGuie == TypesPoint.TypeCuves.Curve)
                     {
                         SetBusyState(false, true);
                         SendBezierPath(411);
@@ -527,9 +520,9 @@ public sealed partial class MainForm:Form
     {
         bool allowed = false;
         // The module restriction is passed as the negation of UEnableModulo and the pilot
-        // restriction as the negation of ModeFlags.dq, so these checks depend on the current
+        // restriction as the negation of ModeFlags.PilotEnabled, so these checks depend on the current
         // modes.
-        if (CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.du, true, !ModeFlags.dq, true))
+        if (CheckOperationAllowed(false, false, false, !sectionCutPanel.UEnableModulo, !ModeFlags.UseVirtualAntenna, true, !ModeFlags.PilotEnabled, true))
         {
             allowed = true;
         }
@@ -538,19 +531,19 @@ public sealed partial class MainForm:Form
         {
             switch (_BackInfoPilot.BackInfoPilot.TypeOfGuie)
             {
-                case TypesPoint.TypeCuves.Point:
+                case TypesPoint.TypeCuves.Lines:
                     RunLineGuidance();
                     break;
-                case TypesPoint.TypeCuves.Circuit:
+                case TypesPoint.TypeCuves.Curve:
                     RunCurveGuidance();
                     break;
-                case TypesPoint.TypeCuves.Helix:
+                case TypesPoint.TypeCuves.Heading:
                     RunHeadingGuidance();
                     break;
             }
         }
-        // AppState.wa is raised even when the action was refused.
-        AppState.wa = true;
+        // AppState.RefreshIndicators is raised even when the action was refused.
+        AppState.RefreshIndicators = true;
     }
 
     /// <summary>
@@ -593,11 +586,11 @@ public sealed partial class MainForm:Form
         report.ListReport.Items.Clear();
         // Each queued steering code is cast to its message enum. Only the name parts after the
         // fourth underscore are kept, so a name split into six parts keeps its last two.
-        for (int i = 0; i < MessageQueue.us.Count; i++)
+        for (int i = 0; i < MessageQueue.Items.Count; i++)
         {
             string line = string.Empty;
             _GuruCom.GuruCom.AGC.AGC_MESSAGE_STEERING_MESSAGE_E message;
-            message = (_GuruCom.GuruCom.AGC.AGC_MESSAGE_STEERING_MESSAGE_E)((byte)MessageQueue.us[i]);
+            message = (_GuruCom.GuruCom.AGC.AGC_MESSAGE_STEERING_MESSAGE_E)((byte)MessageQueue.Items[i]);
             string messageName = message.ToString();
             string text = messageName;
             char[] separators = { '_' };
@@ -609,7 +602,7 @@ public sealed partial class MainForm:Form
                     line = line + StringTable.ee(1550419897) + parts[j];
                 }
             }
-            string[] pieces = { GlLabel4.Text, StringTable.ee(1550419905), MessageQueue.us[i].ToString(), StringTable.ee(1550419905), line };
+            string[] pieces = { GlLabel4.Text, StringTable.ee(1550419905), MessageQueue.Items[i].ToString(), StringTable.ee(1550419905), line };
             line = string.Concat(pieces);
             report.ListReport.Items.Add(line);
         }
@@ -618,7 +611,7 @@ public sealed partial class MainForm:Form
         // The queue is emptied only when the report asks for its items to be removed.
         if (report.ResuRemoveItems)
         {
-            MessageQueue.us.Clear();
+            MessageQueue.Items.Clear();
         }
         report.Close();
         BusyCount--;
@@ -627,8 +620,8 @@ public sealed partial class MainForm:Form
 
     private void OnOpenSettingsClick(object sender, EventArgs e)
     {
-        // Settings cannot be opened while AutoPlayState.vf is set.
-        if (AutoPlayState.vf == false)
+        // Settings cannot be opened while AutoPlayState.IsRecording is set.
+        if (AutoPlayState.IsRecording == false)
         {
             busyDepth = busyDepth + 1;
             Thread.Sleep(200);
@@ -637,7 +630,7 @@ public sealed partial class MainForm:Form
             // configuration is read back, the modes are rebuilt and the job that was open is
             // reloaded before the ports reopen.
             SetPortsState(false, false, false);
-            bool jobOpen = AppState.vp;
+            bool jobOpen = AppState.IsJobOpen;
             ResetSession();
             _BackInfoPilot.BackInfoPilot.SaveToRegistry(StringTable.ee(1550427150));
             sectionSync.SaveToRegistry();
@@ -651,10 +644,10 @@ public sealed partial class MainForm:Form
             ApplyConfiguration();
             RefreshModeDisplay();
             UpdatePanelsLayout();
-            // ResetSession clears AppState.vp, so the earlier value is restored here in order to
+            // ResetSession clears AppState.IsJobOpen, so the earlier value is restored here in order to
             // reload the job.
-            AppState.vp = jobOpen;
-            if (AppState.vp)
+            AppState.IsJobOpen = jobOpen;
+            if (AppState.IsJobOpen)
             {
                 LoadWorkFromFile(_BackInfoPilot.BackInfoPilot.FileToJob, true, false);
             }
@@ -925,20 +918,20 @@ public sealed partial class MainForm:Form
 
     /// <summary>
     /// Saves the configuration, then closes and saves an open job with its guide patterns and any
-    /// curves before clearing the lists. AppState.vp is cleared first.
+    /// curves before clearing the lists. AppState.IsJobOpen is cleared first.
     /// </summary>
     private void ResetSession()
     {
         busyDepth = busyDepth + 1;
         Thread.Sleep(200);
-        AutoPlayState.ve = false;
-        AutoPlayState.vf = false;
+        AutoPlayState.IsWorking = false;
+        AutoPlayState.IsRecording = false;
         _BackInfoPilot.BackInfoPilot.SaveToRegistry(StringTable.ee(1550427150));
         sectionSync.SaveToRegistry();
 
-        if (AppState.vp)
+        if (AppState.IsJobOpen)
         {
-            AppState.vp = false;
+            AppState.IsJobOpen = false;
             _GpsHelperComun.GpsHelperComun.Status.ReferenceActive = false;
             _MapJobJr.MapJobJr.CloseMap();
             seriInfo.Save(_BackInfoPilot.BackInfoPilot.FileToJob);
@@ -954,7 +947,7 @@ public sealed partial class MainForm:Form
         }
         ClearAllLists();
         JobSession.bb.wx();
-        AppState.wa = true;
+        AppState.RefreshIndicators = true;
         busyDepth = busyDepth - 1;
     }
 
@@ -1000,7 +993,7 @@ public sealed partial class MainForm:Form
         busyDepth = busyDepth + 1;
         Thread.Sleep(200);
 
-        if (AppState.vp == false)
+        if (AppState.IsJobOpen == false)
         {
             MessageDialogs.MostrarOK(_BackInfoPilot.BackInfoPilot.Idioma, 25, 63);
             busyDepth = busyDepth - 1;
@@ -1033,7 +1026,7 @@ public sealed partial class MainForm:Form
         System.IO.Directory.CreateDirectory(targetDir);
 
         // Copies every file whose name matches the job name and the pattern from the jobs folder.
-        string[] files = System.IO.Directory.GetFiles(AppState.vu, _BackInfoPilot.BackInfoPilot.FileToJob + StringTable.ee(1550419964));
+        string[] files = System.IO.Directory.GetFiles(AppState.WorkDirectory, _BackInfoPilot.BackInfoPilot.FileToJob + StringTable.ee(1550419964));
         foreach (string file in files)
         {
             string fileName = System.IO.Path.GetFileName(file);
@@ -1046,7 +1039,7 @@ public sealed partial class MainForm:Form
 
     private void OnGestionMapClick(object sender, EventArgs e)
     {
-        if (AutoPlayState.vf)
+        if (AutoPlayState.IsRecording)
         {
             ShowErrorMessageById(16, 59);
         }
@@ -1059,8 +1052,8 @@ public sealed partial class MainForm:Form
             busyDepth = busyDepth + 1;
             Thread.Sleep(200);
 
-            bool jobOpen = AppState.vp;
-            bool appLoaded = AppState.vq;
+            bool jobOpen = AppState.IsJobOpen;
+            bool appLoaded = AppState.MyMapProjectIsValid;
             IsMapVisible = false;
             RetryCount = 2;
             SetPortsState(false, false, false);
@@ -1091,7 +1084,7 @@ public sealed partial class MainForm:Form
 
             switch (jobState)
             {
-                case GestionMapStates.FollowMouse2:
+                case GestionMapStates.New:
                     if (CheckOperationAllowed(false, false, true, true, true, true, true, true))
                     {
                         _GpsHelperComun.GpsHelperComun.Setup.LLAref.Longitude = savedRef.X;
@@ -1099,15 +1092,15 @@ public sealed partial class MainForm:Form
                         StartNewWork(jobItem);
                     }
                     break;
-                case GestionMapStates.LoadFile:
+                case GestionMapStates.Open:
                     if (CheckOperationAllowed(false, false, true, true, true, true, true, true))
                     {
                         LoadWorkFromFile(jobItem, true, true);
                     }
                     break;
-                case GestionMapStates.CreateFile:
-                    // With CreateFile, a job that was open before the dialog is reloaded. If none
-                    // was open, the lists are cleared.
+                case GestionMapStates.Inerte:
+                    // With no job chosen, a job that was open before the dialog is reloaded. If
+                    // none was open, the lists are cleared.
                     if (jobOpen)
                     {
                         if (CheckOperationAllowed(false, false, true, true, true, true, true, true))
@@ -1124,7 +1117,7 @@ public sealed partial class MainForm:Form
 
             switch (rangeState)
             {
-                case GestionMapStates.LoadFile:
+                case GestionMapStates.Open:
                     seriInfo.SetNameRange(rangeItem);
                     break;
             }
@@ -1133,7 +1126,7 @@ public sealed partial class MainForm:Form
 
             switch (appState)
             {
-                case GestionMapStates.CreateFile:
+                case GestionMapStates.Inerte:
                     // A map that was already loaded is reloaded against the current GPS reference.
                     if (appLoaded)
                     {
@@ -1142,24 +1135,24 @@ public sealed partial class MainForm:Form
                             _ShpAppJr.ShpAppJr.LoadListsFromFile(_BackInfoPilot.BackInfoPilot.MapAppFile,
                                                               false,
                                                               _GpsHelperComun.GpsHelperComun.Setup.GetPointRefCPoint());
-                            AppState.vq = true;
+                            AppState.MyMapProjectIsValid = true;
                         }
                     }
                     break;
 
-                case GestionMapStates.LoadFile:
+                case GestionMapStates.Open:
                     if (CheckOperationAllowed(false, false, true, true, true, true, true, true))
                     {
                         _BackInfoPilot.BackInfoPilot.MapAppFile = appItem;
                         _ShpAppJr.ShpAppJr.LoadListsFromFile(_BackInfoPilot.BackInfoPilot.MapAppFile,
                                                         false,
                                                         _GpsHelperComun.GpsHelperComun.Setup.GetPointRefCPoint());
-                        AppState.vq = true;
+                        AppState.MyMapProjectIsValid = true;
                     }
                     break;
             }
             _BackInfoShpApp.BackInfoShpApp.GetInfoFromRegistry();
-            AppState.wa = true;
+            AppState.RefreshIndicators = true;
 
             ApplyWorkModes();
             JobActions.ul();
@@ -1171,7 +1164,7 @@ public sealed partial class MainForm:Form
 
         // With a map loaded, the GPS simulator reference is set to the map's central point. This
         // runs even when the dialog was refused.
-        if (AppState.vq)
+        if (AppState.MyMapProjectIsValid)
         {
             _SimuGPSsms.SimuGPSsms.LoadRef(new _GnssUtils.GnssUtils.LLApointD(_ShpAppJr.ShpAppJr.InfoMap.PointCentralGrade.Y,
                                                                            _ShpAppJr.ShpAppJr.InfoMap.PointCentralGrade.X,

@@ -7,9 +7,6 @@ using System.Windows.Forms;
 
 public sealed partial class MainForm : Form
 {
-    [DllImport("coredll.dll")]
-    private static extern void GetSystemTime(ref MainForm.SystemTime systemTime);
-
     /// <summary>
     /// Starts an empty job under the given file. It resets hectares, the reference point, the
     /// virtual antenna, the map, pattern line, flag and CSV stores, and the serial info, and then
@@ -74,7 +71,7 @@ public sealed partial class MainForm : Form
 
         // Marks the job as loaded. CheckOperationAllowed refuses actions while this flag is false
         // unless the job-ready check is skipped.
-        AppState.UWaitInfoUpSerialMap = true;
+        AppState.IsJobOpen = true;
         _SimuGPSsms.SimuGPSsms.ResetPosition();
         AutoSteerControl.RedrawAll();
         AppState.UWaitShowMsgConf = false;
@@ -121,7 +118,7 @@ public sealed partial class MainForm : Form
         _MapJobJr.MapJobJr.SetHectares(this.seriInfo.MainInfoCompu.LoteMap.Hectareas * 10000f);
         _FlagGl.FlagGl.LoadFromFile1(_BackInfoPilot.BackInfoPilot.FileToJob);
         _MapCsv.MapCsv.OpenFile(_BackInfoPilot.BackInfoPilot.FileToJob);
-        AppState.UWaitInfoUpSerialMap = true;
+        AppState.IsJobOpen = true;
         // When simulating, the simulator input is replayed up to the offset saved in the job
         // header, so the position continues where the job left off.
         if (ModeFlags.WorkOffsetWithSimulator == true)
@@ -213,7 +210,7 @@ public sealed partial class MainForm : Form
             this.MessageBox.MessageShow(StringTable.GetFromLang(1550427324), StringTable.GetFromLang(1550427346), _GetStringIdiomaLight.GetStringIdiomaLight.GetString(490), tempText + StringTable.GetFromLang(1550427391) + tempText2);
             tempOk = false;
         }
-        else if (!AppState.UWaitInfoUpSerialMap && (!skipJobReady))
+        else if (!AppState.IsJobOpen && (!skipJobReady))
         {
             tempText = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(16);
             tempText2 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(63);
@@ -257,7 +254,7 @@ public sealed partial class MainForm : Form
             {
                 switch (_BackInfoPilot.BackInfoPilot.TypeOfGuie)
                 {
-                    case TypesPoint.TypeCuves.LineAB: // //
+                    case TypesPoint.TypeCuves.Lines: // //
                         if (!_LinePatron.LinePatron.Status.IsLineABLoad())
                         {
                             tempText = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(198);
@@ -268,8 +265,7 @@ public sealed partial class MainForm : Form
 
                         break;
 
-                    case TypesPoint.TypeCuves.CanonicMat: // //
-                    case TypesPoint.TypeCuves.CanonicMusa: // //
+                    case TypesPoint.TypeCuves.Curve: // //
                         if (!_CurvesMat.CurvesMat.Status.ThereIsCurve)
                         {
                             tempText = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(198);
@@ -464,7 +460,7 @@ public sealed partial class MainForm : Form
                 }
             }
 
-            AppState.RefreshRequested = true;
+            AppState.RefreshIndicators = true;
         }
         else
         {
@@ -706,7 +702,7 @@ public sealed partial class MainForm : Form
 
     private void OnPlayStartClick(object sender, EventArgs e)
     {
-        if (!AutoPlayState.IsPlaying)
+        if (!AutoPlayState.IsRecording)
         {
             if (_BackInfoPilot.BackInfoPilot.PlayStopExternEnable)
             {
@@ -717,7 +713,7 @@ public sealed partial class MainForm : Form
 
     private void OnPlayStopClick(object sender, EventArgs e)
     {
-        if (AutoPlayState.IsPlaying)
+        if (AutoPlayState.IsRecording)
         {
             if (_BackInfoPilot.BackInfoPilot.PlayStopExternEnable)
             {
@@ -747,7 +743,7 @@ public sealed partial class MainForm : Form
 
         this.RefreshModeDisplay();
         this.UpdateInfoAppliedInGeneralKeys();
-        AppState.RefreshRequested = true;
+        AppState.RefreshIndicators = true;
     }
 
     /// <summary>
@@ -778,12 +774,12 @@ public sealed partial class MainForm : Form
 
     private void OnActionOneClick(object sender, EventArgs e)
     {
-        AppState.ActionOneRequested = true;
+        AppState.ModeRefreshRequested = true;
     }
 
     private void OnActionTwoClick(object sender, EventArgs e)
     {
-        AppState.ActionTwoRequested = true;
+        AppState.SectionsModeRequested = true;
     }
 
     /// <summary>
@@ -834,7 +830,7 @@ public sealed partial class MainForm : Form
                                 this.KeySimpleGl31.BkgndImgName = StringTable.GetFromLang(1550419148);
                                 this.miniMap.Visible = false;
 
-                                if (AutoPlayState.IsPlaying)
+                                if (AutoPlayState.IsRecording)
                                 {
                                     this.KeyInfoGl12.Visible = false;
                                     this.GlControl3.Visible = false;
@@ -855,7 +851,7 @@ public sealed partial class MainForm : Form
                                     break;
 
                                 case _BackInfoPilot.ModeConsigna.Manual: // //
-                                    if (AppState.MyMapProjectIsValid && (AppState.UWaitInfoUpSerialMap))
+                                    if (AppState.MyMapProjectIsValid && (AppState.IsJobOpen))
                                     {
                                         this.miniMap.Visible = true;
                                     }

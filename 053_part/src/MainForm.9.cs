@@ -11,9 +11,6 @@ using _PilotSetDriftLine;
 
     public sealed partial class MainForm : Form
     {
-        [DllImport("coredll.dll", EntryPoint = "GetSystemTime")]
-        private static extern void GetSystemTime(ref SystemTime systemTime);
-
 
         /// <summary>
         /// Chooses the sub-item and lower caption of the sections key from the current section
@@ -90,9 +87,9 @@ using _PilotSetDriftLine;
                             sectionSync.ValvuleRegModeWork1 = _SectClassAux.ValvuleRegModeWork.ValvRegManual;
                         }
                         RefreshModeDisplay();
-                        // One of the two messages is sent depending on the wg flag; the second
+                        // One of the two messages is sent depending on IsNewFirmware; the second
                         // also carries the section mode.
-                        if (AppState.wg == true)
+                        if (AppState.IsNewFirmware == true)
                         {
 
                             sectionCutPanel.SendMsnSetModesWorkRegulator(sectionSync.ValvuleRegModeWork1);
@@ -193,7 +190,7 @@ using _PilotSetDriftLine;
         /// </summary>
         private void OnSetTankLevelClick(object sender, EventArgs e)
         {
-            if ((sectionCutPanel.UEnableModulo == true) || (ModeFlags.dr == true))
+            if ((sectionCutPanel.UEnableModulo == true) || (ModeFlags.FlowModuleEnabled == true))
             {
                 // busyDepth is raised while the modal dialog is open and lowered after it; the
                 // other dialogs follow the same pairing.
@@ -208,7 +205,7 @@ using _PilotSetDriftLine;
                         // Convert.ToUInt16 throws on text that is not a number or is outside
                         // 0..65535; both cases end in the error message.
                         sectionSync.LevelTank = Convert.ToUInt16(form0.ResuValue);
-                        if (ModeFlags.dl == true)
+                        if (ModeFlags.DosingModuleEnabled == true)
                         {
                             sectionCutPanel.SendMsnSetLevelTank(sectionSync.LevelTank);
                         }
@@ -223,8 +220,8 @@ using _PilotSetDriftLine;
                     }
                 }
                 // These two flags are set whether the entry was accepted, cancelled or rejected.
-                ModuleEnableFlags.db = true;
-                ModuleEnableFlags.da = true;
+                ModuleEnableFlags.LowTankSoundEnabled = true;
+                ModuleEnableFlags.LowTankWarningPending = true;
 
                 busyDepth--;
             }
@@ -243,7 +240,7 @@ using _PilotSetDriftLine;
         {
             try
             {
-                if (AutoPlayState.vf == true)
+                if (AutoPlayState.IsRecording == true)
                 {
                     ShowErrorMessageById(16, 59);
                     return;
@@ -260,24 +257,24 @@ using _PilotSetDriftLine;
                 Thread.Sleep(200);
                 // The work-active flag is kept before ResetSession so it can be put back once the
                 // settings are reloaded.
-                bool TempWorkActive = AppState.vp;
+                bool TempWorkActive = AppState.IsJobOpen;
                 SetPortsState(false, false, false);
                 ResetSession();
                 StateValue32 = _BackInfoPilot.BackInfoPilot.TypeAntena;
-                Client.ClienteUpdate(StringTable.ee(1550418958), FileWatchState.y.te, FileWatchState.y.tf, FileWatchState.y.tg, AppState.wg);
+                Client.ClienteUpdate(StringTable.ee(1550418958), FileWatchState.y.te, FileWatchState.y.tf, FileWatchState.y.tg, AppState.IsNewFirmware);
                 Client.ShowDialog();
                 JobActions.ul();
 
                 if (_Max10SectConfMain.Cliente.Resu.SyncroModPulve == true)
                 {
-                    SectionFlags.uq = true;
+                    SectionFlags.SyncRequested = true;
                 }
 
 
                 // Both results are read before the registry reload, while the dialog result still
                 // holds them.
                 bool TempToCreateLicense = _Max10SectConfMain.Cliente.Resu.CreateLicense;
-                SectionFlags.ur = _Max10SectConfMain.Cliente.Resu.GetVersion;
+                SectionFlags.VersionRequested = _Max10SectConfMain.Cliente.Resu.GetVersion;
 
                 _BackInfoPilot.BackInfoPilot.GetInfoFromRegistry(StringTable.ee(1550427150), true);
                 sectionSync.GetInfoFromRegistry();
@@ -303,8 +300,8 @@ using _PilotSetDriftLine;
 
                 // The job is reloaded from file after ApplyConfiguration so it uses the new
                 // settings; otherwise the lists are cleared.
-                AppState.vp = TempWorkActive;
-                if (AppState.vp == true)
+                AppState.IsJobOpen = TempWorkActive;
+                if (AppState.IsJobOpen == true)
                 {
                     LoadWorkFromFile(_BackInfoPilot.BackInfoPilot.FileToJob, true, false);
                     GuideFlags.xh = true;
@@ -314,7 +311,7 @@ using _PilotSetDriftLine;
                     ClearAllLists();
                 }
 
-                AppState.wa = true;
+                AppState.RefreshIndicators = true;
                 RefreshModeDisplay();
                 ControlHighContrast();
 
@@ -334,7 +331,7 @@ using _PilotSetDriftLine;
                 }
 
 
-                if (ModeFlags.dq == true)
+                if (ModeFlags.PilotEnabled == true)
                 {
                     switch (_BackInfoPilot.BackInfoPilot.Pilot.TypePilot1)
                     {
@@ -370,24 +367,24 @@ using _PilotSetDriftLine;
         }
 
         /// <summary>
-        /// Raises wb while the master input is on and auto-play is not running; when the master
-        /// input drops during auto-play, manual speed is stopped.
+        /// Raises PlayStartRequested while the master input is on and auto-play is not running;
+        /// when the master input drops during auto-play, manual speed is stopped.
         /// </summary>
         private void OnMasterStatusTick(object sender, EventArgs e)
         {
             if (_MasterFlowRs232Com.MasterFlowRs232Com.Status.Master == true)
             {
-                if (AutoPlayState.vf == false)
+                if (AutoPlayState.IsRecording == false)
                 {
                     if (masterFlowPort.EnableUseMaster == true)
                     {
-                        AppState.wb = true;
+                        AppState.PlayStartRequested = true;
                     }
                 }
             }
             else
             {
-                if ((AutoPlayState.vf == true) && (masterFlowPort.EnableUseMaster == true))
+                if ((AutoPlayState.IsRecording == true) && (masterFlowPort.EnableUseMaster == true))
                 {
                     StopManualSpeed();
                 }
@@ -402,14 +399,14 @@ using _PilotSetDriftLine;
         {
             if (_SwicherRs232Com.SwicherRs232Com.Status.Master == true)
             {
-                if (AutoPlayState.vf == false)
+                if (AutoPlayState.IsRecording == false)
                 {
-                    AppState.wb = true;
+                    AppState.PlayStartRequested = true;
                 }
             }
             else
             {
-                if (AutoPlayState.vf == true)
+                if (AutoPlayState.IsRecording == true)
                 {
                     StopManualSpeed();
                 }
@@ -480,11 +477,11 @@ using _PilotSetDriftLine;
             System.Threading.Thread.Sleep(200);
             System.Double TempAngle;
             TypesPoint.TypeCuves Temp = _BackInfoPilot.BackInfoPilot.TypeOfGuie;
-            // Guide types other than Line, LobbySmooth and Waves leave the offsets untouched.
+            // Guide types other than Lines, Heading and Curve leave the offsets untouched.
             switch (Temp)
             {
-                case TypesPoint.TypeCuves.Line:
-                case TypesPoint.TypeCuves.LobbySmooth:
+                case TypesPoint.TypeCuves.Lines:
+                case TypesPoint.TypeCuves.Heading:
 
 
                     // Adding PI/2 to the A-to-B heading turns it into the perpendicular, so a
@@ -513,7 +510,7 @@ using _PilotSetDriftLine;
 
                 // Curved guidance takes its perpendicular from the guide points of the current
                 // pass instead of the A/B points of the pattern.
-                case TypesPoint.TypeCuves.Waves:
+                case TypesPoint.TypeCuves.Curve:
 
 
                     TempAngle = _GeometryGuaja.GeometryGua.GetRadianFromTwoPoint(_PatronGuieLine.PatronGuieLine.GuiePointA, _PatronGuieLine.PatronGuieLine.GuiePointB) + (System.Math.PI / 2);
@@ -554,8 +551,8 @@ using _PilotSetDriftLine;
 
             switch (_BackInfoPilot.BackInfoPilot.TypeOfGuie)
             {
-                case TypesPoint.TypeCuves.Line:
-                case TypesPoint.TypeCuves.LobbySmooth:
+                case TypesPoint.TypeCuves.Lines:
+                case TypesPoint.TypeCuves.Heading:
 
                     switch (_BackInfoPilot.BackInfoPilot.DrifType1)
                     {
@@ -568,7 +565,7 @@ using _PilotSetDriftLine;
                     }
                     break;
 
-                case TypesPoint.TypeCuves.Waves:
+                case TypesPoint.TypeCuves.Curve:
 
                     switch (_BackInfoPilot.BackInfoPilot.DrifType1)
                     {
@@ -611,8 +608,8 @@ using _PilotSetDriftLine;
                     statusLabel.Text = Temp;
                 }
 
-                aq.vc = 0;
-                aq.vd = true;
+                StatusMessage.Ticks = 0;
+                StatusMessage.IsShown = true;
 
                 if (MessageQueue.ut == true)
                 {
@@ -621,7 +618,7 @@ using _PilotSetDriftLine;
 
                 if (_BackInfoPilot.BackInfoPilot.ShowBigMsnEnable == true)
                 {
-                    ab.tr(StringTable.ee(1550427051), Temp);
+                    Notifier.ShowMessage(StringTable.ee(1550427051), Temp);
                 }
             }
             else
@@ -631,12 +628,12 @@ using _PilotSetDriftLine;
                 switch (e.AGC_MESSAGES_E1)
                 {
                     case _GuruCom.GuruCom.AGC.AGC_MESSAGES_E.AGC_GUIDE_LEFT_EVT:
-                        ProcessState.un = ProcessMode.GuideLeft;
+                        ProcessState.Mode = ProcessMode.GuideLeft;
                         DisplayBigMessage = true;
                         break;
 
                     case _GuruCom.GuruCom.AGC.AGC_MESSAGES_E.AGC_GUIDE_RIGTH_EVT:
-                        ProcessState.un = ProcessMode.GuideRight;
+                        ProcessState.Mode = ProcessMode.GuideRight;
                         DisplayBigMessage = true;
                         break;
 
@@ -684,7 +681,7 @@ using _PilotSetDriftLine;
                 {
                     string Temp2;
                     Temp2 = _GuruCom.GuruCom.AGC.ListMESSAGES_E[(int)e.AGC_MESSAGES_E1];
-                    ab.tr(StringTable.ee(1550427051), Temp2);
+                    Notifier.ShowMessage(StringTable.ee(1550427051), Temp2);
                 }
                 else
                 {
@@ -701,8 +698,8 @@ using _PilotSetDriftLine;
                     }
 
 
-                    aq.vc = 0;
-                    aq.vd = true;
+                    StatusMessage.Ticks = 0;
+                    StatusMessage.IsShown = true;
 
                 }
             }
@@ -944,7 +941,7 @@ using _PilotSetDriftLine;
 
         private void ClearMessages(object sender, EventArgs e)
         {
-            MessageQueue.us.Clear();
+            MessageQueue.Items.Clear();
         }
 
 
@@ -994,8 +991,8 @@ using _PilotSetDriftLine;
         /// </summary>
         private void OnAgcBuffer(object sender, _GuruCom.GuruCom.MyEventArgsBuffer e)
         {
-            at.au.vk = BitConverter.ToUInt16(e.Buffer, 2);
-            at.au.vm = BitConverter.ToUInt16(e.Buffer, 6);
+            CanSteerInfo.Raw.DistanceError = BitConverter.ToUInt16(e.Buffer, 2);
+            CanSteerInfo.Raw.AuxValue = BitConverter.ToUInt16(e.Buffer, 6);
         }
 
 
@@ -1066,7 +1063,7 @@ using _PilotSetDriftLine;
         /// </summary>
         private void UpdateSearchStatus(object sender, EventArgs e)
         {
-            _CurvesMat.CurvesMat.SearchSegmentToGuie.GetPassProximity(CurveData.br);
+            _CurvesMat.CurvesMat.SearchSegmentToGuie.GetPassProximity(CurveData.PointCurrentAverage);
             if (_CurvesMat.CurvesMat.SearchSegmentToGuie.StatusSearch.PatternActive == true)
             {
                 PublicLabel29.Text = StringTable.ee(1550419427);

@@ -4,11 +4,6 @@ using TypesPoint;
 
 public sealed partial class MainForm : Form
 {
-    private System.ComponentModel.IContainer Components;
-
-    [System.Runtime.InteropServices.DllImport("coredll.dll", EntryPoint = "GetSystemTime")]
-    private static extern void GetSystemTime(ref SystemTime time);
-
     private void SaveBezierJob()
     {
         _CurvesMat.CurvesMat.ProccessFile.LoadListsFromFileCur(_BackInfoPilot.BackInfoPilot.FileToJob);
@@ -22,12 +17,12 @@ public sealed partial class MainForm : Form
         }
         List<_PilotHelper.PilotHelper.CubicCoeficients> coeficients = _CurvesCreate.CurvesCreate.ToCubicCoeficients(points);
         byte[] data = _PilotHelper.PilotHelper.PatronGuide.GetBezier3erCansteer(_GpsHelperComun.GpsHelperComun.Setup.LLAref.Latitude, _GpsHelperComun.GpsHelperComun.Setup.LLAref.Longitude, coeficients.ToArray());
-        _FileFuntions.FileFuntions.SaveBytesToFile(data, AppState.vu + StringTable.ee(1550428136) + _BackInfoPilot.BackInfoPilot.FileToJob + StringTable.ee(1550427099));
+        _FileFuntions.FileFuntions.SaveBytesToFile(data, AppState.WorkDirectory + StringTable.ee(1550428136) + _BackInfoPilot.BackInfoPilot.FileToJob + StringTable.ee(1550427099));
     }
 
     private void LoadOrgPattern()
     {
-        string path = AppState.vu + StringTable.ee(1550428136) + _BackInfoPilot.BackInfoPilot.FileToJob;
+        string path = AppState.WorkDirectory + StringTable.ee(1550428136) + _BackInfoPilot.BackInfoPilot.FileToJob;
         CPointF[] pattern = _CurvesMat.CurvesMat.Curves.Org.Pattern.ToArray();
         _CurvesCreate.CurvesCreate.SetPatternCurve(pattern, path);
         _CurvesMat.CurvesMat.ProccessFile.LoadListsFromFileParalell(_BackInfoPilot.BackInfoPilot.FileToJob);
@@ -36,7 +31,7 @@ public sealed partial class MainForm : Form
     private void SaveLinePattern(CPointF pointA, CPointF pointB)
     {
         byte[] data = _PilotHelper.PilotHelper.PatronGuide.GetFullLineCanSteer(_GpsHelperComun.GpsHelperComun.Setup.LLAref.Latitude, _GpsHelperComun.GpsHelperComun.Setup.LLAref.Longitude, pointA, pointB);
-        _FileFuntions.FileFuntions.SaveBytesToFile(data, AppState.vu + StringTable.ee(1550428136) + _BackInfoPilot.BackInfoPilot.FileToJob + StringTable.ee(1550427070));
+        _FileFuntions.FileFuntions.SaveBytesToFile(data, AppState.WorkDirectory + StringTable.ee(1550428136) + _BackInfoPilot.BackInfoPilot.FileToJob + StringTable.ee(1550427070));
     }
 
     private void CreateLinePatternFromAux()
@@ -55,7 +50,7 @@ public sealed partial class MainForm : Form
         }
         List<_PilotHelper.PilotHelper.CubicCoeficients> coeficients = _CurvesCreate.CurvesCreate.ToCubicCoeficientsWithoutSmooth(_CurvesMat.CurvesMat.Curves.Job.Pattern);
         byte[] data = _PilotHelper.PilotHelper.PatronGuide.GetBezier3erCansteer(_GpsHelperComun.GpsHelperComun.Setup.LLAref.Latitude, _GpsHelperComun.GpsHelperComun.Setup.LLAref.Longitude, coeficients.ToArray());
-        _FileFuntions.FileFuntions.SaveBytesToFile(data, AppState.vu + StringTable.ee(1550428136) + _BackInfoPilot.BackInfoPilot.FileToJob + StringTable.ee(1550427099));
+        _FileFuntions.FileFuntions.SaveBytesToFile(data, AppState.WorkDirectory + StringTable.ee(1550428136) + _BackInfoPilot.BackInfoPilot.FileToJob + StringTable.ee(1550427099));
     }
 
     protected override void Dispose(bool disposing)

@@ -282,7 +282,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         _BackInfoShpApp.BackInfoShpApp.GetInfoFromRegistry();
         _GetStringIdiomaLight.GetStringIdiomaLight.UpdateList( _BackInfoPilot.BackInfoPilot.Idioma );
 
-        AppState.AppDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+        AppState.AppDirectory = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         AppState.WorkDirectory = AppState.AppDirectory + StringTable.Get( 1550427162u );
         AppState.DataDirectory = AppState.AppDirectory + StringTable.Get( 1550427179u );
 
@@ -403,7 +403,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 sectionSync.CorteGeneralModeWork1 = _SectClassAux.CorteGeneralModeWork.NoUse;
             }
             _BackInfoPilot.BackInfoPilot.ModesWorkSystem.PulveCorteSections = false;
-            ModeFlags.SectionCutEnabled = false;
+            ModeFlags.DosingModuleEnabled = false;
         }
         // Without the CAN unlock, the valve regulation mode, the flowmeter mode and flow control
         // are all turned off together.
@@ -622,7 +622,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private void RunCurveGuidance()
     {
         // The job header is set to a curve type on every press, before the A/B stage is known.
-        _MapJobJr.MapJobJr.MainFileHeader.TypeGuie = ( int ) TypesPoint.TypeCuves.Curves_From_P;
+        _MapJobJr.MapJobJr.MainFileHeader.TypeGuie = ( int ) TypesPoint.TypeCuves.Curve;
 
         if ( ! _CurvesMat.CurvesMat.Status.IsProcessCurve )
         {
@@ -719,10 +719,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     {
         if ( ModeFlags.PilotEnabled )//Enviar directamente porque el punto A y B estan incluidos en el patron de linea base.
         {
-            // A heading pattern is stored as a base line, so both the settings and the job header
-            // record it as Line_Base.
-            _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypeCuves.Line_Base;
-            _MapJobJr.MapJobJr.MainFileHeader.TypeGuie = ( int ) TypesPoint.TypeCuves.Line_Base;
+            // A heading pattern is stored as a base line, and both the settings and the job header
+            // record it as Heading.
+            _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypeCuves.Heading;
+            _MapJobJr.MapJobJr.MainFileHeader.TypeGuie = ( int ) TypesPoint.TypeCuves.Heading;
 
             switch ( _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess1 )
             {

@@ -25,33 +25,15 @@ namespace TypesPoint {
 		public short Y;
 	}
 
+	/// <summary>
+	/// The guidance patterns, as the pattern menu (ModoOrientacion) offers them.
+	/// </summary>
 	public enum TypeCuves {
 		NoUseCuve,
-		LINE,
-		LINES,
-		Line,
-		Lines,
-		LineAB,
-		Line_Base,
-		LinePatron,
-		CanonicMat,
-		CanonicMusa,
-		CalcTwoPoints,
-		Heading,
-		CVA,
-		Curve,
-		Curves,
-		CurvesMat,
-		Curves_From_P,
-		C4,
-		Circuit,
-		ConstantRadio,
-		Helix,
 		Spirals,
-		LobbySmooth,
-		Waves,
-		Waypoint,
-		Point
+		Lines,
+		Heading,
+		Curve
 	}
 
 	public enum TypePointCuves {

@@ -1,0 +1,58 @@
+/// <summary>
+/// The reverse-driving sequences the main timer runs with the virtual antenna: one while a
+/// headland is being processed, one for the heading inversion outside it.
+/// </summary>
+internal static class AutoSteerControl
+{
+    public static bool ReverseInProgress;
+    public static bool ReverseSpeedActive;
+    public static float SpeedMapKmByH;
+
+    public static class HeadlandState
+    {
+        public enum HeadlandStep
+        {
+            Waiting,
+            Reversing,
+            ManualDelay,
+            Reset,
+            DisableMaster
+        }
+
+        public static HeadlandStep Step;
+        public static bool Completed;
+        public static int Counter;
+        public static int CounterLimit;
+        public static HeadlandStep tz;
+        public static bool uc;
+    }
+
+    public static class InvertHeadingState
+    {
+        public enum InvertHeadingStep
+        {
+            None,
+            Reversing,
+            Reset,
+            DisableMaster
+        }
+
+        public static InvertHeadingStep Step;
+        public static bool Completed;
+        public static bool ue;
+        public static InvertHeadingStep uf;
+    }
+
+    /// <summary>
+    /// A new guide reference starts both sequences again from their first step.
+    /// </summary>
+    public static void ResetGuide()
+    {
+        HeadlandState.Step = HeadlandState.HeadlandStep.Waiting;
+        HeadlandState.Completed = false;
+        HeadlandState.Counter = 0;
+        InvertHeadingState.Step = InvertHeadingState.InvertHeadingStep.None;
+        InvertHeadingState.Completed = false;
+        ReverseInProgress = false;
+    }
+}

@@ -1,0 +1,20 @@
+/// <summary>
+/// Guidance and steering-controller requests that the main timer serves.
+/// </summary>
+internal static class GuideFlags
+{
+    public static bool ConfigRequested;
+    public static bool SendConfigRequested;
+    public static bool SendDemoRequested;
+    public static bool DemoModeRequested;
+    public static bool ConfigChanged;
+    public static bool PilotConnected;
+    public static bool SkipResume;
+    public static bool RefreshRequested;
+    public static bool ClearGuidance;
+    public static bool Redraw;
+    public static bool xe;
+    public static bool xh;
+    public static bool xi;
+    public static bool xk;
+}

@@ -1,0 +1,34 @@
+/// <summary>
+/// State of the open job's guidance: the guide segment, the save request and the drift offsets
+/// (east and north, in metres) applied to the guide lines.
+/// </summary>
+internal static class JobSession
+{
+    public static class Requests
+    {
+        public static bool SaveGuide;
+    }
+
+    public static class Guide
+    {
+        public static int CurrentSegment;
+        public static bool ResendPending;
+    }
+
+    public static class bb
+    {
+        public static float wv;
+        public static float ww;
+        public static bool wu;
+
+        /// <summary>
+        /// Closing the job drops its drift offsets.
+        /// </summary>
+        public static void wx()
+        {
+            wv = 0f;
+            ww = 0f;
+            wu = false;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+/// <summary>
+/// The work modes the main window derives from the settings when it applies them.
+/// </summary>
+internal static class ModeFlags
+{
+    // Autosteer in use (the Pilot work mode).
+    public static bool PilotEnabled;
+    // The section module regulates the dose and reports it.
+    public static bool DosingModuleEnabled;
+    // The flow master reports the dose.
+    public static bool FlowModuleEnabled;
+    // The GPS input is replayed from a simulator file.
+    public static bool SimulatorEnabled;
+    // The virtual antenna corrects the position (the antenna offset is large enough).
+    public static bool UseVirtualAntenna;
+    public static bool FlowControlEnabled;
+    public static bool IsMultiGnssDuo;
+    public static bool MasterSlaveSand2;
+    public static bool PatternGuideEnabled;
+    public static bool ReplayActive;
+    public static bool WorkOffsetWithSimulator;
+    public static bool dk;
+    public static bool dm;
+    public static bool dn;
+    public static bool dp;
+    public static bool dt;
+}
