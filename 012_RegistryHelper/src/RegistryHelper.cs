@@ -15,9 +15,11 @@ namespace _RegistryHelper
             RegistryKey SubKey;
 
             SubKey = registry;
-            // OpenSubKey returns null when the key is missing, so GetValueNames then throws
-            // NullReferenceException. The key is opened read-only and is never disposed.
+            // A missing key gives an empty result. The key is opened read-only and is never
+            // disposed.
             SubKey = SubKey.OpenSubKey(KeyReg);
+            if (SubKey == null)
+                return result;
             string[] name = SubKey.GetValueNames();
 
             for (int i = 0; i < name.Length; i++)

@@ -37,6 +37,16 @@ namespace _LicenseMax10Dll
             TimerLectura.Enabled = true;
         }
 
+        // From the main window: the licence files go to pathFile, the ID is read from the device
+        // id. The callers pass 0 at the start and -1 from the settings; the form does not use it.
+        public LicenseMax(int idioma, string pathFile, string key, int modo, string id)
+            : this(idioma)
+        {
+            PathBaseDeDatos = pathFile;
+            Clave = key;
+            Unidad = id;
+        }
+
         #region ---- METODOS ----
         private void Salir_Click(object sender, EventArgs e)
         {

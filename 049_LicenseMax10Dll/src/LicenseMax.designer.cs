@@ -309,6 +309,7 @@ namespace _LicenseMax10Dll
             this.serialPort.BaudRate = 19200;
             this.serialPort.PortName = "COM2";
             this.serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.serialPort_DataReceived);
+            _SerialPoller.SerialPoller.Watch(this.serialPort, this.serialPort_DataReceived);
             // 
             // timerSerialComm
             // 

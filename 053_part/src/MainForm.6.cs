@@ -22,7 +22,7 @@ using _MapCsv;
 using _PatronGuieLine;
 using _BackInfoSectSyncro;
 using _SimuGPSsms;
-using _LicenseLoadSpecial;
+using _LicenseMax10Dll;
 using _MasterFlowRs232Com;
 using _MessageBoxGl;
 using _VirtualAntenna;

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using _CargarNum;
 using _FuncionesRS232;
-using _LicenseLoadSpecial;
+using _LicenseMax10Dll;
 using _PilotSetDriftLine;
 
     public sealed partial class MainForm : Form
@@ -264,7 +264,7 @@ using _PilotSetDriftLine;
                 SetPortsState(false, false, false);
                 ResetSession();
                 StateValue32 = _BackInfoPilot.BackInfoPilot.TypeAntena;
-                Client.ClienteUpdate(StringTable.ee(1550418958), FileWatchState.y.te, FileWatchState.y.tf, FileWatchState.y.tg, AppState.wg);
+                Client.ClienteUpdate(StringTable.ee(1550418958), FileWatchState.Unlock.TestRs232, FileWatchState.Unlock.TestCanBus, FileWatchState.Unlock.TestSectionManager, AppState.wg);
                 Client.ShowDialog();
                 JobActions.ul();
 
@@ -284,17 +284,17 @@ using _PilotSetDriftLine;
 
                 if (TempToCreateLicense == true)
                 {
-                    LicenseLoadSpecial objLicenseLoadSpecial = new LicenseLoadSpecial(_BackInfoPilot.BackInfoPilot.Idioma, FileWatchState.z.tk, FileWatchState.z.tm, -1, FileWatchState.z.tl);
+                    LicenseMax objLicenseLoadSpecial = new LicenseMax(_BackInfoPilot.BackInfoPilot.Idioma, FileWatchState.License.PathFile, FileWatchState.License.Key, -1, FileWatchState.License.Type);
                     objLicenseLoadSpecial.ShowDialog();
                     objLicenseLoadSpecial.Close();
 
-                    // The identifiers held in y are only refreshed when the licence dialog
+                    // The unlock flags are only refreshed when the licence dialog
                     // produced a valid ID.
-                    if (_GetID.GetID.CheckIDValided(FileWatchState.z.tl) == true)
+                    if (_GetID.GetID.CheckIDValided(FileWatchState.License.Type) == true)
                     {
-                        FileWatchState.y.te = FileWatchState.sz();
-                        FileWatchState.y.tf = FileWatchState.tc();
-                        FileWatchState.y.tg = FileWatchState.td();
+                        FileWatchState.Unlock.TestRs232 = FileWatchState.CheckFunctionsUnlockRs232();
+                        FileWatchState.Unlock.TestCanBus = FileWatchState.CheckFunctionCanBus();
+                        FileWatchState.Unlock.TestSectionManager = FileWatchState.CheckFunctionSectManager();
                     }
                 }
 

@@ -367,7 +367,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                     FileWatchState.License.PathFile = _GetID.GetID.ListItemLic[0].PathFile;
                 }
 
-                _LicenseLoadSpecial.LicenseLoadSpecial lLicen = new _LicenseLoadSpecial.LicenseLoadSpecial( _BackInfoPilot.BackInfoPilot.Idioma, FileWatchState.License.PathFile,
+                _LicenseMax10Dll.LicenseMax lLicen = new _LicenseMax10Dll.LicenseMax( _BackInfoPilot.BackInfoPilot.Idioma, FileWatchState.License.PathFile,
                                                                                                             lcKeyUsb, 0, lcIdNumberWork );
                 lLicen.ShowDialog();
                 lLicen.Close();

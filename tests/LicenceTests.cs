@@ -1,0 +1,244 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using _CargarNum;
+using _CargarNumHexa;
+using _GetID;
+using _LicenseMax10Dll;
+using _MensajesPro;
+
+namespace FieldTerminal.Tests
+{
+    /// <summary>
+    /// The licence gate on a machine without a USB key, and the dealer's licence writer (049),
+    /// which tests begin behind the gate by building the form itself. Files are written to a
+    /// temporary folder, never to a medium.
+    /// </summary>
+    public class LicenceTests
+    {
+        // The passwords LicenseMax compares against.
+        const string SavePassword = "2AF50A41A1F6A120BADC";
+        const string ShowIdPassword = "2AF50A41277E3F707E9BB1B";
+        const string HideIdPassword = "D33DBBB4C14FEF37515E";
+
+        static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Dispose();
+                    act(form);
+                }
+            };
+            timer.Start();
+        }
+
+        // Types on the pad (keyboard letters included) and taps OK.
+        static void Type(CargarNum pad, string text)
+        {
+            ((TextBox)typeof(CargarNum).GetField("TextValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pad)).Text = text;
+            ((Button)pad.Controls.Find("KeyOK", false)[0]).PerformClick();
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        static void Click(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        // Save: the first message, then the password pad; with the right password the message
+        // that the licence was written.
+        static void Save(LicenseMax form, string password)
+        {
+            WhenShown<CMensajeOK>(m =>
+            {
+                WhenShown<CargarNum>(p =>
+                {
+                    if (password == SavePassword)
+                        WhenShown<CMensajeOK>(done => done.Close());
+                    Type(p, password);
+                });
+                m.Close();
+            });
+            Click(form, "Guardar_Click");
+        }
+
+        static string TempFolder()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "licence" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        // A block device of this machine that shows an ID, if any (not a removable medium).
+        static string DeviceWithId()
+        {
+            return Directory.GetDirectories("/sys/block").Select(d => "/dev/" + Path.GetFileName(d)).FirstOrDefault(d => GetID.GetStringCardID(d) != "") ?? "/dev/none";
+        }
+
+        [Fact]
+        public void WithoutKeyTheGateFailsAndNothingUnlocks()
+        {
+            Assert.False(MainForm.FileWatchState.CheckConnectToDriverAuth());
+            // The main window sets the unlock flags only when this holds.
+            Assert.False(GetID.CheckIDValided(MainForm.FileWatchState.License.Type));
+            Assert.False(MainForm.FileWatchState.CheckFunctionsUnlockRs232());
+            Assert.False(MainForm.FileWatchState.CheckFunctionCanBus());
+            Assert.False(MainForm.FileWatchState.CheckFunctionSectManager());
+            Assert.False(MainForm.FileWatchState.Unlock.TestRs232 || MainForm.FileWatchState.Unlock.TestCanBus || MainForm.FileWatchState.Unlock.TestSectionManager);
+        }
+
+        [Fact]
+        public void LicenceFileWithoutTheMediumsIdIsRefused()
+        {
+            string dir = TempFolder();
+            try
+            {
+                // A listed entry whose licence file holds another ID, then none, then an empty
+                // file for a device that shows no ID.
+                GetID.ListItemLic.Add(new ItemLic { Dsk = DeviceWithId(), PathFile = dir });
+                GetID.ListItemLic.Add(new ItemLic { Dsk = "/dev/none", PathFile = dir });
+                File.WriteAllText(Path.Combine(dir, "UNLIM5.DAT"), "0123456789ABCDEF");
+                Assert.False(GetID.CheckIDValided(DeviceWithId()));
+                File.Delete(Path.Combine(dir, "UNLIM5.DAT"));
+                Assert.False(GetID.CheckIDValided(DeviceWithId()));
+                File.WriteAllText(Path.Combine(dir, "32K5.DAT"), "");
+                Assert.False(GetID.CheckIDValided("/dev/none"));
+            }
+            finally
+            {
+                GetID.GetListDsks();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void LicenseMaxPasswordsRefuseAWrongOne()
+        {
+            string dir = TempFolder();
+            LicenseMax form = new LicenseMax(0, dir, "", 0, "");
+            try
+            {
+                form.Show();
+                Field<ComboBox>(form, "comboBoxPenDrive").SelectedIndex = 5;
+                Field<Label>(form, "labelID").Text = "1234";
+                Save(form, "2AF50A41A1F6A120BADD");
+                Assert.Empty(Directory.GetFiles(dir));
+
+                // The picture's prompt shows the medium's ID and the serial port; the other
+                // hides the ID.
+                foreach (string handler in new[] { "Ocultar_Click", "Pavero_Click" })
+                {
+                    WhenShown<CargarNum>(p => Type(p, ShowIdPassword + HideIdPassword));
+                    Click(form, handler);
+                    Assert.False(Field<Panel>(form, "panelStatic1").Visible);
+                    Assert.False(Field<Label>(form, "labelIDCalc").Visible);
+                }
+            }
+            finally
+            {
+                Click(form, "Salir_Click");
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void LicenseMaxWritesTheIdTypedIn()
+        {
+            string dir = TempFolder();
+            LicenseMax form = new LicenseMax(0, dir, "", 0, "");
+            try
+            {
+                form.Show();
+                Field<ComboBox>(form, "comboBoxPenDrive").SelectedIndex = 0;
+                WhenShown<CargarNumHexa>(p => Type(p, "1A2B-3C4D"));
+                Click(form, "Calcular_Click");
+                Save(form, SavePassword);
+                Assert.Equal("1A2B3C4D", File.ReadAllText(Path.Combine(dir, "32K5.DAT")));
+
+                // Over a licence already there it asks first; "no" keeps the old one.
+                Field<Label>(form, "labelID").Text = "FFFF";
+                WhenShown<CMensajeOK>(m =>
+                {
+                    WhenShown<CargarNum>(p =>
+                    {
+                        WhenShown<CMensajeOnOff>(q => q.Close());
+                        Type(p, SavePassword);
+                    });
+                    m.Close();
+                });
+                Click(form, "Guardar_Click");
+                Assert.Equal("1A2B3C4D", File.ReadAllText(Path.Combine(dir, "32K5.DAT")));
+            }
+            finally
+            {
+                Click(form, "Salir_Click");
+                Directory.Delete(dir, true);
+            }
+        }
+
+        static string Sum(string body)
+        {
+            byte sum = 0;
+            foreach (char c in body.Substring(1))
+                sum ^= (byte)c;
+            return sum.ToString("X2");
+        }
+
+        [Fact]
+        public void LicenseMaxWritesTheIdReceivedOverSerial()
+        {
+            string dir = TempFolder();
+            string file = Path.Combine(dir, "UNLIM5.DAT");
+            using (var cable = new PtyCable())
+            {
+                LicenseMax form = new LicenseMax(0, dir, "", 0, DeviceWithId());
+                try
+                {
+                    form.Show();
+                    Field<ComboBox>(form, "comboBoxPenDrive").SelectedIndex = 5;
+                    WhenShown<CargarNum>(p => Type(p, ShowIdPassword));
+                    Click(form, "Ocultar_Click");
+                    Label id = Field<Label>(form, "labelIDCalc");
+                    Assert.True(id.Visible);
+                    // The ID the medium shows, read each second.
+                    PtyCable.Wait(() => id.Text != "xx-xx-xx-xx-xx-xx-xx-xx");
+
+                    ComboBox ports = Field<ComboBox>(form, "comboSerialPorts");
+                    ports.Items.Add(cable.ProgramPort);
+                    ports.SelectedIndex = ports.Items.Count - 1;
+                    string unlock = "SMD," + id.Text + ",UNLOCK";
+                    Assert.Contains(unlock + "*" + Sum(unlock) + "-", cable.ReadUntil(unlock + "*" + Sum(unlock) + "-"));
+
+                    // A wrong checksum is not taken.
+                    cable.Write("?SMD,FFFF0000,1,OK*00\r\n");
+                    PtyCable.Wait(() => File.Exists(file), 1500);
+                    Assert.False(File.Exists(file));
+
+                    WhenShown<CMensajeOK>(m => m.Close());
+                    cable.Write("?SMD,00AB12CD,1,OK*" + Sum("?SMD,00AB12CD,1,OK") + "\r\n");
+                    PtyCable.Wait(() => File.Exists(file));
+                    Assert.Equal("00AB12CD", File.ReadAllText(file));
+                }
+                finally
+                {
+                    // Mono's SerialPort ignores the form's container: the form leaves it open.
+                    Click(form, "Salir_Click");
+                    Field<System.IO.Ports.SerialPort>(form, "serialPort").Close();
+                    Directory.Delete(dir, true);
+                }
+            }
+        }
+    }
+}
