@@ -6,8 +6,10 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using _GnssUtils;
+using _MasterFlowRs232Com;
 using _NmeaUbloxComSms;
 using _SimuGPSsms;
+using _SwicherRs232Com;
 using _ToolMonitorRunApp;
 
 namespace FieldTerminal.Tests
@@ -142,6 +144,78 @@ namespace FieldTerminal.Tests
             // 40 steps of 0.05 s at 10 m/s: 20 m from the reference.
             var ned = GnssUtils.LLAtoNED_LLAref(new GnssUtils.LLApointD(NmeaUbloxComSms.RMC.Lat, NmeaUbloxComSms.RMC.Long, 0), new GnssUtils.LLApointD(-34.6, -58.4, 0));
             Assert.Equal(20, Math.Sqrt(ned.x * ned.x + ned.y * ned.y), 0);
+        }
+
+        [Fact]
+        public void FlowMasterFramesBecomeStatusAndItsUpdatesGoOut()
+        {
+            using (var cable = new PtyCable())
+            using (var master = new MasterFlowRs232Com())
+            {
+                master.serialPort1.PortName = cable.ProgramPort;
+                master.serialPort1.Open();
+                MasterFlowRs232Com.Status.Master = false;
+                int changes = 0;
+                master.ChangeMaster += (s, e) => changes++;
+                for (int i = 0; i < 6; i++)
+                    master.UpdateFailComm();
+                Assert.True(MasterFlowRs232Com.Status.FailComm);
+
+                cable.Write(Nmea("PSCG,01,27,01,"));
+                cable.Write(Nmea("PSCG,02,27,12.5,80.0,03E8,"));
+                PtyCable.Wait(() => MasterFlowRs232Com.Rs232.Frame_27_02_New);
+                Assert.True(MasterFlowRs232Com.Rs232.Frame_27_01_New);
+                Assert.False(MasterFlowRs232Com.Status.FailComm);
+                master.ProcessMsn27_01();
+                master.ProcessMsn27_02();
+                master.ProcessMsn27_01();
+                Assert.Equal(1, changes);
+                Assert.True(MasterFlowRs232Com.Status.Master);
+                Assert.Equal(12.5f, MasterFlowRs232Com.Status.LxM);
+                Assert.Equal(80f, MasterFlowRs232Com.Status.LxHa);
+                Assert.Equal(1000, MasterFlowRs232Com.Status.LevelTank);
+
+                master.AnchoLabor = 9.5f;
+                master.Resolution = 600;
+                master.UpdateLevelTank(500);
+                master.UpdateSpeed(12.34f);
+                string expected = Nmea("PSCG,01,01F4,") + Nmea("PSCG,02,12.3,9.50,600,");
+                Assert.Equal(expected, cable.ReadUntil(expected));
+                master.serialPort1.Close();
+            }
+        }
+
+        [Fact]
+        public void SwitchBoxFramesBecomeStatusAndEvents()
+        {
+            using (var cable = new PtyCable())
+            using (var box = new SwicherRs232Com())
+            {
+                box.serialPort1.PortName = cable.ProgramPort;
+                box.serialPort1.Open();
+                string raised = "";
+                box.ChangeMaster += (s, e) => raised += "M";
+                box.ChangeModeSection += (s, e) => raised += "A";
+                box.ChangePressure += (s, e) => raised += "P";
+                box.ChangeSection += (s, e) => raised += "S";
+                SwicherRs232Com.Rs232.Frame_28_01_New = false;
+                cable.Write(Nmea("PSCG,01,28,0B,0005,"));
+                PtyCable.Wait(() => SwicherRs232Com.Rs232.Frame_28_01_New);
+                box.ProcessMsn28_01();
+                Assert.Equal("MAPS", raised);
+                Assert.True(SwicherRs232Com.Status.Master && SwicherRs232Com.Status.ModeSect && SwicherRs232Com.Status.Minus);
+                Assert.False(SwicherRs232Com.Status.Plas);
+                Assert.Equal(5, SwicherRs232Com.Status.Sections);
+
+                // Only the sections changed; a frame with a wrong checksum is dropped.
+                SwicherRs232Com.Rs232.Frame_28_01_New = false;
+                cable.Write("$PSCG,01,28,00,0000,*00\r\n" + Nmea("PSCG,01,28,0B,0001,"));
+                PtyCable.Wait(() => SwicherRs232Com.Rs232.Frame_28_01_New);
+                box.ProcessMsn28_01();
+                Assert.Equal("MAPSS", raised);
+                Assert.Equal(1, SwicherRs232Com.Status.Sections);
+                box.serialPort1.Close();
+            }
         }
 
         [Fact]
