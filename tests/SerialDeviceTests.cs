@@ -1,12 +1,15 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using _GnssUtils;
 using _MasterFlowRs232Com;
+using _NovatelConf;
+using _NovatelSendCommand;
 using _NmeaUbloxComSms;
 using _SimuGPSsms;
 using _SwicherRs232Com;
@@ -215,6 +218,68 @@ namespace FieldTerminal.Tests
                 Assert.Equal("MAPSS", raised);
                 Assert.Equal(1, SwicherRs232Com.Status.Sections);
                 box.serialPort1.Close();
+            }
+        }
+
+        [Fact]
+        public void NovatelConsoleSendsTypedCommandsAndPresetsAndShowsReplies()
+        {
+            string list = Path.Combine(Path.GetDirectoryName(typeof(NovatelConf).Assembly.Location), "Param.txt");
+            File.WriteAllText(list, "unlog\r\n");
+            using (var cable = new PtyCable())
+            using (var console = new NovatelConf(0, cable.ProgramPort, 19200))
+            {
+                console.Show();
+                Control Find(Form f, string name) => f.Controls.Find(name, true)[0];
+                // "Agregar" opens the text pad: type the command there, then send it.
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f is _CargarText.CargarText && f.Visible)
+                        {
+                            timer.Dispose();
+                            foreach (char c in "LOG VERSION")
+                                ((Button)Find(f, "Key" + c)).PerformClick();
+                            ((Button)Find(f, "KeyOK")).PerformClick();
+                            return;
+                        }
+                };
+                timer.Start();
+                ((Button)Find(console, "addItemButton")).PerformClick();
+                var combo = (ComboBox)Find(console, "portCombo");
+                combo.SelectedIndex = combo.Items.Count - 1;
+                ((Button)Find(console, "selectPortButton")).PerformClick();
+                Assert.Equal("LOG VERSION\r\n", cable.ReadUntil("\r\n"));
+
+                var log = (ListBox)Find(console, "logList");
+                cable.Write("<OK\r\n");
+                PtyCable.Wait(() => log.Items.Contains("<OK\r"));
+                Assert.Contains("<OK\r", log.Items.Cast<object>());
+
+                ((Button)Find(console, "commandButton")).PerformClick();
+                Assert.Equal("unlog\r\nlog gprmc ontime 1\r\nlog gpzda ontime 1\r\n", cable.ReadUntil("gpzda ontime 1\r\n"));
+                ((Button)Find(console, "resetButton")).PerformClick();
+                Assert.Equal("unlog\r\nlog gpgga ontime 1\r\nlog gpgsa ontime 1\r\n", cable.ReadUntil("gpgsa ontime 1\r\n"));
+            }
+            File.Delete(list);
+        }
+
+        [Fact]
+        public void NovatelSendCommandResendsUntilOk()
+        {
+            using (var cable = new PtyCable())
+            {
+                var sender = new NovatelSendCommand(0, cable.ProgramPort, 19200, "log gpgga ontime 1");
+                sender.Show();
+                Assert.Equal("unlog\r\ninterfacemode novatel none\r\nunlog com1\r\n", cable.ReadUntil("unlog com1\r\n"));
+                string sent = cable.ReadUntil("ontime 1\r\nlog gpgga ontime 1\r\n");
+                Assert.Equal("log gpgga ontime 1\r\nlog gpgga ontime 1\r\n", sent);
+                cable.Write("<OK\r\n");
+                Assert.EndsWith("unlog\r\ninterfacemode novatel none\r\nunlog com1\r\n", cable.ReadUntil("unlog com1\r\n"));
+                PtyCable.Wait(() => sender.IsDisposed);
+                Assert.True(sender.IsDisposed);
+                Assert.Equal("", cable.ReadUntil("log", 1200));
             }
         }
 

@@ -292,11 +292,11 @@ namespace _NovatelConf
         {
             if (serialPort.IsOpen)
             {
-                serialPort.Write(@"unlog");
+                serialPort.Write("unlog\r\n");
                 Thread.Sleep(200);
-                serialPort.Write(@"log gpgga ontime 1");
+                serialPort.Write("log gpgga ontime 1\r\n");
                 Thread.Sleep(200);
-                serialPort.Write(@"log gpgsa ontime 1");
+                serialPort.Write("log gpgsa ontime 1\r\n");
                 Thread.Sleep(200);
             }
             closeRequested = true;
@@ -367,20 +367,20 @@ namespace _NovatelConf
         {
             // "unlog" goes first so that only the two new logs remain. Each send is followed by a
             // 200 ms gap.
-            serialPort.Write(@"unlog");
+            serialPort.Write("unlog\r\n");
             Thread.Sleep(200);
-            serialPort.Write(@"log gprmc ontime 1");
+            serialPort.Write("log gprmc ontime 1\r\n");
             Thread.Sleep(200);
-            serialPort.Write(@"log gpzda ontime 1");
+            serialPort.Write("log gpzda ontime 1\r\n");
         }
 
         private void pbDGNA_Click(object sender, EventArgs e)
         {
-            serialPort.Write(@"unlog");
+            serialPort.Write("unlog\r\n");
             Thread.Sleep(200);
-            serialPort.Write(@"log gpgga ontime 1");
+            serialPort.Write("log gpgga ontime 1\r\n");
             Thread.Sleep(200);
-            serialPort.Write(@"log gpgsa ontime 1");
+            serialPort.Write("log gpgsa ontime 1\r\n");
         }
 
 
@@ -459,6 +459,7 @@ namespace _NovatelConf
             // 
             this.serialPort.BaudRate = 19200;
             this.serialPort.DataReceived += new SerialDataReceivedEventHandler(this.serialPort_DataReceived);
+            _SerialPoller.SerialPoller.Watch(this.serialPort, this.serialPort_DataReceived);
             // 
             // pollTimer
             // 

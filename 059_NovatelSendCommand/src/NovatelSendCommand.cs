@@ -382,6 +382,7 @@ namespace _NovatelSendCommand
             // 
             this._NovatelUART.BaudRate = 19200;
             this._NovatelUART.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this._NovatelUART_DataReceived);
+            _SerialPoller.SerialPoller.Watch(this._NovatelUART, this._NovatelUART_DataReceived);
             // 
             // timer1
             // 
