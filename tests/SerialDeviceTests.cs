@@ -10,6 +10,9 @@ using _GnssUtils;
 using _MasterFlowRs232Com;
 using _NovatelConf;
 using _NovatelSendCommand;
+using _PanelSectCorteGl;
+using _SectClassAux;
+using _BarSectGl;
 using _NmeaUbloxComSms;
 using _SimuGPSsms;
 using _SwicherRs232Com;
@@ -280,6 +283,85 @@ namespace FieldTerminal.Tests
                 PtyCable.Wait(() => sender.IsDisposed);
                 Assert.True(sender.IsDisposed);
                 Assert.Equal("", cable.ReadUntil("log", 1200));
+            }
+        }
+
+        [Fact]
+        public void SectionModuleGetsTheSectionStatesInItsFrames()
+        {
+            using (var cable = new PtyCable())
+            {
+                var panel = new PanelSectCorteGl();
+                Assert.True(panel.PortConfAndOpen(cable.ProgramPort, 19200));
+                panel.UEnableModulo = true;
+
+                // Map mode: the computed valves, play (bit 15) and the keys (play, up).
+                panel.SendMsnToSyncroAuto(true, true, false, 12.5f, 80f, new[] { true, false, true });
+                Assert.True(panel.ListSections[0].UPlay && panel.ListSections[2].UStateSimpleAuto);
+                string auto = Nmea("PSCG,02,03,12.5,80.0,8005,");
+                Assert.Equal(auto, cable.ReadUntil(auto));
+
+                // Manual: the switches the module reported, bit b for section b.
+                panel.UModeWork = SectionsModeWork.MANUAL;
+                panel.UpdateSetSectionsManual(0x0002);
+                panel.SendMsnToSyncroManual(false, false, true, 0f, 0f);
+                string manual = Nmea("PSCG,02,04,0.0,0.0,0002,");
+                Assert.Equal(manual, cable.ReadUntil(manual));
+
+                // Button mode: one field a bar, 0 off, 1 on left, 2 on right.
+                panel.UModeWork = SectionsModeWork.MANUALBUTTON;
+                panel.ListSections[0].UStateFull = SectionState.OnLeft;
+                panel.ListSections[2].UStateFull = SectionState.OnRight;
+                panel.SendMsnTest(false, false, false, false, 0, 0, 0x10);
+                string buttons = Nmea("PSCG,37,10,00,1,0,2,,");
+                Assert.Equal(buttons, cable.ReadUntil(buttons));
+
+                panel.SendMsnSetLevelTank(1000);
+                string level = Nmea("PSCG,01,03E8,");
+                Assert.Equal(level, cable.ReadUntil(level));
+                panel.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SectionModuleFramesRaisePlayStopAndModeEvents()
+        {
+            using (var cable = new PtyCable())
+            {
+                var panel = new PanelSectCorteGl();
+                panel.PortConfAndOpen(cable.ProgramPort, 19200);
+                panel.UEnableModulo = true;
+                string raised = "";
+                panel.PlayTrigger += (s, e) => raised += "P";
+                panel.StopTrigger += (s, e) => raised += "S";
+                panel.ChangeModeRegulator += (s, e) => raised += "R";
+                panel.ChangeModeSections += (s, e) => raised += "M";
+                Func<string, bool> receive = frame =>
+                {
+                    panel.StatusRs232.NewMsn = false;
+                    cable.Write(frame);
+                    PtyCable.Wait(() => panel.StatusRs232.NewMsn);
+                    panel.ProccesMsnReceived();
+                    return panel.StatusRs232.Fail;
+                };
+
+                Assert.False(receive(Nmea("PSCG,00,02,07,12.5,80.0,03E8,")));
+                Assert.Equal("PRM", raised);
+                Assert.Equal(12.5f, panel.InfoModule.LxM);
+                Assert.Equal(80f, panel.InfoModule.LxHa);
+                Assert.Equal(1000, panel.InfoModule.LevelTank);
+                receive(Nmea("PSCG,00,02,04,0.0,0.0,03E8,"));
+                Assert.Equal("PRMSR", raised);
+
+                receive(Nmea("PSCG,02,02,00,04,00,00,"));
+                Assert.True(PanelSectCorteGl.Fail.SomeFail && PanelSectCorteGl.Fail.FlagSection);
+                Assert.False(PanelSectCorteGl.Fail.FlagRegulator);
+
+                // Six sends without an answer mark the link as failed.
+                for (int i = 0; i < 6; i++)
+                    panel.SendMsnSetLevelTank(100);
+                Assert.True(panel.StatusRs232.Fail);
+                panel.Dispose();
             }
         }
 

@@ -389,7 +389,7 @@ namespace _PanelSectCorteGl
             string msn = string.Empty;
 
             // The clear type is sent as two hex digits. Example: an enum value of 10 becomes "0A".
-            msn = "$PSCG,99," + string.Format("{0:" + "X2:00" + "}", (int)TypeClear) + ",";
+            msn = "$PSCG,99," + string.Format("{0:" + "X2" + "}", (int)TypeClear) + ",";
 
             msn += CFuncionesRS232.ChecksumNMEAGenerar(msn) + "\r\n";
 
@@ -482,10 +482,10 @@ namespace _PanelSectCorteGl
             // Speed and setpoint are written with one decimal using the current culture. A culture
             // with a comma decimal separator would add an extra field to this comma-separated
             // frame.
-            msn = "$PSCG,02," + string.Format("{0:" + "X2:00" + "}", Keys) + ",";
+            msn = "$PSCG,02," + string.Format("{0:" + "X2" + "}", Keys) + ",";
             msn += Speed.ToString("F1") + ",";
             msn += SetpointLxHa.ToString("F1") + ",";
-            msn += string.Format("{0:" + "X4:0000" + "}", SectOn) + ",";
+            msn += string.Format("{0:" + "X4" + "}", SectOn) + ",";
 
 
             //$PSCG,MMMM,XX,X.X,X.X,LLLL<CR><LF>
@@ -557,10 +557,10 @@ namespace _PanelSectCorteGl
 
             // Unlike the automatic variant, bit 15 (virtual play) is never set here. Play reaches
             // the module only through bit 0 of Keys.
-            msn = "$PSCG,02," + string.Format("{0:" + "X2:00" + "}", Keys) + ",";
+            msn = "$PSCG,02," + string.Format("{0:" + "X2" + "}", Keys) + ",";
             msn += Speed.ToString("F1") + ",";
             msn += SetpointLxHa.ToString("F1") + ",";
-            msn += string.Format("{0:" + "X4:0000" + "}", SectOn) + ",";
+            msn += string.Format("{0:" + "X4" + "}", SectOn) + ",";
 
 
             //$PSCG,MMMM,XX,X.X,X.X,LLLL<CR><LF>
@@ -614,13 +614,13 @@ namespace _PanelSectCorteGl
                 if (Play) { CFuncionesRS232.BitSet(ref Buff, (int)2); } else { CFuncionesRS232.BitClear(ref Buff, (int)2); }
                 if (ModoReg) { CFuncionesRS232.BitSet(ref Buff, (int)3); } else { CFuncionesRS232.BitClear(ref Buff, (int)3); }
 
-                msn = "$PSCG,36," + string.Format("{0:" + "X2:00" + "}", Power) + ",";
-                msn += string.Format("{0:" + "X4:0000" + "}", SectOn) + ",";
-                msn += string.Format("{0:" + "X2:00" + "}", Buff) + ",";
+                msn = "$PSCG,36," + string.Format("{0:" + "X2" + "}", Power) + ",";
+                msn += string.Format("{0:" + "X4" + "}", SectOn) + ",";
+                msn += string.Format("{0:" + "X2" + "}", Buff) + ",";
                 // Speed and setpoint are sent as whole hexadecimal numbers here, not as decimal
                 // text. Example: Speed 12 becomes "0C" and setpoint 150 becomes "0096".
-                msn += string.Format("{0:" + "X2:00" + "}", Speed) + ",";
-                msn += string.Format("{0:" + "X4:0000" + "}", SetpointLxHa) + ",";
+                msn += string.Format("{0:" + "X2" + "}", Speed) + ",";
+                msn += string.Format("{0:" + "X4" + "}", SetpointLxHa) + ",";
 
                 //Se envía el comando para que el puerto lo transmita
                 msn += CFuncionesRS232.ChecksumNMEAGenerar(msn) + "\r\n";
@@ -631,10 +631,10 @@ namespace _PanelSectCorteGl
             
             if (FModeWork == SectionsModeWork.MANUALBUTTON)
             {
-                msn = "$PSCG,37," + string.Format("{0:" + "X2:00" + "}", Power) + ",";
+                msn = "$PSCG,37," + string.Format("{0:" + "X2" + "}", Power) + ",";
                 // Buff is never filled on this path, so frame 37 always carries "00" for the key
                 // flags.
-                msn += string.Format("{0:" + "X2:00" + "}", Buff) + ",";
+                msn += string.Format("{0:" + "X2" + "}", Buff) + ",";
                 
 
                 for (int i = 0; i < ListSections.Count; i++)
@@ -644,13 +644,13 @@ namespace _PanelSectCorteGl
                         // Each section adds one field: 0 off, 1 on left, 2 on right.
                         switch (ListSections[i].UStateFull)
                         {
-                            case SectionState.OFF:
+                            case SectionState.Off:
                                 msn += "0,";
                                 break;
-                            case SectionState.ONLEFT:
+                            case SectionState.OnLeft:
                                 msn += "1,";
                                 break;
-                            case SectionState.ONRIGHT:
+                            case SectionState.OnRight:
                                 msn += "2,";
                                 break;
                         }
@@ -710,8 +710,8 @@ namespace _PanelSectCorteGl
         {
             string msn = string.Empty;
             msn = "$PSCG,17,";
-            msn += string.Format("{0:" + "X2:00" + "}", (byte)RegMode) + ",";
-            msn += string.Format("{0:" + "X2:00" + "}", (byte)SectMode) + ",";
+            msn += string.Format("{0:" + "X2" + "}", (byte)RegMode) + ",";
+            msn += string.Format("{0:" + "X2" + "}", (byte)SectMode) + ",";
             msn += CFuncionesRS232.ChecksumNMEAGenerar(msn) + "\r\n";
 
             //Se envía el comando para que el puerto lo transmita
@@ -725,7 +725,7 @@ namespace _PanelSectCorteGl
         {
             string msn = string.Empty;
             msn = "$PSCG,12,";
-            msn += string.Format("{0:" + "X2:00" + "}", (byte)RegMode) + ",";
+            msn += string.Format("{0:" + "X2" + "}", (byte)RegMode) + ",";
             msn += CFuncionesRS232.ChecksumNMEAGenerar(msn) + "\r\n";
 
             //Se envía el comando para que el puerto lo transmita
@@ -739,7 +739,7 @@ namespace _PanelSectCorteGl
         {
             string msn = string.Empty;
             msn = "$PSCG,13,";
-            msn += string.Format("{0:" + "X2:00" + "}", (byte)SectMode) + ",";
+            msn += string.Format("{0:" + "X2" + "}", (byte)SectMode) + ",";
             msn += CFuncionesRS232.ChecksumNMEAGenerar(msn) + "\r\n";
 
             //Se envía el comando para que el puerto lo transmita
@@ -759,7 +759,7 @@ namespace _PanelSectCorteGl
 
             msn = "$PSCG,01,";
             // The level is sent as four hex digits. Example: 1000 becomes "03E8".
-            msn += string.Format("{0:" + "X4:0000" + "}", Level) + ",";
+            msn += string.Format("{0:" + "X4" + "}", Level) + ",";
             msn += CFuncionesRS232.ChecksumNMEAGenerar(msn) + "\r\n";
 
             //Se envía el comando para que el puerto lo transmita
@@ -1000,8 +1000,8 @@ namespace _PanelSectCorteGl
                 ListSections[i].UStateOnLeftColor = FSectionStateOnLeftColor;
                 ListSections[i].UStateOnRightColor = FSectionStateOnRightColor;
                 ListSections[i].UStateOffColor = FSectionStateOffColor;
-                ListSections[i].UStateFull = SectionState.OFF;
-                ListSections[i].UStateFullLast = SectionState.OFF;
+                ListSections[i].UStateFull = SectionState.Off;
+                ListSections[i].UStateFullLast = SectionState.Off;
                 ListSections[i].UStateSimpleManual = false;
                 ListSections[i].UStateSimpleAuto = false;
                 ListSections[i].UModeWork = FModeWork;
@@ -1028,25 +1028,25 @@ namespace _PanelSectCorteGl
                         case SectionsModeWork.MANUALBUTTON:
                             //Ejemplo: Off--> OnLeft-->OnRight-->OnLeft-->....
 
-                            if (((BarSectGl)sender).UStateFull == SectionState.OFF)
+                            if (((BarSectGl)sender).UStateFull == SectionState.Off)
                             {
                                 // From OFF, the bar turns on on the side opposite to the last one
                                 // used, giving OnLeft, Off, OnRight, Off, OnLeft. UStateFullLast
                                 // is not changed on the way to OFF.
-                                if (((BarSectGl)sender).UStateFullLast == SectionState.ONLEFT)
+                                if (((BarSectGl)sender).UStateFullLast == SectionState.OnLeft)
                                 {
-                                    ((BarSectGl)sender).UStateFull = SectionState.ONRIGHT;
-                                    ((BarSectGl)sender).UStateFullLast = SectionState.ONRIGHT;
+                                    ((BarSectGl)sender).UStateFull = SectionState.OnRight;
+                                    ((BarSectGl)sender).UStateFullLast = SectionState.OnRight;
                                 }
                                 else
                                 {
-                                    ((BarSectGl)sender).UStateFull = SectionState.ONLEFT;
-                                    ((BarSectGl)sender).UStateFullLast = SectionState.ONLEFT;
+                                    ((BarSectGl)sender).UStateFull = SectionState.OnLeft;
+                                    ((BarSectGl)sender).UStateFullLast = SectionState.OnLeft;
                                 }
                             }
                             else
                             {
-                                ((BarSectGl)sender).UStateFull = SectionState.OFF;
+                                ((BarSectGl)sender).UStateFull = SectionState.Off;
                             }
                             break;
 
@@ -1112,7 +1112,7 @@ namespace _PanelSectCorteGl
                             // The received checksum is compared with one recomputed over the same
                             // line. A mismatch drops the line silently and leaves the link
                             // counters untouched.
-                            byte Checksum = Byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(Rx[i]), System.Globalization.NumberStyles.HexNumber);
+                            byte Checksum = Byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(Rx[i]).Substring(1), System.Globalization.NumberStyles.HexNumber);
 
                             if (ChecksumCalc == Checksum)
                             {
@@ -1434,6 +1434,7 @@ namespace _PanelSectCorteGl
             // 
             this.FSerialPort.BaudRate = 19200;
             this.FSerialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.FSerialPort_OnSerialDataReceived);
+            _SerialPoller.SerialPoller.Watch(this.FSerialPort, this.FSerialPort_OnSerialDataReceived);
             // 
             // PanelSectCorteGl
             // 
