@@ -1,13 +1,21 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using _GnssUtils;
+using _MasterFlowRs232Com;
+using _NovatelConf;
+using _NovatelSendCommand;
+using _PanelSectCorteGl;
+using _SectClassAux;
+using _BarSectGl;
 using _NmeaUbloxComSms;
 using _SimuGPSsms;
+using _SwicherRs232Com;
 using _ToolMonitorRunApp;
 
 namespace FieldTerminal.Tests
@@ -142,6 +150,219 @@ namespace FieldTerminal.Tests
             // 40 steps of 0.05 s at 10 m/s: 20 m from the reference.
             var ned = GnssUtils.LLAtoNED_LLAref(new GnssUtils.LLApointD(NmeaUbloxComSms.RMC.Lat, NmeaUbloxComSms.RMC.Long, 0), new GnssUtils.LLApointD(-34.6, -58.4, 0));
             Assert.Equal(20, Math.Sqrt(ned.x * ned.x + ned.y * ned.y), 0);
+        }
+
+        [Fact]
+        public void FlowMasterFramesBecomeStatusAndItsUpdatesGoOut()
+        {
+            using (var cable = new PtyCable())
+            using (var master = new MasterFlowRs232Com())
+            {
+                master.serialPort1.PortName = cable.ProgramPort;
+                master.serialPort1.Open();
+                MasterFlowRs232Com.Status.Master = false;
+                int changes = 0;
+                master.ChangeMaster += (s, e) => changes++;
+                for (int i = 0; i < 6; i++)
+                    master.UpdateFailComm();
+                Assert.True(MasterFlowRs232Com.Status.FailComm);
+
+                cable.Write(Nmea("PSCG,01,27,01,"));
+                cable.Write(Nmea("PSCG,02,27,12.5,80.0,03E8,"));
+                PtyCable.Wait(() => MasterFlowRs232Com.Rs232.Frame_27_02_New);
+                Assert.True(MasterFlowRs232Com.Rs232.Frame_27_01_New);
+                Assert.False(MasterFlowRs232Com.Status.FailComm);
+                master.ProcessMsn27_01();
+                master.ProcessMsn27_02();
+                master.ProcessMsn27_01();
+                Assert.Equal(1, changes);
+                Assert.True(MasterFlowRs232Com.Status.Master);
+                Assert.Equal(12.5f, MasterFlowRs232Com.Status.LxM);
+                Assert.Equal(80f, MasterFlowRs232Com.Status.LxHa);
+                Assert.Equal(1000, MasterFlowRs232Com.Status.LevelTank);
+
+                master.AnchoLabor = 9.5f;
+                master.Resolution = 600;
+                master.UpdateLevelTank(500);
+                master.UpdateSpeed(12.34f);
+                string expected = Nmea("PSCG,01,01F4,") + Nmea("PSCG,02,12.3,9.50,600,");
+                Assert.Equal(expected, cable.ReadUntil(expected));
+                master.serialPort1.Close();
+            }
+        }
+
+        [Fact]
+        public void SwitchBoxFramesBecomeStatusAndEvents()
+        {
+            using (var cable = new PtyCable())
+            using (var box = new SwicherRs232Com())
+            {
+                box.serialPort1.PortName = cable.ProgramPort;
+                box.serialPort1.Open();
+                string raised = "";
+                box.ChangeMaster += (s, e) => raised += "M";
+                box.ChangeModeSection += (s, e) => raised += "A";
+                box.ChangePressure += (s, e) => raised += "P";
+                box.ChangeSection += (s, e) => raised += "S";
+                SwicherRs232Com.Rs232.Frame_28_01_New = false;
+                cable.Write(Nmea("PSCG,01,28,0B,0005,"));
+                PtyCable.Wait(() => SwicherRs232Com.Rs232.Frame_28_01_New);
+                box.ProcessMsn28_01();
+                Assert.Equal("MAPS", raised);
+                Assert.True(SwicherRs232Com.Status.Master && SwicherRs232Com.Status.ModeSect && SwicherRs232Com.Status.Minus);
+                Assert.False(SwicherRs232Com.Status.Plas);
+                Assert.Equal(5, SwicherRs232Com.Status.Sections);
+
+                // Only the sections changed; a frame with a wrong checksum is dropped.
+                SwicherRs232Com.Rs232.Frame_28_01_New = false;
+                cable.Write("$PSCG,01,28,00,0000,*00\r\n" + Nmea("PSCG,01,28,0B,0001,"));
+                PtyCable.Wait(() => SwicherRs232Com.Rs232.Frame_28_01_New);
+                box.ProcessMsn28_01();
+                Assert.Equal("MAPSS", raised);
+                Assert.Equal(1, SwicherRs232Com.Status.Sections);
+                box.serialPort1.Close();
+            }
+        }
+
+        [Fact]
+        public void NovatelConsoleSendsTypedCommandsAndPresetsAndShowsReplies()
+        {
+            string list = Path.Combine(Path.GetDirectoryName(typeof(NovatelConf).Assembly.Location), "Param.txt");
+            File.WriteAllText(list, "unlog\r\n");
+            using (var cable = new PtyCable())
+            using (var console = new NovatelConf(0, cable.ProgramPort, 19200))
+            {
+                console.Show();
+                Control Find(Form f, string name) => f.Controls.Find(name, true)[0];
+                // "Agregar" opens the text pad: type the command there, then send it.
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f is _CargarText.CargarText && f.Visible)
+                        {
+                            timer.Dispose();
+                            foreach (char c in "LOG VERSION")
+                                ((Button)Find(f, "Key" + c)).PerformClick();
+                            ((Button)Find(f, "KeyOK")).PerformClick();
+                            return;
+                        }
+                };
+                timer.Start();
+                ((Button)Find(console, "addItemButton")).PerformClick();
+                var combo = (ComboBox)Find(console, "portCombo");
+                combo.SelectedIndex = combo.Items.Count - 1;
+                ((Button)Find(console, "selectPortButton")).PerformClick();
+                Assert.Equal("LOG VERSION\r\n", cable.ReadUntil("\r\n"));
+
+                var log = (ListBox)Find(console, "logList");
+                cable.Write("<OK\r\n");
+                PtyCable.Wait(() => log.Items.Contains("<OK\r"));
+                Assert.Contains("<OK\r", log.Items.Cast<object>());
+
+                ((Button)Find(console, "commandButton")).PerformClick();
+                Assert.Equal("unlog\r\nlog gprmc ontime 1\r\nlog gpzda ontime 1\r\n", cable.ReadUntil("gpzda ontime 1\r\n"));
+                ((Button)Find(console, "resetButton")).PerformClick();
+                Assert.Equal("unlog\r\nlog gpgga ontime 1\r\nlog gpgsa ontime 1\r\n", cable.ReadUntil("gpgsa ontime 1\r\n"));
+            }
+            File.Delete(list);
+        }
+
+        [Fact]
+        public void NovatelSendCommandResendsUntilOk()
+        {
+            using (var cable = new PtyCable())
+            {
+                var sender = new NovatelSendCommand(0, cable.ProgramPort, 19200, "log gpgga ontime 1");
+                sender.Show();
+                Assert.Equal("unlog\r\ninterfacemode novatel none\r\nunlog com1\r\n", cable.ReadUntil("unlog com1\r\n"));
+                string sent = cable.ReadUntil("ontime 1\r\nlog gpgga ontime 1\r\n");
+                Assert.Equal("log gpgga ontime 1\r\nlog gpgga ontime 1\r\n", sent);
+                cable.Write("<OK\r\n");
+                Assert.EndsWith("unlog\r\ninterfacemode novatel none\r\nunlog com1\r\n", cable.ReadUntil("unlog com1\r\n"));
+                PtyCable.Wait(() => sender.IsDisposed);
+                Assert.True(sender.IsDisposed);
+                Assert.Equal("", cable.ReadUntil("log", 1200));
+            }
+        }
+
+        [Fact]
+        public void SectionModuleGetsTheSectionStatesInItsFrames()
+        {
+            using (var cable = new PtyCable())
+            {
+                var panel = new PanelSectCorteGl();
+                Assert.True(panel.PortConfAndOpen(cable.ProgramPort, 19200));
+                panel.UEnableModulo = true;
+
+                // Map mode: the computed valves, play (bit 15) and the keys (play, up).
+                panel.SendMsnToSyncroAuto(true, true, false, 12.5f, 80f, new[] { true, false, true });
+                Assert.True(panel.ListSections[0].UPlay && panel.ListSections[2].UStateSimpleAuto);
+                string auto = Nmea("PSCG,02,03,12.5,80.0,8005,");
+                Assert.Equal(auto, cable.ReadUntil(auto));
+
+                // Manual: the switches the module reported, bit b for section b.
+                panel.UModeWork = SectionsModeWork.MANUAL;
+                panel.UpdateSetSectionsManual(0x0002);
+                panel.SendMsnToSyncroManual(false, false, true, 0f, 0f);
+                string manual = Nmea("PSCG,02,04,0.0,0.0,0002,");
+                Assert.Equal(manual, cable.ReadUntil(manual));
+
+                // Button mode: one field a bar, 0 off, 1 on left, 2 on right.
+                panel.UModeWork = SectionsModeWork.MANUALBUTTON;
+                panel.ListSections[0].UStateFull = SectionState.OnLeft;
+                panel.ListSections[2].UStateFull = SectionState.OnRight;
+                panel.SendMsnTest(false, false, false, false, 0, 0, 0x10);
+                string buttons = Nmea("PSCG,37,10,00,1,0,2,,");
+                Assert.Equal(buttons, cable.ReadUntil(buttons));
+
+                panel.SendMsnSetLevelTank(1000);
+                string level = Nmea("PSCG,01,03E8,");
+                Assert.Equal(level, cable.ReadUntil(level));
+                panel.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SectionModuleFramesRaisePlayStopAndModeEvents()
+        {
+            using (var cable = new PtyCable())
+            {
+                var panel = new PanelSectCorteGl();
+                panel.PortConfAndOpen(cable.ProgramPort, 19200);
+                panel.UEnableModulo = true;
+                string raised = "";
+                panel.PlayTrigger += (s, e) => raised += "P";
+                panel.StopTrigger += (s, e) => raised += "S";
+                panel.ChangeModeRegulator += (s, e) => raised += "R";
+                panel.ChangeModeSections += (s, e) => raised += "M";
+                Func<string, bool> receive = frame =>
+                {
+                    panel.StatusRs232.NewMsn = false;
+                    cable.Write(frame);
+                    PtyCable.Wait(() => panel.StatusRs232.NewMsn);
+                    panel.ProccesMsnReceived();
+                    return panel.StatusRs232.Fail;
+                };
+
+                Assert.False(receive(Nmea("PSCG,00,02,07,12.5,80.0,03E8,")));
+                Assert.Equal("PRM", raised);
+                Assert.Equal(12.5f, panel.InfoModule.LxM);
+                Assert.Equal(80f, panel.InfoModule.LxHa);
+                Assert.Equal(1000, panel.InfoModule.LevelTank);
+                receive(Nmea("PSCG,00,02,04,0.0,0.0,03E8,"));
+                Assert.Equal("PRMSR", raised);
+
+                receive(Nmea("PSCG,02,02,00,04,00,00,"));
+                Assert.True(PanelSectCorteGl.Fail.SomeFail && PanelSectCorteGl.Fail.FlagSection);
+                Assert.False(PanelSectCorteGl.Fail.FlagRegulator);
+
+                // Six sends without an answer mark the link as failed.
+                for (int i = 0; i < 6; i++)
+                    panel.SendMsnSetLevelTank(100);
+                Assert.True(panel.StatusRs232.Fail);
+                panel.Dispose();
+            }
         }
 
         [Fact]
