@@ -18,7 +18,7 @@ namespace _OtherConfPilot
             // Unlike the other number pads, this one is prefilled from the button's Tag, not from
             // the stored SendMsnNmea2KFastMs. The Tag must hold a string-convertible value, or
             // ToString throws before the pad opens.
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, ActionButton89.Tag.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), ActionButton89.Tag.ToString());
             cn.ShowDialog();
             // Resu is checked first, so a cancelled pad never touches the setting. The
             // empty-string check keeps an empty entry from reaching the conversion as a parse
@@ -50,7 +50,7 @@ namespace _OtherConfPilot
             {
             // The pad is prefilled from ActionButton90.Tag, not from SendMsnNmea2KGpdMs, so what
             // the pad shows depends on what the Tag holds.
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, ActionButton90.Tag.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), ActionButton90.Tag.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -79,7 +79,7 @@ namespace _OtherConfPilot
         private void OnGradeSpeedMinClick(object sender, EventArgs e)
             {
             // The pad is prefilled from ActionButton91.Tag, not from the stored GradeSpeedMin.
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, ActionButton91.Tag.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), ActionButton91.Tag.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -113,7 +113,7 @@ namespace _OtherConfPilot
             {
             // The pad is prefilled with the stored ExtendRectaAB through the default float
             // ToString, so very small or very large values may appear in exponent form.
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.ExtendRectaAB.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.ExtendRectaAB.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -134,7 +134,7 @@ namespace _OtherConfPilot
 
         private void OnDelayStartToSyncClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.DelayStartToSyncGeneral.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.DelayStartToSyncGeneral.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -159,7 +159,7 @@ namespace _OtherConfPilot
             {
             // The fixed "0.000000" format shows six decimals, so a small angle appears as digits
             // instead of exponent notation that the pad might not accept back.
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.Rendering.CameraVertAngleConst.ToString("0.000000"));
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.Rendering.CameraVertAngleConst.ToString("0.000000"));
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -183,7 +183,7 @@ namespace _OtherConfPilot
             {
             // The font size is prefilled with six fixed decimals, the same way as the camera angle
             // above.
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.Rendering.ZocaloMain1FontSize.ToString("0.000000"));
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.Rendering.ZocaloMain1FontSize.ToString("0.000000"));
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -204,7 +204,7 @@ namespace _OtherConfPilot
 
         private void OnZocaloMain2FontSizeClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.Rendering.ZocaloMain2FontSize.ToString("0.000000"));
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.Rendering.ZocaloMain2FontSize.ToString("0.000000"));
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -226,7 +226,7 @@ namespace _OtherConfPilot
 
         private void OnMsnWithoutOkTimeMaxClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.Timer.MsnWithoutOkTimeCountMsMax.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.Timer.MsnWithoutOkTimeCountMsMax.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -248,7 +248,7 @@ namespace _OtherConfPilot
 
         private void OnSimUpdateClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.Timer.SimUpdate.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.Timer.SimUpdate.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -316,7 +316,7 @@ namespace _OtherConfPilot
         
         private void OnRenderSleep1Click(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.MyThreads.RenderSleep1.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.MyThreads.RenderSleep1.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -340,7 +340,7 @@ namespace _OtherConfPilot
 
         private void OnRenderSleep2Click(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.MyThreads.RenderSleep2.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.MyThreads.RenderSleep2.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -361,7 +361,7 @@ namespace _OtherConfPilot
 
         private void OnRenderSleep3Click(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.MyThreads.RenderSleep3.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.MyThreads.RenderSleep3.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -382,7 +382,7 @@ namespace _OtherConfPilot
 
         private void OnAuxSleep1Click(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.MyThreads.AuxSleep1.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.MyThreads.AuxSleep1.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -403,7 +403,7 @@ namespace _OtherConfPilot
 
         private void OnAuxSleep2Click(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.MyThreads.AuxSleep2.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.MyThreads.AuxSleep2.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -424,7 +424,7 @@ namespace _OtherConfPilot
 
         private void OnAuxSleep3Click(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.MyThreads.AuxSleep3.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.MyThreads.AuxSleep3.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -445,7 +445,7 @@ namespace _OtherConfPilot
 
         private void OnRenderCoresNumberClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.MyThreads.RenderCoresNumber.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.MyThreads.RenderCoresNumber.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -468,7 +468,7 @@ namespace _OtherConfPilot
 
         private void OnAuxCoresNumberClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.MyThreads.AuxCoresNumber.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.MyThreads.AuxCoresNumber.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -490,7 +490,7 @@ namespace _OtherConfPilot
 
         private void OnProcessCoresNumberClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.MyThreads.ProcessCoresNumber.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.MyThreads.ProcessCoresNumber.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -638,7 +638,7 @@ namespace _OtherConfPilot
         
         private void OnTwoPointMaxDistanceClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.CurvesMat.TwoPointMaxDistance.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.CurvesMat.TwoPointMaxDistance.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -660,7 +660,7 @@ namespace _OtherConfPilot
         
         private void OnLinePointMaxDistanceClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.CurvesMat.LinePointMaxDistance.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.CurvesMat.LinePointMaxDistance.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -683,7 +683,7 @@ namespace _OtherConfPilot
             {
             // The pad opens with the raw stored angle, in the unit that ConvertGradesToRad
             // returns.
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.CurvesCreate.EdgeRoundingMinAngle.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.CurvesCreate.EdgeRoundingMinAngle.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -708,7 +708,7 @@ namespace _OtherConfPilot
         
         private void OnEdgeRoundingRadiusClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.CurvesCreate.EdgeRoundingRadius.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.CurvesCreate.EdgeRoundingRadius.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -730,7 +730,7 @@ namespace _OtherConfPilot
 
         private void OnPassCountMaxClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.CurvesCreate.PassCountMax.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.CurvesCreate.PassCountMax.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -764,7 +764,7 @@ namespace _OtherConfPilot
 
         private void OnZoomMultiClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.ZoomMulti.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.ZoomMulti.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -786,7 +786,7 @@ namespace _OtherConfPilot
 
         private void OnZoomMaxClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.ZoomMax.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.ZoomMax.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta
@@ -807,7 +807,7 @@ namespace _OtherConfPilot
 
         private void OnZoomMinClick(object sender, EventArgs e)
             {
-            CargarNum cn = new CargarNum(_BackInfoPilot.BackInfoPilot.Idioma.PhatName, _BackInfoPilot.BackInfoPilot.ZoomMin.ToString());
+            CargarNum cn = new CargarNum(Labels.au(-2057177031), _BackInfoPilot.BackInfoPilot.ZoomMin.ToString());
             cn.ShowDialog();
             if (cn.Resu == true && cn.ResuValue != string.Empty)
                 {//entrada correcta

@@ -229,7 +229,7 @@ namespace _OtherConfPilot
             this.KeypadDevice.Name = Labels.Get(-2057184075);
             this.KeypadDevice.Size = new System.Drawing.Size(70, 70);
             this.KeypadDevice.TabIndex = 6;
-            this.KeypadDevice.Click += new System.EventHandler(this.KeypadDevice_Click);
+            this.KeypadDevice.Click += new System.EventHandler(this.CloseButton_Click);
             // 
             // ActionButton01
             // 
@@ -239,7 +239,7 @@ namespace _OtherConfPilot
             this.ActionButton01.Size = new System.Drawing.Size(195, 38);
             this.ActionButton01.TabIndex = 7;
             this.ActionButton01.Text = Labels.Get(-2057184133);
-            this.ActionButton01.Click += new System.EventHandler(this.ActionButton01_Click);
+            this.ActionButton01.Click += new System.EventHandler(this.HeadLineWidthButton_Click);
             // 
             // ActionButton02
             // 
@@ -249,7 +249,7 @@ namespace _OtherConfPilot
             this.ActionButton02.Size = new System.Drawing.Size(195, 38);
             this.ActionButton02.TabIndex = 9;
             this.ActionButton02.Text = Labels.Get(-2057184179);
-            this.ActionButton02.Click += new System.EventHandler(this.ActionButton02_Click);
+            this.ActionButton02.Click += new System.EventHandler(this.HeadColorButton_Click);
             // 
             // ActionButton03
             // 
@@ -259,7 +259,7 @@ namespace _OtherConfPilot
             this.ActionButton03.Size = new System.Drawing.Size(195, 38);
             this.ActionButton03.TabIndex = 13;
             this.ActionButton03.Text = Labels.Get(-2057184253);
-            this.ActionButton03.Click += new System.EventHandler(this.ActionButton03_Click);
+            this.ActionButton03.Click += new System.EventHandler(this.HeadZoomInfoButton_Click);
             // 
             // ActionButton04
             // 
@@ -269,7 +269,7 @@ namespace _OtherConfPilot
             this.ActionButton04.Size = new System.Drawing.Size(195, 38);
             this.ActionButton04.TabIndex = 18;
             this.ActionButton04.Text = Labels.Get(-2057184253);
-            this.ActionButton04.Click += new System.EventHandler(this.ActionButton04_Click);
+            this.ActionButton04.Click += new System.EventHandler(this.CurveZoomInfoButton_Click);
             // 
             // ActionButton05
             // 
@@ -279,7 +279,7 @@ namespace _OtherConfPilot
             this.ActionButton05.Size = new System.Drawing.Size(195, 38);
             this.ActionButton05.TabIndex = 17;
             this.ActionButton05.Text = Labels.Get(-2057184179);
-            this.ActionButton05.Click += new System.EventHandler(this.ActionButton05_Click);
+            this.ActionButton05.Click += new System.EventHandler(this.CurveColorButton_Click);
             // 
             // ActionButton06
             // 
@@ -289,7 +289,7 @@ namespace _OtherConfPilot
             this.ActionButton06.Size = new System.Drawing.Size(195, 38);
             this.ActionButton06.TabIndex = 16;
             this.ActionButton06.Text = Labels.Get(-2057184133);
-            this.ActionButton06.Click += new System.EventHandler(this.ActionButton06_Click);
+            this.ActionButton06.Click += new System.EventHandler(this.CurveLineWidthButton_Click);
             // 
             // ActionButton07
             // 
@@ -299,7 +299,7 @@ namespace _OtherConfPilot
             this.ActionButton07.Size = new System.Drawing.Size(195, 38);
             this.ActionButton07.TabIndex = 23;
             this.ActionButton07.Text = Labels.Get(-2057184253);
-            this.ActionButton07.Click += new System.EventHandler(this.ActionButton07_Click);
+            this.ActionButton07.Click += new System.EventHandler(this.GuideLineZoomInfoButton_Click);
             // 
             // ActionButton08
             // 
@@ -309,7 +309,7 @@ namespace _OtherConfPilot
             this.ActionButton08.Size = new System.Drawing.Size(195, 38);
             this.ActionButton08.TabIndex = 22;
             this.ActionButton08.Text = Labels.Get(-2057184179);
-            this.ActionButton08.Click += new System.EventHandler(this.ActionButton08_Click);
+            this.ActionButton08.Click += new System.EventHandler(this.GuideLineColorButton_Click);
             // 
             // ActionButton09
             // 
@@ -319,7 +319,7 @@ namespace _OtherConfPilot
             this.ActionButton09.Size = new System.Drawing.Size(195, 38);
             this.ActionButton09.TabIndex = 21;
             this.ActionButton09.Text = Labels.Get(-2057184133);
-            this.ActionButton09.Click += new System.EventHandler(this.ActionButton09_Click);
+            this.ActionButton09.Click += new System.EventHandler(this.GuideLineWidthButton_Click);
             // 
             // ActionButton10
             // 
@@ -329,7 +329,7 @@ namespace _OtherConfPilot
             this.ActionButton10.Size = new System.Drawing.Size(195, 30);
             this.ActionButton10.TabIndex = 25;
             this.ActionButton10.Text = Labels.Get(-2057183948);
-            this.ActionButton10.Click += new System.EventHandler(this.ActionButton10_Click);
+            this.ActionButton10.Click += new System.EventHandler(this.FactoryResetButton_Click);
             // 
             // ActionButton11
             // 
@@ -339,7 +339,7 @@ namespace _OtherConfPilot
             this.ActionButton11.Size = new System.Drawing.Size(378, 38);
             this.ActionButton11.TabIndex = 29;
             this.ActionButton11.Text = Labels.Get(-2057183499);
-            this.ActionButton11.Click += new System.EventHandler(this.ActionButton11_Click);
+            this.ActionButton11.Click += new System.EventHandler(this.CurveDistanceToRectButton_Click);
             // 
             // ActionButton12
             // 
@@ -349,7 +349,7 @@ namespace _OtherConfPilot
             this.ActionButton12.Size = new System.Drawing.Size(195, 38);
             this.ActionButton12.TabIndex = 36;
             this.ActionButton12.Text = Labels.Get(-2057184253);
-            this.ActionButton12.Click += new System.EventHandler(this.ActionButton12_Click);
+            this.ActionButton12.Click += new System.EventHandler(this.ParallelZoomInfoButton_Click);
             // 
             // ActionButton13
             // 
@@ -359,7 +359,7 @@ namespace _OtherConfPilot
             this.ActionButton13.Size = new System.Drawing.Size(195, 38);
             this.ActionButton13.TabIndex = 35;
             this.ActionButton13.Text = Labels.Get(-2057184179);
-            this.ActionButton13.Click += new System.EventHandler(this.ActionButton13_Click);
+            this.ActionButton13.Click += new System.EventHandler(this.ParallelColorButton_Click);
             // 
             // ActionButton14
             // 
@@ -369,7 +369,7 @@ namespace _OtherConfPilot
             this.ActionButton14.Size = new System.Drawing.Size(195, 38);
             this.ActionButton14.TabIndex = 34;
             this.ActionButton14.Text = Labels.Get(-2057184133);
-            this.ActionButton14.Click += new System.EventHandler(this.ActionButton14_Click);
+            this.ActionButton14.Click += new System.EventHandler(this.ParallelLineWidthButton_Click);
             // 
             // ActionButton15
             // 
@@ -379,7 +379,7 @@ namespace _OtherConfPilot
             this.ActionButton15.Size = new System.Drawing.Size(378, 38);
             this.ActionButton15.TabIndex = 40;
             this.ActionButton15.Text = Labels.Get(-2057183651);
-            this.ActionButton15.Click += new System.EventHandler(this.ActionButton15_Click);
+            this.ActionButton15.Click += new System.EventHandler(this.CurveDistanceToPointMinButton_Click);
             // 
             // ActionButton16
             // 
@@ -389,7 +389,7 @@ namespace _OtherConfPilot
             this.ActionButton16.Size = new System.Drawing.Size(378, 38);
             this.ActionButton16.TabIndex = 41;
             this.ActionButton16.Text = Labels.Get(-2057183737);
-            this.ActionButton16.Click += new System.EventHandler(this.ActionButton16_Click);
+            this.ActionButton16.Click += new System.EventHandler(this.CurveGradesToRectButton_Click);
             // 
             // ActionButton17
             // 
@@ -399,7 +399,7 @@ namespace _OtherConfPilot
             this.ActionButton17.Size = new System.Drawing.Size(195, 38);
             this.ActionButton17.TabIndex = 46;
             this.ActionButton17.Text = Labels.Get(-2057183290);
-            this.ActionButton17.Click += new System.EventHandler(this.ActionButton17_Click);
+            this.ActionButton17.Click += new System.EventHandler(this.CorrectionAButton_Click);
             // 
             // ActionButton18
             // 
@@ -409,7 +409,7 @@ namespace _OtherConfPilot
             this.ActionButton18.Size = new System.Drawing.Size(195, 38);
             this.ActionButton18.TabIndex = 47;
             this.ActionButton18.Text = Labels.Get(-2057183341);
-            this.ActionButton18.Click += new System.EventHandler(this.ActionButton18_Click);
+            this.ActionButton18.Click += new System.EventHandler(this.CorrectionBButton_Click);
             // 
             // MainTabControl
             // 
@@ -455,7 +455,7 @@ namespace _OtherConfPilot
             this.ActionButton20.Size = new System.Drawing.Size(378, 38);
             this.ActionButton20.TabIndex = 52;
             this.ActionButton20.Text = Labels.Get(-2057183446);
-            this.ActionButton20.Click += new System.EventHandler(this.ActionButton20_Click);
+            this.ActionButton20.Click += new System.EventHandler(this.HeadDistanceToPointMaxButton_Click);
             // 
             // ActionButton21
             // 
@@ -465,7 +465,7 @@ namespace _OtherConfPilot
             this.ActionButton21.Size = new System.Drawing.Size(378, 38);
             this.ActionButton21.TabIndex = 50;
             this.ActionButton21.Text = Labels.Get(-2057183651);
-            this.ActionButton21.Click += new System.EventHandler(this.ActionButton21_Click);
+            this.ActionButton21.Click += new System.EventHandler(this.HeadDistanceToPointMinButton_Click);
             // 
             // ActionButton22
             // 
@@ -475,7 +475,7 @@ namespace _OtherConfPilot
             this.ActionButton22.Size = new System.Drawing.Size(378, 38);
             this.ActionButton22.TabIndex = 51;
             this.ActionButton22.Text = Labels.Get(-2057183737);
-            this.ActionButton22.Click += new System.EventHandler(this.ActionButton22_Click);
+            this.ActionButton22.Click += new System.EventHandler(this.HeadGradesToRectButton_Click);
             // 
             // ActionButton23
             // 
@@ -485,7 +485,7 @@ namespace _OtherConfPilot
             this.ActionButton23.Size = new System.Drawing.Size(378, 38);
             this.ActionButton23.TabIndex = 49;
             this.ActionButton23.Text = Labels.Get(-2057183499);
-            this.ActionButton23.Click += new System.EventHandler(this.ActionButton23_Click);
+            this.ActionButton23.Click += new System.EventHandler(this.HeadDistanceToRectButton_Click);
             // 
             // TabPage02
             // 
@@ -540,7 +540,7 @@ namespace _OtherConfPilot
             this.ActionButton28.Size = new System.Drawing.Size(213, 38);
             this.ActionButton28.TabIndex = 54;
             this.ActionButton28.Text = Labels.Get(-2057185266);
-            this.ActionButton28.Click += new System.EventHandler(this.ActionButton28_Click);
+            this.ActionButton28.Click += new System.EventHandler(this.ControlDoubleCButton_Click);
             // 
             // ActionButton29
             // 
@@ -550,7 +550,7 @@ namespace _OtherConfPilot
             this.ActionButton29.Size = new System.Drawing.Size(213, 38);
             this.ActionButton29.TabIndex = 53;
             this.ActionButton29.Text = Labels.Get(-2057184828);
-            this.ActionButton29.Click += new System.EventHandler(this.ActionButton29_Click);
+            this.ActionButton29.Click += new System.EventHandler(this.ControlDoubleBButton_Click);
             // 
             // ActionButton27
             // 
@@ -560,7 +560,7 @@ namespace _OtherConfPilot
             this.ActionButton27.Size = new System.Drawing.Size(213, 38);
             this.ActionButton27.TabIndex = 52;
             this.ActionButton27.Text = Labels.Get(-2057184870);
-            this.ActionButton27.Click += new System.EventHandler(this.ActionButton27_Click);
+            this.ActionButton27.Click += new System.EventHandler(this.ControlDoubleAButton_Click);
             // 
             // ActionButton24
             // 
@@ -570,7 +570,7 @@ namespace _OtherConfPilot
             this.ActionButton24.Size = new System.Drawing.Size(195, 38);
             this.ActionButton24.TabIndex = 51;
             this.ActionButton24.Text = Labels.Get(-2057184915);
-            this.ActionButton24.Click += new System.EventHandler(this.ActionButton24_Click);
+            this.ActionButton24.Click += new System.EventHandler(this.ModeCButton_Click);
             // 
             // ActionButton25
             // 
@@ -580,7 +580,7 @@ namespace _OtherConfPilot
             this.ActionButton25.Size = new System.Drawing.Size(195, 38);
             this.ActionButton25.TabIndex = 50;
             this.ActionButton25.Text = Labels.Get(-2057184971);
-            this.ActionButton25.Click += new System.EventHandler(this.ActionButton25_Click);
+            this.ActionButton25.Click += new System.EventHandler(this.ModeBButton_Click);
             // 
             // ActionButton26
             // 
@@ -590,7 +590,7 @@ namespace _OtherConfPilot
             this.ActionButton26.Size = new System.Drawing.Size(195, 38);
             this.ActionButton26.TabIndex = 49;
             this.ActionButton26.Text = Labels.Get(-2057184995);
-            this.ActionButton26.Click += new System.EventHandler(this.ActionButton26_Click);
+            this.ActionButton26.Click += new System.EventHandler(this.ModeAButton_Click);
             // 
             // ActionButton19
             // 
@@ -600,7 +600,7 @@ namespace _OtherConfPilot
             this.ActionButton19.Size = new System.Drawing.Size(378, 38);
             this.ActionButton19.TabIndex = 48;
             this.ActionButton19.Text = Labels.Get(-2057183446);
-            this.ActionButton19.Click += new System.EventHandler(this.ActionButton19_Click);
+            this.ActionButton19.Click += new System.EventHandler(this.CurveDistanceToPointMaxButton_Click);
             // 
             // TabPage04
             // 
@@ -634,7 +634,7 @@ namespace _OtherConfPilot
             this.TabPage05.Name = Labels.Get(-2057184585);
             this.TabPage05.Size = new System.Drawing.Size(784, 348);
             this.TabPage05.Text = Labels.Get(-2057184604);
-            this.TabPage05.Click += new System.EventHandler(this.TabPage05_Click);
+            this.TabPage05.Click += new System.EventHandler(this.IgnoredEvent1);
             // 
             // ActionButton142
             // 
@@ -684,7 +684,7 @@ namespace _OtherConfPilot
             this.ActionButton40.Size = new System.Drawing.Size(378, 38);
             this.ActionButton40.TabIndex = 53;
             this.ActionButton40.Text = Labels.Get(-2057184399);
-            this.ActionButton40.Click += new System.EventHandler(this.ActionButton40_Click);
+            this.ActionButton40.Click += new System.EventHandler(this.AngularOffsetButton_Click);
             // 
             // ActionButton39
             // 
@@ -694,7 +694,7 @@ namespace _OtherConfPilot
             this.ActionButton39.Size = new System.Drawing.Size(378, 38);
             this.ActionButton39.TabIndex = 51;
             this.ActionButton39.Text = Labels.Get(-2057184456);
-            this.ActionButton39.Click += new System.EventHandler(this.ActionButton39_Click);
+            this.ActionButton39.Click += new System.EventHandler(this.AlphaPositionYButton_Click);
             // 
             // ActionButton38
             // 
@@ -704,7 +704,7 @@ namespace _OtherConfPilot
             this.ActionButton38.Size = new System.Drawing.Size(378, 38);
             this.ActionButton38.TabIndex = 50;
             this.ActionButton38.Text = Labels.Get(-2057186077);
-            this.ActionButton38.Click += new System.EventHandler(this.ActionButton38_Click);
+            this.ActionButton38.Click += new System.EventHandler(this.ScreenAlphaVerticalButton_Click);
             // 
             // ActionButton36
             // 
@@ -724,7 +724,7 @@ namespace _OtherConfPilot
             this.ActionButton37.Size = new System.Drawing.Size(378, 38);
             this.ActionButton37.TabIndex = 48;
             this.ActionButton37.Text = Labels.Get(-2057186209);
-            this.ActionButton37.Click += new System.EventHandler(this.ActionButton37_Click);
+            this.ActionButton37.Click += new System.EventHandler(this.ScreenAlphaHorizontalButton_Click);
             // 
             // ActionButton35
             // 
@@ -734,7 +734,7 @@ namespace _OtherConfPilot
             this.ActionButton35.Size = new System.Drawing.Size(378, 38);
             this.ActionButton35.TabIndex = 46;
             this.ActionButton35.Text = Labels.Get(-2057186278);
-            this.ActionButton35.Click += new System.EventHandler(this.ActionButton35_Click);
+            this.ActionButton35.Click += new System.EventHandler(this.MapShpAlphaButton_Click);
             // 
             // ActionButton34
             // 
@@ -744,7 +744,7 @@ namespace _OtherConfPilot
             this.ActionButton34.Size = new System.Drawing.Size(378, 38);
             this.ActionButton34.TabIndex = 45;
             this.ActionButton34.Text = Labels.Get(-2057185825);
-            this.ActionButton34.Click += new System.EventHandler(this.ActionButton34_Click);
+            this.ActionButton34.Click += new System.EventHandler(this.DiscriminationFactorButton_Click);
             // 
             // ActionButton33
             // 
@@ -754,7 +754,7 @@ namespace _OtherConfPilot
             this.ActionButton33.Size = new System.Drawing.Size(378, 38);
             this.ActionButton33.TabIndex = 44;
             this.ActionButton33.Text = Labels.Get(-2057185908);
-            this.ActionButton33.Click += new System.EventHandler(this.ActionButton33_Click);
+            this.ActionButton33.Click += new System.EventHandler(this.DistanceMinimumTwoPointButton_Click);
             // 
             // ActionButton32
             // 
@@ -764,7 +764,7 @@ namespace _OtherConfPilot
             this.ActionButton32.Size = new System.Drawing.Size(378, 38);
             this.ActionButton32.TabIndex = 43;
             this.ActionButton32.Text = Labels.Get(-2057185991);
-            this.ActionButton32.Click += new System.EventHandler(this.ActionButton32_Click);
+            this.ActionButton32.Click += new System.EventHandler(this.FactorPositionMachineButton_Click);
             // 
             // ActionButton30
             // 
@@ -774,7 +774,7 @@ namespace _OtherConfPilot
             this.ActionButton30.Size = new System.Drawing.Size(378, 38);
             this.ActionButton30.TabIndex = 42;
             this.ActionButton30.Text = Labels.Get(-2057185560);
-            this.ActionButton30.Click += new System.EventHandler(this.ActionButton30_Click);
+            this.ActionButton30.Click += new System.EventHandler(this.CenterRotationButton_Click);
             // 
             // ActionButton31
             // 
@@ -784,7 +784,7 @@ namespace _OtherConfPilot
             this.ActionButton31.Size = new System.Drawing.Size(378, 38);
             this.ActionButton31.TabIndex = 41;
             this.ActionButton31.Text = Labels.Get(-2057185648);
-            this.ActionButton31.Click += new System.EventHandler(this.ActionButton31_Click);
+            this.ActionButton31.Click += new System.EventHandler(this.DistanceOutReferenceButton_Click);
             // 
             // TabPage06
             // 
@@ -2163,7 +2163,7 @@ namespace _OtherConfPilot
             this.ActionButton41.Size = new System.Drawing.Size(195, 30);
             this.ActionButton41.TabIndex = 49;
             this.ActionButton41.Text = Labels.Get(-2057176856);
-            this.ActionButton41.Click += new System.EventHandler(this.ActionButton41_Click);
+            this.ActionButton41.Click += new System.EventHandler(this.IgnoredEvent2);
             // 
             // ActionButton42
             // 
@@ -2173,7 +2173,7 @@ namespace _OtherConfPilot
             this.ActionButton42.Size = new System.Drawing.Size(195, 30);
             this.ActionButton42.TabIndex = 50;
             this.ActionButton42.Text = Labels.Get(-2057176881);
-            this.ActionButton42.Click += new System.EventHandler(this.ActionButton42_Click);
+            this.ActionButton42.Click += new System.EventHandler(this.IgnoredEvent3);
             // 
             // ActionButton149
             // 
