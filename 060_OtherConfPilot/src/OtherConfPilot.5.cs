@@ -155,26 +155,26 @@ namespace _OtherConfPilot
         /// </summary>
         private void UpdateGuidanceLabels()
         {
-            ActionButton01.Text = "Ancho Linea Tangente " + BackInfoPilot.GuiaHeadAnchoLinea.ToString();
-            ActionButton02.Text = "Color Linea Tangente " + BackInfoPilot.GuiaHeadColorLinea.ToString();
-            ActionButton03.Text = "Zoom Info Tangente " + BackInfoPilot.GuiaHeadZoomInfo.ToString();
-            ActionButton06.Text = "Ancho Linea Curvatura " + BackInfoPilot.GuiaCurvaAnchoLinea.ToString();
-            ActionButton05.Text = "Color Linea Curvatura " + BackInfoPilot.GuiaCurvaColorLinea.ToString();
-            ActionButton04.Text = "Zoom Info Curvatura " + BackInfoPilot.GuiaCurvaZoomInfo.ToString();
-            ActionButton14.Text = "Ancho Linea Paralela " + BackInfoPilot.GuiaParallelAnchoLinea.ToString();
-            ActionButton13.Text = "Color Linea Paralela " + BackInfoPilot.GuiaParallelColorLinea.ToString();
-            ActionButton12.Text = "Zoom Info Paralela " + BackInfoPilot.GuiaParallelZoomInfo.ToString();
-            ActionButton15.Text = "Umbr Dist P Min " + BackInfoPilot.UmbralCurveDistanceToPointMin.ToString() + " m";
-            ActionButton19.Text = "Umbr Dist P Max " + BackInfoPilot.UmbralCurveDistanceToPointMax.ToString() + " m";
-            ActionButton11.Text = "Umbr Dist 2 Min " + BackInfoPilot.UmbralCurveDistanceToRect.ToString() + " m";
-            ActionButton16.Text = "Umbr Corr Grado " + BackInfoPilot.UmbralCurveGradesToRect.ToString();
-            ActionButton23.Text = "Umbr Dist 4 Min " + BackInfoPilot.UmbralHeadDistanceToRect.ToString() + " m";
-            ActionButton21.Text = "Umbr Dist P Min " + BackInfoPilot.UmbralHeadDistanceToPointMin.ToString() + " m";
-            ActionButton20.Text = "Umbr Dist P Max " + BackInfoPilot.UmbralHeadDistanceToPointMax.ToString() + " m";
-            ActionButton22.Text = "Umbr Corr Grado " + BackInfoPilot.UmbralHeadGradesToRect.ToString();
-            ActionButton33.Text = "Dis Mim Det 2 val " + BackInfoPilot.DistanceMinimumTwoPoint.ToString() + " m";
-            ActionButton57.Text = "Dis Max Det 2 val " + BackInfoPilot.DistanceMaximumTwoPoint.ToString() + " m";
-            ActionButton36.Text = "Dis Mim Det Act Par " + BackInfoPilot.DesDistanceRectToPoint.ToString() + " m";
+            ActionButton01.Text = "Ancho Linea Tangente:" + BackInfoPilot.GuiaHeadAnchoLinea.ToString();
+            ActionButton02.Text = "Color Linea Tangente:" + BackInfoPilot.GuiaHeadColorLinea.ToString();
+            ActionButton03.Text = "Zoom Info Tangente:" + BackInfoPilot.GuiaHeadZoomInfo.ToString();
+            ActionButton06.Text = "Ancho Linea Curvatura:" + BackInfoPilot.GuiaCurvaAnchoLinea.ToString();
+            ActionButton05.Text = "Color Linea Curvatura:" + BackInfoPilot.GuiaCurvaColorLinea.ToString();
+            ActionButton04.Text = "Zoom Info Curvatura:" + BackInfoPilot.GuiaCurvaZoomInfo.ToString();
+            ActionButton14.Text = "Ancho Linea Paralela:" + BackInfoPilot.GuiaParallelAnchoLinea.ToString();
+            ActionButton13.Text = "Color Linea Paralela:" + BackInfoPilot.GuiaParallelColorLinea.ToString();
+            ActionButton12.Text = "Zoom Info Paralela:" + BackInfoPilot.GuiaParallelZoomInfo.ToString();
+            ActionButton15.Text = "Umbr Dist P Min: " + BackInfoPilot.UmbralCurveDistanceToPointMin.ToString() + " m";
+            ActionButton19.Text = "Umbr Dist P Max: " + BackInfoPilot.UmbralCurveDistanceToPointMax.ToString() + " m";
+            ActionButton11.Text = "Umbr Dist 2 Min: " + BackInfoPilot.UmbralCurveDistanceToRect.ToString() + " m";
+            ActionButton16.Text = "Umbr Corr Grado:" + BackInfoPilot.UmbralCurveGradesToRect.ToString();
+            ActionButton23.Text = "Umbr Dist 4 Min: " + BackInfoPilot.UmbralHeadDistanceToRect.ToString() + " m";
+            ActionButton21.Text = "Umbr Dist P Min: " + BackInfoPilot.UmbralHeadDistanceToPointMin.ToString() + " m";
+            ActionButton20.Text = "Umbr Dist P Max: " + BackInfoPilot.UmbralHeadDistanceToPointMax.ToString() + " m";
+            ActionButton22.Text = "Umbr Corr Grado:" + BackInfoPilot.UmbralHeadGradesToRect.ToString();
+            ActionButton33.Text = "Dis Mim Det 2 val: " + BackInfoPilot.DistanceMinimumTwoPoint.ToString() + " m";
+            ActionButton57.Text = "Dis Max Det 2 val: " + BackInfoPilot.DistanceMaximumTwoPoint.ToString() + " m";
+            ActionButton36.Text = "Dis Mim Det Act Par: " + BackInfoPilot.DesDistanceRectToPoint.ToString() + " m";
             // Green means the option is on and red means it is off; the same colour rule is used
             // for the other correction and mode buttons below.
             if (BackInfoPilot.GuieCorrectionA){ActionButton17.ForeColor = Color.Green;}
@@ -187,37 +187,37 @@ namespace _OtherConfPilot
             else {ActionButton25.ForeColor = Color.Red; }
             if (BackInfoPilot.GuieModoC) {ActionButton24.ForeColor = Color.Green;}
             else {ActionButton24.ForeColor = Color.Red; }
-            ActionButton27.Text = "Umbr Dbl D M " + BackInfoPilot.GuieControlDoubleA.ToString();
-            ActionButton29.Text = "Umbr Dbl P M " + BackInfoPilot.GuieControlDoubleB.ToString();
-            ActionButton28.Text = "Umbr Dbl Ant M " + BackInfoPilot.GuieControlDoubleC.ToString();
-            ActionButton31.Text = "Difer gir antnen-ref " + BackInfoPilot.DistanceOutReference.ToString() + " m";
-            ActionButton32.Text = "Fact Pos dif real-pilot " + BackInfoPilot.FactorPositionMachine.ToString() + " m";
-            ActionButton30.Text = "Sect 3D Center %Y " + BackInfoPilot.CenterRotationImagesPorcentY.ToString() + " m";
+            ActionButton27.Text = "Umbr Dbl D M:" + BackInfoPilot.GuieControlDoubleA.ToString();
+            ActionButton29.Text = "Umbr Dbl P M:" + BackInfoPilot.GuieControlDoubleB.ToString();
+            ActionButton28.Text = "Umbr Dbl Ant M:" + BackInfoPilot.GuieControlDoubleC.ToString();
+            ActionButton31.Text = "Difer gir antnen-ref: " + BackInfoPilot.DistanceOutReference.ToString() + " m";
+            ActionButton32.Text = "Fact Pos dif real-pilot: " + BackInfoPilot.FactorPositionMachine.ToString() + " m";
+            ActionButton30.Text = "Sect 3D Center %Y: " + BackInfoPilot.CenterRotationImagesPorcentY.ToString() + " m";
             // The format always shows three decimals and up to six when more are present, for
             // example 0.0125 shows as "0.0125" and 0.5 shows as "0.500".
-            ActionButton34.Text = "Fact Min Ang ND " + BackInfoPilot.FactorAjusteDiscriminacion.ToString("0.000###");
+            ActionButton34.Text = "Fact Min Ang ND:" + BackInfoPilot.FactorAjusteDiscriminacion.ToString("0.000###");
             // The format always shows two decimals and up to four, for example 0.5 shows as
             // "0.50".
-            ActionButton35.Text = "Map Alpha Color " + BackInfoPilot.MapShpAlfa.ToString("0.00##");
-            ActionButton82.Text = "Color Pol In Process " + BackInfoPilot.ColorPalygonInProcess.ToString();
-            ActionButton37.Text = "Porcent R H " + BackInfoPilot.PercentageScreenAlfaH.ToString();
-            ActionButton38.Text = "Porcent R V " + BackInfoPilot.PercentageScreenAlfaV.ToString();
-            ActionButton39.Text = "Alfa NoZolapa Y " + BackInfoPilot.AlfaPositionY.ToString();
-            ActionButton81.Text = "Color NoZolapado " + BackInfoPilot.ColorNoZolapado.ToString();
-            ActionButton40.Text = "Ancho PF Extra Des Depend " + BackInfoPilot.DesAngular.ToString();
-            ActionButton47.Text = "Ali T " + BackInfoPilot.MachineAlfaTractor.ToString("0.00##");
-            ActionButton43.Text = "Ali B " + BackInfoPilot.MachineAlfaBar.ToString("0.00##");
-            ActionButton45.Text = "Ali TR " + BackInfoPilot.MachineAlfaTriangle.ToString("0.00##");
-            ActionButton44.Text = "Col B " + BackInfoPilot.MachineColorBar.ToString();
+            ActionButton35.Text = "Map Alpha Color:" + BackInfoPilot.MapShpAlfa.ToString("0.00##");
+            ActionButton82.Text = "Color Pol In Process:" + BackInfoPilot.ColorPalygonInProcess.ToString();
+            ActionButton37.Text = "Porcent R H:" + BackInfoPilot.PercentageScreenAlfaH.ToString();
+            ActionButton38.Text = "Porcent R V:" + BackInfoPilot.PercentageScreenAlfaV.ToString();
+            ActionButton39.Text = "Alfa NoZolapa Y:" + BackInfoPilot.AlfaPositionY.ToString();
+            ActionButton81.Text = "Color NoZolapado:" + BackInfoPilot.ColorNoZolapado.ToString();
+            ActionButton40.Text = "Ancho PF Extra Des Depend:" + BackInfoPilot.DesAngular.ToString();
+            ActionButton47.Text = "Ali T:" + BackInfoPilot.MachineAlfaTractor.ToString("0.00##");
+            ActionButton43.Text = "Ali B:" + BackInfoPilot.MachineAlfaBar.ToString("0.00##");
+            ActionButton45.Text = "Ali TR:" + BackInfoPilot.MachineAlfaTriangle.ToString("0.00##");
+            ActionButton44.Text = "Col B:" + BackInfoPilot.MachineColorBar.ToString();
             ActionButton79.Text = "Col Bb " + BackInfoPilot.MachineColorBarB.ToString();
             // The Tag keeps the colour value itself, while ActionButton84 and ActionButton83 below
             // keep a string in their Tag, so code reading these Tags has to expect different
             // types.
             ActionButton79.Tag = BackInfoPilot.MachineColorBarB;
-            ActionButton48.Text = "Col T " + BackInfoPilot.MachineColorTractor.ToString();
-            ActionButton46.Text = "Col Tr " + BackInfoPilot.MachineColorTriangle.ToString();
-            ActionButton54.Text = "SWA Factor  " + BackInfoPilot.SoftTurnFactor.ToString();
-            ActionButton55.Text = "SWA Muestras  " + BackInfoPilot.SoftTurnCount.ToString();
+            ActionButton48.Text = "Col T:" + BackInfoPilot.MachineColorTractor.ToString();
+            ActionButton46.Text = "Col Tr:" + BackInfoPilot.MachineColorTriangle.ToString();
+            ActionButton54.Text = "SWA Factor:" + BackInfoPilot.SoftTurnFactor.ToString();
+            ActionButton55.Text = "SWA Muestras:" + BackInfoPilot.SoftTurnCount.ToString();
             ActionButton84.Text = "Col Brillante " + BackInfoPilot.ColorBackgroundDay.ToString();
             ActionButton84.Tag = BackInfoPilot.ColorBackgroundDay.ToString();
             ActionButton83.Text = "Col Noche " + BackInfoPilot.ColorBackgroundNight.ToString();
@@ -268,18 +268,18 @@ namespace _OtherConfPilot
                 ActionButton59.Text = "Sect Not Render.";
             }
             // Both time adjustments are shown in minutes.
-            ActionButton63.Text = "Issue Time GPS " + BackInfoPilot.HoraAjusteGPS.ToString() + " min";
-            ActionButton64.Text = "Issue Time Pilot " + BackInfoPilot.HoraAjusteDevice.ToString() + " min";
+            ActionButton63.Text = "Issue Time GPS: " + BackInfoPilot.HoraAjusteGPS.ToString() + " min";
+            ActionButton64.Text = "Issue Time Pilot: " + BackInfoPilot.HoraAjusteDevice.ToString() + " min";
             if (BackInfoPilot.FilterSpeedZeroEnable){ ActionButton65.Text = "Enable In Speed=Zero";}
             else { ActionButton65.Text = "Not In Speed=Zero";}
             ActionButton66.Text = "Velocidad Umbral k/h: " + BackInfoPilot.SpeedUmbralMin.ToString("0.0") + " Km";
             if (BackInfoPilot.VariPanelConsignaManualEnable){ ActionButton69.Text = "ConsManual habilit";}
             else {ActionButton69.Text = "ConsManual deshabilit";}
-            ActionButton71.Text = "Sections OverPorcentMin " + BackInfoPilot.SectionsOverPorcentMin.ToString();
-            ActionButton72.Text = "Dist trama Vehicle " + BackInfoPilot.CuMaDistanceToAdd.ToString() + "m ";
-            ActionButton75.Text = "Sp An OffsetIndex " + BackInfoPilot.CuMaSpAnOffsetIndex.ToString();
-            ActionButton76.Text = "Sp An SampleCount " + BackInfoPilot.CuMaSpAnAverageCount.ToString();
-            ActionButton77.Text = "Sp Trayectory SampleCount " + BackInfoPilot.CuMaTrayectoryAverageCount.ToString();
+            ActionButton71.Text = "Sections OverPorcentMin:" + BackInfoPilot.SectionsOverPorcentMin.ToString();
+            ActionButton72.Text = "Dist trama Vehicle: " + BackInfoPilot.CuMaDistanceToAdd.ToString() + "m ";
+            ActionButton75.Text = "Sp An OffsetIndex:" + BackInfoPilot.CuMaSpAnOffsetIndex.ToString();
+            ActionButton76.Text = "Sp An SampleCount:" + BackInfoPilot.CuMaSpAnAverageCount.ToString();
+            ActionButton77.Text = "Sp Trayectory SampleCount:" + BackInfoPilot.CuMaTrayectoryAverageCount.ToString();
             // There is no space between "Speed12" and the value, so 8.5 appears as "Level
             // Speed128.5 Km".
             ActionButton144.Text = "Level Speed12" + BackInfoPilot.SpeedUmbralFsz.ToString("0.0") + " Km";
@@ -328,12 +328,12 @@ namespace _OtherConfPilot
         /// </summary>
         private void UpdateTimerLabels()
         {
-            ActionButton53.Text = "Timer Patton " + BackInfoPilot.Timer.Patron.ToString();
-            ActionButton51.Text = "PinterestJobMsc " + BackInfoPilot.Timer.ShpJobMs.ToString();
-            ActionButton52.Text = "Rmc Vtg FromMS " + BackInfoPilot.Timer.RMCandVTG.ToString();
-            ActionButton50.Text = "BarTimerLoopMsc " + BackInfoPilot.Timer.BarMs.ToString();
-            ActionButton49.Text = "SaveGuideJobSegm " + BackInfoPilot.Timer.SaveMapJobSeg.ToString();
-            ActionButton70.Text = "TimerUpdteCorteMs " + BackInfoPilot.Timer.UpdateCorteAllMs.ToString();
+            ActionButton53.Text = "Timer Patton:" + BackInfoPilot.Timer.Patron.ToString();
+            ActionButton51.Text = "PinterestJobMsc:" + BackInfoPilot.Timer.ShpJobMs.ToString();
+            ActionButton52.Text = "Rmc Vtg FromMS:" + BackInfoPilot.Timer.RMCandVTG.ToString();
+            ActionButton50.Text = "BarTimerLoopMsc:" + BackInfoPilot.Timer.BarMs.ToString();
+            ActionButton49.Text = "SaveGuideJobSegm:" + BackInfoPilot.Timer.SaveMapJobSeg.ToString();
+            ActionButton70.Text = "TimerUpdteCorteMs:" + BackInfoPilot.Timer.UpdateCorteAllMs.ToString();
             ActionButton89.Text = "Tim SendMsn FC Fast " + BackInfoPilot.Timer.SendMsnNmea2KFastMs.ToString();
             // Stores the fast send period in Tag so it can be read back without parsing the
             // caption.
@@ -345,9 +345,9 @@ namespace _OtherConfPilot
         }
         private void UpdateGuideLineLabels()
         {
-            ActionButton09.Text = "Ancho Linea Guia Recta " + BackInfoPilot.GuiaLineaAnchoLinea.ToString();
-            ActionButton08.Text = "Color Linea Guia Recta " + BackInfoPilot.GuiaLineaColorLinea.ToString();
-            ActionButton07.Text = "Info Zoom Guia Recta " + BackInfoPilot.GuiaLineaZoomInfo.ToString();
+            ActionButton09.Text = "Ancho Linea Guia Recta:" + BackInfoPilot.GuiaLineaAnchoLinea.ToString();
+            ActionButton08.Text = "Color Linea Guia Recta:" + BackInfoPilot.GuiaLineaColorLinea.ToString();
+            ActionButton07.Text = "Info Zoom Guia Recta:" + BackInfoPilot.GuiaLineaZoomInfo.ToString();
             // The extension is shown in metres with at least one decimal, for example 2 shows as
             // "2.0 m".
             ActionButton94.Text = "Ext AB " + BackInfoPilot.ExtendRectaAB.ToString("0.0##") + " m";
