@@ -113,7 +113,7 @@ namespace _PilotCalibStdElec
 			this.btnStart.Size = new System.Drawing.Size(131, 72);
 			this.btnStart.TabIndex = 115;
 			this.btnStart.Text = "START";
-			this.btnStart.Click += new System.EventHandler(this.Calibration_StdElectric_Stop);
+			this.btnStart.Click += new System.EventHandler(this.GetInformation_StdElectric_Click);
 			
 			this.SteerMotorCurrent.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(255)))), ((int)(((byte)(192)))));
 			this.SteerMotorCurrent.Dato = "-";
@@ -235,7 +235,7 @@ namespace _PilotCalibStdElec
 			this.Timer_Exit_Always.Interval = 500;
 			this.Timer_Exit_Always.Tick += new System.EventHandler(this.EventoReloj750ms);
 			
-			// botón para obtener información.
+			// botón de parada.
 			this.btnStop.BackColor = System.Drawing.Color.White;
 			this.btnStop.Font = new System.Drawing.Font("GOTHICB.TTF", 30F, System.Drawing.FontStyle.Bold);
 			this.btnStop.ForeColor = System.Drawing.Color.Navy;
@@ -244,7 +244,7 @@ namespace _PilotCalibStdElec
 			this.btnStop.Size = new System.Drawing.Size(316, 72);
 			this.btnStop.TabIndex = 113;
 			this.btnStop.Text = "STOP";
-			this.btnStop.Click += new System.EventHandler(this.GetInformation_StdElectric_Click);
+			this.btnStop.Click += new System.EventHandler(this.Calibration_StdElectric_Stop);
 			
 			// Reloj de bloqueo de la dirección.
 			this.Timer_Bt_StartStop.Interval = 500;

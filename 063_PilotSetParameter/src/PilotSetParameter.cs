@@ -49,8 +49,8 @@ namespace _PilotSetParameter
 
             // The port must be open before the timers start, because every tick writes a frame.
             MyGuruCom.OpenPort(1, 128, FileFilter);
-            // The timers are wired crosswise in InitializeComponent: timerCancelSteering runs
-            // TimerSetParameterTick, timerSetParameter runs TimerMostrarMandoTick, and
+            // The echo of page 0 is found by the low nibble of its first byte.
+            GuruCom.Setup.AdaptToSms = false;
             // timerMostrarMando runs MyGuruCom_UpdateEvent.
             timerSetParameter.Enabled = true;
             timerCancelSteering.Enabled = true;
@@ -229,7 +229,7 @@ namespace _PilotSetParameter
             // timerCancelSteering
             // 
             this.timerCancelSteering.Interval = 500;
-            this.timerCancelSteering.Tick += new System.EventHandler(this.TimerSetParameterTick);
+            this.timerCancelSteering.Tick += new System.EventHandler(this.TimerCancelSteeringTick);
             // 
             // progressBar
             // 
@@ -241,7 +241,7 @@ namespace _PilotSetParameter
             // timerSetParameter
             // 
             this.timerSetParameter.Interval = 300;
-            this.timerSetParameter.Tick += new System.EventHandler(this.TimerMostrarMandoTick);
+            this.timerSetParameter.Tick += new System.EventHandler(this.TimerSetParameterTick);
             // 
             // MyGuruCom
             // 

@@ -47,10 +47,12 @@ public class PilotSetDriftLine : Form
 		this.Idioma = Idioma;
 		variabletoSend = variableToSend;
 		Text = _GetStringIdioma.GetStringIdioma.GetString(Idioma, Caption);
+		CMensaje1 = new Mensaje();
 		// The port must be open before Timer3 fires and writes the command frame.
 		GuruCom1.OpenPort(1u, 128, FileFilter);
 		Timer3.Enabled = true;
 		Timer2.Enabled = true;
+		Timer5.Enabled = true;
 	}
 
 	protected override void Dispose(bool disposing)
@@ -187,8 +189,7 @@ public class PilotSetDriftLine : Form
 
 	private void Timer5_Tick(object sender, EventArgs e)
 	{
-		// Timer5 is never enabled here; if started, it times out after 10 ticks of 200 ms, about 2
-		// seconds.
+		// Without a reply the wait times out after 10 ticks of 200 ms, about 2 seconds.
 		ProgressBar1.Value += 1;
 		if (ProgressBar1.Value == ProgressBar1.Maximum)
 		{

@@ -107,8 +107,9 @@ namespace _PilotGetBuffer
             guruCom.UpdateEvent();            
         }
         /// <summary>
-        /// Repeats the request every 500 ms until a matching reply arrives or the user cancels; the
-        /// request carries only the group, never the page.
+        /// Repeats the request every 500 ms until a matching reply arrives, the user cancels or
+        /// the bar is full (40 requests, 20 s), which ends as a cancel does; the request carries
+        /// only the group, never the page.
         /// </summary>
         private void TimerGet_Tick(object sender, EventArgs e)
         {
@@ -116,6 +117,9 @@ namespace _PilotGetBuffer
                 guruCom.flexCAN.WriteFrame(iPgn, 0XFF);
             else
                 guruCom.flexCAN.WriteFrame(iPgn, 0XFF);            
+            progressBar.Value++;
+            if (progressBar.Value == progressBar.Maximum)
+                Button_Click(sender, e);
         }
         private void BtnTest_Click(object sender, EventArgs e)
         {
