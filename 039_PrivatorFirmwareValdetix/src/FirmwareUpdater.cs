@@ -108,6 +108,8 @@ namespace Privator.Firmware.Valdetix {
             }
         }
         public static bool OpenFile(string fileName) {
+            // The file counts as valid only once all of it has been read.
+            CurrentUpdate.IsFileLoaded = false;
             //if no filename then silently return
             if (string.IsNullOrEmpty(fileName)) {
                 return false;
@@ -116,10 +118,6 @@ namespace Privator.Firmware.Valdetix {
             if (!File.Exists(fileName)) {
                 return false;
             }
-
-            // The flag is set before the header is parsed, so it stays true even when a later
-            // check returns false.
-            CurrentUpdate.IsFileLoaded = true;
 
             Header header;
             //read all binary from Firmware file
@@ -200,6 +198,7 @@ namespace Privator.Firmware.Valdetix {
             Array.Copy(allBinaryData, checksumdataindex, firmwareImage.ImageVariantTwo, 0, dataALength);
 
             CurrentUpdate.CurrentImage = firmwareImage;
+            CurrentUpdate.IsFileLoaded = true;
 
             return true;
         }
@@ -321,8 +320,8 @@ namespace Privator.Firmware.Valdetix {
             //stop transmitting other data
             serialPort.Write(new byte[] { 0xe5 }, 0, 1);
             System.Threading.Thread.Sleep(1000);
-            //read out any already existing data
-            serialPort.ReadExisting();
+            //read out any already existing data (Mono's ReadExisting times out when there is none)
+            serialPort.DiscardInBuffer();
             //send the getboardinfo
             BootloaderResponse returnPackage = SendPackage(0x72, 100, 3);
             //we could not setup, return error
@@ -350,8 +349,8 @@ namespace Privator.Firmware.Valdetix {
             //stop transmitting other data
             serialPort.Write(new byte[] { 0xe5 }, 0, 1);
             System.Threading.Thread.Sleep(1000);
-            //read out any already existing data
-            serialPort.ReadExisting();
+            //read out any already existing data (Mono's ReadExisting times out when there is none)
+            serialPort.DiscardInBuffer();
             //enter DFU mode
             BootloaderResponse returnPackage = SendPackage(0x70, 100, 3);
             //we could not setup dfu mode return error

@@ -262,13 +262,13 @@ namespace _LoaderFirmware
 
         public LoaderFirmware(int LanguageToUse, string PortModuleNumber, int PortModuleSpeed, int DeviceToUse)
         {
+            //Sirve para asignar el dispositivo a cargar
+            this.PortOpenIndex = DeviceToUse;
+
             if (this.PortOpenIndex > 1 || this.PortOpenIndex < 0)
             {
                 this.PortOpenIndex = 1;
             }
-
-            //Sirve para asignar el dispositivo a cargar
-            this.PortOpenIndex = DeviceToUse;
 
             //Idioma seleccionado por defecto
             this.idioma = LanguageToUse;
@@ -1752,9 +1752,8 @@ namespace _LoaderFirmware
         private void LoadValdetixFile(string path)
         {
             UpdateSession.canFilePath = path;
-            UpdateSession.usingFirmwareUpdater = true;
-            UpdateSession.canFileOpened = true;
-            Privator.Firmware.Valdetix.FirmwareUpdater.OpenFile(UpdateSession.canFilePath);
+            UpdateSession.usingFirmwareUpdater = Privator.Firmware.Valdetix.FirmwareUpdater.OpenFile(UpdateSession.canFilePath);
+            UpdateSession.canFileOpened = UpdateSession.usingFirmwareUpdater;
         }
 
         //Decodifica un archivo que contiene ambos firmwares y los separa en archivos temporales
@@ -1814,7 +1813,7 @@ namespace _LoaderFirmware
         }
 
         //Función de evento que limpia y muestra la selección del archivo.
-        private void buttonUpdate_Click(object sender, EventArgs e)
+        private void buttonSelectFile_Click(object sender, EventArgs e)
         {
             //Borro los archivos temporales creados por el programa.
             this.CleanOK();
@@ -1838,7 +1837,7 @@ namespace _LoaderFirmware
 
                 this.Text = UiTexts.AppTitle + " - " + nameworldData + " - ";
 
-                switch(formSelectFile.ResuItemSelectedExtension)
+                switch(formSelectFile.ResuItemSelectedExtension.TrimStart('.'))
                 {
                     case "SREC":
                         this.LoadHexFile(nameworldData);
@@ -2083,7 +2082,7 @@ namespace _LoaderFirmware
         }
 
         //Inicia la actualización según el tipo de puerto seleccionado
-        private void buttonSelectFile_Click(object sender, EventArgs e)
+        private void buttonUpdate_Click(object sender, EventArgs e)
         {
             if (!UpdateSession.hasFile && !UpdateSession.usingFirmwareUpdater)
             {
@@ -2147,8 +2146,12 @@ namespace _LoaderFirmware
                 if (portItem.GetPortType() == PortType.PORT_TYPE_RS232)
                 {
                     comboBoxRate.Enabled = true;
-                    int speed = Convert.ToInt32(comboBoxRate.SelectedItem.ToString());
-                    this.OpenPort(portItem.GetPortNameString(), speed);
+                    // With no speed chosen, the port opens when one is chosen.
+                    if (comboBoxRate.SelectedItem != null)
+                    {
+                        int speed = Convert.ToInt32(comboBoxRate.SelectedItem.ToString());
+                        this.OpenPort(portItem.GetPortNameString(), speed);
+                    }
                     UpdateSession.activePortType = PortType.PORT_TYPE_RS232;
                     return;
                 }
