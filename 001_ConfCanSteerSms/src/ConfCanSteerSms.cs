@@ -33,7 +33,7 @@ namespace _ConfCanSteerSms
             {
                 // The (byte) cast drops the fraction, so 7.9 is stored as 7. Values below 0 or
                 // above 255 do not fit the byte, and the cast does not throw for them.
-                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig1.InterpolationLowVel_ui8 = (byte)Convert.ToSingle(enLowInterp.DataText);
+                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig1.InterpolationLowVel_ui8 = (byte)Convert.ToSingle(enterDatoTitleInterpolationLowVel.DataText);
             }
             catch
             {
@@ -47,7 +47,7 @@ namespace _ConfCanSteerSms
         {
             try
             {
-                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig1.InterpolationHighVel_ui8 = (byte)Convert.ToSingle(enHighInterp.DataText);
+                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig1.InterpolationHighVel_ui8 = (byte)Convert.ToSingle(enterDatoTitleInterpolationHighVel.DataText);
             }
             catch
             {
@@ -64,7 +64,7 @@ namespace _ConfCanSteerSms
                 // Convert.ToSingle parses with the current culture, so the decimal separator
                 // follows the machine's regional setting. A null text converts to 0 without an
                 // exception, while an empty or non-numeric text throws and shows the message.
-                Dado = Convert.ToSingle(steNeg.DataText);
+                Dado = Convert.ToSingle(enterDatoTitleEngagedDistanceLowVel.DataText);
                 // Metres are stored in hundredths: 2.5 becomes 250, and 1.239 becomes 123 because
                 // the cast truncates. The field holds 0 to 655.35. The cast itself does not throw,
                 // so the catch is reached only by text that Convert.ToSingle rejects.
@@ -97,7 +97,7 @@ namespace _ConfCanSteerSms
             try
             {
                 float Dado;
-                Dado = Convert.ToSingle(steMax.DataText);
+                Dado = Convert.ToSingle(enterDatoTitleEngagedDistanceHighVel.DataText);
                 _BackInfoSteerSms.BackInfoSteerSms.EngageConfig2.EngagedDistanceGoalPointHighVel_ui16 = (ushort)(Dado * 100);
             }
             catch
@@ -113,7 +113,7 @@ namespace _ConfCanSteerSms
             {
                 // The approach distance is stored in hundredths: 3.2 becomes 320. Fractions beyond
                 // two places are truncated.
-                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig4.OnApproachDistanceGoalPointMinLowVel_ui16 = (ushort) (Convert.ToSingle(enMinLowVel.DataText) * 100);
+                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig4.OnApproachDistanceGoalPointMinLowVel_ui16 = (ushort) (Convert.ToSingle(enterDatoTitleApproachDistanceMinLowVel.DataText) * 100);
             }
             catch
             {
@@ -126,7 +126,7 @@ namespace _ConfCanSteerSms
         {
             try
             {
-                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig5.OnApproachDistanceGoalPointMaxLowVel_ui16 = (ushort)( Convert.ToSingle(enMaxLowVel.DataText) * 100);  
+                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig5.OnApproachDistanceGoalPointMaxLowVel_ui16 = (ushort)( Convert.ToSingle(enterDatoTitleApproachDistanceMaxLowVel.DataText) * 100);  
             }
             catch
             {
@@ -152,7 +152,7 @@ namespace _ConfCanSteerSms
         {
             try
             {
-                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig4.OnApproachDistanceGoalPointMinHighVel_ui16 = (ushort)(Convert.ToSingle(enMinHighVel.DataText) * 100);
+                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig4.OnApproachDistanceGoalPointMinHighVel_ui16 = (ushort)(Convert.ToSingle(enterDatoTitleApproachDistanceMinHighVel.DataText) * 100);
             }
             catch
             {
@@ -165,7 +165,7 @@ namespace _ConfCanSteerSms
         {
             try
             {
-                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig4.OnApproachDistanceGoalPointMaxHighVel_ui16 = (ushort)(Convert.ToSingle(enMaxHighVel.DataText) * 100);
+                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig4.OnApproachDistanceGoalPointMaxHighVel_ui16 = (ushort)(Convert.ToSingle(enterDatoTitleApproachDistanceMaxHighVel.DataText) * 100);
             }
             catch
             {
@@ -179,7 +179,7 @@ namespace _ConfCanSteerSms
             try
             {
                 // The maximum engaged distance is stored in hundredths, up to 655.35.
-                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig2.EngagedMaxDistance_ui16 = (ushort)(Convert.ToSingle(steMaxDist.DataText) * 100);
+                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig2.EngagedMaxDistance_ui16 = (ushort)(Convert.ToSingle(enterDatoTitleEngagedMaxDistance.DataText) * 100);
             }
             catch
             {
@@ -193,7 +193,7 @@ namespace _ConfCanSteerSms
             try
             {
                 // The angular velocity is truncated to a whole byte: 12.6 becomes 12.
-                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig3.EngagedMaxAngularVelocity_ui8 = (byte)Convert.ToSingle(steMaxVel.DataText);
+                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig3.EngagedMaxAngularVelocity_ui8 = (byte)Convert.ToSingle(enterDatoTitleEngagedMaxAngularVelocity.DataText);
             }
             catch
             {
@@ -206,7 +206,7 @@ namespace _ConfCanSteerSms
         {
             try
             {
-                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig2.EngagedMaxAngle_ui8 = (byte)Convert.ToSingle(steMaxAng.DataText);
+                _BackInfoSteerSms.BackInfoSteerSms.EngageConfig2.EngagedMaxAngle_ui8 = (byte)Convert.ToSingle(enterDatoTitleEngagedMaxAngle.DataText);
             }
             catch
             {
@@ -221,7 +221,7 @@ namespace _ConfCanSteerSms
             {
                 // The gain is stored in hundredths: 1.25 becomes 125. A negative gain does not fit
                 // the unsigned field.
-                _BackInfoSteerSms.BackInfoSteerSms.StanleyConfig1.DistanceErrorGain_ui16 = (ushort)(Convert.ToSingle(steGainError.DataText) *100);
+                _BackInfoSteerSms.BackInfoSteerSms.StanleyConfig1.DistanceErrorGain_ui16 = (ushort)(Convert.ToSingle(enterDatoTitleStanleyDistanceErrorGain.DataText) *100);
             }
             catch
             {
@@ -234,7 +234,7 @@ namespace _ConfCanSteerSms
         {
             try
             {
-                _BackInfoSteerSms.BackInfoSteerSms.StanleyConfig1.IntegralGainAB_ui16 = (ushort)(Convert.ToSingle(steGainAB.DataText)*100);
+                _BackInfoSteerSms.BackInfoSteerSms.StanleyConfig1.IntegralGainAB_ui16 = (ushort)(Convert.ToSingle(enterDatoTitleStanleyIntegralGain.DataText)*100);
             }
             catch
             {
@@ -247,7 +247,7 @@ namespace _ConfCanSteerSms
         {
             try
             {
-                _BackInfoSteerSms.BackInfoSteerSms.StanleyConfig1.HeadingErrorGain_ui16 = (ushort)(Convert.ToSingle(steGainHeading.DataText)*100);
+                _BackInfoSteerSms.BackInfoSteerSms.StanleyConfig1.HeadingErrorGain_ui16 = (ushort)(Convert.ToSingle(enterDatoTitleStanleyHeadingErrorGain.DataText)*100);
             }
             catch
             {
@@ -260,7 +260,7 @@ namespace _ConfCanSteerSms
         {
             try
             {
-                _BackInfoSteerSms.BackInfoSteerSms.ToolConfig3.MaxSteerAngle_ui8 = (byte)Convert.ToSingle(enMaxAng.DataText);
+                _BackInfoSteerSms.BackInfoSteerSms.ToolConfig3.MaxSteerAngle_ui8 = (byte)Convert.ToSingle(enterDatoTitleToolMaxSteerAngle.DataText);
             }
             catch
             {
@@ -274,7 +274,7 @@ namespace _ConfCanSteerSms
             try
             {
                 float Dado;
-                Dado = Convert.ToSingle(enLowVel.DataText);
+                Dado = Convert.ToSingle(enterDatoTitleMinDistanceToGetHeading.DataText);
                 _BackInfoSteerSms.BackInfoSteerSms.FilterConfig1.MinDistanceToGetHeading_ui16 = (ushort)(Dado * 100);                
             }
             catch
@@ -289,7 +289,7 @@ namespace _ConfCanSteerSms
             try
             {
                 float Dado;
-                Dado = Convert.ToSingle(enHighVel.DataText);
+                Dado = Convert.ToSingle(enterDatoTitleAlphaHeading.DataText);
                 // The filter coefficient is stored in ten-thousandths: 0.25 becomes 2500. The
                 // largest value the field can hold is 6.5535.
                 _BackInfoSteerSms.BackInfoSteerSms.FilterConfig1.AlphaHeading_ui16 = (ushort)(Dado * 10000);
@@ -306,7 +306,7 @@ namespace _ConfCanSteerSms
             try
             {
                 float Dado;
-                Dado = Convert.ToSingle(enVel.DataText);
+                Dado = Convert.ToSingle(enterDatoTitleAlphaSpeed.DataText);
                 _BackInfoSteerSms.BackInfoSteerSms.FilterConfig1.AlphaSpeed_ui16 = (ushort)(Dado * 10000);
             }
             catch
@@ -321,7 +321,7 @@ namespace _ConfCanSteerSms
             try
             {
                 float Dado;
-                Dado = Convert.ToSingle(enMin.DataText);
+                Dado = Convert.ToSingle(enterDatoTitleMinDistancePatternAB.DataText);
                 _BackInfoSteerSms.BackInfoSteerSms.PatternConfig1.MinDistanceAB_ui16 = (ushort)(Dado * 100);
             }
             catch
@@ -347,7 +347,7 @@ namespace _ConfCanSteerSms
                 // Convert.ToByte accepts only a whole number from 0 to 255. Text such as "2.5" or
                 // "300" throws, shows the message and leaves the previous value in place, unlike
                 // the float casts used by the other setters.
-                _BackInfoSteerSms.BackInfoSteerSms.SteeringConfig1.MaxCurrent_i8 = Convert.ToByte(enMax.DataText);
+                _BackInfoSteerSms.BackInfoSteerSms.SteeringConfig1.MaxCurrent_i8 = Convert.ToByte(enterDatoTitleSteeringMaxCurrent.DataText);
             }
             catch
             {
@@ -361,7 +361,7 @@ namespace _ConfCanSteerSms
             try
             {
                 float Dado;
-                Dado = Convert.ToSingle(enMedia.DataText);
+                Dado = Convert.ToSingle(enterDatoTitleMotorMountingGain.DataText);
                 // The gain is stored in thousandths: 1.5 becomes 1500, up to 65.535.
                 _BackInfoSteerSms.BackInfoSteerSms.SteeringConfig1.MotorMountingGain_ui16 = (ushort)(Dado * 1000);
             }
@@ -377,7 +377,7 @@ namespace _ConfCanSteerSms
             try
             {
                 // The limit is stored in hundredths of a degree: 45.5 becomes 4550.
-                _BackInfoSteerSms.BackInfoSteerSms.SteeringConfig2.HeadingLimitDegree_ui16 = (ushort)(Convert.ToSingle(enHeadingMaximo.DataText) *100);
+                _BackInfoSteerSms.BackInfoSteerSms.SteeringConfig2.HeadingLimitDegree_ui16 = (ushort)(Convert.ToSingle(enterDatoTitleHeadingLimitDegree.DataText) *100);
             }
             catch
             {
@@ -391,7 +391,7 @@ namespace _ConfCanSteerSms
             try
             {
                 // Same hundredths scale as the heading limit: 30 becomes 3000.
-                _BackInfoSteerSms.BackInfoSteerSms.SteeringConfig2.MotorLimitDegree_ui16 = (ushort)(Convert.ToSingle(steConMax.DataText) * 100);
+                _BackInfoSteerSms.BackInfoSteerSms.SteeringConfig2.MotorLimitDegree_ui16 = (ushort)(Convert.ToSingle(enterDatoTitleMotorLimitDegree.DataText) * 100);
             }
             catch
             {
@@ -404,7 +404,7 @@ namespace _ConfCanSteerSms
         {
             try
             {
-                _BackInfoSteerSms.BackInfoSteerSms.CorrHeading2.YawRateLimit_ui8 = (byte)Convert.ToSingle(steYawError.DataText);
+                _BackInfoSteerSms.BackInfoSteerSms.CorrHeading2.YawRateLimit_ui8 = (byte)Convert.ToSingle(enterDatoTitleCorrHeadingYawRateLimit.DataText);
             }
             catch
             {
@@ -418,7 +418,7 @@ namespace _ConfCanSteerSms
             try
             {
                 // The correction gain is stored in hundredths: 0.8 becomes 80.
-                _BackInfoSteerSms.BackInfoSteerSms.CorrHeading2.HeadingErrorGain_ui16 = (ushort)(Convert.ToSingle(steHeading.DataText) *100);
+                _BackInfoSteerSms.BackInfoSteerSms.CorrHeading2.HeadingErrorGain_ui16 = (ushort)(Convert.ToSingle(enterDatoTitleCorrHeadingErrorGain.DataText) *100);
             }
             catch
             {
@@ -431,7 +431,7 @@ namespace _ConfCanSteerSms
         {
             try
             {
-                _BackInfoSteerSms.BackInfoSteerSms.CorrHeading2.DistanceErrorGain_ui16 = (ushort)(Convert.ToSingle(steError.DataText) *100);
+                _BackInfoSteerSms.BackInfoSteerSms.CorrHeading2.DistanceErrorGain_ui16 = (ushort)(Convert.ToSingle(enterDatoTitleCorrHeadingDistanceGain.DataText) *100);
             }
             catch
             {
@@ -444,7 +444,7 @@ namespace _ConfCanSteerSms
         {
             try
             {
-                _BackInfoSteerSms.BackInfoSteerSms.CorrHeading2.GainMotor_ui16 = (ushort)(Convert.ToSingle(steCorrGain.DataText) *100);
+                _BackInfoSteerSms.BackInfoSteerSms.CorrHeading2.GainMotor_ui16 = (ushort)(Convert.ToSingle(enterDatoTitleCorrHeadingGainMotor.DataText) *100);
             }
             catch
             {
@@ -462,16 +462,16 @@ namespace _ConfCanSteerSms
             switch (_BackInfoSteerSms.BackInfoSteerSms.MotorConfig1.MotorType_ui8)
             {
                 case 0:
-                    enTypeMotor.DataText = "Accionador DC";
+                    enterDatoTitleMotorType.DataText = "Accionador DC";
                     break;
                 case 1:
-                    enTypeMotor.DataText = "Brushless BL-G3 125_260";
+                    enterDatoTitleMotorType.DataText = "Brushless BL-G3 125_260";
                     break;
                 case 2:
-                    enTypeMotor.DataText = "Brushless BL-G3 125_130";
+                    enterDatoTitleMotorType.DataText = "Brushless BL-G3 125_130";
                     break;
                 case 3:
-                    enTypeMotor.DataText = "Brushless BL75";
+                    enterDatoTitleMotorType.DataText = "Brushless BL75";
                     break;
             }
         }
@@ -482,7 +482,7 @@ namespace _ConfCanSteerSms
             {
                 // The PWM minimum keeps only the integer part, from 0 to 255. No page refresh
                 // follows this setter.
-                _BackInfoSteerSms.BackInfoSteerSms.MotorConfig1.MinPwmOut_ui8 = (byte)Convert.ToSingle(enMinPwm.DataText);
+                _BackInfoSteerSms.BackInfoSteerSms.MotorConfig1.MinPwmOut_ui8 = (byte)Convert.ToSingle(enterDatoTitleMinPwmOut.DataText);
             }
             catch
             {
@@ -504,8 +504,8 @@ namespace _ConfCanSteerSms
             }
             // The label is set here from the stored value because this handler calls no page
             // refresh.
-            if (_BackInfoSteerSms.BackInfoSteerSms.IMUconfig1.EnableTemperatureControl_ui8 == 1) enEnablePcg.DataText = "Ligado";
-            else enEnablePcg.DataText = "Desligado";
+            if (_BackInfoSteerSms.BackInfoSteerSms.IMUconfig1.EnableTemperatureControl_ui8 == 1) enterDatoTitleTemperatureControl.DataText = "Ligado";
+            else enterDatoTitleTemperatureControl.DataText = "Desligado";
         }
 
         private void SetTemperatureSetPoint(object sender, EventArgs e) // IMU conf 1 TemperatureSetPoint_ui8
@@ -513,7 +513,7 @@ namespace _ConfCanSteerSms
             try
             {
                 float Dado;
-                Dado = Convert.ToSingle(enTemSetPoint.DataText);
+                Dado = Convert.ToSingle(enterDatoTitleTemperatureSetPoint.DataText);
                 // The set point is truncated to a whole byte: 40.7 becomes 40.
                 _BackInfoSteerSms.BackInfoSteerSms.IMUconfig1.TemperatureSetPoint_ui8 = (byte)Dado;
             }
@@ -556,11 +556,11 @@ namespace _ConfCanSteerSms
         {
             // The field is written only when EditNumber returns true. Otherwise MinVelocity is
             // left untouched and no message is shown.
-            if (minVelocityInput.EditNumber(StringTable.Get(-1630808286), minVelocityInput.Dato) == true)
+            if (teclaConfIbTdMinVelocity.EditNumber(StringTable.Get(-1630808286), teclaConfIbTdMinVelocity.Dato) == true)
             {
                 try
                 {
-                    _BackInfoSteerSms.BackInfoSteerSms.EngageConfig1.MinVelocity_ui8 = Convert.ToByte(minVelocityInput.Dato);
+                    _BackInfoSteerSms.BackInfoSteerSms.EngageConfig1.MinVelocity_ui8 = Convert.ToByte(teclaConfIbTdMinVelocity.Dato);
                 }
                 catch
                 {
@@ -572,12 +572,12 @@ namespace _ConfCanSteerSms
         private void EditPitchOffset(object sender, EventArgs e) //Mounting 1 PitchOffset_i16
         {
             // Nothing is stored unless EditNumber returns true.
-            if (pitchOffsetInput.EditNumber(StringTable.Get(-1630808286), pitchOffsetInput.Dato) == true)
+            if (teclaConfIbTdPitchOffset.EditNumber(StringTable.Get(-1630808286), teclaConfIbTdPitchOffset.Dato) == true)
             {
                 try
                 {
                     float Dado;
-                    Dado = Convert.ToSingle(pitchOffsetInput.Dato);
+                    Dado = Convert.ToSingle(teclaConfIbTdPitchOffset.Dato);
                     // The offset is stored in signed hundredths: -1.5 becomes -150. The short
                     // covers -327.68 to 327.67.
                     _BackInfoSteerSms.BackInfoSteerSms.MountingConfig1.PitchOffset_i16 = (short)(Dado * 100);
@@ -595,7 +595,7 @@ namespace _ConfCanSteerSms
             {
                 // Same whole-number rule as MaxCurrent: a fraction or a value outside 0–255 is
                 // rejected, not truncated.
-                _BackInfoSteerSms.BackInfoSteerSms.ToolConfig3.SteeringPlay_ui8 = Convert.ToByte(enSteerPlay.DataText);
+                _BackInfoSteerSms.BackInfoSteerSms.ToolConfig3.SteeringPlay_ui8 = Convert.ToByte(enterDatoTitleSteeringPlay.DataText);
             }
             catch
             {
@@ -678,7 +678,7 @@ namespace _ConfCanSteerSms
 
         private void ReadEngageConfig5Buffer() // Engage config 5 OnApproachDistanceGoalPointMaxLowVel_ui16
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 4, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 5, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P05 += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)

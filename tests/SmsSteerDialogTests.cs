@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+using _BackInfoSteerSms;
+using _ConfCanSteerSms;
+using _EnterDatoTitle;
+using _MensajesPro;
+using _PilotCalibRollSms;
+using _PilotGetBufferSms;
+using _ReportInfoMax7;
+using _TeclaConfIbTd;
+using _TeclaFPSimple;
+
+namespace FieldTerminal.Tests
+{
+    /// <summary>
+    /// The SMS steering controller on the CAN socket: a request of group 0xFFC0 gets all its pages,
+    /// a page written to it is kept and echoed (the first SpoiltEchoes echoes with a wrong byte).
+    /// </summary>
+    sealed class SmsController : IDisposable
+    {
+        public readonly byte[][] Pages = new byte[18][];
+        public readonly List<byte[]> Writes = new List<byte[]>();
+        public int SpoiltEchoes;
+        readonly Thread thread;
+        volatile bool stop;
+
+        public SmsController()
+        {
+            for (byte p = 1; p <= 17; p++) Pages[p] = new byte[] { p, 0, 0, 0, 0, 0, 0, 0 };
+            CanPeer.Bus.Drain();
+            thread = new Thread(Run) { IsBackground = true };
+            thread.Start();
+        }
+
+        void Run()
+        {
+            while (!stop)
+            {
+                foreach (CanPeer.Frame f in CanPeer.Bus.Received(50))
+                {
+                    if (f.Pgn == 0xEAFF && f.Data[0] == 0xC0 && f.Data[1] == 0xFF)
+                    {
+                        for (int p = 1; p <= 17; p++) CanPeer.Bus.Send(0xFFC0, 0xE8, Pages[p]);
+                    }
+                    else if (f.Pgn == 0xFFC0)
+                    {
+                        lock (Writes) Writes.Add(f.Data);
+                        byte[] echo = (byte[])f.Data.Clone();
+                        if (SpoiltEchoes > 0) { SpoiltEchoes--; echo[7] ^= 1; }
+                        else Pages[f.Data[0]] = f.Data;
+                        CanPeer.Bus.Send(0xFFC0, 0xE8, echo);
+                    }
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            stop = true;
+            thread.Join();
+        }
+    }
+
+    public class SmsSteerDialogTests
+    {
+        public SmsSteerDialogTests()
+        {
+            // The setters parse with the machine's culture.
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            BackInfoSteerSms.ValoresFabrica();
+        }
+
+        // Runs act on the first open form of type T, from a timer in the modal loop.
+        static void WhenShown<T>(Action<T> act) where T : Form
+        {
+            Until(() => Application.OpenForms.OfType<T>().Any(f => f.Visible), () => act(Application.OpenForms.OfType<T>().First(f => f.Visible)));
+        }
+
+        static void Until(Func<bool> ready, Action act)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                if (!ready()) return;
+                timer.Dispose();
+                act();
+            };
+            timer.Start();
+        }
+
+        static void Invoke(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        static ConfCanSteerSms Open()
+        {
+            ConfCanSteerSms conf = new ConfCanSteerSms();
+            conf.ConfCanSteerSmsUpdate(0);
+            return conf;
+        }
+
+        [Fact]
+        public void ConfCanSteerSmsReadsEveryPageEditsSendsUntilEchoedAndSaves()
+        {
+            Registry.Users.DeleteSubKeyTree(BackInfoSteerSms.RegistryName, false);
+            using (SmsController sms = new SmsController())
+            {
+                sms.Pages[1] = new byte[] { 1, 30, 2, 25, 0x2C, 0x01, 8, 4 };
+                sms.Pages[5] = new byte[] { 5, 255, 0xF4, 0x01, 255, 255, 255, 255 };
+                sms.Pages[6] = new byte[] { 6, 3, 20, 1, 0xDC, 0x05, 255, 1 };
+                sms.Pages[13] = new byte[] { 13, 2, 0x2C, 0x01, 1, 255, 0x6A, 0xFF };
+                sms.Pages[16] = new byte[] { 16, 2, 40, 255, 255, 255, 255, 255 };
+                sms.Pages[17] = new byte[] { 17, 1, 45, 255, 255, 255, 255, 255 };
+                ConfCanSteerSms conf = Open();
+
+                // The main tab's scan key reads every page.
+                Click(Field<Button>(conf, "buttonScanVehicle"));
+                Assert.Equal(300, BackInfoSteerSms.EngageConfig1.MaxDistance_ui16);
+                Assert.Equal(500, BackInfoSteerSms.EngageConfig5.OnApproachDistanceGoalPointMaxLowVel_ui16);
+                Assert.Equal(1500, BackInfoSteerSms.SteeringConfig1.MotorMountingGain_ui16);
+                Assert.Equal(300, BackInfoSteerSms.MountingConfig1.RollOffset_i16);
+                Assert.Equal(-150, BackInfoSteerSms.MountingConfig1.PitchOffset_i16);
+                Assert.Equal(2, BackInfoSteerSms.MotorConfig1.MotorType_ui8);
+                Assert.Equal(45, BackInfoSteerSms.IMUconfig1.TemperatureSetPoint_ui8);
+                Assert.Equal("1.500", Field<EnterDatoTitle>(conf, "enterDatoTitleMotorMountingGain").DataText);
+                Assert.Equal("Ligado", Field<EnterDatoTitle>(conf, "enterDatoTitleTemperatureControl").DataText);
+
+                // An entry in metres is kept in hundredths; the american tab's forward key sends
+                // pages 6 and 2 until the controller echoes them.
+                EnterDatoTitle lowVel = Field<EnterDatoTitle>(conf, "enterDatoTitleEngagedDistanceLowVel");
+                lowVel.DataText = "2.5";
+                Invoke(conf, "SetEngagedDistanceLowVel", lowVel, EventArgs.Empty);
+                Click(Field<Button>(conf, "buttonNextAmerican"));
+                Assert.Equal(new byte[] { 2, 0, 0, 0, 0, 0, 250, 0 }, sms.Pages[2]);
+                Assert.Equal(new byte[] { 6, 3, 20, 1, 0xDC, 0x05, 255, 1 }, sms.Pages[6]);
+
+                Click(Field<Button>(conf, "buttonSaveAll"));
+            }
+            BackInfoSteerSms.ValoresFabrica();
+            BackInfoSteerSms.GetInfoFromRegistry(false);
+            Assert.Equal(250, BackInfoSteerSms.EngageConfig2.EngagedDistanceGoalPointLowVel_ui16);
+            Assert.Equal(1500, BackInfoSteerSms.SteeringConfig1.MotorMountingGain_ui16);
+            Registry.Users.DeleteSubKeyTree(BackInfoSteerSms.RegistryName);
+        }
+
+        [Fact]
+        public void CalibrationSendsItsCommandsAndTakesTheOffsetsOfPage13()
+        {
+            ConfCanSteerSms conf = Open();
+            CanPeer bus = CanPeer.Bus;
+            List<CanPeer.Frame> commands = null;
+            string roll = null, pitch = null;
+            WhenShown<PilotCalibRollSms>(calib =>
+            {
+                bus.Drain();
+                Click(Field<Button>(calib, "Button1"));
+                Click(Field<Button>(calib, "Button2"));
+                Click(Field<Button>(calib, "Button3"));
+                commands = bus.Received();
+                bus.Send(0xFFC0, 0xE8, 13, 2, 0x2C, 0x01, 1, 255, 0x6A, 0xFF);
+                Label laRoll = Field<Label>(calib, "LaRoll");
+                Until(() => laRoll.ForeColor == Color.Green, () =>
+                {
+                    roll = laRoll.Text;
+                    pitch = Field<Label>(calib, "LaPitch").Text;
+                    Click(Field<TeclaFPSimple>(calib, "btExit"));
+                });
+            });
+            // The calibration tab's scan key opens the calibration.
+            Click(Field<Button>(conf, "buttonScanCalibration"));
+
+            Assert.Equal(new[] { 4, 5, 6 }, commands.Select(f => (int)f.Data[1]));
+            Assert.All(commands, f => Assert.Equal(0x18FFF880u, f.Id));
+            Assert.All(commands, f => Assert.Equal(new byte[] { 30, 255, 255, 255, 255, 255, 255 }, f.Data.Where((b, i) => i != 1)));
+            Assert.Equal("3.00", roll);
+            Assert.Equal("-1.50", pitch);
+            Assert.Equal(300, BackInfoSteerSms.MountingConfig1.RollOffset_i16);
+            Assert.Equal(-150, BackInfoSteerSms.MountingConfig1.PitchOffset_i16);
+            Assert.Equal("-1.50", Field<TeclaConfIbTd>(conf, "teclaConfIbTdPitchOffset").Dato);
+        }
+
+        [Fact]
+        public void APageIsSentAgainUntilItsEchoMatches()
+        {
+            BackInfoSteerSms.EngageConfig3.EngagedMaxAngularVelocity_ui8 = 12;
+            using (SmsController sms = new SmsController { SpoiltEchoes = 2 })
+            {
+                Invoke(Open(), "ShowEngageConfig3Page");
+                lock (sms.Writes) Assert.True(sms.Writes.Count(w => w[0] == 3) >= 3);
+                Assert.Equal(new byte[] { 3, 12, 255, 255, 255, 255, 255, 255 }, sms.Pages[3]);
+            }
+        }
+
+        [Fact]
+        public void UnansweredReadAndRejectedEntryLeaveTheStoreAsItWas()
+        {
+            BackInfoSteerSms.MountingConfig1.PitchOffset_i16 = -150;
+            BackInfoSteerSms.EngageConfig2.EngagedDistanceGoalPointLowVel_ui16 = 250;
+            ConfCanSteerSms conf = Open();
+            string report = null;
+            WhenShown<PilotGetBufferSms>(get =>
+            {
+                WhenShown<ReportInfoMax7>(r => { report = (string)r.ListReport.Items[0]; r.Close(); });
+                Click(Field<TeclaFPSimple>(get, "teclaFPSimple1"));
+            });
+            Click(Field<Button>(conf, "buttonBackCalibration"));
+            Assert.Equal("ERROR RECIBO PGN=0xFFC0 Buffer=13", report);
+            Assert.Equal(-150, BackInfoSteerSms.MountingConfig1.PitchOffset_i16);
+
+            EnterDatoTitle lowVel = Field<EnterDatoTitle>(conf, "enterDatoTitleEngagedDistanceLowVel");
+            lowVel.DataText = "2,5m";
+            WhenShown<CMensajeOK>(m => m.Close());
+            Invoke(conf, "SetEngagedDistanceLowVel", lowVel, EventArgs.Empty);
+            Assert.Equal(250, BackInfoSteerSms.EngageConfig2.EngagedDistanceGoalPointLowVel_ui16);
+            Assert.Equal("2.50", lowVel.DataText);
+        }
+    }
+}
