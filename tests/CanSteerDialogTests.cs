@@ -23,6 +23,8 @@ using _TeclaConfIbTd;
 using _TeclaConfIbTdLight;
 using Timer = System.Windows.Forms.Timer;
 
+using static FieldTerminal.Tests.Ui;
+
 namespace FieldTerminal.Tests
 {
     /// <summary>
@@ -80,55 +82,6 @@ namespace FieldTerminal.Tests
         static bool IsRequestFor(CanPeer.Frame f, uint pgn)
         {
             return f.Pgn == 0xEAFF && f.Data[0] == (byte)pgn && f.Data[1] == (byte)(pgn >> 8);
-        }
-
-        // Acts on the first visible form of type T once ready holds for it; Dispose the timer when
-        // the act may not come.
-        static Timer When<T>(Func<T, bool> ready, Action<T> act) where T : Form
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is T && form.Visible && ready((T)form))
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        act((T)form);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
-        static Timer WhenShown<T>(Action<T> act) where T : Form
-        {
-            return When<T>(f => true, act);
-        }
-
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        static void Tap(Form pad, params string[] keys)
-        {
-            foreach (string key in keys)
-                ((Button)pad.Controls.Find("Key" + key, true)[0]).PerformClick();
-        }
-
-        static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
-        static void Press(Control control)
-        {
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
         }
 
         static PilotConfCanSteer OpenConf()

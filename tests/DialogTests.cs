@@ -16,6 +16,8 @@ using _SelectItemFromList;
 using _SetItemsFromList;
 using _TeclaConfIbTdLight;
 
+using static FieldTerminal.Tests.Ui;
+
 namespace FieldTerminal.Tests
 {
     /// <summary>
@@ -24,35 +26,6 @@ namespace FieldTerminal.Tests
     /// </summary>
     public class DialogTests
     {
-        // Runs act on the first open form of type T, from a timer in the modal loop.
-        static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is T && form.Visible)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        act((T)form);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-        }
-
-        static void Tap(Form form, params string[] keys)
-        {
-            foreach (string key in keys)
-            {
-                ((Button)form.Controls.Find("Key" + key, true)[0]).PerformClick();
-            }
-        }
-
         static Button ButtonWithText(Form form, string text)
         {
             foreach (Control c in form.Controls)
@@ -60,22 +33,6 @@ namespace FieldTerminal.Tests
                 if (c is Button && c.Text == text) return (Button)c;
             }
             throw new InvalidOperationException(text);
-        }
-
-        static void Invoke(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-        }
-
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        // A tap on a control: raises its Click as the mouse would.
-        static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         static string MessagesFile()

@@ -13,6 +13,8 @@ using _LoaderFirmware;
 using _MensajesPro;
 using Privator.Firmware.Valdetix;
 
+using static FieldTerminal.Tests.Ui;
+
 namespace FieldTerminal.Tests
 {
     /// <summary>
@@ -272,23 +274,6 @@ namespace FieldTerminal.Tests
         static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
-        // Acts on the first open form of type T, from a timer in the modal loop.
-        static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    timer.Stop();
-                    timer.Dispose();
-                    act(form);
-                }
-            };
-            timer.Start();
         }
 
         static LoaderFirmware Loader(string port)

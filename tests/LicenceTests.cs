@@ -10,6 +10,8 @@ using _GetID;
 using _LicenseMax10Dll;
 using _MensajesPro;
 
+using static FieldTerminal.Tests.Ui;
+
 namespace FieldTerminal.Tests
 {
     /// <summary>
@@ -23,22 +25,6 @@ namespace FieldTerminal.Tests
         const string SavePassword = "2AF50A41A1F6A120BADC";
         const string ShowIdPassword = "2AF50A41277E3F707E9BB1B";
         const string HideIdPassword = "D33DBBB4C14FEF37515E";
-
-        static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    timer.Dispose();
-                    act(form);
-                }
-            };
-            timer.Start();
-        }
 
         // Types on the pad (keyboard letters included) and taps OK.
         static void Type(CargarNum pad, string text)

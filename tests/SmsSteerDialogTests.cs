@@ -18,6 +18,8 @@ using _ReportInfoMax7;
 using _TeclaConfIbTd;
 using _TeclaFPSimple;
 
+using static FieldTerminal.Tests.Ui;
+
 namespace FieldTerminal.Tests
 {
     /// <summary>
@@ -94,21 +96,6 @@ namespace FieldTerminal.Tests
                 act();
             };
             timer.Start();
-        }
-
-        static void Invoke(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-        }
-
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         static ConfCanSteerSms Open()

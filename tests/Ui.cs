@@ -1,0 +1,68 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace FieldTerminal.Tests
+{
+    /// <summary>
+    /// Drives the program's forms in a test as a user would: waits for a form to show, then taps
+    /// its keys. Controls the designers keep private are reached by name.
+    /// </summary>
+    static class Ui
+    {
+        /// <summary>Runs act once on the first visible T that is ready, polled on the UI thread.</summary>
+        public static Timer When<T>(Func<T, bool> ready, Action<T> act) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is T && form.Visible && ready((T)form))
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        act((T)form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        public static Timer WhenShown<T>(Action<T> act) where T : Form
+        {
+            return When<T>(f => true, act);
+        }
+
+        /// <summary>Presses the keys named Key&lt;key&gt; of a key pad, in order.</summary>
+        public static void Tap(Form form, params string[] keys)
+        {
+            foreach (string key in keys)
+                ((Button)form.Controls.Find("Key" + key, true)[0]).PerformClick();
+        }
+
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static void Invoke(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        /// <summary>A tap on a control: raises its Click as the mouse would.</summary>
+        public static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        public static void Press(Control control)
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+        }
+    }
+}
