@@ -18,16 +18,17 @@ namespace FieldTerminal.Tests
     public sealed class CanPeer
     {
         public static readonly CanPeer Bus = new CanPeer();
-        readonly UdpClient inbox;
+        /// <summary>The device's socket: what the program sends arrives here.</summary>
+        public readonly UdpClient Inbox;
         readonly int programPort;
 
         CanPeer()
         {
-            inbox = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+            Inbox = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
             var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
             programPort = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
             probe.Close();
-            Environment.SetEnvironmentVariable("FLEXCAN_PEER", ((IPEndPoint)inbox.Client.LocalEndPoint).Port.ToString());
+            Environment.SetEnvironmentVariable("FLEXCAN_PEER", ((IPEndPoint)Inbox.Client.LocalEndPoint).Port.ToString());
             Environment.SetEnvironmentVariable("FLEXCAN_PORT", programPort.ToString());
         }
 
@@ -46,7 +47,7 @@ namespace FieldTerminal.Tests
             BitConverter.GetBytes((6u << 26) | (pgn << 8) | source).CopyTo(d, 8);
             BitConverter.GetBytes((ushort)data.Length).CopyTo(d, 14);
             data.CopyTo(d, 16);
-            inbox.Send(d, d.Length, new IPEndPoint(IPAddress.Loopback, programPort));
+            Inbox.Send(d, d.Length, new IPEndPoint(IPAddress.Loopback, programPort));
             System.Threading.Thread.Sleep(5);
         }
 
@@ -54,15 +55,15 @@ namespace FieldTerminal.Tests
         public List<Frame> Received(int timeoutMs = 300)
         {
             var frames = new List<Frame>();
-            inbox.Client.ReceiveTimeout = timeoutMs;
+            Inbox.Client.ReceiveTimeout = timeoutMs;
             try
             {
                 while (true)
                 {
                     var ep = new IPEndPoint(IPAddress.Any, 0);
-                    byte[] d = inbox.Receive(ref ep);
+                    byte[] d = Inbox.Receive(ref ep);
                     frames.Add(new Frame { Id = BitConverter.ToUInt32(d, 8), Data = d.Skip(16).Take(BitConverter.ToUInt16(d, 14)).ToArray() });
-                    inbox.Client.ReceiveTimeout = 50;
+                    Inbox.Client.ReceiveTimeout = 50;
                 }
             }
             catch (SocketException)

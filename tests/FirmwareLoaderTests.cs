@@ -35,7 +35,7 @@ namespace FieldTerminal.Tests
 
         public SerialBootloader(PtyCable cable)
         {
-            port = (FileStream)typeof(PtyCable).GetField("device", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cable);
+            port = cable.Device;
             new Thread(Run) { IsBackground = true }.Start();
         }
 
@@ -187,7 +187,7 @@ namespace FieldTerminal.Tests
         {
             // Touches CanPeer.Bus before the loader opens its CAN port.
             CanPeer.Bus.Drain();
-            inbox = (UdpClient)typeof(CanPeer).GetField("inbox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(CanPeer.Bus);
+            inbox = CanPeer.Bus.Inbox;
             thread = new Thread(Run) { IsBackground = true };
             thread.Start();
         }

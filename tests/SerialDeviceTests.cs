@@ -27,7 +27,8 @@ namespace FieldTerminal.Tests
     public sealed class PtyCable : IDisposable
     {
         readonly Process socat;
-        readonly FileStream device;
+        /// <summary>The device side of the cable.</summary>
+        public readonly FileStream Device;
         public readonly string ProgramPort;
 
         public PtyCable()
@@ -39,14 +40,14 @@ namespace FieldTerminal.Tests
             socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + ProgramPort + " pty,raw,echo=0,link=" + devicePort) { UseShellExecute = false });
             for (int i = 0; i < 100 && !(File.Exists(ProgramPort) && File.Exists(devicePort)); i++)
                 Thread.Sleep(20);
-            device = new FileStream(devicePort, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            Device = new FileStream(devicePort, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
         }
 
         public void Write(string text)
         {
             byte[] b = Encoding.ASCII.GetBytes(text);
-            device.Write(b, 0, b.Length);
-            device.Flush();
+            Device.Write(b, 0, b.Length);
+            Device.Flush();
         }
 
         /// <summary>What the program wrote, waiting until it holds the expected text or time runs out.</summary>
@@ -57,7 +58,7 @@ namespace FieldTerminal.Tests
             var watch = Stopwatch.StartNew();
             while (!text.ToString().Contains(expected) && watch.ElapsedMilliseconds < timeoutMs)
             {
-                var read = device.ReadAsync(buffer, 0, buffer.Length);
+                var read = Device.ReadAsync(buffer, 0, buffer.Length);
                 while (!read.IsCompleted && watch.ElapsedMilliseconds < timeoutMs)
                     Application.DoEvents();
                 if (read.IsCompleted)
