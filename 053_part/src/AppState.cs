@@ -7,8 +7,8 @@ internal static class AppState
     // Folders; they derive from the program's folder.
     public static string AppDirectory;
     public static string WorkDirectory;
+    // Configuration texts, simulator files and application maps.
     public static string DataDirectory;
-    public static string ShpAppPath;
     public static string vt;
 
     // Set while a job is open (new or loaded) and cleared when the session is reset.

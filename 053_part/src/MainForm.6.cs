@@ -269,7 +269,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // rebuilds its own lists from the same two values, so the machine drawing and the coverage
         // map use the same sections.
         _MapJobJr.MapJobJr.UpdateSectionsLists(_BackInfoPilot.BackInfoPilot.SectionsCount, _BackInfoPilot.BackInfoPilot.SectionsLength);
-        _ShpAppJr.ShpAppJr.PathWorks = AppState.ShpAppPath;
+        _ShpAppJr.ShpAppJr.PathWorks = AppState.DataDirectory;
         _ShpAppJr.ShpAppJr.SizeImage = ((_OpenGLControl.OpenGLControl)miniMap).Size;
         _ShpAppJr.ShpAppJr.DosisCol = _BackInfoShpApp.BackInfoShpApp.ColumnaDosis;
         _ShpAppJr.ShpAppJr.ZoomGrf = _BackInfoPilot.BackInfoPilot.MapAppZoomGrf;

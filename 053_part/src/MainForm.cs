@@ -360,11 +360,17 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                         FileWatchState.License.PathFile = _GetID.GetID.ListItemLic[0].PathFile;
                     }
                 }
-                else //Si solo hay una se cargar la unica que hay conectada
+                else if ( _GetID.GetID.ListItemLic.Count == 1 ) //Si solo hay una se cargar la unica que hay conectada
                 {
                     lcKeyUsb = _GetID.GetID.ListItemLic[0].Key;
                     lcIdNumberWork = _GetID.GetID.ListItemLic[0].Dsk;
                     FileWatchState.License.PathFile = _GetID.GetID.ListItemLic[0].PathFile;
+                }
+                else
+                {
+                    // With no key plugged in there is no licence to load: the key is asked for
+                    // again.
+                    continue;
                 }
 
                 _LicenseMax10Dll.LicenseMax lLicen = new _LicenseMax10Dll.LicenseMax( _BackInfoPilot.BackInfoPilot.Idioma, FileWatchState.License.PathFile,
@@ -375,10 +381,12 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
         }// End while.
 
-        // If the loop ended without a valid key, the form is closed and the terminal does not run.
+        // If the loop ended without a valid key, the form is closed and the terminal does not run:
+        // nothing after this point is set up.
         if ( lbExitSystem == false )
         {
             Close();
+            return;
         }
 
         // All unlock flags start false, so a failed id validation leaves section cut, flow control

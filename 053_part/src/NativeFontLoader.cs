@@ -31,7 +31,12 @@ internal static class NativeFontLoader
         _RenderingEngine.RenderingEngine.LoadCropsFieldModelFromRes(StringTable.GetString(1550422731));
         _RenderingEngine.RenderingEngine.SetMiniMapFontFilePath(_RenderingEngine.RenderingEngine.GetResourcePath(StringTable.GetString(1550422703)));
 
-        Application.Run(new MainForm());
+        // A main window closed at the licence check has nothing to run.
+        MainForm mainForm = new MainForm();
+        if (!mainForm.IsDisposed)
+        {
+            Application.Run(mainForm);
+        }
 
         _RenderingEngine.RenderingEngine.FinalizeRenderingEngine();
     }
