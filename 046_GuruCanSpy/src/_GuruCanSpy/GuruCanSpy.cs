@@ -128,7 +128,7 @@ namespace _GuruCanSpy
             this.Location = new Point ( (Screen.PrimaryScreen.Bounds.Width - Width) / 2, (Screen.PrimaryScreen.Bounds.Height - Height) / 2);
             //-------->>>>>>>>>
 
-            PathExe = Path.GetDirectoryName( Assembly.GetExecutingAssembly().GetName().CodeBase );
+            PathExe = Path.GetDirectoryName( new Uri( Assembly.GetExecutingAssembly().GetName().CodeBase ).LocalPath );
 
             // The reader thread started below sleeps in 200 ms steps while the port is closed, so
             // the order of these calls does not matter to it.
@@ -198,7 +198,7 @@ namespace _GuruCanSpy
             buttonClose.Size = new System.Drawing.Size( 250, 50 );
             buttonClose.TabIndex = 3;
             buttonClose.Text = "Erase";
-            buttonClose.Click += new System.EventHandler( buttonSelectFile_Click1 );
+            buttonClose.Click += new System.EventHandler( buttonErase_Click );
             // 
             // buttonConfigFilters
             // 
@@ -222,7 +222,7 @@ namespace _GuruCanSpy
             buttonSelectFile.Size = new System.Drawing.Size( 250, 50 );
             buttonSelectFile.TabIndex = 1;
             buttonSelectFile.Text = "Select File";
-            buttonSelectFile.Click += new System.EventHandler( buttonPause_Click );
+            buttonSelectFile.Click += new System.EventHandler( buttonSelectFile_Click1 );
             // 
             // listBoxCanList
             // 
@@ -395,8 +395,8 @@ namespace _GuruCanSpy
         //********
         void buttonPause_Click( object sender, EventArgs e )
             {
-            // This handler is attached to buttonSelectFile's Click. The button reads "Pause" while
-            // the list is paused.
+            // No key runs this handler: Select File runs its own. It would show "Pause" on that
+            // key while the list is paused.
             ListRun = !ListRun;
             if ( ListRun == true )
                 {
