@@ -264,7 +264,7 @@ using _PilotSetDriftLine;
                 SetPortsState(false, false, false);
                 ResetSession();
                 StateValue32 = _BackInfoPilot.BackInfoPilot.TypeAntena;
-                Client.ClienteUpdate(StringTable.ee(1550418958), FileWatchState.Unlock.TestRs232, FileWatchState.Unlock.TestCanBus, FileWatchState.Unlock.TestSectionManager, AppState.wg);
+                Client.ClienteUpdate(StringTable.ee(1550427150), FileWatchState.Unlock.TestRs232, FileWatchState.Unlock.TestCanBus, FileWatchState.Unlock.TestSectionManager, AppState.wg);
                 Client.ShowDialog();
                 JobActions.ul();
 

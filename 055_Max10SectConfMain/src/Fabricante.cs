@@ -70,7 +70,7 @@ namespace _Max10SectConfMain
         public void FabricanteUpdate()
         {
             //Leer Datos del Registro
-            BackInfoPilot.GetInfoFromRegistry("SectConfPilot",true);
+            BackInfoPilot.GetInfoFromRegistry(StringTable.ee(1550427150),true);
 
             // SI and NO must be loaded before UpdateTeclas, which writes them into the keys. Until
             // then they hold empty strings.
@@ -297,13 +297,13 @@ namespace _Max10SectConfMain
 
         private void itGlobalGrupColor2_Click(object sender, EventArgs e)
         {
-            BackInfoPilot.SaveToRegistry("SectConfPilot");
-            _OtherConfPilot.OtherConfPilot VentanaOtherConfPilot = new _OtherConfPilot.OtherConfPilot("SectConfPilot");
+            BackInfoPilot.SaveToRegistry(StringTable.ee(1550427150));
+            _OtherConfPilot.OtherConfPilot VentanaOtherConfPilot = new _OtherConfPilot.OtherConfPilot(StringTable.ee(1550427150));
             VentanaOtherConfPilot.ShowDialog();
             VentanaOtherConfPilot.Close();
             // Reloading and redrawing after the window closes makes this page show whatever that
             // window left in the registry.
-            BackInfoPilot.GetInfoFromRegistry("SectConfPilot",true);
+            BackInfoPilot.GetInfoFromRegistry(StringTable.ee(1550427150),true);
             UpdateTeclas();
         }
 
@@ -325,7 +325,7 @@ namespace _Max10SectConfMain
         {
             // Edits on either page are held in memory and reach the registry only here or before
             // the other settings window opens.
-            BackInfoPilot.SaveToRegistry("SectConfPilot");
+            BackInfoPilot.SaveToRegistry(StringTable.ee(1550427150));
             Close();
         }
 

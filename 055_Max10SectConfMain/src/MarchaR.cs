@@ -31,7 +31,7 @@ namespace _Max10SectConfMain
 			
 			// Settings must be loaded from the registry before CargaInfo copies them onto the
 			// keys.
-			_BackInfoPilot.BackInfoPilot.GetInfoFromRegistry( Application.ProductVersion, false );
+			_BackInfoPilot.BackInfoPilot.GetInfoFromRegistry( StringTable.ee(1550427150), false );
 
 			// SI and NO must be set before CargaInfo, which shows one of them on the
 			// heading-inversion key.
@@ -607,7 +607,7 @@ namespace _Max10SectConfMain
 		{
 			// Changes live only in BackInfoPilot until this save. With ControlBox off, this key is
 			// the form's shown way out.
-			_BackInfoPilot.BackInfoPilot.SaveToRegistry( Application.ProductVersion );
+			_BackInfoPilot.BackInfoPilot.SaveToRegistry( StringTable.ee(1550427150) );
 			this.Close();
 		}
 

@@ -31,7 +31,7 @@ namespace _Max10SectConfMain
 
             // Loads the stored offsets before UpdateTeclas, so the keys show them rather than the
             // designer text "Dato".
-            BackInfoPilot.GetInfoFromRegistry("OffsetAntena", true);
+            BackInfoPilot.GetInfoFromRegistry(StringTable.ee(1550427150), true);
 
             CambiarIdioma();
 
@@ -176,7 +176,7 @@ namespace _Max10SectConfMain
         {
             // The form has no control box, so this key is the way out, and the only place here
             // that saves.
-            BackInfoPilot.SaveToRegistry("OffsetAntena");
+            BackInfoPilot.SaveToRegistry(StringTable.ee(1550427150));
             Close();
         }
 

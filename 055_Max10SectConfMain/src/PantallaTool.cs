@@ -34,7 +34,7 @@ namespace _Max10SectConfMain
             InitializeComponent();
 
             // Folder of this assembly; both tool executables are looked for next to it.
-            Direccion = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            Direccion = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
             // Centred after InitializeComponent, once Width is known.
             this.Location = new Point((Screen.PrimaryScreen.Bounds.Width - this.Width) / 2, (Screen.PrimaryScreen.Bounds.Height - this.Height) / 2);

@@ -18,10 +18,11 @@ namespace _Max10SectConfMain
             this.Location = new Point((Screen.PrimaryScreen.Bounds.Width - this.Width) / 2, (Screen.PrimaryScreen.Bounds.Height - this.Height) / 2);
             // The registry must be read before ShowDatos, or the tiles show stale values. Use the
             // same key as SaveToRegistry in tfpsClose_Click.
-            BackInfoPilot.GetInfoFromRegistry("SectConfigMainV6.5.2.2", true);
+            BackInfoPilot.GetInfoFromRegistry(StringTable.ee(1550427150), true);
             // SI and NO must be set before ShowDatos, which writes them into the tiles.
             IdiomaStrings.SI = GetStringIdiomaLight.GetString(701);
             IdiomaStrings.NO = GetStringIdiomaLight.GetString(702);
+            this.SetIdioma();
             this.ShowDatos();
         }
 
@@ -89,7 +90,7 @@ namespace _Max10SectConfMain
         {
             // Toggles change BackInfoPilot in memory at once, but they are written to the registry
             // only here.
-            BackInfoPilot.SaveToRegistry("SectConfigMainV6.5.2.2");
+            BackInfoPilot.SaveToRegistry(StringTable.ee(1550427150));
             this.Close();
         }
 

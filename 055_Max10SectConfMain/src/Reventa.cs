@@ -35,7 +35,7 @@ namespace _Max10SectConfMain
 {
     public class Reventa : Form
     {
-        private const string RegistryName = "BackInfoPilot";
+        private static readonly string RegistryName = StringTable.ee(1550427150);
 
         private System.ComponentModel.IContainer components = null;
         private _TeclaFPSimple.TeclaFPSimple teclaFPSimple1;
@@ -255,6 +255,7 @@ namespace _Max10SectConfMain
             this.teclaConfIbTdLight9.UnitText = "";
             this.teclaConfIbTdLight9.UnitY = -1;
             this.teclaConfIbTdLight9.Click += new System.EventHandler(this.teclaConfIbTdLight9_Click);
+            this.teclaConfIbTdLight9.MouseDown += new System.Windows.Forms.MouseEventHandler(this.teclaConfIbTdLight9_MouseDown);
             // 
             // teclaConfIbTdLight8
             // 
@@ -415,6 +416,7 @@ namespace _Max10SectConfMain
             this.teclaConfIbTdLight10.UnitText = "";
             this.teclaConfIbTdLight10.UnitY = 72;
             this.teclaConfIbTdLight10.Click += new System.EventHandler(this.teclaConfIbTdLight10_Click);
+            this.teclaConfIbTdLight10.MouseDown += new System.Windows.Forms.MouseEventHandler(this.teclaConfIbTdLight10_MouseDown);
             // 
             // teclaConfIbTdLight4
             // 
