@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using TypesPoint;
@@ -18,7 +16,6 @@ using _SectConfModuleJr;
 using _SelectAntenna;
 using _SelectItemFromList;
 using _SetItemsFromList;
-using _TeclaConfIbTdLight;
 
 namespace FieldTerminal.Tests
 {
@@ -44,47 +41,17 @@ namespace FieldTerminal.Tests
             Registry.Users.DeleteSubKeyTree(_BackInfoSectSyncro.BackInfoSectSyncro.RegistryName, false);
         }
 
-        // Runs act on the first visible form of type T, from a timer in the modal loop.
-        static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
-
-        static void Call(object target, string method, params object[] args)
-        {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-        }
-
-        static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
-        static readonly MouseEventArgs Press = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
-
         // A press on one of the form's keys, as the finger gives it.
         static void Down(object form, string key)
         {
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Control>(form, key), new object[] { Press });
+            Ui.Press(Ui.Field<Control>(form, key));
         }
 
         // Types a number on the pad the key opens, then runs the key's handler.
         static void Enter(object form, string handler, string number)
         {
-            WhenShown<_CargarNum.CargarNum>(pad =>
-            {
-                foreach (char c in number) ((Button)pad.Controls.Find("Key" + c, true)[0]).PerformClick();
-                ((Button)pad.Controls.Find("KeyOK", true)[0]).PerformClick();
-            });
-            Call(form, handler, null, EventArgs.Empty);
+            Ui.WhenShown<_CargarNum.CargarNum>(pad => Ui.Tap(pad, number.Select(c => c.ToString()).Concat(new[] { "OK" }).ToArray()));
+            Ui.Invoke(form, handler, null, EventArgs.Empty);
         }
 
         static void ReadMainStore()
@@ -101,8 +68,8 @@ namespace FieldTerminal.Tests
             var opened = new System.Collections.Generic.List<Type>();
             void Opens<T>(string handler) where T : Form
             {
-                WhenShown<T>(f => { opened.Add(f.GetType()); f.Close(); });
-                Call(cliente, handler, null, EventArgs.Empty);
+                Ui.WhenShown<T>(f => { opened.Add(f.GetType()); f.Close(); });
+                Ui.Invoke(cliente, handler, null, EventArgs.Empty);
             }
             Opens<Reventa>("btReventa_Click");
             Opens<Fabricante>("btFabricante_Click");
@@ -130,15 +97,15 @@ namespace FieldTerminal.Tests
 
                 // Sections are licensed and toggle; flow is not: a tap shows the licence message
                 // and asks for the licence dialog.
-                WhenShown<SetItemsFromList>(list =>
+                Ui.WhenShown<SetItemsFromList>(list =>
                 {
-                    WhenShown<CMensajeOK>(m => m.Close());
+                    Ui.WhenShown<CMensajeOK>(m => m.Close());
                     var keys = list.Controls.OfType<Button>().Where(b => b.Tag is int).ToArray();
                     keys[1].PerformClick();
                     keys[0].PerformClick();
                     list.Close();
                 });
-                Call(cliente, "btModes_Click", null, EventArgs.Empty);
+                Ui.Invoke(cliente, "btModes_Click", null, EventArgs.Empty);
                 Assert.True(BackInfoPilot.ModesWorkSystem.PulveCorteSections);
                 Assert.False(BackInfoPilot.ModesWorkSystem.PulveControlFlow);
                 Assert.True(Cliente.Resu.CreateLicense);
@@ -147,14 +114,14 @@ namespace FieldTerminal.Tests
                 // asks for the module's version.
                 BackInfoPilot.PortModuleNumber = module.ProgramPort;
                 BackInfoPilot.PortModuleSpeed = 9600;
-                WhenShown<Reventa>(r =>
+                Ui.WhenShown<Reventa>(r =>
                 {
                     Down(r, "teclaConfIbTdLight10");
-                    WhenShown<SectConfModuleJr>(m => m.Close());
-                    Call(r, "teclaConfIbTdLight10_Click", null, EventArgs.Empty);
+                    Ui.WhenShown<SectConfModuleJr>(m => m.Close());
+                    Ui.Invoke(r, "teclaConfIbTdLight10_Click", null, EventArgs.Empty);
                     r.Close();
                 });
-                Call(cliente, "btReventa_Click", null, EventArgs.Empty);
+                Ui.Invoke(cliente, "btReventa_Click", null, EventArgs.Empty);
                 Assert.True(Cliente.Resu.SyncroModPulve);
                 Assert.True(Cliente.Resu.GetVersion);
                 Assert.StartsWith("$PSCG,40,", module.ReadUntil("\r\n"));
@@ -174,16 +141,16 @@ namespace FieldTerminal.Tests
             var fabricante = new Fabricante();
             fabricante.FabricanteUpdate();
             Enter(fabricante, "btSpeedAverageCount_Click", "7");
-            Call(fabricante, "btPlayStopExternEnable_Click", null, EventArgs.Empty);
-            Call(fabricante, "FrmDevice_Closed", null, EventArgs.Empty);
+            Ui.Invoke(fabricante, "btPlayStopExternEnable_Click", null, EventArgs.Empty);
+            Ui.Invoke(fabricante, "FrmDevice_Closed", null, EventArgs.Empty);
             ReadMainStore();
             Assert.Equal(7, BackInfoPilot.SpeedAverageCount);
             Assert.True(BackInfoPilot.PlayStopExternEnable);
 
             var marcha = new MarchaR();
             Enter(marcha, "TeclaTimeModeManual_Click", "12");
-            Call(marcha, "TeclaInvertHeading_Click", null, EventArgs.Empty);
-            Call(marcha, "volver_Click", null, EventArgs.Empty);
+            Ui.Invoke(marcha, "TeclaInvertHeading_Click", null, EventArgs.Empty);
+            Ui.Invoke(marcha, "volver_Click", null, EventArgs.Empty);
             ReadMainStore();
             Assert.Equal(12, BackInfoPilot.MarchaR.TimeModeManual);
             Assert.True(BackInfoPilot.MarchaR.EnableInvertHeading);
@@ -191,25 +158,25 @@ namespace FieldTerminal.Tests
             // The guidance screen saves nothing: the customer menu saves its choice.
             var cliente = new Cliente();
             cliente.ClienteUpdate(Store, false, false, false, false);
-            WhenShown<ModoOrientacion>(m => Call(m, "TePuntos_Click", null, EventArgs.Empty));
-            Call(cliente, "btModoOrientacion_Click", null, EventArgs.Empty);
+            Ui.WhenShown<ModoOrientacion>(m => Ui.Invoke(m, "TePuntos_Click", null, EventArgs.Empty));
+            Ui.Invoke(cliente, "btModoOrientacion_Click", null, EventArgs.Empty);
             ReadMainStore();
             Assert.Equal(TypeCuves.Curve, BackInfoPilot.TypeOfGuie);
 
             // A forward offset between -0.1 and -2.5 is taken as -2.5, with a message.
             var offset = new OffsetAntenna(0);
             Enter(offset, "EventClickOffsetX", "3");
-            WhenShown<CMensajeOK>(m => m.Close());
+            Ui.WhenShown<CMensajeOK>(m => m.Close());
             Enter(offset, "EventClickOffsetY", "-1");
-            Call(offset, "TeVolver_Click", null, EventArgs.Empty);
+            Ui.Invoke(offset, "TeVolver_Click", null, EventArgs.Empty);
             ReadMainStore();
             Assert.Equal(3.0, BackInfoPilot.OffsetAntenaX);
             Assert.Equal(-2.5, BackInfoPilot.OffsetAntenaY);
 
             var playStop = new PlayStop();
-            Call(playStop, "tcPlayStSpeedZero_Click", null, EventArgs.Empty);
-            Call(playStop, "tcWithHookPilot_Click", null, EventArgs.Empty);
-            Call(playStop, "tfpsClose_Click", null, EventArgs.Empty);
+            Ui.Invoke(playStop, "tcPlayStSpeedZero_Click", null, EventArgs.Empty);
+            Ui.Invoke(playStop, "tcWithHookPilot_Click", null, EventArgs.Empty);
+            Ui.Invoke(playStop, "tfpsClose_Click", null, EventArgs.Empty);
             ReadMainStore();
             Assert.Equal(BackInfoPilot.ModesPlayStopSpeedZero.ToZeroWarning, BackInfoPilot.ModesPlayStop.SpeedToZero);
             Assert.True(BackInfoPilot.EnableMasterToOffWhitSpeedZero);
@@ -227,13 +194,13 @@ namespace FieldTerminal.Tests
             {
                 System.Diagnostics.Process.Start("chmod", "+x " + tool).WaitForExit();
                 var screen = new PantallaTool(0);
-                Call(screen, "TeAutotest_Click", null, EventArgs.Empty);
+                Ui.Invoke(screen, "TeAutotest_Click", null, EventArgs.Empty);
                 PtyCable.Wait(() => File.Exists(ran));
                 Assert.True(File.Exists(ran));
 
                 bool missing = false;
-                WhenShown<CMensajeOK>(m => { missing = true; m.Close(); });
-                Call(screen, "TeWifi_Click", null, EventArgs.Empty);
+                Ui.WhenShown<CMensajeOK>(m => { missing = true; m.Close(); });
+                Ui.Invoke(screen, "TeWifi_Click", null, EventArgs.Empty);
                 Assert.True(missing);
             }
             finally
@@ -252,11 +219,11 @@ namespace FieldTerminal.Tests
             reventa.ReventaUpdate(true, false, true);
             var sect = new _BackInfoSectSyncro.BackInfoSectSyncro();
 
-            WhenShown<PortFP>(p => { ((Button)p.Controls.Find("Key115200", true)[0]).PerformClick(); ((Button)p.Controls.Find("KeyOK", true)[0]).PerformClick(); });
-            Call(reventa, "teclaConfIbTdLight14_Click", null, EventArgs.Empty);
-            WhenShown<SelectAntenna>(s => s.Controls.OfType<Button>().First(b => b.Text == "SIM 1").PerformClick());
-            Call(reventa, "teclaConfIbTdLight12_Click", null, EventArgs.Empty);
-            Call(reventa, "teclaFPSimple1_Click", null, EventArgs.Empty);
+            Ui.WhenShown<PortFP>(p => { Ui.Tap(p, "115200", "OK"); });
+            Ui.Invoke(reventa, "teclaConfIbTdLight14_Click", null, EventArgs.Empty);
+            Ui.WhenShown<SelectAntenna>(s => s.Controls.OfType<Button>().First(b => b.Text == "SIM 1").PerformClick());
+            Ui.Invoke(reventa, "teclaConfIbTdLight12_Click", null, EventArgs.Empty);
+            Ui.Invoke(reventa, "teclaFPSimple1_Click", null, EventArgs.Empty);
             ReadMainStore();
             Assert.Equal(115200, BackInfoPilot.PortModuleSpeed);
             Assert.Equal(5, BackInfoPilot.TypeAntena);
@@ -264,7 +231,7 @@ namespace FieldTerminal.Tests
             // Without the flow licence the valve mode stays and a message says why; the section
             // mode (licensed) moves on.
             reventa.ReventaUpdate(true, false, true);
-            WhenShown<CMensajeOK>(m => m.Close());
+            Ui.WhenShown<CMensajeOK>(m => m.Close());
             Down(reventa, "teclaConfIbTdLight16");
             Down(reventa, "teclaConfIbTdLight10");
             sect.GetInfoFromRegistry();
@@ -277,12 +244,12 @@ namespace FieldTerminal.Tests
 
             // Assembly defaults, once confirmed.
             reventa.ReventaUpdate(true, true, true);
-            WhenShown<SelectItemFromList>(l =>
+            Ui.WhenShown<SelectItemFromList>(l =>
             {
-                WhenShown<CMensajeOnOff>(q => { q.Resu = true; q.Close(); });
+                Ui.WhenShown<CMensajeOnOff>(q => { q.Resu = true; q.Close(); });
                 l.Controls.OfType<Button>().First(b => b.Text == "ASSEMBLY DEFAULTS").PerformClick();
             });
-            Call(reventa, "teclaConfIbTdLight4_Click", null, EventArgs.Empty);
+            Ui.Invoke(reventa, "teclaConfIbTdLight4_Click", null, EventArgs.Empty);
             ReadMainStore();
             Assert.NotEqual(115200, BackInfoPilot.PortModuleSpeed);
         }
@@ -303,9 +270,9 @@ namespace FieldTerminal.Tests
                 int opened = 0;
                 // Each is left with its own key, which stops its timer and closes the port.
                 void Leave(NovatelConf n) { opened++; ((Button)n.Controls.Find("startButton", true)[0]).PerformClick(); }
-                WhenShown<NovatelConf>(Leave);
+                Ui.WhenShown<NovatelConf>(Leave);
                 Down(reventa, "teclaConfIbTdLight25");
-                WhenShown<_ConfAntennaNovatel.ConfAntennaNovatel>(Leave);
+                Ui.WhenShown<_ConfAntennaNovatel.ConfAntennaNovatel>(Leave);
                 Down(reventa, "teclaConfIbTdLight31");
                 Assert.Equal(2, opened);
             }
@@ -316,17 +283,17 @@ namespace FieldTerminal.Tests
         {
             CanPeer bus = CanPeer.Bus;
             var spy = new GuruCanSpy();
-            var list = Get<ListBox>(spy, "listBoxCanList");
+            var list = Ui.Field<ListBox>(spy, "listBoxCanList");
             string[] listed = null;
-            WhenShown<GuruCanSpy>(f =>
+            Ui.WhenShown<GuruCanSpy>(f =>
             {
                 bus.Send(0xFFF6, 0xE6, 0, 1, 2, 3, 4, 5, 6, 0xAB);
                 PtyCable.Wait(() => list.Items.Count > 0);
                 listed = list.Items.Cast<string>().ToArray();
                 // Erase empties the list (and opens no file list).
-                Get<Button>(f, "buttonClose").PerformClick();
+                Ui.Field<Button>(f, "buttonClose").PerformClick();
                 Assert.Empty(list.Items);
-                Get<Button>(f, "flexReset").PerformClick();
+                Ui.Field<Button>(f, "flexReset").PerformClick();
             });
             spy.ShowDialog();
             Assert.Equal(new[] { "ID 0x18fff6e6   Data 0x00  0x01  0x02  0x03  0x04  0x05  0x06  0xab  " }, listed);
