@@ -261,7 +261,7 @@ using _PilotSetDriftLine;
                 SetPortsState(false, false, false);
                 ResetSession();
                 StateValue32 = _BackInfoPilot.BackInfoPilot.TypeAntena;
-                Client.ClienteUpdate(StringTable.ee(1550418958), FileWatchState.Unlock.TestRs232, FileWatchState.Unlock.TestCanBus, FileWatchState.Unlock.TestSectionManager, AppState.IsNewFirmware);
+                Client.ClienteUpdate(StringTable.ee(1550427150), FileWatchState.Unlock.TestRs232, FileWatchState.Unlock.TestCanBus, FileWatchState.Unlock.TestSectionManager, AppState.IsNewFirmware);
                 Client.ShowDialog();
                 JobActions.ul();
 
