@@ -8,79 +8,82 @@ using _FuncionesRS232;
 namespace _SyncArrayToModule
 {
     /// <summary>
-    /// Sends a block of bytes to the section module on its own port while showing the given
-    /// title and text. The block goes as one sentence of the module's protocol,
-    /// "$PSCG,40,&lt;bytes in hex&gt;,*cs". ResuOk tells whether it was written.
+    /// Sends the job's counted values (a block of bytes) to the section module over its serial
+    /// port while showing the given title and text, then closes by itself. The block goes as the
+    /// settings image does (SyncDeviceToModuleEE), in frames of 16 bytes, under its own sentence:
+    /// "$PSCG,41,LLLL,OOOO,HH..HH,*CS" with the block length, the offset of the first byte and
+    /// the bytes, all in hex. ResuOk tells whether every frame went out.
     /// </summary>
     public class SyncArrayToModule : Form
     {
         public bool ResuOk;
 
-        private string PortName;
-        private int PortSpeed;
-        private byte[] Data;
-        private Timer StartTimer;
+        const int BytesPerFrame = 16;
+        readonly string portName;
+        readonly int speed;
+        readonly byte[] info;
 
-        public SyncArrayToModule(string portName, int portSpeed, int idioma, string title, string text, byte[] data)
+        public SyncArrayToModule(string PortName, int Speed, int Idioma, string Title, string Text, byte[] Info)
         {
-            PortName = portName;
-            PortSpeed = portSpeed;
-            Data = data;
+            portName = PortName;
+            speed = Speed;
+            info = Info;
 
+            Label labelInfo = new Label();
+            labelInfo.Dock = DockStyle.Fill;
+            labelInfo.Font = new Font("Arial", 16F, FontStyle.Bold);
+            labelInfo.ForeColor = Color.White;
+            labelInfo.TextAlign = ContentAlignment.MiddleCenter;
+            labelInfo.Text = Title + "\r\n" + Text;
+            this.Controls.Add(labelInfo);
             this.BackColor = Color.Navy;
             this.ControlBox = false;
-            this.MinimizeBox = false;
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.ClientSize = new Size(400, 120);
             this.StartPosition = FormStartPosition.Manual;
-            this.ClientSize = new Size(500, 120);
             this.Location = new Point((Screen.PrimaryScreen.Bounds.Width - this.Width) / 2, (Screen.PrimaryScreen.Bounds.Height - this.Height) / 2);
-            Label label = new Label();
-            label.Location = new Point(6, 6);
-            label.Size = new Size(488, 108);
-            label.ForeColor = Color.White;
-            label.Font = new Font("Arial", 18f, FontStyle.Bold);
-            label.TextAlign = ContentAlignment.MiddleCenter;
-            label.Text = title + "\r\n" + text;
-            this.Controls.Add(label);
+        }
 
-            // The transfer starts once the dialog is on screen.
-            StartTimer = new Timer();
-            StartTimer.Interval = 100;
-            StartTimer.Tick += StartTimer_Tick;
-            StartTimer.Enabled = true;
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            Refresh();
+            ResuOk = Send();
+            Close();
         }
 
         /// <summary>
-        /// The sentence that carries the block.
+        /// A port that cannot be opened or written gives false.
         /// </summary>
-        public static string BuildSentence(byte[] data)
+        bool Send()
         {
-            StringBuilder msn = new StringBuilder("$PSCG,40,");
-            foreach (byte b in data)
-            {
-                msn.Append(b.ToString("X2"));
-            }
-            msn.Append(',');
-            return msn + CFuncionesRS232.ChecksumNMEAGenerar(msn.ToString()) + "\r\n";
-        }
-
-        private void StartTimer_Tick(object sender, EventArgs e)
-        {
-            StartTimer.Enabled = false;
+            SerialPort port = new SerialPort(portName, speed);
             try
             {
-                using (SerialPort port = new SerialPort(PortName, PortSpeed))
+                port.Open();
+                for (int offset = 0; offset < info.Length; offset += BytesPerFrame)
                 {
-                    port.Open();
-                    port.Write(BuildSentence(Data));
+                    StringBuilder msn = new StringBuilder("$PSCG,41,");
+                    msn.Append(info.Length.ToString("X4")).Append(',');
+                    msn.Append(offset.ToString("X4")).Append(',');
+                    for (int i = offset; i < info.Length && i < offset + BytesPerFrame; i++)
+                    {
+                        msn.Append(info[i].ToString("X2"));
+                    }
+                    msn.Append(',');
+                    string frame = msn.ToString();
+                    port.Write(frame + CFuncionesRS232.ChecksumNMEAGenerar(frame) + "\r\n");
                 }
-                ResuOk = true;
+                return true;
             }
             catch
             {
-                ResuOk = false;
+                return false;
             }
-            Close();
+            finally
+            {
+                if (port.IsOpen) port.Close();
+            }
         }
     }
 }

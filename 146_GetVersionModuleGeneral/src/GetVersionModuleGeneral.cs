@@ -8,7 +8,7 @@ namespace _GetVersionModuleGeneral
 {
     /// <summary>
     /// Asks a module on its own port for its firmware version and puts the answer in ResuVersion.
-    /// The question is "$PSCG,04,*cs"; the module answers "$PSCG,04,02,&lt;code in hex&gt;,*cs". No
+    /// The question is "$PSCG,50,*cs"; the module answers "$PSCG,50,02,&lt;code in hex&gt;,*cs". No
     /// answer within two seconds leaves the code at 0. With showResult the code read stays on
     /// screen until the key closes the dialog; otherwise the dialog closes at once.
     /// </summary>
@@ -27,7 +27,6 @@ namespace _GetVersionModuleGeneral
         private bool ShowResult;
         private TypeModule Module;
         private Label LabelInfo;
-        private Timer StartTimer;
 
         public GetVersionModuleGeneral(string portName, int portSpeed, int idioma, bool showResult, TypeModule module)
         {
@@ -63,16 +62,12 @@ namespace _GetVersionModuleGeneral
                 Close();
             };
             this.Controls.Add(close);
-
-            StartTimer = new Timer();
-            StartTimer.Interval = 100;
-            StartTimer.Tick += StartTimer_Tick;
-            StartTimer.Enabled = true;
         }
 
-        private void StartTimer_Tick(object sender, EventArgs e)
+        protected override void OnShown(EventArgs e)
         {
-            StartTimer.Enabled = false;
+            base.OnShown(e);
+            Refresh();
             ResuVersion.Code = ReadCode();
             LabelInfo.Text = Module.ToString() + ": " + ResuVersion.Code.ToString();
             if (!ShowResult)
@@ -89,7 +84,7 @@ namespace _GetVersionModuleGeneral
                 {
                     port.Open();
                     port.DiscardInBuffer();
-                    string question = "$PSCG,04,";
+                    string question = "$PSCG,50,";
                     port.Write(question + CFuncionesRS232.ChecksumNMEAGenerar(question) + "\r\n");
                     string received = string.Empty;
                     int start = Environment.TickCount;
@@ -126,7 +121,7 @@ namespace _GetVersionModuleGeneral
         {
             code = 0;
             string[] fields = line.Split(',');
-            if (fields.Length < 4 || fields[0] != "$PSCG" || fields[1] != "04" || fields[2] != "02")
+            if (fields.Length < 4 || fields[0] != "$PSCG" || fields[1] != "50" || fields[2] != "02")
             {
                 return false;
             }
