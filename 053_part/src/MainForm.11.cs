@@ -163,7 +163,6 @@ public sealed partial class MainForm: System.Windows.Forms.Form
             
         }
 
-        CurveData.PointCurrentAverage = GpsHelperComun.Points.End;
         CurveData.PointCurrent = GpsHelperComun.Points.End;
         CurveData.PointCurrentAverage = GpsHelperComun.Points.End;
 
@@ -191,7 +190,6 @@ public sealed partial class MainForm: System.Windows.Forms.Form
                 return;
             }
             
-            CurveData.PointCurrentAverage = VirtualAntenna.ResuPoint;
             CurveData.PointCurrentAverage = VirtualAntenna.ResuPoint;
         }
 
