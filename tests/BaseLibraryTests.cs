@@ -125,11 +125,10 @@ namespace FieldTerminal.Tests
 
     public class GetStringIdiomaJrTests
     {
+        // The table is tests/Textos.txt, copied beside the program: 043 loads it once a process.
         [Fact]
         public void TextByLanguageFromTextosFile()
         {
-            string dir = Path.GetDirectoryName(new Uri(typeof(_GetStringIdiomaJr.GetStringIdiomaJr).Assembly.CodeBase).LocalPath);
-            File.WriteAllLines(Path.Combine(dir, "Textos.txt"), new[] { "num\tes\ten", "12\tHola\tHello", "13\t\"Si\"\tYes" });
             Assert.Equal("Hello", _GetStringIdiomaJr.GetStringIdiomaJr.GetString(1, 12));
             Assert.Equal("Si", _GetStringIdiomaJr.GetStringIdiomaJr.GetString(0, 13));
             Assert.Equal("Falta numText", _GetStringIdiomaJr.GetStringIdiomaJr.GetString(0, 14));

@@ -260,7 +260,7 @@ namespace FieldTerminal.Tests
         static readonly string HexFile = "1685404414 1685404402\r\n" + string.Join("\r\n", Lines) + "\r\n";
 
         // The loader's texts load 043's table once a process; it is let go so that a later test
-        // loads it again from its own Textos.txt.
+        // loads it again.
         public void Dispose()
         {
             typeof(_GetStringIdiomaJr.GetStringIdiomaJr).GetField("HasBeenCalled", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);

@@ -196,9 +196,6 @@ namespace FieldTerminal.Tests
         [Fact]
         public void LightTextsFollowTheLanguageSetByUpdateList()
         {
-            // The same table as GetStringIdiomaJrTests writes, since it is loaded once per process.
-            string dir = Path.GetDirectoryName(new Uri(typeof(_GetStringIdiomaJr.GetStringIdiomaJr).Assembly.CodeBase).LocalPath);
-            File.WriteAllLines(Path.Combine(dir, "Textos.txt"), new[] { "num\tes\ten", "12\tHola\tHello", "13\t\"Si\"\tYes" });
             GetStringIdiomaLight.UpdateList(1);
             Assert.Equal("Hello", GetStringIdiomaLight.GetString(12));
             GetStringIdiomaLight.UpdateList(0);
