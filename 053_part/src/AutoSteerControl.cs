@@ -55,4 +55,20 @@ internal static class AutoSteerControl
         InvertHeadingState.Completed = false;
         ReverseInProgress = false;
     }
+
+    /// <summary>
+    /// Engaging or a new work mode starts the reverse sequences again.
+    /// </summary>
+    public static void ty()
+    {
+        ResetGuide();
+    }
+
+    /// <summary>
+    /// A job was created or loaded: the frame loop recomputes the coverage it draws.
+    /// </summary>
+    public static void RedrawAll()
+    {
+        GuideFlags.Redraw = true;
+    }
 }

@@ -31,4 +31,20 @@ internal static class JobSession
             wu = false;
         }
     }
+
+    /// <summary>
+    /// Clear while the frame loop draws a frame; loading a job waits for the frame to end.
+    /// </summary>
+    public static readonly System.Threading.ManualResetEventSlim Instance = new System.Threading.ManualResetEventSlim(true);
+
+    public static class SpeedPanel
+    {
+        /// <summary>
+        /// A guidance set up anew: the next frame recomputes what it draws.
+        /// </summary>
+        public static void ComputedSpeedCurveGuidance()
+        {
+            GuideFlags.Redraw = true;
+        }
+    }
 }

@@ -471,7 +471,7 @@ public sealed partial class MainForm:Form
                         if (MessageDialogs.MostrarSiNo(question, StringTable.ee(1550419456)))
                         {
                             GuideFlags.xi = true; ;
-                            JobActions.ul();
+                            JobActions.ClearAll();
                         }
                         busyDepth = busyDepth - 1;
                     }
@@ -1155,7 +1155,7 @@ public sealed partial class MainForm:Form
             AppState.RefreshIndicators = true;
 
             ApplyWorkModes();
-            JobActions.ul();
+            JobActions.ClearAll();
 
             // busyDepth is lowered before the ports reopen, closing the pair raised on entry.
             busyDepth = busyDepth - 1;

@@ -263,7 +263,7 @@ using _PilotSetDriftLine;
                 StateValue32 = _BackInfoPilot.BackInfoPilot.TypeAntena;
                 Client.ClienteUpdate(StringTable.ee(1550427150), FileWatchState.Unlock.TestRs232, FileWatchState.Unlock.TestCanBus, FileWatchState.Unlock.TestSectionManager, AppState.IsNewFirmware);
                 Client.ShowDialog();
-                JobActions.ul();
+                JobActions.ClearAll();
 
                 if (_Max10SectConfMain.Cliente.Resu.SyncroModPulve == true)
                 {
@@ -349,7 +349,7 @@ using _PilotSetDriftLine;
                             _BackInfoSteerSms.BackInfoSteerSms.SaveToRegistry();
 
                             GuideFlags.xe = true;
-                            JobActions.ul();
+                            JobActions.ClearAll();
 
                             break;
                         default:

@@ -1,3 +1,5 @@
+using System;
+
 /// <summary>
 /// The mini map's zoom, applied on two consecutive timer runs.
 /// </summary>
@@ -96,4 +98,33 @@ internal static class u
 {
     public static bool ep;
     public static bool eq;
+}
+
+/// <summary>
+/// The wait before the timer serves a module or steering-controller action (configure, version
+/// read, sync): DelayStartToSyncGeneral seconds from the last action served, the last settings
+/// dialog or the pilot's restart.
+/// </summary>
+internal static class JobActions
+{
+    private static int startTick = Environment.TickCount;
+
+    private static bool Ready
+    {
+        get { return unchecked(Environment.TickCount - startTick) >= _BackInfoPilot.BackInfoPilot.DelayStartToSyncGeneral * 1000; }
+    }
+
+    public static bool CanConfigure { get { return Ready; } }
+    public static bool CanReadVersion { get { return Ready; } }
+    public static bool CanSync { get { return Ready; } }
+
+    public static void ClearAll()
+    {
+        startTick = Environment.TickCount;
+    }
+
+    public static void StartPilot()
+    {
+        ClearAll();
+    }
 }
