@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using Xunit;
 using _GuruCanComm;
 using _GuruCom;
@@ -51,30 +52,38 @@ namespace FieldTerminal.Tests
             System.Threading.Thread.Sleep(5);
         }
 
-        /// <summary>The frames the program sent, waiting up to the timeout for the first.</summary>
+        /// <summary>
+        /// The frames the program sent, waiting up to the timeout for the first and 50 ms for each
+        /// next. The socket is polled: under Mono a receive with a timeout can stall for a second
+        /// while the program busy-polls the bus.
+        /// </summary>
         public List<Frame> Received(int timeoutMs = 300)
         {
             var frames = new List<Frame>();
-            Inbox.Client.ReceiveTimeout = timeoutMs;
-            try
+            var quiet = System.Diagnostics.Stopwatch.StartNew();
+            while (quiet.ElapsedMilliseconds < (frames.Count == 0 ? timeoutMs : 50))
             {
-                while (true)
+                if (Inbox.Available == 0)
                 {
-                    var ep = new IPEndPoint(IPAddress.Any, 0);
-                    byte[] d = Inbox.Receive(ref ep);
-                    frames.Add(new Frame { Id = BitConverter.ToUInt32(d, 8), Data = d.Skip(16).Take(BitConverter.ToUInt16(d, 14)).ToArray() });
-                    Inbox.Client.ReceiveTimeout = 50;
+                    Thread.Sleep(1);
+                    continue;
                 }
-            }
-            catch (SocketException)
-            {
+                var ep = new IPEndPoint(IPAddress.Any, 0);
+                byte[] d = Inbox.Receive(ref ep);
+                frames.Add(new Frame { Id = BitConverter.ToUInt32(d, 8), Data = d.Skip(16).Take(BitConverter.ToUInt16(d, 14)).ToArray() });
+                quiet.Restart();
             }
             return frames;
         }
 
+        /// <summary>
+        /// Empties both sides of the bus: what the program sent, and what a test's device sent
+        /// that no dialog read (the adapter keeps one queue for the whole process).
+        /// </summary>
         public void Drain()
         {
             Received(20);
+            new ManagedWrappers.FlexCAN.FlexCAN(1, 128).ReadFIFO(0);
         }
     }
 

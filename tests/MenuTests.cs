@@ -282,6 +282,7 @@ namespace FieldTerminal.Tests
         public void GuruCanSpyListsFramesFromTheBus()
         {
             CanPeer bus = CanPeer.Bus;
+            bus.Drain();
             var spy = new GuruCanSpy();
             var list = Ui.Field<ListBox>(spy, "listBoxCanList");
             string[] listed = null;

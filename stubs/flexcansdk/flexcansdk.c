@@ -18,10 +18,13 @@
  *
  * Functions (signatures as 047 FlexCAN.cs marshals them; BOOL = 4-byte int, UInt32 = uint32_t,
  * C# bool by ref = 4-byte int, IntPtr = pointer, all structs with the explicit offsets it gives):
- *   FlexCANInit / FlexCANDeinit           open / close, counted per port: every FlexCAN object
- *                                         opens the same port; it closes when the count is 0.
- *                                         The first open resets settings and binds FLEXCAN_PORT
- *                                         (bind failure: Init fails).
+ *   FlexCANInit / FlexCANDeinit           every FlexCAN object opens the same port. The first
+ *                                         open resets settings and binds FLEXCAN_PORT (bind
+ *                                         failure: Init fails); the port then stays open for the
+ *                                         process: FlexCAN's finalizer deinits again after
+ *                                         DeinitPort, so no count can tell when the last user
+ *                                         has gone, and closing would pull the port from under
+ *                                         another object.
  *   FlexCANTransfer                       52-byte packets: writes transmit (a remote request then
  *                                         waits Timeout ms for the answer); reads wait Timeout ms
  *                                         (-1 = forever) for a queued frame with the same frame
@@ -349,12 +352,6 @@ EXPORT BOOL FlexCANDeinit(uint32_t port)
 
     pthread_mutex_lock(&lock);
     p = open_port(port);
-    if (p != NULL && --p->opens == 0) {
-        if (p->sock >= 0)
-            close(p->sock);
-        p->sock = -1;
-        p->used = 0;
-    }
     pthread_mutex_unlock(&lock);
     return p != NULL;
 }
