@@ -356,7 +356,7 @@ public sealed partial class MainForm : Form
 			{
 				// The Tag alternates between "S" and "R" so the logo blinks red and yellow while
 				// the option is enabled.
-				if (this.LogoPictureBox.Tag == "S")
+				if ((string)this.LogoPictureBox.Tag == "S")
 				{
 					this.LogoPictureBox.BackColor = Color.Red;
 					this.LogoPictureBox.Tag = "R";
@@ -552,9 +552,9 @@ public sealed partial class MainForm : Form
 			if (AppState.IsJobOpen && MapJobJr.NewDataWasAdded)
 			{
 				MapJobJr.NewDataWasAdded = false;
-				// Both CSV coordinate fields are filled from the latitude of the reference point.
+				// The CSV coordinate fields are the latitude and longitude of the reference point.
 				string latitude = GpsHelperComun.Setup.LLAref.Latitude.ToString();
-				string latitude2 = GpsHelperComun.Setup.LLAref.Latitude.ToString();
+				string latitude2 = GpsHelperComun.Setup.LLAref.Longitude.ToString();
 				float num5;
 				// The worked width is the sum of the lengths of the sections whose bit is set in
 				// ActiveBits. For example, if sections 0 and 2 are active with lengths 3.0 and
@@ -1061,8 +1061,6 @@ public sealed partial class MainForm : Form
 		if (GuideFlags.SkipResume)
 		{
 			GuideFlags.SkipResume = false;
-			// SkipResume drops one busyDepth count.
-			busyDepth--;
 		}
 		if (AppState.PortsResumeRequested)
 		{

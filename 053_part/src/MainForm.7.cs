@@ -461,8 +461,7 @@ public sealed partial class MainForm:Form
             busyDepth = busyDepth + 1;
             Thread.Sleep(200);
 
-            // Each branch that is listed lowers busyDepth itself. A type not listed reaches
-            // default without lowering it.
+            // Each branch lowers busyDepth itself.
             switch (_BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
             {
                 case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.New1:
@@ -488,6 +487,7 @@ public sealed partial class MainForm:Form
                     busyDepth = busyDepth - 1;
                     break;
                 default:
+                    busyDepth = busyDepth - 1;
                     break;
             }
         }

@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using _MensajesPro;
+
+namespace FieldTerminal.Tests
+{
+    /// <summary>
+    /// The jobs an operator runs from the main screen, tried behind the licence gate: the main
+    /// window is built on a machine without a key (the gate refuses, as it must), and the test
+    /// then sets up what the constructor sets up after the gate (the job manager, the settings
+    /// applied) and runs the main window's own job code.
+    /// </summary>
+    public class WorkJobTests
+    {
+        // Answers message boxes: OK boxes are closed, yes/no questions get `yes`.
+        static Timer Answer(bool yes)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (!form.Visible)
+                        continue;
+                    if (form is CMensajeOK)
+                    {
+                        form.Close();
+                        return;
+                    }
+                    if (form is CMensajeOnOff)
+                    {
+                        ((CMensajeOnOff)form).Resu = yes;
+                        form.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static MainForm BehindTheGate()
+        {
+            MainForm main;
+            using (Answer(false))
+                main = new MainForm();
+            typeof(MainForm).GetField("MapManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new _GestionMapPilot.GestionMapPilot(StringTable.Get(1550427150u)));
+            try
+            {
+                Ui.Invoke(main, "ApplyConfiguration");
+            }
+            catch (TargetInvocationException)
+            {
+            }
+            _MapCsv.MapCsv.PathWorks = AppState.WorkDirectory;
+            _MapJobJr.MapJobJr.PathWorks = AppState.WorkDirectory;
+            _FlagGl.FlagGl.PathWorks = AppState.WorkDirectory;
+            _LinePatron.LinePatron.Setup.PathWorks = AppState.WorkDirectory;
+            return main;
+        }
+
+        static string NextFree(MainForm main)
+        {
+            return (string)typeof(MainForm).GetMethod("NextFreeFileName", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+        }
+
+        [Fact]
+        public void NewJobOpenAgainAndExportToUsb()
+        {
+            MainForm main = BehindTheGate();
+            string name = NextFree(main);
+            Ui.Invoke(main, "StartNewWork", name);
+            Assert.True(AppState.IsJobOpen);
+            Assert.Equal(name, _BackInfoPilot.BackInfoPilot.FileToJob);
+            // Once the job's file stands in the jobs folder, the next free name is another.
+            File.WriteAllText(AppState.WorkDirectory + StringTable.ee(1550428136) + name + StringTable.ee(1550419707), "");
+            Assert.NotEqual(name, NextFree(main));
+
+            // The summary is saved with the job and read back when the job is opened.
+            _SeriInfoPilot.SeriInfo info = Ui.Field<_SeriInfoPilot.SeriInfo>(main, "seriInfo");
+            info.MainInfoCompu.LoteMap.DosisManual = 12.5f;
+            info.SetNameRange("R7");
+            info.Save(name);
+            info.ResetInfoMap();
+            info.SetNameRange("");
+            AppState.IsJobOpen = false;
+            Ui.Invoke(main, "LoadWorkFromFile", name, true, false);
+            Assert.True(AppState.IsJobOpen);
+            Assert.Equal(12.5f, info.MainInfoCompu.LoteMap.DosisManual);
+            Assert.Equal("R7", info.MainInfoCompu.Varios.NameRange);
+
+            // Export to the USB folder copies the job's files into the job's folder there (the
+            // separator and the file pattern are hidden strings: their tokens stand in).
+            string usb = Path.Combine(Path.GetTempPath(), "usb17");
+            if (Directory.Exists(usb))
+                Directory.Delete(usb, true);
+            Directory.CreateDirectory(usb + "/d");
+            _BackInfoPilot.BackInfoPilot.DriveUSB = usb + "/d";
+            string sep = StringTable.ee(1550428136);
+            string file = name + StringTable.ee(1550419964);
+            File.WriteAllText(Path.Combine(AppState.WorkDirectory, file), "job");
+            using (Answer(true))
+                Ui.Invoke(main, "OnExportToUsbClick", null, EventArgs.Empty);
+            Assert.Equal("job", File.ReadAllText(usb + "/d" + sep + name + sep + file));
+            AppState.IsJobOpen = false;
+        }
+    }
+}
