@@ -9,7 +9,8 @@ public sealed partial class MainForm : Form
 {
     /// <summary>
     /// The render thread: one frame per pass while no dialog holds busyDepth, with the render
-    /// sleeps of the settings between passes. It ends when IsBusy is set.
+    /// sleeps of the settings between passes. It ends when IsAutoMode is set: the shutdown paths
+    /// set it and join this thread before they set IsBusy for the worker thread.
     /// </summary>
     private void MainLoop()
     {
@@ -17,7 +18,7 @@ public sealed partial class MainForm : Form
         {
             _Utility.UtilityJr.CeSetThreadAffinity(_Utility.UtilityJr.GetCurrentThread(), (uint)_BackInfoPilot.BackInfoPilot.MyThreads.RenderCoresNumber);
         }
-        while (!this.IsBusy)
+        while (!IsAutoMode)
         {
             if (busyDepth <= 0)
             {

@@ -1,0 +1,184 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using _MensajesPro;
+using BackInfo = _BackInfoPilot.BackInfoPilot;
+
+namespace FieldTerminal.Tests
+{
+    /// <summary>
+    /// The main screen behind the licence gate. The main window is built as the program builds it;
+    /// with no key its gate refuses (the operator declines to load a file) and the constructor
+    /// returns with the control tree and the settings in place. The test then does what the
+    /// constructor does behind the gate (the configuration, the modes, the threads), never the
+    /// gate itself, and draws and presses keys on that window's own tree and methods.
+    /// </summary>
+    public class MainScreenTests
+    {
+        static readonly FieldInfo[] Statics = typeof(MainForm).GetFields(BindingFlags.Static | BindingFlags.NonPublic);
+
+        // Answers the message boxes: OK boxes close, yes/no boxes get the answer given.
+        static System.Windows.Forms.Timer Answer(bool yes)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is CMensajeOK && form.Visible) { form.Close(); return; }
+                    if (form is CMensajeOnOff && form.Visible) { ((CMensajeOnOff)form).Resu = yes; form.Close(); return; }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static MainForm Build()
+        {
+            MainForm main;
+            using (Answer(false))
+                main = new MainForm();
+            // What the constructor sets up behind the gate, short of the configuration (it would
+            // set the parts' statics other tests rely on), the threads and the ports.
+            Call(main, "UpdateInfoPanels");
+            BackInfo.ModeLightingMap = _BackInfoPilot.ModeLighting.Day;
+            return main;
+        }
+
+        static object Call(MainForm main, string name, params object[] args)
+        {
+            MethodInfo m = typeof(MainForm).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
+            return m.Invoke(main, m.GetParameters().Length == 2 ? new object[] { null, EventArgs.Empty } : args);
+        }
+
+        static object Get(object main, string name)
+        {
+            return typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(main);
+        }
+
+        static void Set(string name, object value)
+        {
+            typeof(MainForm).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
+        }
+
+        // One frame of the main window, as the screen shows it.
+        static Bitmap Frame(MainForm main)
+        {
+            Call(main, "DrawFrame");
+            Application.DoEvents();
+            System.Diagnostics.Process.Start("import", "-window root /tmp/mainscreen.png").WaitForExit();
+            using (var file = new Bitmap("/tmp/mainscreen.png"))
+                return new Bitmap(file);
+        }
+
+        // Pixels of the row that are far from the background colour.
+        static int Drawn(Bitmap bmp, int y, Color back)
+        {
+            int n = 0;
+            for (int x = 0; x < bmp.Width; x++)
+            {
+                Color c = bmp.GetPixel(x, y);
+                if (Math.Abs(c.R - back.R) + Math.Abs(c.G - back.G) + Math.Abs(c.B - back.B) > 60)
+                    n++;
+            }
+            return n;
+        }
+
+        [Fact]
+        public void OneFrameDrawsTheFieldAndTheKeys()
+        {
+            MainForm main = Build();
+            using (new GlWindow())
+            using (Bitmap bmp = Frame(main))
+            {
+                // Day: white field, the dark key bar on top, the keys on the left.
+                Assert.True(bmp.GetPixel(512, 300).GetBrightness() > 0.95f);
+                Assert.True(bmp.GetPixel(200, 10).GetBrightness() < 0.2f);
+                Assert.Equal(0, Drawn(bmp, 300, Color.White));
+                Assert.True(bmp.GetPixel(50, 510).GetBrightness() < 0.2f);
+            }
+        }
+
+        [Fact]
+        public void KeysZoomRotateLightMiniMapAndPanels()
+        {
+            MainForm main = Build();
+            using (new GlWindow())
+            {
+                // Zoom in multiplies by ZoomMulti, zoom out divides back.
+                BackInfo.Zoom = 40f;
+                Call(main, "OnZoomInClick");
+                Assert.Equal(40f * BackInfo.ZoomMulti, (float)BackInfo.Zoom, 3);
+                Call(main, "OnZoomOutClick");
+                Assert.Equal(40f, (float)BackInfo.Zoom, 3);
+                BackInfo.Zoom = 20.1f;
+
+                // Rotate: the top view; reset: the kept camera angle.
+                Call(main, "OnRotateViewClick");
+                Assert.Equal(0f, (float)Get(null, "MinimumHeading"));
+                Call(main, "OnResetViewClick");
+                Assert.Equal(BackInfo.Rendering.CameraVertAngleConst, (float)Get(null, "MinimumHeading"));
+
+                // Night: the field goes black.
+                Call(main, "OnLightingModeClick");
+                Assert.Equal(_BackInfoPilot.ModeLighting.Night, BackInfo.ModeLightingMap);
+                Assert.Equal(Color.Black.ToArgb(), Frame(main).GetPixel(512, 300).ToArgb());
+                Call(main, "OnLightingModeClick");
+                Assert.True(Frame(main).GetPixel(512, 300).GetBrightness() > 0.95f);
+
+                // Mini map shown and hidden again.
+                var miniMap = (_MiniMapGl.MiniMapGl)Get(main, "miniMap");
+                _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = true;
+                _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
+                // With no map project the key refuses: the map stays hidden.
+                Call(main, "OnMiniMapToggleClick");
+                Assert.False(miniMap.Visible);
+                miniMap.Visible = true;
+                Call(main, "OnMiniMapHideClick");
+                Assert.False(miniMap.Visible);
+
+                // The info panels go to their stored places.
+                BackInfo.Menu.PanelPatronGuideCurve_Left = 123;
+                BackInfo.Menu.PanelPatronGuideCurve_Top = 45;
+                Call(main, "UpdateInfoPanels");
+                var panel = (Control)Get(main, "ControlPanelInfo3");
+                Assert.Equal(new Point(123, 45), panel.Location);
+            }
+        }
+    
+        [Fact]
+        public void SaveAndExitSavesTheSettingsAndEndsTheThreads()
+        {
+            MainForm main = Build();
+            using (new GlWindow())
+            {
+                // The constructor's last steps behind the gate: both threads, then the busy depth.
+                var update = new Thread((ThreadStart)Delegate.CreateDelegate(typeof(ThreadStart), main, "MainLoop"));
+                var work = new Thread((ThreadStart)Delegate.CreateDelegate(typeof(ThreadStart), main, "RunWorkerLoop"));
+                Set("UpdateThread", update);
+                main.ProcessingThread = work;
+                Set("IsAutoMode", false);
+                main.IsBusy = false;
+                update.Start();
+                work.Start();
+                Set("busyDepth", 0);
+                Thread.Sleep(300);
+
+                BackInfo.Zoom = 77f;
+                using (Answer(true))
+                    Call(main, "OnSaveAndExit");
+
+                Assert.False(update.IsAlive);
+                Assert.False(work.IsAlive);
+                Assert.True(main.IsBusy);
+                BackInfo.Zoom = 1f;
+                BackInfo.GetInfoFromRegistry(StringTable.Get(1550427150u), true);
+                Assert.Equal(77f, (float)BackInfo.Zoom);
+                Set("UpdateThread", null);
+            }
+        }
+    }
+}
