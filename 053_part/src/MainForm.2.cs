@@ -96,7 +96,7 @@ public sealed partial class MainForm : Form
                 if ((ModeFlags.IsMultiGnssDuo) && (dataFileExistSMS == true))
                 {
                     SetPortsState(false, false, false);
-                    SendLinePoints(_LinePatron.LinePatron.GetPointAFromOrg(), _LinePatron.LinePatron.GetPointBFromOrg());
+                    SendPatternPoints(_LinePatron.LinePatron.GetPointAFromOrg(), _LinePatron.LinePatron.GetPointBFromOrg());
                     SendFileToDevice(dataFileSMS, 411);
                     SetPortsState(true, true, true);
                 }

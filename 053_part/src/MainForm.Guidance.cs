@@ -11,12 +11,4 @@ public sealed partial class MainForm : Form
     {
         this.SaveLinePattern(pointA, pointB);
     }
-
-    /// <summary>
-    /// The same as SendPatternPoints, for a job reopened with a line.
-    /// </summary>
-    private void SendLinePoints(CPointF pointA, CPointF pointB)
-    {
-        this.SendPatternPoints(pointA, pointB);
-    }
 }
