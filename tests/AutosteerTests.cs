@@ -39,10 +39,8 @@ namespace FieldTerminal.Tests
             timer.Start();
             MainForm main = new MainForm();
             timer.Dispose();
-            // The window's main timer was started before the gate, and steps such as the busy
-            // state start it again: the tests run its steps, so it is swapped for an idle one.
-            Field<System.Windows.Forms.Timer>(main, "RefreshTimer").Dispose();
-            typeof(MainForm).GetField("RefreshTimer", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, new System.Windows.Forms.Timer());
+            // The tests run the main timer's steps themselves.
+            IdleMainTimer(main);
             AppState.WorkDirectory = Path.Combine(Path.GetTempPath(), "autosteer" + System.Diagnostics.Process.GetCurrentProcess().Id) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(AppState.WorkDirectory + StringTable.Get(1550428136u));
             return main;

@@ -41,6 +41,7 @@ namespace FieldTerminal.Tests
             MainForm main;
             using (Answer(false))
                 main = new MainForm();
+            Ui.IdleMainTimer(main);
             // What the constructor sets up behind the gate, short of the configuration (it would
             // set the parts' statics other tests rely on), the threads and the ports.
             Call(main, "UpdateInfoPanels");

@@ -60,6 +60,17 @@ namespace FieldTerminal.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>
+        /// The main window's timer starts before the licence gate and keeps running after the gate
+        /// closes the window (it is not in the window's components): in a test process it would
+        /// fire into later tests, so it is swapped for an idle one.
+        /// </summary>
+        public static void IdleMainTimer(MainForm main)
+        {
+            Field<Timer>(main, "RefreshTimer").Dispose();
+            typeof(MainForm).GetField("RefreshTimer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new Timer());
+        }
+
         public static void Press(Control control)
         {
             typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });

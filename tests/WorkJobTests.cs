@@ -48,6 +48,7 @@ namespace FieldTerminal.Tests
             MainForm main;
             using (Answer(false))
                 main = new MainForm();
+            Ui.IdleMainTimer(main);
             typeof(MainForm).GetField("MapManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new _GestionMapPilot.GestionMapPilot(StringTable.Get(1550427150u)));
             try
             {
