@@ -21,20 +21,27 @@ namespace _SyncDeviceToModuloEE
         readonly string portName;
         readonly int speed;
         readonly byte[] info;
-        Label labelInfo;
+        readonly string sentence;
 
         public SyncDeviceToModuleEE(string PortName, int Speed, int Idioma, byte[] Info)
+            : this(PortName, Speed, "MODULE " + PortName + " ...", "40", Info)
+        {
+        }
+
+        /// <summary>Sends another block of bytes the same way under its own sentence number.</summary>
+        protected SyncDeviceToModuleEE(string PortName, int Speed, string Text, string Sentence, byte[] Info)
         {
             portName = PortName;
             speed = Speed;
             info = Info;
+            sentence = Sentence;
 
-            labelInfo = new Label();
+            Label labelInfo = new Label();
             labelInfo.Dock = DockStyle.Fill;
             labelInfo.Font = new Font("Arial", 16F, FontStyle.Bold);
             labelInfo.ForeColor = Color.White;
             labelInfo.TextAlign = ContentAlignment.MiddleCenter;
-            labelInfo.Text = "MODULE " + PortName + " ...";
+            labelInfo.Text = Text;
             this.Controls.Add(labelInfo);
             this.BackColor = Color.Navy;
             this.ControlBox = false;
@@ -63,7 +70,7 @@ namespace _SyncDeviceToModuloEE
                 port.Open();
                 for (int offset = 0; offset < info.Length; offset += BytesPerFrame)
                 {
-                    StringBuilder msn = new StringBuilder("$PSCG,40,");
+                    StringBuilder msn = new StringBuilder("$PSCG," + sentence + ",");
                     msn.Append(info.Length.ToString("X4")).Append(',');
                     msn.Append(offset.ToString("X4")).Append(',');
                     for (int i = offset; i < info.Length && i < offset + BytesPerFrame; i++)
