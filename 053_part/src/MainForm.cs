@@ -385,6 +385,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // nothing after this point is set up.
         if ( lbExitSystem == false )
         {
+            // The main timer, started with the controls, is not one of the window's components:
+            // closing the window would leave it firing.
+            RefreshTimer.Enabled = false;
             Close();
             return;
         }
