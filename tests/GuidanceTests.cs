@@ -454,6 +454,7 @@ namespace FieldTerminal.Tests
             CurvesMat.Setup.AspectParalell.Color1 = Color.Navy;
             FlagGl.FactorScale = 0.03f;
             FlagGl.ColorBanderin = Color.Magenta;
+            FlagGl.AlfaBanderin = 1;
             FlagGl.CreateNewWork("job");
             FlagGl.SumarBandera(new CPointF(4, 8));
             MachineGl.AnchoLabor = 6;
