@@ -52,7 +52,7 @@ namespace FieldTerminal.Tests
         static object Call(MainForm main, string name, params object[] args)
         {
             MethodInfo m = typeof(MainForm).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic);
-            return m.Invoke(main, m.GetParameters().Length == 2 ? new object[] { null, EventArgs.Empty } : args);
+            return m.Invoke(main, args.Length == 0 && m.GetParameters().Length == 2 ? new object[] { null, EventArgs.Empty } : args);
         }
 
         static object Get(object main, string name)
@@ -75,31 +75,70 @@ namespace FieldTerminal.Tests
                 return new Bitmap(file);
         }
 
-        // Pixels of the row that are far from the background colour.
-        static int Drawn(Bitmap bmp, int y, Color back)
+        // Whether the colour is drawn anywhere on the screen.
+        static bool Shows(Bitmap bmp, Color color)
         {
-            int n = 0;
-            for (int x = 0; x < bmp.Width; x++)
-            {
-                Color c = bmp.GetPixel(x, y);
-                if (Math.Abs(c.R - back.R) + Math.Abs(c.G - back.G) + Math.Abs(c.B - back.B) > 60)
-                    n++;
-            }
-            return n;
+            for (int y = 0; y < bmp.Height; y += 2)
+                for (int x = 0; x < bmp.Width; x++)
+                {
+                    Color c = bmp.GetPixel(x, y);
+                    if (Math.Abs(c.R - color.R) + Math.Abs(c.G - color.G) + Math.Abs(c.B - color.B) < 8)
+                        return true;
+                }
+            return false;
         }
 
         [Fact]
         public void OneFrameDrawsTheFieldAndTheKeys()
         {
             MainForm main = Build();
+            // A strip covered 6 m wide up to the machine, an AB line beside it and the machine's bar.
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString());
+            System.IO.Directory.CreateDirectory(dir);
+            _MapJobJr.MapJobJr.PathWorks = dir;
+            _MapJobJr.MapJobJr.CreateNewWork("job", new TypesPoint.CPointD(-91.75, 41.5));
+            _MapJobJr.MapJobJr.WidthWork = 6;
+            _MapJobJr.MapJobJr.UpdateSectionsLists(3, new float[] { 2, 2, 2 });
+            _MapJobJr.MapJobJr.ProcessSects.ModeAuto = false;
+            _MapJobJr.MapJobJr.PlayMapeo = true;
+            _MapJobJr.MapJobJr.ProcessSects.UpdateSectionsPaint(7);
+            for (int y = -100; y <= 0; y += 2)
+                _MapJobJr.MapJobJr.PointCurrentRelative = new TypesPoint.CPointF(0, y);
+            _MapJobJr.MapJobJr.ProcessSects.UpdateSectionsPaint(0);
+            _MapJobJr.MapJobJr.PlayMapeo = false;
+            _MapJobJr.MapJobJr.Alfa = 1;
+            _MapJobJr.MapJobJr.ColorNoOverlap = Color.Green;
+            _LinePatron.LinePatron.Setup.AnchoLabor = 6;
+            _LinePatron.LinePatron.Setup.AspectLine.Color1 = Color.Red;
+            _LinePatron.LinePatron.Setup.AspectParalell.Color1 = Color.Blue;
+            _LinePatron.LinePatron.PointCurrentRelative = new TypesPoint.CPointF(0, 0);
+            _LinePatron.LinePatron.LoadPatronFromTwoPoint(false, new TypesPoint.CPointF(-9, -100), new TypesPoint.CPointF(-9, 100));
+            BackInfo.TypeOfGuie = TypesPoint.TypeCuves.Lines;
+            _MachineGl.MachineGl.AnchoLabor = 6;
+            _MachineGl.MachineGl.SectionsUpdateLists(3, new float[] { 2, 2, 2 });
+            _MachineGl.MachineGl.ColorBarA = Color.Orange;
+            _MachineGl.MachineGl.AlfaBar = 1;
+            Set("MinimumHeading", BackInfo.Rendering.CameraVertAngleConst);
             using (new GlWindow())
-            using (Bitmap bmp = Frame(main))
             {
-                // Day: white field, the dark key bar on top, the keys on the left.
-                Assert.True(bmp.GetPixel(512, 300).GetBrightness() > 0.95f);
-                Assert.True(bmp.GetPixel(200, 10).GetBrightness() < 0.2f);
-                Assert.Equal(0, Drawn(bmp, 300, Color.White));
-                Assert.True(bmp.GetPixel(50, 510).GetBrightness() < 0.2f);
+                // At the widest zoom and, after the zoom-in key, at the closest: the coverage, the
+                // line and its pass, the machine's bar, the day field and the keys.
+                BackInfo.Zoom = BackInfo.ZoomMax;
+                for (int press = 0; press < 2; press++)
+                {
+                    using (Bitmap bmp = Frame(main))
+                    {
+                        foreach (var color in new[] { Color.Green, Color.Red, Color.Blue, Color.Orange })
+                            Assert.True(Shows(bmp, color), color.Name + " at zoom " + BackInfo.Zoom);
+                        Assert.True(bmp.GetPixel(900, 300).GetBrightness() > 0.95f);
+                        Assert.True(bmp.GetPixel(200, 10).GetBrightness() < 0.2f);
+                        Assert.True(bmp.GetPixel(50, 510).GetBrightness() < 0.2f);
+                    }
+                    for (int i = 0; i < 20; i++)
+                        Call(main, "OnZoomInClick");
+                }
+                Assert.Equal(BackInfo.ZoomMin, (float)BackInfo.Zoom);
+                BackInfo.Zoom = 20.1f;
             }
         }
 
@@ -141,12 +180,36 @@ namespace FieldTerminal.Tests
                 Call(main, "OnMiniMapHideClick");
                 Assert.False(miniMap.Visible);
 
+                // The mini map zooms only in GPS reference.
+                BackInfo.MapAppZoomGrf = 2f;
+                miniMap.ToReferenceToGps = false;
+                Call(main, "OnMapZoomInClick");
+                Assert.Equal(2f, BackInfo.MapAppZoomGrf);
+                miniMap.ToReferenceToGps = true;
+                Call(main, "OnMapZoomInClick");
+                Assert.Equal(2.6f, miniMap.ZoomGrf, 3);
+                Call(main, "OnMapZoomOutClick");
+                Assert.Equal(2f, BackInfo.MapAppZoomGrf, 3);
+                miniMap.ToReferenceToGps = false;
+
                 // The info panels go to their stored places.
                 BackInfo.Menu.PanelPatronGuideCurve_Left = 123;
                 BackInfo.Menu.PanelPatronGuideCurve_Top = 45;
-                Call(main, "UpdateInfoPanels");
-                var panel = (Control)Get(main, "ControlPanelInfo3");
-                Assert.Equal(new Point(123, 45), panel.Location);
+                BackInfo.Menu.PanelInfoMatu_Left = 300;
+                BackInfo.Menu.PanelInfoMatu_Top = 60;
+                Call(main, "UpdatePanelsLayout");
+                Assert.Equal(new Point(123, 45), ((Control)Get(main, "ControlPanelInfo3")).Location);
+                Assert.Equal(new Point(300, 60), ((Control)Get(main, "ControlPanelInfo2")).Location);
+
+                // Back to map setpoint from manual is always allowed; in manual the keys show the
+                // job's manual dose.
+                var job = (_SeriInfoPilot.SeriInfo)Get(main, "seriInfo");
+                job.MainInfoCompu.LoteMap.DosisManual = 12.5f;
+                BackInfo.VariModeConsigna = _BackInfoPilot.ModeConsigna.Manual;
+                Call(main, "UpdateInfoAppliedInGeneralKeys");
+                Assert.Equal((12.5).ToString("0.00"), ((_LabelGl.LabelGl)Get(main, "GlLabel8")).Text);
+                Call(main, "OnModeConsignaMouseDown", null, null);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
             }
         }
     

@@ -58,10 +58,12 @@ public sealed partial class MainForm : Form
                 p = CurveData.PointCurrentAverage;
                 heading = CurveData.HeadingCurrentAverage;
             }
-            // The camera distance gives the zoom in pixels per metre over the 793-pixel high
-            // viewport and the 25 degree view of MoveCamara: 793 / (2 tan 12.5) / zoom.
+            // The camera distance: 793 / (2 tan 12.5) / zoom shows zoom pixels per metre over the
+            // 793-pixel high viewport and the 25 degree view of MoveCamara; the 64 m added keep the
+            // machine, which MoveCamara places 13 m below the centre of the view, on screen at
+            // every zoom the settings allow.
             float zoom = (float)_BackInfoPilot.BackInfoPilot.Zoom;
-            float distance = 1788.6f / (zoom > 0f ? zoom : 1f);
+            float distance = 1788.6f / (zoom > 0f ? zoom : 1f) + 64f;
             // A drag in progress adds its offsets to the kept camera angles.
             OpenGl.MoveCamara(p.X, p.Y, distance, heading, SpeedValue + OffsetX, MinimumHeading + OffsetY);
             _MapJobJr.MapJobJr.DrawAllPolygones(p.X, p.Y, heading);
