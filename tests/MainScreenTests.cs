@@ -111,6 +111,8 @@ namespace FieldTerminal.Tests
             _LinePatron.LinePatron.Setup.AnchoLabor = 6;
             _LinePatron.LinePatron.Setup.AspectLine.Color1 = Color.Red;
             _LinePatron.LinePatron.Setup.AspectParalell.Color1 = Color.Blue;
+            _LinePatron.LinePatron.Status.IsProcessLine = false;
+            _LinePatron.LinePatron.Status.IsProcessHead = false;
             _LinePatron.LinePatron.PointCurrentRelative = new TypesPoint.CPointF(0, 0);
             _LinePatron.LinePatron.LoadPatronFromTwoPoint(false, new TypesPoint.CPointF(-9, -100), new TypesPoint.CPointF(-9, 100));
             BackInfo.TypeOfGuie = TypesPoint.TypeCuves.Lines;
