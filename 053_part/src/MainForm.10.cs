@@ -502,12 +502,12 @@ public sealed partial class MainForm : Form
 	{
 		if (_BackInfoCanSteer.BackInfoCanSteer.DemoMode == 1)
 		{
-			ModeFlags.dt = true;
+			ModeFlags.ReplayActive = true;
 			this.CanBus.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 17, 255, 255, uint.MaxValue);
 		}
 		else
 		{
-			ModeFlags.dt = false;
+			ModeFlags.ReplayActive = false;
 			if (!ModeFlags.SimulatorEnabled)
 			{
 				this.CanBus.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 18, 255, 255, uint.MaxValue);

@@ -221,6 +221,9 @@ public sealed partial class MainForm: System.Windows.Forms.Form
         // exception before Exit would leave the lock held.
         Monitor.Enter(UpdateLock);
 
+        // The map takes the speeds and the heading before the point: the strip's edges and the
+        // sections' look-ahead follow them (in radians with the virtual antenna, else in degrees).
+        MapJobJr.UpdateSpeeds(GpsHelperComun.Speed.Value, VirtualAntenna.SpeedAngular, ModeFlags.UseVirtualAntenna ? GeometryGua.ConvertGradesToRadFull(CurveData.HeadingCurrentAverage) : CurveData.HeadingCurrentAverage);
         MapJobJr.PointCurrentRelative = CurveData.PointCurrentAverage;
 
         if (CurvesMat.Status.IsProcessCurve)

@@ -1189,6 +1189,9 @@ public sealed partial class MainForm : Form
 				this.sectionCutPanel.UpdateSetSectionsVirtual(AutoPlayState.IsWorking, MapJobJr.GetSectionsActiveV0());
 				SectionFlags.ActiveBits = MapJobJr.GetSectionsBitsActive();
 			}
+			// The map paints the sections at work: the active ones where sections are used, else
+			// the whole width (every bit). It paints nothing while mapping is stopped.
+			MapJobJr.ProcessSects.UpdateSectionsPaint(SectionFlags.UseActiveWidth ? SectionFlags.ActiveBits : -1);
 		}
 		this.StateValue04++;
 		if (this.StateValue04 >= this.StateValue05)

@@ -104,17 +104,17 @@ public sealed partial class MainForm:Form
         {
             _NmeaUbloxComSms.NmeaUbloxComSms.Sim.Enable = true;
         }
-        ModeFlags.dt = false;
+        ModeFlags.ReplayActive = false;
         if (_BackInfoCanSteer.BackInfoCanSteer.DemoMode == 1)
         {
-            ModeFlags.dt = true;
+            ModeFlags.ReplayActive = true;
             _NmeaUbloxComSms.NmeaUbloxComSms.Sim.Enable = true;
         }
 
         //Tipo de informacion de entrada
         AppState.ReadInfoGpsMode = _BackInfoPilot.BackInfoPilot.ModeReadInfoGps1;
         // Simulated and demo data always arrive as raw GPS, whatever input mode is configured.
-        if (ModeFlags.dt || ModeFlags.SimulatorEnabled)
+        if (ModeFlags.ReplayActive || ModeFlags.SimulatorEnabled)
         {
             AppState.ReadInfoGpsMode = BackInfoPilot.ModeReadInfoGps.Rs232Nmea;
         }
@@ -265,7 +265,7 @@ public sealed partial class MainForm:Form
                 AppState.HeadingSource = _BackInfoPilot.BackInfoPilot.SourceHeading.Pilot;
                 // The pilot heading source applies only with the pilot on and on a real receiver.
                 // Without the pilot, or in demo or simulator mode, it falls back to GPS only.
-                if (ModeFlags.PilotEnabled == false || ModeFlags.dt == true || ModeFlags.SimulatorEnabled == true)
+                if (ModeFlags.PilotEnabled == false || ModeFlags.ReplayActive == true || ModeFlags.SimulatorEnabled == true)
                 {
                     AppState.HeadingSource = _BackInfoPilot.BackInfoPilot.SourceHeading.Gps;
                 }

@@ -23,5 +23,4 @@ internal static class ModeFlags
     public static bool dm;
     public static bool dn;
     public static bool dp;
-    public static bool dt;
 }
