@@ -83,6 +83,12 @@ namespace FieldTerminal.Tests
             Tick(main, ticks);
         }
 
+        // A tap or a press on one of the main window's GL keys.
+        static void Key(MainForm main, string key, string handler, EventArgs args)
+        {
+            typeof(_OpenGLControl.OpenGLControl).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.Field<object>(main, key), new object[] { args });
+        }
+
         static void Tick(MainForm main, int times)
         {
             for (int i = 0; i < times; i++)
@@ -147,6 +153,89 @@ namespace FieldTerminal.Tests
                 _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 0;
                 Ui.Invoke(main, "ApplyWorkModes");
                 Restore(main);
+            }
+        }
+
+        [Fact]
+        public void RecordingPaintsCoverageAndTheModuleCutsTheSections()
+        {
+            MainForm main = BehindTheGate();
+            var panel = Ui.Field<_PanelSectCorteGl.PanelSectCorteGl>(main, "sectionCutPanel");
+            var sectionSync = typeof(MainForm).GetField("sectionSync", BindingFlags.Instance | BindingFlags.NonPublic);
+            try
+            {
+                using (PtyCable gps = Receiver(main))
+                using (var module = new PtyCable())
+                {
+                    // Three 2 m sections cut automatically by the section module.
+                    BackInfo.SectionsCount = 3;
+                    BackInfo.SectionsLength[0] = BackInfo.SectionsLength[1] = BackInfo.SectionsLength[2] = 2;
+                    BackInfo.ModesWorkSystem.PulveCorteSections = true;
+                    BackInfo.PortModuleNumber = module.ProgramPort;
+                    BackInfo.PlayStopExternEnable = true;
+                    var sync = (_BackInfoSectSyncro.BackInfoSectSyncro)sectionSync.GetValue(main);
+                    sync.SectionsModeWork1 = SectionsModeWork.AUTOREAL;
+                    sync.ModesJob = 0;
+                    sectionSync.SetValue(main, sync);
+                    // As after the settings dialog: ports closed, settings applied, ports open.
+                    Ui.Invoke(main, "SetPortsState", false, false, false);
+                    BackInfo.PortAntenaNumber = gps.ProgramPort;
+                    Ui.Invoke(main, "ApplyConfiguration");
+                    Ui.Invoke(main, "ApplyWorkModes");
+                    Ui.Invoke(main, "SetPortsState", true, true, true);
+                    module.Write(Nmea("PSCG,00,02,00,0.0,0.0,0000"));
+                    Fix(main, gps, 0, 0, 0, 3);
+
+                    // The play key starts the work; 60 m north the strip is painted 6 m wide and
+                    // the module is told play and three sections on.
+                    Key(main, "KeyMultiInfoPanel", "OnClick", EventArgs.Empty);
+                    Assert.True(AutoPlayState.IsRecording);
+                    Assert.True(Map.PlayMapeo);
+                    for (int y = 2; y <= 60; y += 2)
+                    {
+                        module.Write(Nmea("PSCG,00,02,00,0.0,0.0,0000"));
+                        Fix(main, gps, 0, y, 0, 2);
+                    }
+                    Assert.Contains(",8007,", module.ReadUntil(",8007,"));
+                    // The area is counted every 5 s (50 ticks).
+                    Tick(main, 50);
+                    Assert.InRange(Map.Hectareas, 6 * 50, 6 * 60);
+                    Assert.Equal(Map.Hectareas / 10000f, Ui.Field<_SeriInfoPilot.SeriInfo>(main, "seriInfo").MainInfoCompu.LoteMap.Hectareas);
+
+                    // Back over the strip: the overlap switches every section off.
+                    for (int y = 58; y >= 20; y -= 2)
+                    {
+                        module.Write(Nmea("PSCG,00,02,00,0.0,0.0,0000"));
+                        Fix(main, gps, 0, y, 180, 2);
+                    }
+                    Assert.Contains(",8000,", module.ReadUntil(",8000,"));
+
+                    // The module's play key stops and starts the work; its sections key sets auto
+                    // then manual.
+                    foreach (string param in new[] { "01", "00", "01", "05", "01" })
+                    {
+                        module.Write(Nmea("PSCG,00,02," + param + ",0.0,0.0,0000"));
+                        PtyCable.Wait(() => panel.StatusRs232.NewMsn);
+                        Tick(main, 3);
+                        if (param == "00")
+                            Assert.False(AutoPlayState.IsRecording || Map.PlayMapeo);
+                        if (param == "05")
+                            Assert.Equal(SectionsModeWork.AUTOREAL, panel.UModeWork);
+                    }
+                    Assert.True(AutoPlayState.IsRecording && Map.PlayMapeo);
+                    Assert.Equal(SectionsModeWork.MANUAL, panel.UModeWork);
+
+                    // The key toggles the sections to manual and tells the module.
+                    Key(main, "KeySimpleGl37", "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    Assert.Equal(SectionsModeWork.MANUAL, ((_BackInfoSectSyncro.BackInfoSectSyncro)sectionSync.GetValue(main)).SectionsModeWork1);
+                    Assert.False(Map.ProcessSects.ModeAuto);
+                    Assert.Contains("$PSCG,13,", module.ReadUntil("$PSCG,13,"));
+                }
+            }
+            finally
+            {
+                Restore(main);
+                Ui.Invoke(main, "ApplyWorkModes");
             }
         }
     }
