@@ -50,11 +50,13 @@ namespace FieldTerminal.Tests
             return main;
         }
 
-        // Settings changed by a test are read back from the store; the work state is cleared.
+        // Settings changed by a test are read back from the store and applied; the work state is
+        // cleared.
         static void Restore(MainForm main)
         {
             Ui.Invoke(main, "SetPortsState", false, false, false);
             BackInfo.GetInfoFromRegistry(StringTable.Get(1550427150u), true);
+            Ui.Invoke(main, "ApplyWorkModes");
             AutoPlayState.IsRecording = AutoPlayState.IsWorking = false;
             Map.PlayMapeo = false;
             AppState.IsJobOpen = false;
@@ -151,7 +153,6 @@ namespace FieldTerminal.Tests
             {
                 _BackInfoCanSteer.BackInfoCanSteer.DemoMode = demo;
                 _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 0;
-                Ui.Invoke(main, "ApplyWorkModes");
                 Restore(main);
             }
         }
@@ -235,7 +236,77 @@ namespace FieldTerminal.Tests
             finally
             {
                 Restore(main);
-                Ui.Invoke(main, "ApplyWorkModes");
+            }
+        }
+
+        [Fact]
+        public void AFlagAtThePositionIsSavedWithTheJob()
+        {
+            MainForm main = BehindTheGate();
+            try
+            {
+                using (PtyCable gps = Receiver(main))
+                {
+                    string job = BackInfo.FileToJob;
+                    string file = Path.Combine(AppState.WorkDirectory, job + ".Flags");
+                    Fix(main, gps, 3, 4, 0);
+                    Key(main, "KeySimpleGl21", "OnClick", EventArgs.Empty);
+                    byte[] flags = File.ReadAllBytes(file);
+                    Assert.Equal(8, flags.Length);
+                    Assert.Equal(3f, BitConverter.ToSingle(flags, 0), 1);
+                    Assert.Equal(4f, BitConverter.ToSingle(flags, 4), 1);
+
+                    // The job opened again brings its flag back: the next one is saved beside it.
+                    AppState.IsJobOpen = false;
+                    Ui.Invoke(main, "LoadWorkFromFile", job, true, false);
+                    Fix(main, gps, 6, 8, 0);
+                    Key(main, "KeySimpleGl21", "OnClick", EventArgs.Empty);
+                    flags = File.ReadAllBytes(file);
+                    Assert.Equal(16, flags.Length);
+                    Assert.Equal(3f, BitConverter.ToSingle(flags, 0), 1);
+                    Assert.Equal(8f, BitConverter.ToSingle(flags, 12), 1);
+                }
+            }
+            finally
+            {
+                Restore(main);
+            }
+        }
+
+        [Fact]
+        public void TheWorkIsLoggedInTheJobsCsv()
+        {
+            MainForm main = BehindTheGate();
+            try
+            {
+                using (PtyCable gps = Receiver(main))
+                {
+                    // One 6 m section and no section module: the whole width is worked.
+                    BackInfo.SectionsCount = 1;
+                    BackInfo.SectionsLength[0] = 6;
+                    BackInfo.AnchoLabor = 6;
+                    Ui.Invoke(main, "SetPortsState", false, false, false);
+                    BackInfo.PortAntenaNumber = gps.ProgramPort;
+                    Ui.Invoke(main, "ApplyConfiguration");
+                    Ui.Invoke(main, "ApplyWorkModes");
+                    Ui.Invoke(main, "SetPortsState", true, true, true);
+                    Key(main, "KeyMultiInfoPanel", "OnClick", EventArgs.Empty);
+                    for (int y = 2; y <= 30; y += 2)
+                        Fix(main, gps, 0, y, 0, 2);
+
+                    // Each second with new coverage adds a line: the job's origin, the GPS time,
+                    // the speed, the worked width and the dose.
+                    string[] lines = File.ReadAllLines(Path.Combine(AppState.WorkDirectory, BackInfo.FileToJob + ".csv"));
+                    Assert.True(lines.Length > 3);
+                    string[] last = lines[lines.Length - 1].Split(';');
+                    Assert.Equal(new[] { Gps.Setup.LLAref.Latitude.ToString(), Gps.Setup.LLAref.Longitude.ToString() }, new[] { last[0], last[1] });
+                    Assert.Equal(new DateTime(2023, 3, 23, 12, 10, 0).AddHours(BackInfo.HoraAjusteGPS).Date, DateTime.Parse(last[2]).Date);
+                    Assert.Equal(new[] { "18.520", "6.000", "0.0000" }, new[] { last[3], last[4], last[5] });
+                }
+            }
+            finally
+            {
+                Restore(main);
             }
         }
     }
