@@ -61,6 +61,12 @@ namespace FieldTerminal.Tests
             Map.PlayMapeo = false;
             AppState.IsJobOpen = false;
             _MachineGl.MachineGl.SectionsToUse = true;
+            Map.Setup.SectionsToUse = true;
+            // The map's heading back to north, as a map that never moved.
+            bool virtualAntenna = Map.Setup.ToUseVirtualAntenna;
+            Map.Setup.ToUseVirtualAntenna = true;
+            Map.UpdateSpeeds(0, 0, 0);
+            Map.Setup.ToUseVirtualAntenna = virtualAntenna;
         }
 
         static string Nmea(string body)
