@@ -77,7 +77,7 @@ namespace FieldTerminal.Tests
             return "$" + body + "*" + sum.ToString("X2") + "\r\n";
         }
 
-        // One fix from the receiver, east and north metres from the first, then one timer tick.
+        // One fix from the receiver, east and north metres from the first, then the timer's ticks.
         static void Fix(MainForm main, PtyCable gps, double east, double north, double cog, int ticks = 1)
         {
             double lat = (Lat0 + north / 111195.0) * 60, lon = (Lon0 + east / (111195.0 * Math.Cos(Lat0 * Math.PI / 180))) * 60;
@@ -106,8 +106,8 @@ namespace FieldTerminal.Tests
             }
         }
 
-        // The receiver on its pty: the first fixes give the signal, and a new job takes its origin
-        // there.
+        // The receiver on its pty: the first fix's GGA gives the signal (its RMC comes too early and
+        // is dropped), the second places the machine, and a new job takes its origin there.
         static PtyCable Receiver(MainForm main)
         {
             var gps = new PtyCable();
@@ -129,12 +129,12 @@ namespace FieldTerminal.Tests
             {
                 using (PtyCable gps = Receiver(main))
                 {
-                    // 10 knots heading north-east: the machine 30 m north and 40 m east on the map.
+                    // 10 knots heading north-east: the machine 40 m north and 40 m east on the map.
                     for (int step = 1; step <= 10; step++)
-                        Fix(main, gps, 4 * step, 3 * step, 45);
+                        Fix(main, gps, 4 * step, 4 * step, 45);
                     Assert.Equal(18.52f, Gps.Speed.Value, 2);
                     Assert.Equal(40f, Map.PointCurrentRelative.X, 0);
-                    Assert.Equal(30f, Map.PointCurrentRelative.Y, 0);
+                    Assert.Equal(40f, Map.PointCurrentRelative.Y, 0);
                     Assert.Equal(Map.PointCurrentRelative.X, CurveData.PointCurrentAverage.X);
                     Assert.Equal(45f, CurveData.HeadingCurrentAverage, 0);
                 }
