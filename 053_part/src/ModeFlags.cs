@@ -17,11 +17,11 @@ internal static class ModeFlags
     public static bool IsMultiGnssDuo;
     public static bool MasterSlaveSand2;
     public static bool PatternGuideEnabled;
+    // The steering controller's demo mode: the GPS comes from the demo simulator.
     public static bool ReplayActive;
     public static bool WorkOffsetWithSimulator;
     public static bool dk;
     public static bool dm;
     public static bool dn;
     public static bool dp;
-    public static bool dt;
 }

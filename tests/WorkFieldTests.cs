@@ -1,0 +1,319 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Thread = System.Threading.Thread;
+using System.Windows.Forms;
+using Xunit;
+using _MensajesPro;
+using _SectClassAux;
+using BackInfo = _BackInfoPilot.BackInfoPilot;
+using Gps = _GpsHelperComun.GpsHelperComun;
+using Map = _MapJobJr.MapJobJr;
+
+namespace FieldTerminal.Tests
+{
+    /// <summary>
+    /// The work in the field, behind the licence gate: the main window is built on a machine
+    /// without a key (the gate refuses), the test applies the settings as the constructor does
+    /// behind the gate, then the devices speak on their ptys and the main timer's handler runs
+    /// as the window's timer would run it.
+    /// </summary>
+    public class WorkFieldTests
+    {
+        static readonly double Lat0 = 48 + 7.038 / 60, Lon0 = 11 + 31.0 / 60;
+        static int second;
+
+        static Timer Answer(bool yes)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is CMensajeOK && form.Visible) { form.Close(); return; }
+                    if (form is CMensajeOnOff && form.Visible) { ((CMensajeOnOff)form).Resu = yes; form.Close(); return; }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static MainForm BehindTheGate()
+        {
+            MainForm main;
+            using (Answer(false))
+                main = new MainForm();
+            Ui.IdleMainTimer(main);
+            AppState.WorkDirectory = Path.Combine(Path.GetTempPath(), "work17" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(AppState.WorkDirectory);
+            Ui.Invoke(main, "ApplyConfiguration");
+            return main;
+        }
+
+        // Settings changed by a test are read back from the store and applied; the work state is
+        // cleared.
+        static void Restore(MainForm main)
+        {
+            Ui.Invoke(main, "SetPortsState", false, false, false);
+            BackInfo.GetInfoFromRegistry(StringTable.Get(1550427150u), true);
+            Ui.Invoke(main, "ApplyWorkModes");
+            AutoPlayState.IsRecording = AutoPlayState.IsWorking = false;
+            Map.PlayMapeo = false;
+            AppState.IsJobOpen = false;
+            _MachineGl.MachineGl.SectionsToUse = true;
+            Map.Setup.SectionsToUse = true;
+            // The map's heading back to north, as a map that never moved.
+            bool virtualAntenna = Map.Setup.ToUseVirtualAntenna;
+            Map.Setup.ToUseVirtualAntenna = true;
+            Map.UpdateSpeeds(0, 0, 0);
+            Map.Setup.ToUseVirtualAntenna = virtualAntenna;
+        }
+
+        static string Nmea(string body)
+        {
+            byte sum = 0;
+            foreach (char c in body)
+                sum ^= (byte)c;
+            return "$" + body + "*" + sum.ToString("X2") + "\r\n";
+        }
+
+        // One fix from the receiver, east and north metres from the first, then the timer's ticks.
+        static void Fix(MainForm main, PtyCable gps, double east, double north, double cog, int ticks = 1)
+        {
+            double lat = (Lat0 + north / 111195.0) * 60, lon = (Lon0 + east / (111195.0 * Math.Cos(Lat0 * Math.PI / 180))) * 60;
+            string t = "12" + (10 + second / 60 % 50) + (second % 60).ToString("00") + ".00";
+            second++;
+            string pos = ((int)(lat / 60)).ToString("00") + (lat % 60).ToString("00.000000", System.Globalization.CultureInfo.InvariantCulture) + ",N,"
+                + ((int)(lon / 60)).ToString("000") + (lon % 60).ToString("00.000000", System.Globalization.CultureInfo.InvariantCulture) + ",E,";
+            gps.Write(Nmea("GPGGA," + t + "," + pos + "2,08,0.9,545.4,M,46.9,M,,"));
+            gps.Write(Nmea("GPRMC," + t + ",A," + pos + "10.0," + cog.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",230323,003.1,W"));
+            PtyCable.Wait(() => _NmeaUbloxComSms.NmeaUbloxComSms.Rs232.FrameRMCNew);
+            Tick(main, ticks);
+        }
+
+        // A tap or a press on one of the main window's GL keys.
+        static void Key(MainForm main, string key, string handler, EventArgs args)
+        {
+            typeof(_OpenGLControl.OpenGLControl).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.Field<object>(main, key), new object[] { args });
+        }
+
+        static void Tick(MainForm main, int times)
+        {
+            for (int i = 0; i < times; i++)
+            {
+                Thread.Sleep(3);
+                Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
+            }
+        }
+
+        // The receiver on its pty: the first fix's GGA gives the signal (its RMC comes too early and
+        // is dropped), the second places the machine, and a new job takes its origin there.
+        static PtyCable Receiver(MainForm main)
+        {
+            var gps = new PtyCable();
+            Ui.Field<_NmeaUbloxComSms.NmeaUbloxComSms>(main, "NmeaMessages").serialPort1.PortName = gps.ProgramPort;
+            Ui.Invoke(main, "SetPortsState", true, true, true);
+            Fix(main, gps, 0, 0, 0, 12);
+            Fix(main, gps, 0, 0, 0);
+            Assert.True(Gps.Status.SignAvailable);
+            Ui.Invoke(main, "StartNewWork", "field" + Environment.TickCount);
+            return gps;
+        }
+
+        [Fact]
+        public void GpsMovesTheMachineAndTheDemoDrivesItWithoutReceiver()
+        {
+            MainForm main = BehindTheGate();
+            var demo = _BackInfoCanSteer.BackInfoCanSteer.DemoMode;
+            try
+            {
+                using (PtyCable gps = Receiver(main))
+                {
+                    // 10 knots heading north-east: the machine 40 m north and 40 m east on the map.
+                    for (int step = 1; step <= 10; step++)
+                        Fix(main, gps, 4 * step, 4 * step, 45);
+                    Assert.Equal(18.52f, Gps.Speed.Value, 2);
+                    Assert.Equal(40f, Map.PointCurrentRelative.X, 0);
+                    Assert.Equal(40f, Map.PointCurrentRelative.Y, 0);
+                    Assert.Equal(Map.PointCurrentRelative.X, CurveData.PointCurrentAverage.X);
+                    Assert.Equal(45f, CurveData.HeadingCurrentAverage, 0);
+                }
+
+                // The steering controller's demo: its speed drives the simulator's fixes, with no
+                // receiver on the port.
+                _BackInfoCanSteer.BackInfoCanSteer.DemoMode = 1;
+                Ui.Invoke(main, "ApplyWorkModes");
+                Assert.True(ModeFlags.ReplayActive);
+                _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 36f;
+                Tick(main, 2);
+                Ui.Invoke(main, "StartNewWork", "demo" + Environment.TickCount);
+                Tick(main, 1);
+                var start = Map.PointCurrentRelative;
+                // A fix each tick, 0.05 s of driving at 10 m/s.
+                Tick(main, 20);
+                double moved = Math.Sqrt(Math.Pow(Map.PointCurrentRelative.X - start.X, 2) + Math.Pow(Map.PointCurrentRelative.Y - start.Y, 2));
+                Assert.InRange(moved, 9.4, 10);
+                Assert.Equal(36f, Gps.Speed.Value, 0);
+            }
+            finally
+            {
+                _BackInfoCanSteer.BackInfoCanSteer.DemoMode = demo;
+                _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 0;
+                Restore(main);
+            }
+        }
+
+        [Fact]
+        public void RecordingPaintsCoverageAndTheModuleCutsTheSections()
+        {
+            MainForm main = BehindTheGate();
+            var panel = Ui.Field<_PanelSectCorteGl.PanelSectCorteGl>(main, "sectionCutPanel");
+            var sectionSync = typeof(MainForm).GetField("sectionSync", BindingFlags.Instance | BindingFlags.NonPublic);
+            try
+            {
+                using (PtyCable gps = Receiver(main))
+                using (var module = new PtyCable())
+                {
+                    // Three 2 m sections cut automatically by the section module.
+                    BackInfo.SectionsCount = 3;
+                    BackInfo.SectionsLength[0] = BackInfo.SectionsLength[1] = BackInfo.SectionsLength[2] = 2;
+                    BackInfo.ModesWorkSystem.PulveCorteSections = true;
+                    BackInfo.PortModuleNumber = module.ProgramPort;
+                    BackInfo.PlayStopExternEnable = true;
+                    var sync = (_BackInfoSectSyncro.BackInfoSectSyncro)sectionSync.GetValue(main);
+                    sync.SectionsModeWork1 = SectionsModeWork.AUTOREAL;
+                    sync.ModesJob = 0;
+                    sectionSync.SetValue(main, sync);
+                    // As after the settings dialog: ports closed, settings applied, ports open.
+                    Ui.Invoke(main, "SetPortsState", false, false, false);
+                    BackInfo.PortAntenaNumber = gps.ProgramPort;
+                    Ui.Invoke(main, "ApplyConfiguration");
+                    Ui.Invoke(main, "ApplyWorkModes");
+                    Ui.Invoke(main, "SetPortsState", true, true, true);
+                    module.Write(Nmea("PSCG,00,02,00,0.0,0.0,0000"));
+                    Fix(main, gps, 0, 0, 0, 3);
+
+                    // The play key starts the work; 60 m north the strip is painted 6 m wide and
+                    // the module is told play and three sections on.
+                    Key(main, "KeyMultiInfoPanel", "OnClick", EventArgs.Empty);
+                    Assert.True(AutoPlayState.IsRecording);
+                    Assert.True(Map.PlayMapeo);
+                    for (int y = 2; y <= 60; y += 2)
+                    {
+                        module.Write(Nmea("PSCG,00,02,00,0.0,0.0,0000"));
+                        Fix(main, gps, 0, y, 0, 2);
+                    }
+                    Assert.Contains(",8007,", module.ReadUntil(",8007,"));
+                    // The area is counted every 5 s (50 ticks).
+                    Tick(main, 50);
+                    Assert.InRange(Map.Hectareas, 6 * 50, 6 * 60);
+                    Assert.Equal(Map.Hectareas / 10000f, Ui.Field<_SeriInfoPilot.SeriInfo>(main, "seriInfo").MainInfoCompu.LoteMap.Hectareas);
+
+                    // Back over the strip: the overlap switches every section off.
+                    for (int y = 58; y >= 20; y -= 2)
+                    {
+                        module.Write(Nmea("PSCG,00,02,00,0.0,0.0,0000"));
+                        Fix(main, gps, 0, y, 180, 2);
+                    }
+                    Assert.Contains(",8000,", module.ReadUntil(",8000,"));
+
+                    // The module's play key stops and starts the work; its sections key sets auto
+                    // then manual.
+                    foreach (string param in new[] { "01", "00", "01", "05", "01" })
+                    {
+                        module.Write(Nmea("PSCG,00,02," + param + ",0.0,0.0,0000"));
+                        PtyCable.Wait(() => panel.StatusRs232.NewMsn);
+                        Tick(main, 3);
+                        if (param == "00")
+                            Assert.False(AutoPlayState.IsRecording || Map.PlayMapeo);
+                        if (param == "05")
+                            Assert.Equal(SectionsModeWork.AUTOREAL, panel.UModeWork);
+                    }
+                    Assert.True(AutoPlayState.IsRecording && Map.PlayMapeo);
+                    Assert.Equal(SectionsModeWork.MANUAL, panel.UModeWork);
+
+                    // The key toggles the sections to manual and tells the module.
+                    Key(main, "KeySimpleGl37", "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    Assert.Equal(SectionsModeWork.MANUAL, ((_BackInfoSectSyncro.BackInfoSectSyncro)sectionSync.GetValue(main)).SectionsModeWork1);
+                    Assert.False(Map.ProcessSects.ModeAuto);
+                    Assert.Contains("$PSCG,13,", module.ReadUntil("$PSCG,13,"));
+                }
+            }
+            finally
+            {
+                Restore(main);
+            }
+        }
+
+        [Fact]
+        public void AFlagAtThePositionIsSavedWithTheJob()
+        {
+            MainForm main = BehindTheGate();
+            try
+            {
+                using (PtyCable gps = Receiver(main))
+                {
+                    string job = BackInfo.FileToJob;
+                    string file = Path.Combine(AppState.WorkDirectory, job + ".Flags");
+                    Fix(main, gps, 3, 4, 0);
+                    Key(main, "KeySimpleGl21", "OnClick", EventArgs.Empty);
+                    byte[] flags = File.ReadAllBytes(file);
+                    Assert.Equal(8, flags.Length);
+                    Assert.Equal(3f, BitConverter.ToSingle(flags, 0), 1);
+                    Assert.Equal(4f, BitConverter.ToSingle(flags, 4), 1);
+
+                    // The job opened again brings its flag back: the next one is saved beside it.
+                    AppState.IsJobOpen = false;
+                    Ui.Invoke(main, "LoadWorkFromFile", job, true, false);
+                    Fix(main, gps, 6, 8, 0);
+                    Key(main, "KeySimpleGl21", "OnClick", EventArgs.Empty);
+                    flags = File.ReadAllBytes(file);
+                    Assert.Equal(16, flags.Length);
+                    Assert.Equal(3f, BitConverter.ToSingle(flags, 0), 1);
+                    Assert.Equal(8f, BitConverter.ToSingle(flags, 12), 1);
+                }
+            }
+            finally
+            {
+                Restore(main);
+            }
+        }
+
+        [Fact]
+        public void TheWorkIsLoggedInTheJobsCsv()
+        {
+            MainForm main = BehindTheGate();
+            try
+            {
+                using (PtyCable gps = Receiver(main))
+                {
+                    // One 6 m section and no section module: the whole width is worked.
+                    BackInfo.SectionsCount = 1;
+                    BackInfo.SectionsLength[0] = 6;
+                    BackInfo.AnchoLabor = 6;
+                    Ui.Invoke(main, "SetPortsState", false, false, false);
+                    BackInfo.PortAntenaNumber = gps.ProgramPort;
+                    Ui.Invoke(main, "ApplyConfiguration");
+                    Ui.Invoke(main, "ApplyWorkModes");
+                    Ui.Invoke(main, "SetPortsState", true, true, true);
+                    Key(main, "KeyMultiInfoPanel", "OnClick", EventArgs.Empty);
+                    for (int y = 2; y <= 30; y += 2)
+                        Fix(main, gps, 0, y, 0, 2);
+
+                    // Each second with new coverage adds a line: the job's origin, the GPS time,
+                    // the speed, the worked width and the dose.
+                    string[] lines = File.ReadAllLines(Path.Combine(AppState.WorkDirectory, BackInfo.FileToJob + ".csv"));
+                    Assert.True(lines.Length > 3);
+                    string[] last = lines[lines.Length - 1].Split(';');
+                    Assert.Equal(new[] { Gps.Setup.LLAref.Latitude.ToString(), Gps.Setup.LLAref.Longitude.ToString() }, new[] { last[0], last[1] });
+                    Assert.Equal(new DateTime(2023, 3, 23, 12, 10, 0).AddHours(BackInfo.HoraAjusteGPS).Date, DateTime.Parse(last[2]).Date);
+                    Assert.Equal(new[] { "18.520", "6.000", "0.0000" }, new[] { last[3], last[4], last[5] });
+                }
+            }
+            finally
+            {
+                Restore(main);
+            }
+        }
+    }
+}
