@@ -1663,7 +1663,6 @@ namespace _GuruCom
                 AGC_MESSAGE_STEERING_ERROR,
                 AGC_MESSAGE_STEERING_OK,
                 AGC_MESSAGE_STEERING_READY,
-                EVT_CAN_AGC_STEERING_STATUS,
                 INVALID_STEERING_SETTING,
                 /// <summary>
                 /// Page-30 frames carry this enum in byte 2, and the cast in UpdateEvent accepts

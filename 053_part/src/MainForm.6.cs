@@ -215,8 +215,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         ((_OpenGLControl.OpenGLControl)GlLabel6).Text = _BackInfoPilot.BackInfoPilot.Pilot.AjusteLineaGuia.ToString("0.00");
         ((System.Windows.Forms.Control)Button1).Visible = _BackInfoPilot.BackInfoPilot.EnableKeyOtherConf;
         ((System.Windows.Forms.Control)LogoPictureBox).Visible = _BackInfoPilot.BackInfoPilot.EnableKeyOtherConf;
-        // This marks the message queue for a refresh so that it picks up the newly loaded texts
-        // and settings.
+        // From here on the steering controller's messages are queued for the report.
         MessageQueue.RefreshPending = true;
         // When the manual speed function is turned off in the settings, manual speed mode is also
         // forced off and its two keys are hidden. When it is on, the mode and key visibility are

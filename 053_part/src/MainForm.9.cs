@@ -594,7 +594,7 @@ using _PilotSetDriftLine;
         {
             string Temp;
             Boolean DisplayBigMessage = false;
-            if (e.AGC_MESSAGES_E1 == _GuruCom.GuruCom.AGC.AGC_MESSAGES_E.EVT_CAN_AGC_STEERING_STATUS)
+            if (e.AGC_MESSAGES_E1 == _GuruCom.GuruCom.AGC.AGC_MESSAGES_E.AGC_MESSAGE_STEERING_MESSAGE)
             {
                 Temp = _GuruCom.GuruCom.AGC.ListSTEERING_MESSAGE_E[(int)e.AGC_MESSAGE_STEERING_MESSAGE_E1];
 
@@ -611,7 +611,7 @@ using _PilotSetDriftLine;
                 StatusMessage.Ticks = 0;
                 StatusMessage.IsShown = true;
 
-                if (MessageQueue.ut == true)
+                if (MessageQueue.RefreshPending == true)
                 {
                     MessageQueue.uu((int)e.AGC_MESSAGE_STEERING_MESSAGE_E1);
                 }

@@ -538,7 +538,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             // Stays true between the A press and the B press, while a pattern is being built, and
             // is cleared at the end of the B press.
             AppState.IsSettingPattern = true;
-            _LinePatron.LinePatron.ProcessTypePoint( CurveData.CurrentPoint, TypesPoint.TypePointCuves.PointA,
+            _LinePatron.LinePatron.ProcessTypePoint( CurveData.PointCurrentAverage, TypesPoint.TypePointCuves.StartLine,
                                                            TypesPoint.TypeReferToGenerateCurve.None );
             if ( ModeFlags.PilotEnabled )
             {
@@ -577,7 +577,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             // that step sees the B stage.
             ProcessState.Mode = ProcessMode.ProcessingPointB;
 
-            _LinePatron.LinePatron.ProcessTypePoint( CurveData.CurrentPoint, TypesPoint.TypePointCuves.PointB,
+            _LinePatron.LinePatron.ProcessTypePoint( CurveData.PointCurrentAverage, TypesPoint.TypePointCuves.EndLine,
                                                            TypesPoint.TypeReferToGenerateCurve.None );
             switch ( _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess1 )
             {
@@ -609,7 +609,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             // Without autosteer, point B is still stored so the line can be used for manual
             // guidance, but nothing is sent over CAN.
-            _LinePatron.LinePatron.ProcessTypePoint( CurveData.CurrentPoint, TypesPoint.TypePointCuves.PointB,
+            _LinePatron.LinePatron.ProcessTypePoint( CurveData.PointCurrentAverage, TypesPoint.TypePointCuves.EndLine,
                                                             TypesPoint.TypeReferToGenerateCurve.None );
             string lcMessageError = _GetStringIdiomaLight.GetStringIdiomaLight.GetString( 767 );
             Notifier.ShowMessage( StringTable.Get( 1550427051u ), lcMessageError );

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 internal static class MessageQueue
 {
     public static readonly List<int> Items = new List<int>();
-    public static bool ut;
     public static bool RefreshPending;
 
     public static void uu(int code)

@@ -38,8 +38,6 @@ namespace TypesPoint {
 
 	public enum TypePointCuves {
 		Normal,
-		PointA,
-		PointB,
 		StartLine,
 		EndLine,
 		StartHead,
