@@ -216,7 +216,7 @@ namespace FieldTerminal.Tests
             _GpsHelperComun.GpsHelperComun.Heading.ValueMapDegreeAv = 87.5f;
             AdvanceKey(main);
             Assert.Equal(Command(0, 255, 48, 87500), CanPeer.Bus.Received().Single().Data);
-            Assert.True(AppState.PatternChanged);
+            Assert.True(AppState.IsGuideActive);
             Parked(can);
         }
 

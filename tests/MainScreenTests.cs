@@ -140,6 +140,10 @@ namespace FieldTerminal.Tests
                         Call(main, "OnZoomInClick");
                 }
                 Assert.Equal(BackInfo.ZoomMin, (float)BackInfo.Zoom);
+                // The passes follow the machine: 30 m beside the line it is on the fifth pass.
+                _LinePatron.LinePatron.PointCurrentRelative = new TypesPoint.CPointF(21, 0);
+                Frame(main).Dispose();
+                Assert.Equal(5, Math.Abs(_LinePatron.LinePatron.Status.Pass));
                 BackInfo.Zoom = 20.1f;
             }
         }

@@ -25,6 +25,7 @@ internal static class AppState
     public static bool SendToUbloxRtkMainEx;
     public static bool UseSectSyncro;
     public static bool UsePilotDistance;
+    // Set once a guide pattern is complete: the light bar shows the guidance from then on.
     public static bool IsGuideActive;
 
     // Doses: the target set point, the dose read from the module and its running average.
@@ -52,7 +53,6 @@ internal static class AppState
     public static bool IsStarting = true;
     public static bool IsConfigured;
     public static bool IsSettingPattern;
-    public static bool PatternChanged;
     public static bool UWaitShowMsgConf;
     public static bool vn;
     public static bool vo;

@@ -71,6 +71,8 @@ public sealed partial class MainForm : Form
             {
                 case TypeCuves.Lines:
                 case TypeCuves.Heading:
+                    // The passes drawn follow the machine: the nearest pass and its neighbours.
+                    _LinePatron.LinePatron.UpdateThreeParalell(false);
                     _LinePatron.LinePatron.DrawThreeParalell();
                     _LinePatron.LinePatron.DrawGuieLine();
                     _LinePatron.LinePatron.DrawGuieHead();

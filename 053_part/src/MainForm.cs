@@ -622,7 +622,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
         // Flags the new pattern for other parts of the program and ends the pattern-setting state
         // started on the A press.
-        AppState.PatternChanged = true;
+        AppState.IsGuideActive = true;
         AppState.IsSettingPattern = false;
     }
 
@@ -718,7 +718,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         ((_OpenGLControl.OpenGLControl)KeySimpleGl26).Visible = false;
         SyncGuideTypeSelection();
 
-        AppState.PatternChanged = true;
+        AppState.IsGuideActive = true;
         AppState.IsSettingPattern = false;
     }
 
@@ -762,6 +762,6 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
         // The change flag is set even without autosteer, so the display and workers still pick up
         // the heading change.
-        AppState.PatternChanged = true;
+        AppState.IsGuideActive = true;
     }
 }
