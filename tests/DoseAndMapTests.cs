@@ -1,0 +1,160 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using _MensajesPro;
+using _CargarNum;
+using BackInfo = _BackInfoPilot.BackInfoPilot;
+
+namespace FieldTerminal.Tests
+{
+    /// <summary>
+    /// Issue 17, part B: closing a job, the dose keys, the tank and the flow master, and the
+    /// prescription map, run through the main window's own handlers behind the licence gate (the
+    /// window is built on a machine without a key, then set up as its constructor does after the
+    /// gate).
+    /// </summary>
+    public class DoseAndMapTests
+    {
+        // Answers message boxes: OK boxes close, yes/no questions get `yes`.
+        static Timer Answer(bool yes)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is CMensajeOK && form.Visible) { form.Close(); return; }
+                    if (form is CMensajeOnOff && form.Visible) { ((CMensajeOnOff)form).Resu = yes; form.Close(); return; }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static MainForm BehindTheGate()
+        {
+            MainForm main;
+            using (Answer(false))
+                main = new MainForm();
+            Ui.IdleMainTimer(main);
+            typeof(MainForm).GetField("MapManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new _GestionMapPilot.GestionMapPilot(StringTable.Get(1550427150u)));
+            try
+            {
+                Ui.Invoke(main, "ApplyConfiguration");
+            }
+            catch (TargetInvocationException)
+            {
+            }
+            _MapCsv.MapCsv.PathWorks = AppState.WorkDirectory;
+            _MapJobJr.MapJobJr.PathWorks = AppState.WorkDirectory;
+            _FlagGl.FlagGl.PathWorks = AppState.WorkDirectory;
+            _LinePatron.LinePatron.Setup.PathWorks = AppState.WorkDirectory;
+            return main;
+        }
+
+        static _SeriInfoPilot.SeriInfo Summary(MainForm main)
+        {
+            return Ui.Field<_SeriInfoPilot.SeriInfo>(main, "seriInfo");
+        }
+
+        // A new job under a name the jobs folder does not hold.
+        static string NewJob(MainForm main)
+        {
+            string name = "j" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Ui.Invoke(main, "StartNewWork", name);
+            return name;
+        }
+
+        [Fact]
+        public void CloseJobSavesItsSummaryAndOpenReadsItBack()
+        {
+            MainForm main = BehindTheGate();
+            string name = NewJob(main);
+            Summary(main).MainInfoCompu.LoteMap.DosisManual = 7.5f;
+            Summary(main).MainInfoCompu.LoteMap.Hectareas = 3.25f;
+
+            // The job manager's close-job key.
+            using (Answer(true))
+            using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f => ((Button)f.Controls[6]).PerformClick()))
+                Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+            Assert.False(AppState.IsJobOpen);
+            Assert.True(File.Exists(Path.Combine(AppState.WorkDirectory, name + ".inf")));
+
+            Summary(main).MainInfoCompu.LoteMap.DosisManual = 0f;
+            Ui.Invoke(main, "LoadWorkFromFile", name, true, false);
+            Assert.True(AppState.IsJobOpen);
+            Assert.Equal(7.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+            Assert.Equal(3.25f, Summary(main).MainInfoCompu.LoteMap.Hectareas);
+
+            // Save and exit (declined) saves the open job's summary too.
+            Summary(main).MainInfoCompu.LoteMap.DosisManual = 9f;
+            using (Answer(false))
+                Ui.Invoke(main, "OnSaveAndExit", null, EventArgs.Empty);
+            Summary(main).MainInfoCompu.LoteMap.DosisManual = 0f;
+            Summary(main).GetFromFile(name);
+            Assert.Equal(9f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+            AppState.IsJobOpen = false;
+        }
+
+        [Fact]
+        public void DosePresetsManualDoseAndSetpointMode()
+        {
+            MainForm main = BehindTheGate();
+            string name = NewJob(main);
+            _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = true;
+            _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
+            var key1 = Ui.Field<_KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl>(main, "KeySimpleGl41");
+            var key2 = Ui.Field<_KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl>(main, "KeySimpleGl40");
+            try
+            {
+                // Holding preset 2 edits it: the pad's value becomes the preset and the job's dose,
+                // only that key is lit, and the presets are saved.
+                using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "1", "5", "OK")))
+                    Ui.Invoke(main, "OnDosisKeyClick", key2, EventArgs.Empty);
+                Assert.Equal(15f, BackInfo.VariDosisManual2);
+                Assert.Equal(15f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+                Assert.Equal(2, (int)BackInfo.VariDosisManualKeySelected);
+                Assert.True(key2.KeyActive);
+                Assert.False(key1.KeyActive);
+
+                // A tap on preset 1 takes the dose its key shows.
+                key1.TextKey = (6.5f).ToString("0.00");
+                Ui.Invoke(main, "OnDosisKeyMouseDown", key1, null);
+                Assert.Equal(6.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+                Assert.Equal(1, (int)BackInfo.VariDosisManualKeySelected);
+                Assert.True(key1.KeyActive);
+                Assert.False(key2.KeyActive);
+
+                // The manual dose key: the pad's value is the job's dose, saved with the job.
+                using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "2", "2", ".", "5", "OK")))
+                    Ui.Invoke(main, "OnDosisManualClick", null, EventArgs.Empty);
+                Assert.Equal(22.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
+                Summary(main).GetFromFile(name);
+                Assert.Equal(22.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+
+                // Manual setpoint needs a prescription map; with one, the target is the manual dose.
+                AppState.MyMapProjectIsValid = false;
+                using (Answer(true))
+                    Ui.Invoke(main, "OnModeConsignaMouseDown", null, null);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
+                AppState.MyMapProjectIsValid = true;
+                Ui.Invoke(main, "OnModeConsignaMouseDown", null, null);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Manual, BackInfo.VariModeConsigna);
+                Assert.Equal(22.5f, AppState.TargetDose);
+                Assert.Equal((22.5).ToString("0.00"), Ui.Field<_LabelGl.LabelGl>(main, "GlLabel8").Text);
+                Ui.Invoke(main, "OnModeConsignaMouseDown", null, null);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
+            }
+            finally
+            {
+                AppState.MyMapProjectIsValid = false;
+                AppState.IsJobOpen = false;
+                _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = false;
+                _GpsHelperComun.GpsHelperComun.Status.SignAvailable = false;
+            }
+        }
+    }
+}
