@@ -40,6 +40,17 @@ namespace FieldTerminal.Tests
                 main = new MainForm();
             Ui.IdleMainTimer(main);
             typeof(MainForm).GetField("MapManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new _GestionMapPilot.GestionMapPilot(StringTable.Get(1550427150u)));
+            Configure(main);
+            _MapCsv.MapCsv.PathWorks = AppState.WorkDirectory;
+            _MapJobJr.MapJobJr.PathWorks = AppState.WorkDirectory;
+            _FlagGl.FlagGl.PathWorks = AppState.WorkDirectory;
+            _LinePatron.LinePatron.Setup.PathWorks = AppState.WorkDirectory;
+            return main;
+        }
+
+        // The settings applied to the window, as its constructor does behind the gate.
+        static void Configure(MainForm main)
+        {
             try
             {
                 Ui.Invoke(main, "ApplyConfiguration");
@@ -47,11 +58,6 @@ namespace FieldTerminal.Tests
             catch (TargetInvocationException)
             {
             }
-            _MapCsv.MapCsv.PathWorks = AppState.WorkDirectory;
-            _MapJobJr.MapJobJr.PathWorks = AppState.WorkDirectory;
-            _FlagGl.FlagGl.PathWorks = AppState.WorkDirectory;
-            _LinePatron.LinePatron.Setup.PathWorks = AppState.WorkDirectory;
-            return main;
         }
 
         static _SeriInfoPilot.SeriInfo Summary(MainForm main)
@@ -154,6 +160,71 @@ namespace FieldTerminal.Tests
                 AppState.IsJobOpen = false;
                 _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = false;
                 _GpsHelperComun.GpsHelperComun.Status.SignAvailable = false;
+            }
+        }
+
+        static string Nmea(string body)
+        {
+            byte sum = 0;
+            foreach (char c in body)
+                sum ^= (byte)c;
+            return "$" + body + "*" + sum.ToString("X2") + "\r\n";
+        }
+
+        [Fact]
+        public void FlowMasterFramesTankLevelAndLowTankAlarm()
+        {
+            var mode = BackInfo.ModuleMFRMode1;
+            string port = BackInfo.PortModuleMFRNumber;
+            short minimum = BackInfo.RegLevelMinimumTank;
+            using (var cable = new PtyCable())
+            {
+                MainForm main = BehindTheGate();
+                var master = Ui.Field<_MasterFlowRs232Com.MasterFlowRs232Com>(main, "masterFlowPort");
+                try
+                {
+                    // The flow master on its port, a tank minimum of 1200 l.
+                    BackInfo.ModuleMFRMode1 = _BackInfoPilot.ModuleMFRMode.OnlyFlow;
+                    BackInfo.PortModuleMFRNumber = cable.ProgramPort;
+                    BackInfo.RegLevelMinimumTank = 1200;
+                    Configure(main);
+                    using (Answer(true))
+                        Ui.Invoke(main, "SetPortsState", false, false, true);
+                    Assert.True(master.serialPort1.IsOpen);
+
+                    // The tank level key: the level typed goes out to the flow master.
+                    using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "1", "5", "0", "0", "OK")))
+                        Ui.Invoke(main, "OnSetTankLevelClick", null, EventArgs.Empty);
+                    string expected = Nmea("PSCG,01,05DC,");
+                    Assert.Contains(expected, cable.ReadUntil(expected));
+                    Assert.True(ModuleEnableFlags.LowTankWarningPending);
+
+                    // The flow master reports master on, 95.5 l/ha and 900 l in the tank: the main
+                    // timer takes the frames, and while working the level under the minimum
+                    // raises the low-tank alarm and its message once.
+                    _MasterFlowRs232Com.MasterFlowRs232Com.Status.Master = false;
+                    cable.Write(Nmea("PSCG,01,27,01,"));
+                    cable.Write(Nmea("PSCG,02,27,12.5,95.5,0384,"));
+                    PtyCable.Wait(() => _MasterFlowRs232Com.MasterFlowRs232Com.Rs232.Frame_27_02_New);
+                    AutoPlayState.IsWorking = true;
+                    using (Answer(true))
+                        for (int i = 0; i < 40; i++)
+                            Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
+                    Assert.True(_MasterFlowRs232Com.MasterFlowRs232Com.Status.Master);
+                    Assert.Equal(95.5f, _MasterFlowRs232Com.MasterFlowRs232Com.Status.LxHa);
+                    Assert.Equal(900, _MasterFlowRs232Com.MasterFlowRs232Com.Status.LevelTank);
+                    Assert.True(ModuleEnableFlags.LowTank);
+                    Assert.False(ModuleEnableFlags.LowTankWarningPending);
+                }
+                finally
+                {
+                    AutoPlayState.IsWorking = false;
+                    master.serialPort1.Close();
+                    BackInfo.ModuleMFRMode1 = mode;
+                    BackInfo.PortModuleMFRNumber = port;
+                    BackInfo.RegLevelMinimumTank = minimum;
+                    Configure(main);
+                }
             }
         }
     }
