@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using _MensajesPro;
 using _CargarNum;
+using _ShpSupport;
+using TypesPoint;
 using BackInfo = _BackInfoPilot.BackInfoPilot;
 
 namespace FieldTerminal.Tests
@@ -81,7 +85,7 @@ namespace FieldTerminal.Tests
             Summary(main).MainInfoCompu.LoteMap.DosisManual = 7.5f;
             Summary(main).MainInfoCompu.LoteMap.Hectareas = 3.25f;
 
-            // The job manager's close-job key.
+            // The job manager's close-job key (its seventh control).
             using (Answer(true))
             using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f => ((Button)f.Controls[6]).PerformClick()))
                 Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
@@ -225,6 +229,115 @@ namespace FieldTerminal.Tests
                     BackInfo.RegLevelMinimumTank = minimum;
                     Configure(main);
                 }
+            }
+        }
+
+        // An application map: one square polygon (corners clockwise) per dose, side by side.
+        static void WriteMap(string dir, string name, double lon, double lat, double dx, double dy, float[] doses)
+        {
+            var records = new List<byte[]>();
+            for (int k = 0; k < doses.Length; k++)
+            {
+                double x0 = lon + k * dx;
+                var ring = new[] { new CPointD(x0, lat), new CPointD(x0, lat + dy), new CPointD(x0 + dx, lat + dy), new CPointD(x0 + dx, lat), new CPointD(x0, lat) };
+                var rec = new byte[48 + ring.Length * 16];
+                BitConverter.GetBytes(5).CopyTo(rec, 0);
+                BitConverter.GetBytes(1).CopyTo(rec, 36);
+                BitConverter.GetBytes(ring.Length).CopyTo(rec, 40);
+                for (int i = 0; i < ring.Length; i++)
+                {
+                    BitConverter.GetBytes(ring[i].X).CopyTo(rec, 48 + i * 16);
+                    BitConverter.GetBytes(ring[i].Y).CopyTo(rec, 56 + i * 16);
+                }
+                records.Add(rec);
+            }
+            var header = new byte[100];
+            ShpSupport.InsertInt32ToArray(9994, ref header, 0, true);
+            ShpSupport.InsertInt32ToArray(1, ref header, 16, true);
+            ShpSupport.InsertInt32ToArray((int)TypeFile.ShpApp, ref header, 20, true);
+            ShpSupport.InsertInt32ToArray(1000, ref header, 28, false);
+            ShpSupport.InsertInt32ToArray(5, ref header, 32, false);
+            ShpSupport.InsertDoubleToArray(lon, ref header, 36, false);
+            ShpSupport.InsertDoubleToArray(lat, ref header, 44, false);
+            ShpSupport.InsertDoubleToArray(lon + doses.Length * dx, ref header, 52, false);
+            ShpSupport.InsertDoubleToArray(lat + dy, ref header, 60, false);
+            using (var shp = new BinaryWriter(File.Create(Path.Combine(dir, name + ".shp"))))
+            using (var shx = new BinaryWriter(File.Create(Path.Combine(dir, name + ".shx"))))
+            {
+                shp.Write(header);
+                shx.Write(header);
+                int offset = 100;
+                for (int i = 0; i < records.Count; i++)
+                {
+                    var head = new byte[8];
+                    ShpSupport.InsertInt32ToArray(i + 1, ref head, 0, true);
+                    ShpSupport.InsertInt32ToArray(records[i].Length / 2, ref head, 4, true);
+                    shp.Write(head);
+                    shp.Write(records[i]);
+                    var index = new byte[8];
+                    ShpSupport.InsertInt32ToArray(offset / 2, ref index, 0, true);
+                    ShpSupport.InsertInt32ToArray(records[i].Length / 2, ref index, 4, true);
+                    shx.Write(index);
+                    offset += 8 + records[i].Length;
+                }
+            }
+            File.WriteAllLines(Path.Combine(dir, name + ".dbf"), new[] { "ID\tDOSIS" }.Concat(doses.Select((d, i) => (i + 1) + "\t" + d)));
+        }
+
+        [Fact]
+        public void PrescriptionMapGivesTheDoseUnderTheMachine()
+        {
+            MainForm main = BehindTheGate();
+            var miniMap = Ui.Field<_MiniMapGl.MiniMapGl>(main, "miniMap");
+            _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = true;
+            _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
+            var setpoint = BackInfo.VariModeConsigna;
+            try
+            {
+                // Two squares of about 100 m, doses 10 and 50, in the maps folder.
+                double lon = -91.75, lat = 41.5;
+                string map = "m" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                WriteMap(_ShpAppJr.ShpAppJr.PathWorks, map, lon, lat, 0.0012, 0.0009, new float[] { 10, 50 });
+                NewJob(main);
+
+                // The job manager opens the map; the mini map's key refers it to GPS.
+                using (Answer(true))
+                using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
+                {
+                    ((ListBox)f.Controls[3]).SelectedItem = map;
+                    ((Button)f.Controls[8]).PerformClick();
+                }))
+                    Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+                Assert.True(AppState.MyMapProjectIsValid);
+                Assert.Equal(map, BackInfo.MapAppFile);
+                _GpsHelperComun.GpsHelperComun.Setup.SetPointReference(lat, lon, 0d);
+                Ui.Invoke(main, "OnReferenceToGpsClick", null, EventArgs.Empty);
+                Assert.True(miniMap.ToReferenceToGps);
+                miniMap.Visible = true;
+
+                // Map setpoint: the main timer follows the machine and the dose under it shows.
+                BackInfo.VariModeConsigna = _BackInfoPilot.ModeConsigna.Map;
+                using (new GlWindow())
+                    foreach (var (x, dose) in new[] { (50f, 10f), (150f, 50f), (300f, 0f) })
+                    {
+                        CurveData.PointCurrentAverage = new CPointF(x, 50);
+                        for (int i = 0; i < 3; i++)
+                            Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
+                        Ui.Invoke(main, "DrawFrame");
+                        Ui.Invoke(main, "DrawFrame");
+                        Assert.Equal(dose, AppState.TargetDose);
+                        Assert.Equal(dose.ToString("0.00"), Ui.Field<_LabelGl.LabelGl>(main, "GlLabel8").Text);
+                    }
+            }
+            finally
+            {
+                miniMap.Visible = false;
+                miniMap.ToReferenceToGps = false;
+                BackInfo.VariModeConsigna = setpoint;
+                AppState.MyMapProjectIsValid = false;
+                AppState.IsJobOpen = false;
+                _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = false;
+                _GpsHelperComun.GpsHelperComun.Status.SignAvailable = false;
             }
         }
     }

@@ -155,6 +155,10 @@ public sealed partial class MainForm : Form
 			}
 			else
 			{
+				// The mini map is drawn around the machine; the renderer gives the dose under it.
+				this.miniMap.GpsX = CurveData.PointCurrentAverage.X;
+				this.miniMap.GpsY = CurveData.PointCurrentAverage.Y;
+				this.miniMap.Angle = CurveData.HeadingCurrentAverage;
 				RenderingEngine.GetMiniMapCenterDosis(out AppState.TargetDose);
 			}
 			// While the map is referenced to GPS, GlControl5 is toggled on each run, which makes
