@@ -1,0 +1,344 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+using _MensajesPro;
+using _CargarNum;
+using _ShpSupport;
+using TypesPoint;
+using BackInfo = _BackInfoPilot.BackInfoPilot;
+
+namespace FieldTerminal.Tests
+{
+    /// <summary>
+    /// Issue 17, part B: closing a job, the dose keys, the tank and the flow master, and the
+    /// prescription map, run through the main window's own handlers behind the licence gate (the
+    /// window is built on a machine without a key, then set up as its constructor does after the
+    /// gate).
+    /// </summary>
+    public class DoseAndMapTests
+    {
+        // Answers message boxes: OK boxes close, yes/no questions get `yes`.
+        static Timer Answer(bool yes)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is CMensajeOK && form.Visible) { form.Close(); return; }
+                    if (form is CMensajeOnOff && form.Visible) { ((CMensajeOnOff)form).Resu = yes; form.Close(); return; }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static MainForm BehindTheGate()
+        {
+            MainForm main;
+            using (Answer(false))
+                main = new MainForm();
+            Ui.IdleMainTimer(main);
+            typeof(MainForm).GetField("MapManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new _GestionMapPilot.GestionMapPilot(StringTable.Get(1550427150u)));
+            Configure(main);
+            _MapCsv.MapCsv.PathWorks = AppState.WorkDirectory;
+            _MapJobJr.MapJobJr.PathWorks = AppState.WorkDirectory;
+            _FlagGl.FlagGl.PathWorks = AppState.WorkDirectory;
+            _LinePatron.LinePatron.Setup.PathWorks = AppState.WorkDirectory;
+            return main;
+        }
+
+        // The settings applied to the window, as its constructor does behind the gate.
+        static void Configure(MainForm main)
+        {
+            try
+            {
+                Ui.Invoke(main, "ApplyConfiguration");
+            }
+            catch (TargetInvocationException)
+            {
+            }
+        }
+
+        static _SeriInfoPilot.SeriInfo Summary(MainForm main)
+        {
+            return Ui.Field<_SeriInfoPilot.SeriInfo>(main, "seriInfo");
+        }
+
+        // A new job under a name the jobs folder does not hold.
+        static string NewJob(MainForm main)
+        {
+            string name = "j" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Ui.Invoke(main, "StartNewWork", name);
+            return name;
+        }
+
+        [Fact]
+        public void CloseJobSavesItsSummaryAndOpenReadsItBack()
+        {
+            MainForm main = BehindTheGate();
+            string name = NewJob(main);
+            Summary(main).MainInfoCompu.LoteMap.DosisManual = 7.5f;
+            Summary(main).MainInfoCompu.LoteMap.Hectareas = 3.25f;
+
+            // The job manager's close-job key (its seventh control).
+            using (Answer(true))
+            using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f => ((Button)f.Controls[6]).PerformClick()))
+                Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+            Assert.False(AppState.IsJobOpen);
+            Assert.True(File.Exists(Path.Combine(AppState.WorkDirectory, name + ".inf")));
+
+            Summary(main).MainInfoCompu.LoteMap.DosisManual = 0f;
+            Ui.Invoke(main, "LoadWorkFromFile", name, true, false);
+            Assert.True(AppState.IsJobOpen);
+            Assert.Equal(7.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+            Assert.Equal(3.25f, Summary(main).MainInfoCompu.LoteMap.Hectareas);
+
+            // Save and exit (declined) saves the open job's summary too.
+            Summary(main).MainInfoCompu.LoteMap.DosisManual = 9f;
+            using (Answer(false))
+                Ui.Invoke(main, "OnSaveAndExit", null, EventArgs.Empty);
+            Summary(main).MainInfoCompu.LoteMap.DosisManual = 0f;
+            Summary(main).GetFromFile(name);
+            Assert.Equal(9f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+            AppState.IsJobOpen = false;
+        }
+
+        [Fact]
+        public void DosePresetsManualDoseAndSetpointMode()
+        {
+            MainForm main = BehindTheGate();
+            string name = NewJob(main);
+            _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = true;
+            _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
+            var key1 = Ui.Field<_KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl>(main, "KeySimpleGl41");
+            var key2 = Ui.Field<_KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl>(main, "KeySimpleGl40");
+            try
+            {
+                // Holding preset 2 edits it: the pad's value becomes the preset and the job's dose,
+                // only that key is lit, and the presets are saved.
+                using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "1", "5", "OK")))
+                    Ui.Invoke(main, "OnDosisKeyClick", key2, EventArgs.Empty);
+                Assert.Equal(15f, BackInfo.VariDosisManual2);
+                Assert.Equal(15f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+                Assert.Equal(2, (int)BackInfo.VariDosisManualKeySelected);
+                Assert.True(key2.KeyActive);
+                Assert.False(key1.KeyActive);
+
+                // A tap on preset 1 takes the dose its key shows.
+                key1.TextKey = (6.5f).ToString("0.00");
+                Ui.Invoke(main, "OnDosisKeyMouseDown", key1, null);
+                Assert.Equal(6.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+                Assert.Equal(1, (int)BackInfo.VariDosisManualKeySelected);
+                Assert.True(key1.KeyActive);
+                Assert.False(key2.KeyActive);
+
+                // The manual dose key: the pad's value is the job's dose, saved with the job.
+                using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "2", "2", ".", "5", "OK")))
+                    Ui.Invoke(main, "OnDosisManualClick", null, EventArgs.Empty);
+                Assert.Equal(22.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
+                Summary(main).GetFromFile(name);
+                Assert.Equal(22.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
+
+                // Manual setpoint needs a prescription map; with one, the target is the manual dose.
+                AppState.MyMapProjectIsValid = false;
+                using (Answer(true))
+                    Ui.Invoke(main, "OnModeConsignaMouseDown", null, null);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
+                AppState.MyMapProjectIsValid = true;
+                Ui.Invoke(main, "OnModeConsignaMouseDown", null, null);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Manual, BackInfo.VariModeConsigna);
+                Assert.Equal(22.5f, AppState.TargetDose);
+                Assert.Equal((22.5).ToString("0.00"), Ui.Field<_LabelGl.LabelGl>(main, "GlLabel8").Text);
+                Ui.Invoke(main, "OnModeConsignaMouseDown", null, null);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
+            }
+            finally
+            {
+                AppState.MyMapProjectIsValid = false;
+                AppState.IsJobOpen = false;
+                _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = false;
+                _GpsHelperComun.GpsHelperComun.Status.SignAvailable = false;
+            }
+        }
+
+        static string Nmea(string body)
+        {
+            byte sum = 0;
+            foreach (char c in body)
+                sum ^= (byte)c;
+            return "$" + body + "*" + sum.ToString("X2") + "\r\n";
+        }
+
+        [Fact]
+        public void FlowMasterFramesTankLevelAndLowTankAlarm()
+        {
+            var mode = BackInfo.ModuleMFRMode1;
+            string port = BackInfo.PortModuleMFRNumber;
+            short minimum = BackInfo.RegLevelMinimumTank;
+            using (var cable = new PtyCable())
+            {
+                MainForm main = BehindTheGate();
+                var master = Ui.Field<_MasterFlowRs232Com.MasterFlowRs232Com>(main, "masterFlowPort");
+                try
+                {
+                    // The flow master on its port, a tank minimum of 1200 l.
+                    BackInfo.ModuleMFRMode1 = _BackInfoPilot.ModuleMFRMode.OnlyFlow;
+                    BackInfo.PortModuleMFRNumber = cable.ProgramPort;
+                    BackInfo.RegLevelMinimumTank = 1200;
+                    Configure(main);
+                    using (Answer(true))
+                        Ui.Invoke(main, "SetPortsState", false, false, true);
+                    Assert.True(master.serialPort1.IsOpen);
+
+                    // The tank level key: the level typed goes out to the flow master.
+                    using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "1", "5", "0", "0", "OK")))
+                        Ui.Invoke(main, "OnSetTankLevelClick", null, EventArgs.Empty);
+                    string expected = Nmea("PSCG,01,05DC,");
+                    Assert.Contains(expected, cable.ReadUntil(expected));
+                    Assert.True(ModuleEnableFlags.LowTankWarningPending);
+
+                    // The flow master reports master on, 95.5 l/ha and 900 l in the tank: the main
+                    // timer takes the frames, and while working the level under the minimum
+                    // raises the low-tank alarm and its message once.
+                    _MasterFlowRs232Com.MasterFlowRs232Com.Status.Master = false;
+                    cable.Write(Nmea("PSCG,01,27,01,"));
+                    cable.Write(Nmea("PSCG,02,27,12.5,95.5,0384,"));
+                    PtyCable.Wait(() => _MasterFlowRs232Com.MasterFlowRs232Com.Rs232.Frame_27_02_New);
+                    AutoPlayState.IsWorking = true;
+                    using (Answer(true))
+                        for (int i = 0; i < 40; i++)
+                            Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
+                    Assert.True(_MasterFlowRs232Com.MasterFlowRs232Com.Status.Master);
+                    Assert.Equal(95.5f, _MasterFlowRs232Com.MasterFlowRs232Com.Status.LxHa);
+                    Assert.Equal(900, _MasterFlowRs232Com.MasterFlowRs232Com.Status.LevelTank);
+                    Assert.True(ModuleEnableFlags.LowTank);
+                    Assert.False(ModuleEnableFlags.LowTankWarningPending);
+                }
+                finally
+                {
+                    AutoPlayState.IsWorking = false;
+                    master.serialPort1.Close();
+                    BackInfo.ModuleMFRMode1 = mode;
+                    BackInfo.PortModuleMFRNumber = port;
+                    BackInfo.RegLevelMinimumTank = minimum;
+                    Configure(main);
+                }
+            }
+        }
+
+        // An application map: one square polygon (corners clockwise) per dose, side by side.
+        static void WriteMap(string dir, string name, double lon, double lat, double dx, double dy, float[] doses)
+        {
+            var records = new List<byte[]>();
+            for (int k = 0; k < doses.Length; k++)
+            {
+                double x0 = lon + k * dx;
+                var ring = new[] { new CPointD(x0, lat), new CPointD(x0, lat + dy), new CPointD(x0 + dx, lat + dy), new CPointD(x0 + dx, lat), new CPointD(x0, lat) };
+                var rec = new byte[48 + ring.Length * 16];
+                BitConverter.GetBytes(5).CopyTo(rec, 0);
+                BitConverter.GetBytes(1).CopyTo(rec, 36);
+                BitConverter.GetBytes(ring.Length).CopyTo(rec, 40);
+                for (int i = 0; i < ring.Length; i++)
+                {
+                    BitConverter.GetBytes(ring[i].X).CopyTo(rec, 48 + i * 16);
+                    BitConverter.GetBytes(ring[i].Y).CopyTo(rec, 56 + i * 16);
+                }
+                records.Add(rec);
+            }
+            var header = new byte[100];
+            ShpSupport.InsertInt32ToArray(9994, ref header, 0, true);
+            ShpSupport.InsertInt32ToArray(1, ref header, 16, true);
+            ShpSupport.InsertInt32ToArray((int)TypeFile.ShpApp, ref header, 20, true);
+            ShpSupport.InsertInt32ToArray(1000, ref header, 28, false);
+            ShpSupport.InsertInt32ToArray(5, ref header, 32, false);
+            ShpSupport.InsertDoubleToArray(lon, ref header, 36, false);
+            ShpSupport.InsertDoubleToArray(lat, ref header, 44, false);
+            ShpSupport.InsertDoubleToArray(lon + doses.Length * dx, ref header, 52, false);
+            ShpSupport.InsertDoubleToArray(lat + dy, ref header, 60, false);
+            using (var shp = new BinaryWriter(File.Create(Path.Combine(dir, name + ".shp"))))
+            using (var shx = new BinaryWriter(File.Create(Path.Combine(dir, name + ".shx"))))
+            {
+                shp.Write(header);
+                shx.Write(header);
+                int offset = 100;
+                for (int i = 0; i < records.Count; i++)
+                {
+                    var head = new byte[8];
+                    ShpSupport.InsertInt32ToArray(i + 1, ref head, 0, true);
+                    ShpSupport.InsertInt32ToArray(records[i].Length / 2, ref head, 4, true);
+                    shp.Write(head);
+                    shp.Write(records[i]);
+                    var index = new byte[8];
+                    ShpSupport.InsertInt32ToArray(offset / 2, ref index, 0, true);
+                    ShpSupport.InsertInt32ToArray(records[i].Length / 2, ref index, 4, true);
+                    shx.Write(index);
+                    offset += 8 + records[i].Length;
+                }
+            }
+            File.WriteAllLines(Path.Combine(dir, name + ".dbf"), new[] { "ID\tDOSIS" }.Concat(doses.Select((d, i) => (i + 1) + "\t" + d)));
+        }
+
+        [Fact]
+        public void PrescriptionMapGivesTheDoseUnderTheMachine()
+        {
+            MainForm main = BehindTheGate();
+            var miniMap = Ui.Field<_MiniMapGl.MiniMapGl>(main, "miniMap");
+            _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = true;
+            _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
+            var setpoint = BackInfo.VariModeConsigna;
+            try
+            {
+                // Two squares of about 100 m, doses 10 and 50, in the maps folder.
+                double lon = -91.75, lat = 41.5;
+                string map = "m" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                WriteMap(_ShpAppJr.ShpAppJr.PathWorks, map, lon, lat, 0.0012, 0.0009, new float[] { 10, 50 });
+                NewJob(main);
+
+                // The job manager opens the map; the mini map's key refers it to GPS.
+                using (Answer(true))
+                using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
+                {
+                    ((ListBox)f.Controls[3]).SelectedItem = map;
+                    ((Button)f.Controls[8]).PerformClick();
+                }))
+                    Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+                Assert.True(AppState.MyMapProjectIsValid);
+                Assert.Equal(map, BackInfo.MapAppFile);
+                _GpsHelperComun.GpsHelperComun.Setup.SetPointReference(lat, lon, 0d);
+                Ui.Invoke(main, "OnReferenceToGpsClick", null, EventArgs.Empty);
+                Assert.True(miniMap.ToReferenceToGps);
+                miniMap.Visible = true;
+
+                // Map setpoint: the main timer follows the machine and the dose under it shows.
+                BackInfo.VariModeConsigna = _BackInfoPilot.ModeConsigna.Map;
+                using (new GlWindow())
+                    foreach (var (x, dose) in new[] { (50f, 10f), (150f, 50f), (300f, 0f) })
+                    {
+                        CurveData.PointCurrentAverage = new CPointF(x, 50);
+                        for (int i = 0; i < 3; i++)
+                            Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
+                        Ui.Invoke(main, "DrawFrame");
+                        Ui.Invoke(main, "DrawFrame");
+                        Assert.Equal(dose, AppState.TargetDose);
+                        Assert.Equal(dose.ToString("0.00"), Ui.Field<_LabelGl.LabelGl>(main, "GlLabel8").Text);
+                    }
+            }
+            finally
+            {
+                miniMap.Visible = false;
+                miniMap.ToReferenceToGps = false;
+                BackInfo.VariModeConsigna = setpoint;
+                AppState.MyMapProjectIsValid = false;
+                AppState.IsJobOpen = false;
+                _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = false;
+                _GpsHelperComun.GpsHelperComun.Status.SignAvailable = false;
+            }
+        }
+    }
+}
