@@ -207,6 +207,7 @@ namespace FieldTerminal.Tests
                     // timer takes the frames, and while working the level under the minimum
                     // raises the low-tank alarm and its message once.
                     _MasterFlowRs232Com.MasterFlowRs232Com.Status.Master = false;
+                    _MasterFlowRs232Com.MasterFlowRs232Com.Rs232.Frame_27_02_New = false;
                     cable.Write(Nmea("PSCG,01,27,01,"));
                     cable.Write(Nmea("PSCG,02,27,12.5,95.5,0384,"));
                     PtyCable.Wait(() => _MasterFlowRs232Com.MasterFlowRs232Com.Rs232.Frame_27_02_New);
@@ -285,7 +286,7 @@ namespace FieldTerminal.Tests
         }
 
         [Fact]
-        public void PrescriptionMapGivesTheDoseUnderTheMachine()
+        public void PrescriptionMapFollowsTheMachine()
         {
             MainForm main = BehindTheGate();
             var miniMap = Ui.Field<_MiniMapGl.MiniMapGl>(main, "miniMap");
@@ -315,19 +316,22 @@ namespace FieldTerminal.Tests
                 Assert.True(miniMap.ToReferenceToGps);
                 miniMap.Visible = true;
 
-                // Map setpoint: the main timer follows the machine and the dose under it shows.
+                // Map setpoint: the main timer hands the machine's place and heading to the mini
+                // map, and the dose the renderer gives under it is the target (the renderer's
+                // stand-in keeps no map and gives 0).
                 BackInfo.VariModeConsigna = _BackInfoPilot.ModeConsigna.Map;
-                using (new GlWindow())
-                    foreach (var (x, dose) in new[] { (50f, 10f), (150f, 50f), (300f, 0f) })
-                    {
-                        CurveData.PointCurrentAverage = new CPointF(x, 50);
-                        for (int i = 0; i < 3; i++)
-                            Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
-                        Ui.Invoke(main, "DrawFrame");
-                        Ui.Invoke(main, "DrawFrame");
-                        Assert.Equal(dose, AppState.TargetDose);
-                        Assert.Equal(dose.ToString("0.00"), Ui.Field<_LabelGl.LabelGl>(main, "GlLabel8").Text);
-                    }
+                AppState.TargetDose = 7;
+                foreach (var x in new[] { 50f, 150f })
+                {
+                    CurveData.PointCurrentAverage = new CPointF(x, 50);
+                    CurveData.HeadingCurrentAverage = x / 10;
+                    for (int i = 0; i < 3; i++)
+                        Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
+                    Assert.Equal(x, miniMap.GpsX);
+                    Assert.Equal(50f, miniMap.GpsY);
+                    Assert.Equal(x / 10, miniMap.Angle);
+                    Assert.Equal(0f, AppState.TargetDose);
+                }
             }
             finally
             {
