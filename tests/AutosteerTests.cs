@@ -352,6 +352,8 @@ namespace FieldTerminal.Tests
             typeof(MainForm).GetField("Client", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, new _Max10SectConfMain.Cliente());
             var pilot = _BackInfoPilot.BackInfoPilot.Pilot.TypePilot1;
             var shown = new List<string>();
+            // The pointer off the dialogs: a key of ConfCanSteerSms scans the bus on mouse-move.
+            Cursor.Position = new System.Drawing.Point(1000, 700);
 
             _BackInfoPilot.BackInfoPilot.Pilot.TypePilot1 = _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CanSteer;
             WhenShown<_PilotConfCanSteer.PilotConfCanSteer>(f => { shown.Add("can"); f.Close(); });

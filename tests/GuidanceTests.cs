@@ -242,8 +242,23 @@ namespace FieldTerminal.Tests
         /// A new job driven 100 m north at 2 m a step with three 2 m sections: all on for the first
         /// 50 m, the middle one off for the rest.
         /// </summary>
+        /// <summary>
+        /// The map as a new one: its sections in use and its heading north, as a map that never
+        /// moved (the main window's configuration and navigation set both).
+        /// </summary>
+        internal static void MapAtRest()
+        {
+            MapJobJr.Setup.SectionsToUse = true;
+            MachineGl.SectionsToUse = true;
+            bool virtualAntenna = MapJobJr.Setup.ToUseVirtualAntenna;
+            MapJobJr.Setup.ToUseVirtualAntenna = true;
+            MapJobJr.UpdateSpeeds(0, 0, 0);
+            MapJobJr.Setup.ToUseVirtualAntenna = virtualAntenna;
+        }
+
         static string DriveStrip(string dir)
         {
+            MapAtRest();
             MapJobJr.PathWorks = dir;
             Assert.True(MapJobJr.CreateNewWork("job", new CPointD(-91.75, 41.5)));
             MapJobJr.WidthWork = 6;

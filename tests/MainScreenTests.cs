@@ -95,6 +95,10 @@ namespace FieldTerminal.Tests
             // A strip covered 6 m wide up to the machine, an AB line beside it and the machine's bar.
             string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString());
             System.IO.Directory.CreateDirectory(dir);
+            // The parts as the factory settings configure them, whatever earlier tests stored.
+            BackInfo.ValoresFabrica();
+            Call(main, "ApplyConfiguration");
+            GuidanceTests.MapAtRest();
             _MapJobJr.MapJobJr.PathWorks = dir;
             _MapJobJr.MapJobJr.CreateNewWork("job", new TypesPoint.CPointD(-91.75, 41.5));
             _MapJobJr.MapJobJr.WidthWork = 6;
@@ -144,6 +148,29 @@ namespace FieldTerminal.Tests
                 _LinePatron.LinePatron.PointCurrentRelative = new TypesPoint.CPointF(21, 0);
                 Frame(main).Dispose();
                 Assert.Equal(5, Math.Abs(_LinePatron.LinePatron.Status.Pass));
+
+                // A curve recorded north from the machine, loaded as the main window loads it: 6.5 m
+                // east the passes move to the first on the right and the light bar takes its segment.
+                _CurvesMat.CurvesMat.PathWorks = dir;
+                _CurvesMat.CurvesMat.Setup.AnchoLabor = 6;
+                _CurvesCreate.CurvesCreate.Setup.AnchoLabor = 6;
+                _CurvesMat.CurvesMat.ProcessLoadPatron.SetPointA();
+                for (int y = 0; y <= 100; y += 5)
+                    _CurvesMat.CurvesMat.ProcessLoadPatron.UpdatePoint(new TypesPoint.CPointF(0, y));
+                _CurvesMat.CurvesMat.ProcessLoadPatron.SetPointB();
+                _CurvesCreate.CurvesCreate.SetPatternCurve(_CurvesMat.CurvesMat.Curves.Org.Pattern.ToArray(), dir + "\\curve");
+                _CurvesMat.CurvesMat.ProccessFile.LoadListsFromFileParalell("curve");
+                BackInfo.TypeOfGuie = TypesPoint.TypeCuves.Curve;
+                CurveData.PointCurrentAverage = new TypesPoint.CPointF(0, 50);
+                _CurvesMat.CurvesMat.UpdateSegmentToGuie();
+                Frame(main).Dispose();
+                Assert.Equal(0, _CurvesMat.CurvesMat.Status.Pass);
+                CurveData.PointCurrentAverage = new TypesPoint.CPointF(6.5f, 50);
+                Frame(main).Dispose();
+                Assert.Equal(1, _CurvesMat.CurvesMat.Status.Pass);
+                Assert.InRange(_PatronGuieLine.PatronGuieLine.GuiePointA.X, 5.5f, 6.5f);
+                BackInfo.TypeOfGuie = TypesPoint.TypeCuves.Lines;
+                CurveData.PointCurrentAverage = new TypesPoint.CPointF(0, 0);
                 BackInfo.Zoom = 20.1f;
             }
         }

@@ -63,12 +63,16 @@ namespace FieldTerminal.Tests
         /// <summary>
         /// The main window's timer starts before the licence gate and keeps running after the gate
         /// closes the window (it is not in the window's components): in a test process it would
-        /// fire into later tests, so it is swapped for an idle one.
+        /// fire into later tests, so it is swapped for an idle one. The steering link's watchdog
+        /// starts quiet, as at power-on: a link or request left by an earlier test would open the
+        /// configuration dialog on the test's first tick.
         /// </summary>
         public static void IdleMainTimer(MainForm main)
         {
             Field<Timer>(main, "RefreshTimer").Dispose();
             typeof(MainForm).GetField("RefreshTimer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new Timer());
+            _GuruCom.GuruCom.Status.ThereIsCommPilot = _GuruCom.GuruCom.Status.ThereIsCommPilotAux = false;
+            GuideFlags.PilotConnected = GuideFlags.ConfigRequested = false;
         }
 
         public static void Press(Control control)

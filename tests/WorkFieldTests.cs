@@ -111,6 +111,8 @@ namespace FieldTerminal.Tests
         static PtyCable Receiver(MainForm main)
         {
             var gps = new PtyCable();
+            // The port is shared by every window: one an earlier test left open closes first.
+            Ui.Invoke(main, "SetPortsState", false, false, false);
             Ui.Field<_NmeaUbloxComSms.NmeaUbloxComSms>(main, "NmeaMessages").serialPort1.PortName = gps.ProgramPort;
             Ui.Invoke(main, "SetPortsState", true, true, true);
             Fix(main, gps, 0, 0, 0, 12);
@@ -137,23 +139,23 @@ namespace FieldTerminal.Tests
                     Assert.Equal(40f, Map.PointCurrentRelative.Y, 0);
                     Assert.Equal(Map.PointCurrentRelative.X, CurveData.PointCurrentAverage.X);
                     Assert.Equal(45f, CurveData.HeadingCurrentAverage, 0);
-                }
 
-                // The steering controller's demo: its speed drives the simulator's fixes, with no
-                // receiver on the port.
-                _BackInfoCanSteer.BackInfoCanSteer.DemoMode = 1;
-                Ui.Invoke(main, "ApplyWorkModes");
-                Assert.True(ModeFlags.ReplayActive);
-                _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 36f;
-                Tick(main, 2);
-                Ui.Invoke(main, "StartNewWork", "demo" + Environment.TickCount);
-                Tick(main, 1);
-                var start = Map.PointCurrentRelative;
-                // A fix each tick, 0.05 s of driving at 10 m/s.
-                Tick(main, 20);
-                double moved = Math.Sqrt(Math.Pow(Map.PointCurrentRelative.X - start.X, 2) + Math.Pow(Map.PointCurrentRelative.Y - start.Y, 2));
-                Assert.InRange(moved, 9.4, 10);
-                Assert.Equal(36f, Gps.Speed.Value, 0);
+                    // The steering controller's demo: its speed drives the simulator's fixes, with the
+                    // receiver silent.
+                    _BackInfoCanSteer.BackInfoCanSteer.DemoMode = 1;
+                    Ui.Invoke(main, "ApplyWorkModes");
+                    Assert.True(ModeFlags.ReplayActive);
+                    _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 36f;
+                    Tick(main, 2);
+                    Ui.Invoke(main, "StartNewWork", "demo" + Environment.TickCount);
+                    Tick(main, 1);
+                    var start = Map.PointCurrentRelative;
+                    // A fix each tick, 0.05 s of driving at 10 m/s.
+                    Tick(main, 20);
+                    double moved = Math.Sqrt(Math.Pow(Map.PointCurrentRelative.X - start.X, 2) + Math.Pow(Map.PointCurrentRelative.Y - start.Y, 2));
+                    Assert.InRange(moved, 9.4, 10);
+                    Assert.Equal(36f, Gps.Speed.Value, 0);
+                }
             }
             finally
             {

@@ -78,6 +78,11 @@ public sealed partial class MainForm : Form
                     _LinePatron.LinePatron.DrawGuieHead();
                     break;
                 case TypeCuves.Curve:
+                    // The passes follow the machine, and the light bar takes the segment of the
+                    // pass it is on.
+                    _CurvesMat.CurvesMat.PointCurrent = p;
+                    _CurvesMat.CurvesMat.UpdateSegmentToGuie();
+                    _PatronGuieLine.PatronGuieLine.LoadNewRect(_CurvesMat.CurvesMat.ThreePassWork.PointA, _CurvesMat.CurvesMat.ThreePassWork.PointB, _CurvesMat.CurvesMat.ThreePassWork.TrajectoryG, _CurvesMat.CurvesMat.ThreePassWork.TrajectoryR);
                     _CurvesMat.CurvesMat.DrawAllParallel();
                     if (_CurvesMat.CurvesMat.Status.IsProcessCurve)
                     {
