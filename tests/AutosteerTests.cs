@@ -188,6 +188,24 @@ namespace FieldTerminal.Tests
             Assert.Equal(5f, a.X, 3);
             Assert.Equal(5f, b.X, 3);
             Assert.True(a.Y <= 0 && b.Y >= 100);
+
+            // With the setting on, the light bar shows the controller's distance to the line
+            // (page 1 of FFF6, offset-binary millimetres: 33017 is 0.25 m).
+            bool pilotMode = _BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot, bar = _BackInfoPilot.BackInfoPilot.Menu.ShowBarLightErrorModulePilot;
+            _BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot = _BackInfoPilot.BackInfoPilot.Menu.ShowBarLightErrorModulePilot = true;
+            var pilotType = _BackInfoPilot.BackInfoPilot.Pilot.TypePilot1;
+            _BackInfoPilot.BackInfoPilot.Pilot.TypePilot1 = _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CanSteer;
+            Invoke(main, "ApplyConfiguration");
+            Invoke(main, "ApplyWorkModes");
+            GuruCom.TimerEventAgsFFF6P01 = true;
+            CanPeer.Bus.Send(0xFFF6, 0xE6, 1, 0, 0xF9, 0x80, 0, 0, 0, 0);
+            can.UpdateEvent();
+            for (int i = 0; i < 20; i++)
+                Invoke(main, "OnMainTimerTick", null, System.EventArgs.Empty);
+            Assert.Equal(0.25, Field<double>(Field<object>(main, "CentreGuideGl"), "_distance"), 3);
+            _BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot = pilotMode;
+            _BackInfoPilot.BackInfoPilot.Menu.ShowBarLightErrorModulePilot = bar;
+            _BackInfoPilot.BackInfoPilot.Pilot.TypePilot1 = pilotType;
             Parked(can);
         }
 

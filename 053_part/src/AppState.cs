@@ -58,5 +58,4 @@ internal static class AppState
     public static bool vo;
     public static bool vz;
     public static bool wm;
-    public static bool wo;
 }

@@ -272,10 +272,10 @@ public sealed partial class MainForm:Form
                 break;
         }
 
-        AppState.wo = false;
+        AppState.UsePilotDistance = false;
         if (ModeFlags.PilotEnabled && _BackInfoPilot.BackInfoPilot.Menu.ShowBarLightErrorModulePilot)
         {
-            AppState.wo = true;
+            AppState.UsePilotDistance = true;
         }
 
         MinimumHeading = _BackInfoPilot.BackInfoPilot.Rendering.CameraVertAngleConst;
