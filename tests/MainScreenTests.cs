@@ -99,6 +99,8 @@ namespace FieldTerminal.Tests
             BackInfo.ValoresFabrica();
             Call(main, "ApplyConfiguration");
             GuidanceTests.MapAtRest();
+            CurveData.PointCurrentAverage = new TypesPoint.CPointF(0, 0);
+            CurveData.HeadingCurrentAverage = 0;
             _MapJobJr.MapJobJr.PathWorks = dir;
             _MapJobJr.MapJobJr.CreateNewWork("job", new TypesPoint.CPointD(-91.75, 41.5));
             _MapJobJr.MapJobJr.WidthWork = 6;
@@ -112,6 +114,7 @@ namespace FieldTerminal.Tests
             _MapJobJr.MapJobJr.PlayMapeo = false;
             _MapJobJr.MapJobJr.Alfa = 1;
             _MapJobJr.MapJobJr.ColorNoOverlap = Color.Green;
+            _MapJobJr.MapJobJr.ToReferenceToGps = true;
             _LinePatron.LinePatron.Setup.AnchoLabor = 6;
             _LinePatron.LinePatron.Setup.AspectLine.Color1 = Color.Red;
             _LinePatron.LinePatron.Setup.AspectParalell.Color1 = Color.Blue;
