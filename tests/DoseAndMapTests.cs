@@ -1,13 +1,10 @@
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using _MensajesPro;
 using _CargarNum;
-using _ShpSupport;
 using TypesPoint;
 using BackInfo = _BackInfoPilot.BackInfoPilot;
 
@@ -21,26 +18,10 @@ namespace FieldTerminal.Tests
     /// </summary>
     public class DoseAndMapTests
     {
-        // Answers message boxes: OK boxes close, yes/no questions get `yes`.
-        static Timer Answer(bool yes)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is CMensajeOK && form.Visible) { form.Close(); return; }
-                    if (form is CMensajeOnOff && form.Visible) { ((CMensajeOnOff)form).Resu = yes; form.Close(); return; }
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         static MainForm BehindTheGate()
         {
             MainForm main;
-            using (Answer(false))
+            using (Ui.Answer(false))
                 main = new MainForm();
             Ui.IdleMainTimer(main);
             typeof(MainForm).GetField("MapManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new _GestionMapPilot.GestionMapPilot(StringTable.Get(1550427150u)));
@@ -86,7 +67,7 @@ namespace FieldTerminal.Tests
             Summary(main).MainInfoCompu.LoteMap.Hectareas = 3.25f;
 
             // The job manager's close-job key (its seventh control).
-            using (Answer(true))
+            using (Ui.Answer(true))
             using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f => ((Button)f.Controls[6]).PerformClick()))
                 Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
             Assert.False(AppState.IsJobOpen);
@@ -100,7 +81,7 @@ namespace FieldTerminal.Tests
 
             // Save and exit (declined) saves the open job's summary too.
             Summary(main).MainInfoCompu.LoteMap.DosisManual = 9f;
-            using (Answer(false))
+            using (Ui.Answer(false))
                 Ui.Invoke(main, "OnSaveAndExit", null, EventArgs.Empty);
             Summary(main).MainInfoCompu.LoteMap.DosisManual = 0f;
             Summary(main).GetFromFile(name);
@@ -147,7 +128,7 @@ namespace FieldTerminal.Tests
 
                 // Manual setpoint needs a prescription map; with one, the target is the manual dose.
                 AppState.MyMapProjectIsValid = false;
-                using (Answer(true))
+                using (Ui.Answer(true))
                     Ui.Invoke(main, "OnModeConsignaMouseDown", null, null);
                 Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
                 AppState.MyMapProjectIsValid = true;
@@ -192,7 +173,7 @@ namespace FieldTerminal.Tests
                     BackInfo.PortModuleMFRNumber = cable.ProgramPort;
                     BackInfo.RegLevelMinimumTank = 1200;
                     Configure(main);
-                    using (Answer(true))
+                    using (Ui.Answer(true))
                         Ui.Invoke(main, "SetPortsState", false, false, true);
                     Assert.True(master.serialPort1.IsOpen);
 
@@ -212,7 +193,7 @@ namespace FieldTerminal.Tests
                     cable.Write(Nmea("PSCG,02,27,12.5,95.5,0384,"));
                     PtyCable.Wait(() => _MasterFlowRs232Com.MasterFlowRs232Com.Rs232.Frame_27_02_New);
                     AutoPlayState.IsWorking = true;
-                    using (Answer(true))
+                    using (Ui.Answer(true))
                         for (int i = 0; i < 40; i++)
                             Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
                     Assert.True(_MasterFlowRs232Com.MasterFlowRs232Com.Status.Master);
@@ -236,53 +217,13 @@ namespace FieldTerminal.Tests
         // An application map: one square polygon (corners clockwise) per dose, side by side.
         static void WriteMap(string dir, string name, double lon, double lat, double dx, double dy, float[] doses)
         {
-            var records = new List<byte[]>();
+            var rings = new CPointD[doses.Length][];
             for (int k = 0; k < doses.Length; k++)
             {
                 double x0 = lon + k * dx;
-                var ring = new[] { new CPointD(x0, lat), new CPointD(x0, lat + dy), new CPointD(x0 + dx, lat + dy), new CPointD(x0 + dx, lat), new CPointD(x0, lat) };
-                var rec = new byte[48 + ring.Length * 16];
-                BitConverter.GetBytes(5).CopyTo(rec, 0);
-                BitConverter.GetBytes(1).CopyTo(rec, 36);
-                BitConverter.GetBytes(ring.Length).CopyTo(rec, 40);
-                for (int i = 0; i < ring.Length; i++)
-                {
-                    BitConverter.GetBytes(ring[i].X).CopyTo(rec, 48 + i * 16);
-                    BitConverter.GetBytes(ring[i].Y).CopyTo(rec, 56 + i * 16);
-                }
-                records.Add(rec);
+                rings[k] = new[] { new CPointD(x0, lat), new CPointD(x0, lat + dy), new CPointD(x0 + dx, lat + dy), new CPointD(x0 + dx, lat), new CPointD(x0, lat) };
             }
-            var header = new byte[100];
-            ShpSupport.InsertInt32ToArray(9994, ref header, 0, true);
-            ShpSupport.InsertInt32ToArray(1, ref header, 16, true);
-            ShpSupport.InsertInt32ToArray((int)TypeFile.ShpApp, ref header, 20, true);
-            ShpSupport.InsertInt32ToArray(1000, ref header, 28, false);
-            ShpSupport.InsertInt32ToArray(5, ref header, 32, false);
-            ShpSupport.InsertDoubleToArray(lon, ref header, 36, false);
-            ShpSupport.InsertDoubleToArray(lat, ref header, 44, false);
-            ShpSupport.InsertDoubleToArray(lon + doses.Length * dx, ref header, 52, false);
-            ShpSupport.InsertDoubleToArray(lat + dy, ref header, 60, false);
-            using (var shp = new BinaryWriter(File.Create(Path.Combine(dir, name + ".shp"))))
-            using (var shx = new BinaryWriter(File.Create(Path.Combine(dir, name + ".shx"))))
-            {
-                shp.Write(header);
-                shx.Write(header);
-                int offset = 100;
-                for (int i = 0; i < records.Count; i++)
-                {
-                    var head = new byte[8];
-                    ShpSupport.InsertInt32ToArray(i + 1, ref head, 0, true);
-                    ShpSupport.InsertInt32ToArray(records[i].Length / 2, ref head, 4, true);
-                    shp.Write(head);
-                    shp.Write(records[i]);
-                    var index = new byte[8];
-                    ShpSupport.InsertInt32ToArray(offset / 2, ref index, 0, true);
-                    ShpSupport.InsertInt32ToArray(records[i].Length / 2, ref index, 4, true);
-                    shx.Write(index);
-                    offset += 8 + records[i].Length;
-                }
-            }
-            File.WriteAllLines(Path.Combine(dir, name + ".dbf"), new[] { "ID\tDOSIS" }.Concat(doses.Select((d, i) => (i + 1) + "\t" + d)));
+            GuidanceTests.WriteShapefile(dir, name, rings, doses);
         }
 
         [Fact]
@@ -302,7 +243,7 @@ namespace FieldTerminal.Tests
                 NewJob(main);
 
                 // The job manager opens the map; the mini map's key refers it to GPS.
-                using (Answer(true))
+                using (Ui.Answer(true))
                 using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
                 {
                     ((ListBox)f.Controls[3]).SelectedItem = map;

@@ -334,7 +334,7 @@ namespace FieldTerminal.Tests
             Assert.Equal(new[] { true, true, true }, SectionsAt(20, 30));
         }
 
-        static void WriteShapefile(string dir, string name, CPointD[][] rings, float[] doses)
+        internal static void WriteShapefile(string dir, string name, CPointD[][] rings, float[] doses)
         {
             var records = new List<byte[]>();
             foreach (var ring in rings)

@@ -20,26 +20,10 @@ namespace FieldTerminal.Tests
     {
         static readonly FieldInfo[] Statics = typeof(MainForm).GetFields(BindingFlags.Static | BindingFlags.NonPublic);
 
-        // Answers the message boxes: OK boxes close, yes/no boxes get the answer given.
-        static System.Windows.Forms.Timer Answer(bool yes)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is CMensajeOK && form.Visible) { form.Close(); return; }
-                    if (form is CMensajeOnOff && form.Visible) { ((CMensajeOnOff)form).Resu = yes; form.Close(); return; }
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         static MainForm Build()
         {
             MainForm main;
-            using (Answer(false))
+            using (Ui.Answer(false))
                 main = new MainForm();
             Ui.IdleMainTimer(main);
             // What the constructor sets up behind the gate, short of the configuration (it would
@@ -268,7 +252,7 @@ namespace FieldTerminal.Tests
                 Thread.Sleep(300);
 
                 BackInfo.Zoom = 77f;
-                using (Answer(true))
+                using (Ui.Answer(true))
                     Call(main, "OnSaveAndExit");
 
                 Assert.False(update.IsAlive);

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using _MensajesPro;
 
 namespace FieldTerminal.Tests
 {
@@ -73,6 +74,25 @@ namespace FieldTerminal.Tests
             typeof(MainForm).GetField("RefreshTimer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new Timer());
             _GuruCom.GuruCom.Status.ThereIsCommPilot = _GuruCom.GuruCom.Status.ThereIsCommPilotAux = false;
             GuideFlags.PilotConnected = GuideFlags.ConfigRequested = false;
+        }
+
+        /// <summary>
+        /// Answers the program's message boxes while it runs: OK boxes close, yes/no boxes get the
+        /// answer given.
+        /// </summary>
+        public static Timer Answer(bool yes)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is CMensajeOK && form.Visible) { form.Close(); return; }
+                    if (form is CMensajeOnOff && form.Visible) { ((CMensajeOnOff)form).Resu = yes; form.Close(); return; }
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         public static void Press(Control control)

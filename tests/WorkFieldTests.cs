@@ -23,25 +23,10 @@ namespace FieldTerminal.Tests
         static readonly double Lat0 = 48 + 7.038 / 60, Lon0 = 11 + 31.0 / 60;
         static int second;
 
-        static Timer Answer(bool yes)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is CMensajeOK && form.Visible) { form.Close(); return; }
-                    if (form is CMensajeOnOff && form.Visible) { ((CMensajeOnOff)form).Resu = yes; form.Close(); return; }
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         static MainForm BehindTheGate()
         {
             MainForm main;
-            using (Answer(false))
+            using (Ui.Answer(false))
                 main = new MainForm();
             Ui.IdleMainTimer(main);
             AppState.WorkDirectory = Path.Combine(Path.GetTempPath(), "work17" + Guid.NewGuid().ToString("N"));
@@ -60,13 +45,7 @@ namespace FieldTerminal.Tests
             AutoPlayState.IsRecording = AutoPlayState.IsWorking = false;
             Map.PlayMapeo = false;
             AppState.IsJobOpen = false;
-            _MachineGl.MachineGl.SectionsToUse = true;
-            Map.Setup.SectionsToUse = true;
-            // The map's heading back to north, as a map that never moved.
-            bool virtualAntenna = Map.Setup.ToUseVirtualAntenna;
-            Map.Setup.ToUseVirtualAntenna = true;
-            Map.UpdateSpeeds(0, 0, 0);
-            Map.Setup.ToUseVirtualAntenna = virtualAntenna;
+            GuidanceTests.MapAtRest();
         }
 
         static string Nmea(string body)

@@ -15,38 +15,10 @@ namespace FieldTerminal.Tests
     /// </summary>
     public class WorkJobTests
     {
-        // Answers message boxes: OK boxes are closed, yes/no questions get `yes`.
-        static Timer Answer(bool yes)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (!form.Visible)
-                        continue;
-                    if (form is CMensajeOK)
-                    {
-                        form.Close();
-                        return;
-                    }
-                    if (form is CMensajeOnOff)
-                    {
-                        ((CMensajeOnOff)form).Resu = yes;
-                        form.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         static MainForm BehindTheGate()
         {
             MainForm main;
-            using (Answer(false))
+            using (Ui.Answer(false))
                 main = new MainForm();
             Ui.IdleMainTimer(main);
             typeof(MainForm).GetField("MapManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new _GestionMapPilot.GestionMapPilot(StringTable.Get(1550427150u)));
@@ -104,7 +76,7 @@ namespace FieldTerminal.Tests
             string sep = StringTable.ee(1550428136);
             string file = name + StringTable.ee(1550419964);
             File.WriteAllText(Path.Combine(AppState.WorkDirectory, file), "job");
-            using (Answer(true))
+            using (Ui.Answer(true))
                 Ui.Invoke(main, "OnExportToUsbClick", null, EventArgs.Empty);
             Assert.Equal("job", File.ReadAllText(usb + "/d" + sep + name + sep + file));
             AppState.IsJobOpen = false;
