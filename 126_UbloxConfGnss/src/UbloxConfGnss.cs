@@ -1,39 +1,11 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace _UbloxConfGnss
 {
     /// <summary>
-    /// The GNSS receiver's settings and update dialog, as the settings screens open it: modal,
-    /// closed with its key. What it set in the receiver is not in the repository, so it holds no
-    /// setting and sends nothing.
+    /// The GNSS receiver's settings and update dialog, as the settings screens open it: the same
+    /// plain dialog as UbloxConf (modal, closed with its key). What it set in the receiver is not
+    /// in the repository, so it holds no setting and sends nothing.
     /// </summary>
-    public class UbloxConfGnss : Form
+    public class UbloxConfGnss : _UbloxConf.UbloxConf
     {
-        public UbloxConfGnss()
-        {
-            this.BackColor = Color.Navy;
-            this.ControlBox = false;
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.ClientSize = new Size(400, 300);
-
-            Button close = new Button();
-            close.BackColor = Color.White;
-            close.ForeColor = Color.Navy;
-            close.Font = new Font("Arial", 22f, FontStyle.Bold);
-            close.Text = "X";
-            close.Name = "KeyClose";
-            close.Size = new Size(90, 70);
-            close.Location = new Point(this.ClientSize.Width - 93, this.ClientSize.Height - 73);
-            close.Click += new EventHandler(KeyClose_Click);
-            this.Controls.Add(close);
-        }
-
-        void KeyClose_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
     }
 }
