@@ -148,14 +148,6 @@ namespace FieldTerminal.Tests
             }
         }
 
-        static string Nmea(string body)
-        {
-            byte sum = 0;
-            foreach (char c in body)
-                sum ^= (byte)c;
-            return "$" + body + "*" + sum.ToString("X2") + "\r\n";
-        }
-
         [Fact]
         public void FlowMasterFramesTankLevelAndLowTankAlarm()
         {
@@ -180,7 +172,7 @@ namespace FieldTerminal.Tests
                     // The tank level key: the level typed goes out to the flow master.
                     using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "1", "5", "0", "0", "OK")))
                         Ui.Invoke(main, "OnSetTankLevelClick", null, EventArgs.Empty);
-                    string expected = Nmea("PSCG,01,05DC,");
+                    string expected = SerialDeviceTests.Nmea("PSCG,01,05DC,");
                     Assert.Contains(expected, cable.ReadUntil(expected));
                     Assert.True(ModuleEnableFlags.LowTankWarningPending);
 
@@ -189,8 +181,8 @@ namespace FieldTerminal.Tests
                     // raises the low-tank alarm and its message once.
                     _MasterFlowRs232Com.MasterFlowRs232Com.Status.Master = false;
                     _MasterFlowRs232Com.MasterFlowRs232Com.Rs232.Frame_27_02_New = false;
-                    cable.Write(Nmea("PSCG,01,27,01,"));
-                    cable.Write(Nmea("PSCG,02,27,12.5,95.5,0384,"));
+                    cable.Write(SerialDeviceTests.Nmea("PSCG,01,27,01,"));
+                    cable.Write(SerialDeviceTests.Nmea("PSCG,02,27,12.5,95.5,0384,"));
                     PtyCable.Wait(() => _MasterFlowRs232Com.MasterFlowRs232Com.Rs232.Frame_27_02_New);
                     AutoPlayState.IsWorking = true;
                     using (Ui.Answer(true))

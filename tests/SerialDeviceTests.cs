@@ -86,7 +86,7 @@ namespace FieldTerminal.Tests
 
     public class SerialDeviceTests
     {
-        static string Nmea(string body)
+        internal static string Nmea(string body)
         {
             byte sum = 0;
             foreach (char c in body)
@@ -367,7 +367,7 @@ namespace FieldTerminal.Tests
         }
 
         [Fact]
-        public void ToolMonitorSendsItsHeartbeatEverySecond()
+        public void ToolMonitorSendsItsHeartbeatEverySecondAndChecksTheSentencesIn()
         {
             using (var cable = new PtyCable())
             using (var monitor = new ToolMonitorRunApp())
@@ -377,6 +377,14 @@ namespace FieldTerminal.Tests
                 monitor.EnableModule = true;
                 string sent = cable.ReadUntil("-7889879482-788987968", 3500);
                 Assert.StartsWith("-7889879481-788987968", sent);
+
+                // Sentences in: a good checksum clears the silence count, a wrong one is counted.
+                ToolMonitorRunApp.Rs232.CheckComunication = 3;
+                int errors = ToolMonitorRunApp.Rs232.CountErroresChecksum;
+                cable.Write(Nmea("GPRMC,123519.00,A,4807.0380,N,01131.0000,E,10.0,84.4,230323,003.1,W") + "$GPRMC,123520.00,A*00\r\n");
+                PtyCable.Wait(() => ToolMonitorRunApp.Rs232.CountErroresChecksum > errors);
+                Assert.Equal(errors + 1, ToolMonitorRunApp.Rs232.CountErroresChecksum);
+                Assert.Equal(0, ToolMonitorRunApp.Rs232.CheckComunication);
                 monitor.EnableModule = false;
                 monitor.serialPort1.Close();
             }

@@ -48,14 +48,6 @@ namespace FieldTerminal.Tests
             GuidanceTests.MapAtRest();
         }
 
-        static string Nmea(string body)
-        {
-            byte sum = 0;
-            foreach (char c in body)
-                sum ^= (byte)c;
-            return "$" + body + "*" + sum.ToString("X2") + "\r\n";
-        }
-
         // One fix from the receiver, east and north metres from the first, then the timer's ticks.
         static void Fix(MainForm main, PtyCable gps, double east, double north, double cog, int ticks = 1)
         {
@@ -64,8 +56,8 @@ namespace FieldTerminal.Tests
             second++;
             string pos = ((int)(lat / 60)).ToString("00") + (lat % 60).ToString("00.000000", System.Globalization.CultureInfo.InvariantCulture) + ",N,"
                 + ((int)(lon / 60)).ToString("000") + (lon % 60).ToString("00.000000", System.Globalization.CultureInfo.InvariantCulture) + ",E,";
-            gps.Write(Nmea("GPGGA," + t + "," + pos + "2,08,0.9,545.4,M,46.9,M,,"));
-            gps.Write(Nmea("GPRMC," + t + ",A," + pos + "10.0," + cog.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",230323,003.1,W"));
+            gps.Write(SerialDeviceTests.Nmea("GPGGA," + t + "," + pos + "2,08,0.9,545.4,M,46.9,M,,"));
+            gps.Write(SerialDeviceTests.Nmea("GPRMC," + t + ",A," + pos + "10.0," + cog.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",230323,003.1,W"));
             PtyCable.Wait(() => _NmeaUbloxComSms.NmeaUbloxComSms.Rs232.FrameRMCNew);
             Tick(main, ticks);
         }
@@ -171,7 +163,7 @@ namespace FieldTerminal.Tests
                     Ui.Invoke(main, "ApplyConfiguration");
                     Ui.Invoke(main, "ApplyWorkModes");
                     Ui.Invoke(main, "SetPortsState", true, true, true);
-                    module.Write(Nmea("PSCG,00,02,00,0.0,0.0,0000"));
+                    module.Write(SerialDeviceTests.Nmea("PSCG,00,02,00,0.0,0.0,0000"));
                     Fix(main, gps, 0, 0, 0, 3);
 
                     // The play key starts the work; 60 m north the strip is painted 6 m wide and
@@ -181,7 +173,7 @@ namespace FieldTerminal.Tests
                     Assert.True(Map.PlayMapeo);
                     for (int y = 2; y <= 60; y += 2)
                     {
-                        module.Write(Nmea("PSCG,00,02,00,0.0,0.0,0000"));
+                        module.Write(SerialDeviceTests.Nmea("PSCG,00,02,00,0.0,0.0,0000"));
                         Fix(main, gps, 0, y, 0, 2);
                     }
                     Assert.Contains(",8007,", module.ReadUntil(",8007,"));
@@ -193,7 +185,7 @@ namespace FieldTerminal.Tests
                     // Back over the strip: the overlap switches every section off.
                     for (int y = 58; y >= 20; y -= 2)
                     {
-                        module.Write(Nmea("PSCG,00,02,00,0.0,0.0,0000"));
+                        module.Write(SerialDeviceTests.Nmea("PSCG,00,02,00,0.0,0.0,0000"));
                         Fix(main, gps, 0, y, 180, 2);
                     }
                     Assert.Contains(",8000,", module.ReadUntil(",8000,"));
@@ -202,7 +194,7 @@ namespace FieldTerminal.Tests
                     // then manual.
                     foreach (string param in new[] { "01", "00", "01", "05", "01" })
                     {
-                        module.Write(Nmea("PSCG,00,02," + param + ",0.0,0.0,0000"));
+                        module.Write(SerialDeviceTests.Nmea("PSCG,00,02," + param + ",0.0,0.0,0000"));
                         PtyCable.Wait(() => panel.StatusRs232.NewMsn);
                         Tick(main, 3);
                         if (param == "00")
