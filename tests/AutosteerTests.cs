@@ -284,6 +284,31 @@ namespace FieldTerminal.Tests
         }
 
         [Fact]
+        public void ControllerConfigurationOnARegainedLinkReopensThePortsAndTheTimer()
+        {
+            MainForm main = BehindGate();
+            var gps = Field<_NmeaUbloxComSms.NmeaUbloxComSms>(main, "NmeaMessages");
+            int delay = _BackInfoPilot.BackInfoPilot.DelayStartToSyncGeneral;
+            using (var cable = new PtyCable())
+            {
+                Invoke(main, "SetPortsState", false, false, false);
+                gps.serialPort1.PortName = cable.ProgramPort;
+                Invoke(main, "SetPortsState", true, true, true);
+                _BackInfoPilot.BackInfoPilot.DelayStartToSyncGeneral = 0;
+                ModeFlags.PilotEnabled = true;
+                // What the link watchdog asks when the controller answers again.
+                GuideFlags.ConfigRequested = true;
+                Invoke(main, "OnMainTimerTick", null, System.EventArgs.Empty);
+                Assert.False(GuideFlags.ConfigRequested);
+                Assert.True(gps.serialPort1.IsOpen);
+                Assert.True(Field<System.Windows.Forms.Timer>(main, "RefreshTimer").Enabled);
+                Invoke(main, "SetPortsState", false, false, false);
+            }
+            _BackInfoPilot.BackInfoPilot.DelayStartToSyncGeneral = delay;
+            CanPeer.Bus.Drain();
+        }
+
+        [Fact]
         public void EngageKeySendsTheCommandOfTheMode()
         {
             MainForm main = BehindGate();

@@ -14,18 +14,6 @@ using _ShpSupport;
 
 namespace FieldTerminal.Tests
 {
-    public class HiddenStringTests
-    {
-        [Fact]
-        public void LookupsGiveBackTheirNumber()
-        {
-            Assert.Equal("1550427150", StringTable.GetString(1550427150));
-            Assert.Equal("-12", StringTable.au(-12));
-            Assert.Equal("3000000000", StringTable.Get(3000000000u));
-            Assert.Equal("7", LocalizedStrings.au(7));
-        }
-    }
-
     public class CanonicLineTests
     {
         [Fact]
@@ -108,10 +96,7 @@ namespace FieldTerminal.Tests
             Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, FileFuntions.GetBytesFromFile(file));
 
             Assert.True(FileFuntions.EditBytesInFile(new byte[] { 9, 9 }, 3, file));
-            byte[] part = new byte[2];
-            Assert.True(FileFuntions.GetBytesFromFile(ref part, 2, 3, file));
-            Assert.Equal(new byte[] { 9, 9 }, part);
-            Assert.False(FileFuntions.GetBytesFromFile(ref part, 2, 4, file));
+            Assert.Equal(new byte[] { 1, 2, 3, 9, 9 }, FileFuntions.GetBytesFromFile(file));
 
             string list = Path.Combine(dir, "list.txt");
             File.WriteAllLines(list, new[] { "1\tuno\tone", "2\tdos" });

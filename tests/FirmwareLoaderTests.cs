@@ -271,11 +271,6 @@ namespace FieldTerminal.Tests
             return Path.Combine(Path.GetDirectoryName(new Uri(typeof(LoaderFirmware).Assembly.CodeBase).LocalPath), "Firmwares");
         }
 
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
         static LoaderFirmware Loader(string port)
         {
             var loader = new LoaderFirmware(0, port, 9600, 1);
@@ -308,7 +303,7 @@ namespace FieldTerminal.Tests
         {
             foreach (string file in Directory.GetFiles(Firmwares(), "t13*"))
                 File.Delete(file);
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Control>(loader, "teclaFPSimpleSelectType"), new object[] { EventArgs.Empty });
+            Click(Field<Control>(loader, "teclaFPSimpleSelectType"));
         }
 
         /// <summary>

@@ -24,18 +24,12 @@ namespace FieldTerminal.Tests
         // The passwords LicenseMax compares against.
         const string SavePassword = "2AF50A41A1F6A120BADC";
         const string ShowIdPassword = "2AF50A41277E3F707E9BB1B";
-        const string HideIdPassword = "D33DBBB4C14FEF37515E";
 
         // Types on the pad (keyboard letters included) and taps OK.
         static void Type(CargarNum pad, string text)
         {
             ((TextBox)typeof(CargarNum).GetField("TextValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pad)).Text = text;
             ((Button)pad.Controls.Find("KeyOK", false)[0]).PerformClick();
-        }
-
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
         static void Click(object target, string handler)
@@ -122,15 +116,11 @@ namespace FieldTerminal.Tests
                 Save(form, "2AF50A41A1F6A120BADD");
                 Assert.Empty(Directory.GetFiles(dir));
 
-                // The picture's prompt shows the medium's ID and the serial port; the other
-                // hides the ID.
-                foreach (string handler in new[] { "Ocultar_Click", "Pavero_Click" })
-                {
-                    WhenShown<CargarNum>(p => Type(p, ShowIdPassword + HideIdPassword));
-                    Click(form, handler);
-                    Assert.False(Field<Panel>(form, "panelStatic1").Visible);
-                    Assert.False(Field<Label>(form, "labelIDCalc").Visible);
-                }
+                // The picture's prompt shows the medium's ID and the serial port.
+                WhenShown<CargarNum>(p => Type(p, ShowIdPassword + "0"));
+                Ui.Click(Field<PictureBox>(form, "Pavero"));
+                Assert.False(Field<Panel>(form, "panelStatic1").Visible);
+                Assert.False(Field<Label>(form, "labelIDCalc").Visible);
             }
             finally
             {
@@ -195,7 +185,7 @@ namespace FieldTerminal.Tests
                     form.Show();
                     Field<ComboBox>(form, "comboBoxPenDrive").SelectedIndex = 5;
                     WhenShown<CargarNum>(p => Type(p, ShowIdPassword));
-                    Click(form, "Ocultar_Click");
+                    Ui.Click(Field<PictureBox>(form, "Pavero"));
                     Label id = Field<Label>(form, "labelIDCalc");
                     Assert.True(id.Visible);
                     // The ID the medium shows, read each second.

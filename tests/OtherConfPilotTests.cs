@@ -10,6 +10,8 @@ using _MensajesPro;
 using _OtherConfPilot;
 using _SelectColor;
 
+using static FieldTerminal.Tests.Ui;
+
 namespace FieldTerminal.Tests
 {
     /// <summary>
@@ -18,55 +20,9 @@ namespace FieldTerminal.Tests
     /// </summary>
     public class OtherConfPilotTests
     {
-        // Runs act on the first visible open form that match accepts, from a timer in the modal loop.
-        static Timer WhenShown(Func<Form, bool> match, Action<Form> act)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Visible && match(form))
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        act(form);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
-        static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            WhenShown(f => f is T, f => act((T)f));
-        }
-
-        static void Tap(Form form, params string[] keys)
-        {
-            foreach (string key in keys)
-            {
-                ((Button)form.Controls.Find("Key" + key, true)[0]).PerformClick();
-            }
-        }
-
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        // A tap on a control: raises its Click as the mouse would.
-        static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
         static void Click(Form form, string control)
         {
-            Click(Field<Control>(form, control));
+            Ui.Click(Field<Control>(form, control));
         }
 
         // A store of the test's own, holding the factory values.
@@ -173,14 +129,14 @@ namespace FieldTerminal.Tests
                     string name = "ActionButton" + n.ToString("00");
                     Button button = Field<Button>(f, name);
                     string start = null;
-                    Timer wait = WhenShown(g => g is CargarNum || g is SelectColor, g =>
+                    Timer wait = When<Form>(g => g is CargarNum || g is SelectColor, g =>
                     {
                         start = g is CargarNum ? Field<TextBox>(g, "TextValue").Text : g.Text;
                         Tap(g, "X");
                     });
                     try
                     {
-                        Click(button);
+                        Ui.Click(button);
                     }
                     catch (TargetInvocationException e)
                     {

@@ -80,24 +80,6 @@ namespace FieldTerminal.Tests
             BackInfoSteerSms.ValoresFabrica();
         }
 
-        // Runs act on the first open form of type T, from a timer in the modal loop.
-        static void WhenShown<T>(Action<T> act) where T : Form
-        {
-            Until(() => Application.OpenForms.OfType<T>().Any(f => f.Visible), () => act(Application.OpenForms.OfType<T>().First(f => f.Visible)));
-        }
-
-        static void Until(Func<bool> ready, Action act)
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                if (!ready()) return;
-                timer.Dispose();
-                act();
-            };
-            timer.Start();
-        }
-
         static ConfCanSteerSms Open()
         {
             ConfCanSteerSms conf = new ConfCanSteerSms();
@@ -165,7 +147,7 @@ namespace FieldTerminal.Tests
                 commands = bus.Received();
                 bus.Send(0xFFC0, 0xE8, 13, 2, 0x2C, 0x01, 1, 255, 0x6A, 0xFF);
                 Label laRoll = Field<Label>(calib, "LaRoll");
-                Until(() => laRoll.ForeColor == Color.Green, () =>
+                When<PilotCalibRollSms>(c => laRoll.ForeColor == Color.Green, c =>
                 {
                     roll = laRoll.Text;
                     pitch = Field<Label>(calib, "LaPitch").Text;

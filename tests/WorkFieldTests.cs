@@ -110,6 +110,10 @@ namespace FieldTerminal.Tests
                     Assert.Equal(40f, Map.PointCurrentRelative.Y, 0);
                     Assert.Equal(Map.PointCurrentRelative.X, CurveData.PointCurrentAverage.X);
                     Assert.Equal(45f, CurveData.HeadingCurrentAverage, 0);
+                    // The fix quality and the date and hour of the last GGA and RMC.
+                    Assert.Equal(Gps.Quality.DifferentialGPS, Gps.Status.Quality1);
+                    Assert.Equal(8, Gps.Status.NumSV);
+                    Assert.Equal(new[] { 23, 3, 12 }, new[] { Gps.TimeByItem.Dia, Gps.TimeByItem.Mes, Gps.TimeByItem.Hora });
 
                     // The steering controller's demo: its speed drives the simulator's fixes, with the
                     // receiver silent.

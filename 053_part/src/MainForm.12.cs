@@ -1044,6 +1044,7 @@ public sealed partial class MainForm : Form
 			{
 				this.SetPortsState(false, false, false);
 				flag3 = false;
+				AppState.PortsResumeRequested = true;
 			}
 			if (this.CheckOperationAllowed(true, true, true, true, true, true, false, true))
 			{
@@ -1068,6 +1069,7 @@ public sealed partial class MainForm : Form
 		}
 		if (AppState.PortsResumeRequested)
 		{
+			AppState.PortsResumeRequested = false;
 			this.SetPortsState(true, true, true);
 		}
 		if (GuideFlags.SendConfigRequested)

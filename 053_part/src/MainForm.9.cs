@@ -802,7 +802,7 @@ using _PilotSetDriftLine;
                         ChecksumRece = CFuncionesRS232.ChecksumNMEAExtract(sText);
                         // Lines whose checksum does not match are skipped and do not add to
                         // MsnCount.
-                        if (ChecksumRece == (byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(sText), System.Globalization.NumberStyles.HexNumber)))
+                        if (ChecksumRece == (byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(sText).Substring(1), System.Globalization.NumberStyles.HexNumber)))
                         {
                             // Characters 3..5 hold the sentence type after the '$' and the
                             // two-letter talker id; a line shorter than six characters throws
@@ -845,7 +845,7 @@ using _PilotSetDriftLine;
 
                         byte ChecksumRece;
                         ChecksumRece = CFuncionesRS232.ChecksumNMEAExtract(sText);
-                        if (ChecksumRece == (byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(sText), System.Globalization.NumberStyles.HexNumber)))
+                        if (ChecksumRece == (byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(sText).Substring(1), System.Globalization.NumberStyles.HexNumber)))
                         {
                             Temp = sText.Substring(3, 3);
                             if (Temp == StringTable.ee(1550419370))
@@ -880,7 +880,7 @@ using _PilotSetDriftLine;
 
                         byte ChecksumRece;
                         ChecksumRece = CFuncionesRS232.ChecksumNMEAExtract(sText);
-                        if (ChecksumRece == (byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(sText), System.Globalization.NumberStyles.HexNumber)))
+                        if (ChecksumRece == (byte.Parse(CFuncionesRS232.ChecksumNMEAGenerar(sText).Substring(1), System.Globalization.NumberStyles.HexNumber)))
                         {
                             Temp = sText.Substring(3, 3);
 
