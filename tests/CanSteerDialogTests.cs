@@ -305,6 +305,20 @@ namespace FieldTerminal.Tests
             BackInfoCanSteer.GetInfoFromRegistry(false);
             Assert.Equal(2500, BackInfoCanSteer.DD_PropLoopSpeedGain);
             Assert.Equal(150, BackInfoCanSteer.SteerMotorRiseTime);
+
+            // A standard electric actuator has its own key that stops the steering (3).
+            BackInfoCanSteer.SteeringActuatorType = GuruCom.AGC.AGC_VEHICLE_STEER_ACTUATOR_TYPES.AGC_VEHICLE_STEER_ACTUATOR_TYPE_STANDARD_ELECTRIC;
+            BackInfoCanSteer.SaveToRegistry();
+            using (var controller = new Controller(f => { }))
+            {
+                WhenShown<PilotCalibStdElec>(c =>
+                {
+                    Click(Field<Button>(c, "btnNoSteerDataConnection"));
+                    Click(Field<Control>(c, "teclaSalir"));
+                });
+                new PilotCalibStdElec(0, "").ShowDialog();
+                Assert.Equal(new byte[] { 3 }, controller.Written(AGC).Where(d => d[0] == 30).Select(d => d[1]));
+            }
         }
 
         [Fact]

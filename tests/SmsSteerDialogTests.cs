@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 using _BackInfoSteerSms;
+using _CargarNum;
 using _ConfCanSteerSms;
 using _EnterDatoTitle;
 using _MensajesPro;
@@ -115,9 +116,8 @@ namespace FieldTerminal.Tests
 
                 // An entry in metres is kept in hundredths; the american tab's forward key sends
                 // pages 6 and 2 until the controller echoes them.
-                EnterDatoTitle lowVel = Field<EnterDatoTitle>(conf, "enterDatoTitleEngagedDistanceLowVel");
-                lowVel.DataText = "2.5";
-                Invoke(conf, "SetEngagedDistanceLowVel", lowVel, EventArgs.Empty);
+                WhenShown<CargarNum>(pad => Tap(pad, "2", ".", "5", "OK"));
+                Click(Field<EnterDatoTitle>(conf, "enterDatoTitleEngagedDistanceLowVel"));
                 Click(Field<Button>(conf, "buttonNextAmerican"));
                 Assert.Equal(new byte[] { 2, 0, 0, 0, 0, 0, 250, 0 }, sms.Pages[2]);
                 Assert.Equal(new byte[] { 6, 3, 20, 1, 0xDC, 0x05, 255, 1 }, sms.Pages[6]);
