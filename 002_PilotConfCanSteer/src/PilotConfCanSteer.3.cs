@@ -369,6 +369,21 @@ namespace _PilotConfCanSteer
 		}
 
 		/// <summary>
+		/// Stores what the operator entered (when entered is true) through store; text that does
+		/// not convert shows message 75 and leaves the setting as it was.
+		/// </summary>
+		private void StoreEntered(bool entered, Action store)
+		{
+			if (entered) {
+				try {
+					store();
+				} catch {
+					messagePresenter.MostrarOK(messageParentId, 75, 7);
+				}
+			}
+		}
+
+		/// <summary>
 		/// Opens the number pad for a key of the speed page; its Tag holds the number shown. The
 		/// title is the label of the key's row.
 		/// </summary>
@@ -483,13 +498,7 @@ namespace _PilotConfCanSteer
 			if (e.Button != MouseButtons.Left) {
 				return;
 			}
-			if (antennaHeightBox.EditNumber(GetStringIdiomaLight.GetString(469), antennaHeightBox.Dato)) {
-				try {
-					BackInfoCanSteer.AntennaHeight = Convert.ToUInt16(antennaHeightBox.Dato);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(antennaHeightBox.EditNumber(GetStringIdiomaLight.GetString(469), antennaHeightBox.Dato), () => BackInfoCanSteer.AntennaHeight = Convert.ToUInt16(antennaHeightBox.Dato));
 			LoadAntennaPage();
 			ResuPageDimension = true;
 		}
@@ -499,15 +508,11 @@ namespace _PilotConfCanSteer
 			if (e.Button != MouseButtons.Left) {
 				return;
 			}
-			if (antennaToAxesBox.EditNumber(GetStringIdiomaLight.GetString(495), antennaToAxesBox.Dato)) {
-				try {
-					// Stored with the +32000 bias of the offsets.
-					Int32 offset = Convert.ToInt32(antennaToAxesBox.Dato) + 32000;
-					BackInfoCanSteer.AntennaToAxes = (ushort)offset;
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(antennaToAxesBox.EditNumber(GetStringIdiomaLight.GetString(495), antennaToAxesBox.Dato), () => {
+				// Stored with the +32000 bias of the offsets.
+				Int32 offset = Convert.ToInt32(antennaToAxesBox.Dato) + 32000;
+				BackInfoCanSteer.AntennaToAxes = (ushort)offset;
+			});
 			LoadAntennaPage();
 			ResuPageDimension = true;
 		}
@@ -517,14 +522,10 @@ namespace _PilotConfCanSteer
 			if (e.Button != MouseButtons.Left) {
 				return;
 			}
-			if (antennaOffsetBox.EditNumber(GetStringIdiomaLight.GetString(495), antennaOffsetBox.Dato)) {
-				try {
-					Int32 offset = Convert.ToInt32(antennaOffsetBox.Dato) + 32000;
-					BackInfoCanSteer.AntennaOffsetFromCenter = (ushort)offset;
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(antennaOffsetBox.EditNumber(GetStringIdiomaLight.GetString(495), antennaOffsetBox.Dato), () => {
+				Int32 offset = Convert.ToInt32(antennaOffsetBox.Dato) + 32000;
+				BackInfoCanSteer.AntennaOffsetFromCenter = (ushort)offset;
+			});
 			LoadAntennaPage();
 			ResuPageDimension = true;
 		}
@@ -534,13 +535,7 @@ namespace _PilotConfCanSteer
 			if (e.Button != MouseButtons.Left) {
 				return;
 			}
-			if (axesDistanceBox.EditNumber(GetStringIdiomaLight.GetString(469), axesDistanceBox.Dato)) {
-				try {
-					BackInfoCanSteer.DistanceBetweenAxes = Convert.ToUInt16(axesDistanceBox.Dato);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(axesDistanceBox.EditNumber(GetStringIdiomaLight.GetString(469), axesDistanceBox.Dato), () => BackInfoCanSteer.DistanceBetweenAxes = Convert.ToUInt16(axesDistanceBox.Dato));
 			LoadAntennaPage();
 			ResuPageDimension = true;
 		}
@@ -574,15 +569,11 @@ namespace _PilotConfCanSteer
 
 		private void OnRollBiasClick(object sender, MouseEventArgs e)
 		{
-			if (rollBiasBox.EditNumber(GetStringIdiomaLight.GetString(469), rollBiasBox.Dato)) {
-				try {
-					float value = Convert.ToSingle(rollBiasBox.Dato);
-					// The same (degrees + 125) * 256 encoding as the pitch bias.
-					BackInfoCanSteer.RollMountingBiasAngle = (ushort)((value + 125.0f) * 256.0f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(rollBiasBox.EditNumber(GetStringIdiomaLight.GetString(469), rollBiasBox.Dato), () => {
+				float value = Convert.ToSingle(rollBiasBox.Dato);
+				// The same (degrees + 125) * 256 encoding as the pitch bias.
+				BackInfoCanSteer.RollMountingBiasAngle = (ushort)((value + 125.0f) * 256.0f);
+			});
 			LoadMountingPage();
 			ResuPageMontaje = true;
 		}
@@ -620,42 +611,24 @@ namespace _PilotConfCanSteer
 
 		private void OnMaxEngageDistanceClick(object sender, MouseEventArgs e)
 		{
-			if (maxEngageDistanceBox.EditNumber(GetStringIdiomaLight.GetString(469), maxEngageDistanceBox.Dato)) {
-				try {
-					// Stored in thousandths, as LoadEngagementPage shows it.
-					BackInfoCanSteer.MaxEngageDistance = (ushort)(Convert.ToSingle(maxEngageDistanceBox.Dato) * 1000.0f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			// Stored in thousandths, as LoadEngagementPage shows it.
+			StoreEntered(maxEngageDistanceBox.EditNumber(GetStringIdiomaLight.GetString(469), maxEngageDistanceBox.Dato), () => BackInfoCanSteer.MaxEngageDistance = (ushort)(Convert.ToSingle(maxEngageDistanceBox.Dato) * 1000.0f));
 			LoadEngagementPage();
 			ResuPageEnganche = true;
 		}
 
 		private void OnMaxEngageAngleClick(object sender, MouseEventArgs e)
 		{
-			if (maxEngageAngleBox.EditNumber(GetStringIdiomaLight.GetString(469), maxEngageAngleBox.Dato)) {
-				try {
-					// Angles are stored in 1/128 units.
-					BackInfoCanSteer.MaxEngageAngle = (ushort)(Convert.ToSingle(maxEngageAngleBox.Dato) * 128.0f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			// Angles are stored in 1/128 units.
+			StoreEntered(maxEngageAngleBox.EditNumber(GetStringIdiomaLight.GetString(469), maxEngageAngleBox.Dato), () => BackInfoCanSteer.MaxEngageAngle = (ushort)(Convert.ToSingle(maxEngageAngleBox.Dato) * 128.0f));
 			LoadEngagementPage();
 			ResuPageEnganche = true;
 		}
 
 		private void OnMaxEngageSpeedClick(object sender, MouseEventArgs e)
 		{
-			if (maxEngageSpeedBox.EditNumber(GetStringIdiomaLight.GetString(469), maxEngageSpeedBox.Dato)) {
-				try {
-					// The reverse of the 0.0036 scale LoadEngagementPage shows.
-					BackInfoCanSteer.MaxEngageSpeed = (ushort)(Convert.ToSingle(maxEngageSpeedBox.Dato) / 0.0036f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			// The reverse of the 0.0036 scale LoadEngagementPage shows.
+			StoreEntered(maxEngageSpeedBox.EditNumber(GetStringIdiomaLight.GetString(469), maxEngageSpeedBox.Dato), () => BackInfoCanSteer.MaxEngageSpeed = (ushort)(Convert.ToSingle(maxEngageSpeedBox.Dato) / 0.0036f));
 			LoadEngagementPage();
 			ResuPageEnganche = true;
 		}
@@ -663,78 +636,42 @@ namespace _PilotConfCanSteer
 		// The speed page keys reverse the scales LoadSpeedPage shows them with.
 		private void OnSpeedValue0Click(object sender, EventArgs e)
 		{
-			if (EditSpeedButton(speedValue0Button, speedLabel0)) {
-				try {
-					BackInfoCanSteer.CFG_SpeedValue0 = (ushort)(Convert.ToSingle(speedValue0Button.Tag) / 0.0036f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(EditSpeedButton(speedValue0Button, speedLabel0), () => BackInfoCanSteer.CFG_SpeedValue0 = (ushort)(Convert.ToSingle(speedValue0Button.Tag) / 0.0036f));
 			LoadSpeedPage();
 			ResuPageDireccion = true;
 		}
 
 		private void OnSpeedValue1Click(object sender, EventArgs e)
 		{
-			if (EditSpeedButton(speedValue1Button, speedLabel0)) {
-				try {
-					BackInfoCanSteer.CFG_SpeedValue1 = (ushort)(Convert.ToSingle(speedValue1Button.Tag) / 0.0036f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(EditSpeedButton(speedValue1Button, speedLabel0), () => BackInfoCanSteer.CFG_SpeedValue1 = (ushort)(Convert.ToSingle(speedValue1Button.Tag) / 0.0036f));
 			LoadSpeedPage();
 			ResuPageDireccion = true;
 		}
 
 		private void OnOnLineAggressivenessLowClick(object sender, EventArgs e)
 		{
-			if (EditSpeedButton(onLineAggressivenessLowButton, speedLabel1)) {
-				try {
-					BackInfoCanSteer.CFG_OnLineAggressivenessLowSpeed = (byte)(Convert.ToSingle(onLineAggressivenessLowButton.Tag) / 0.1f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(EditSpeedButton(onLineAggressivenessLowButton, speedLabel1), () => BackInfoCanSteer.CFG_OnLineAggressivenessLowSpeed = (byte)(Convert.ToSingle(onLineAggressivenessLowButton.Tag) / 0.1f));
 			LoadSpeedPage();
 			ResuPageDireccion = true;
 		}
 
 		private void OnOnLineAggressivenessHighClick(object sender, EventArgs e)
 		{
-			if (EditSpeedButton(onLineAggressivenessHighButton, speedLabel1)) {
-				try {
-					BackInfoCanSteer.CFG_OnLineAggressivenessHighSpeed = (byte)(Convert.ToSingle(onLineAggressivenessHighButton.Tag) / 0.1f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(EditSpeedButton(onLineAggressivenessHighButton, speedLabel1), () => BackInfoCanSteer.CFG_OnLineAggressivenessHighSpeed = (byte)(Convert.ToSingle(onLineAggressivenessHighButton.Tag) / 0.1f));
 			LoadSpeedPage();
 			ResuPageDireccion = true;
 		}
 
 		private void OnMotorSpeedLowClick(object sender, EventArgs e)
 		{
-			if (EditSpeedButton(motorSpeedLowButton, speedLabel2)) {
-				try {
-					BackInfoCanSteer.CFG_MotorSpeedLow = (ushort)(Convert.ToSingle(motorSpeedLowButton.Tag) / 0.125f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(EditSpeedButton(motorSpeedLowButton, speedLabel2), () => BackInfoCanSteer.CFG_MotorSpeedLow = (ushort)(Convert.ToSingle(motorSpeedLowButton.Tag) / 0.125f));
 			LoadSpeedPage();
 			ResuPageDireccion = true;
 		}
 
 		private void OnMotorSpeedHighClick(object sender, EventArgs e)
 		{
-			if (EditSpeedButton(motorSpeedHighButton, speedLabel2)) {
-				try {
-					BackInfoCanSteer.CFG_MotorSpeedHigh = (ushort)(Convert.ToSingle(motorSpeedHighButton.Tag) / 0.125f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(EditSpeedButton(motorSpeedHighButton, speedLabel2), () => BackInfoCanSteer.CFG_MotorSpeedHigh = (ushort)(Convert.ToSingle(motorSpeedHighButton.Tag) / 0.125f));
 			LoadSpeedPage();
 			ResuPageDireccion = true;
 		}
@@ -742,52 +679,28 @@ namespace _PilotConfCanSteer
 		// Filter constants carry the 32767 bias and the scale of 1000.
 		private void OnCabinFilter0Click(object sender, EventArgs e)
 		{
-			if (EditSpeedButton(cabinFilter0Button, speedLabel5)) {
-				try {
-					BackInfoCanSteer.CFG_CabinFilterConst0 = (ushort)(Convert.ToSingle(cabinFilter0Button.Tag) * 1000.0f + 32767.0f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(EditSpeedButton(cabinFilter0Button, speedLabel5), () => BackInfoCanSteer.CFG_CabinFilterConst0 = (ushort)(Convert.ToSingle(cabinFilter0Button.Tag) * 1000.0f + 32767.0f));
 			LoadSpeedPage();
 			ResuPageDireccion = true;
 		}
 
 		private void OnCabinFilter1Click(object sender, EventArgs e)
 		{
-			if (EditSpeedButton(cabinFilter1Button, speedLabel5)) {
-				try {
-					BackInfoCanSteer.CFG_CabinFilterConst1 = (ushort)(Convert.ToSingle(cabinFilter1Button.Tag) * 1000.0f + 32767.0f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(EditSpeedButton(cabinFilter1Button, speedLabel5), () => BackInfoCanSteer.CFG_CabinFilterConst1 = (ushort)(Convert.ToSingle(cabinFilter1Button.Tag) * 1000.0f + 32767.0f));
 			LoadSpeedPage();
 			ResuPageDireccion = true;
 		}
 
 		private void OnHeadingFilter0Click(object sender, EventArgs e)
 		{
-			if (EditSpeedButton(headingFilter0Button, speedLabel6)) {
-				try {
-					BackInfoCanSteer.CFG_HeadingFilterConst0 = (ushort)(Convert.ToSingle(headingFilter0Button.Tag) * 1000.0f + 32767.0f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(EditSpeedButton(headingFilter0Button, speedLabel6), () => BackInfoCanSteer.CFG_HeadingFilterConst0 = (ushort)(Convert.ToSingle(headingFilter0Button.Tag) * 1000.0f + 32767.0f));
 			LoadSpeedPage();
 			ResuPageDireccion = true;
 		}
 
 		private void OnHeadingFilter1Click(object sender, EventArgs e)
 		{
-			if (EditSpeedButton(headingFilter1Button, speedLabel6)) {
-				try {
-					BackInfoCanSteer.CFG_HeadingFilterConst1 = (ushort)(Convert.ToSingle(headingFilter1Button.Tag) * 1000.0f + 32767.0f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(EditSpeedButton(headingFilter1Button, speedLabel6), () => BackInfoCanSteer.CFG_HeadingFilterConst1 = (ushort)(Convert.ToSingle(headingFilter1Button.Tag) * 1000.0f + 32767.0f));
 			LoadSpeedPage();
 			ResuPageDireccion = true;
 		}
@@ -809,13 +722,7 @@ namespace _PilotConfCanSteer
 
 		private void OnUserSensitivityClick(object sender, MouseEventArgs e)
 		{
-			if (userSensitivityBox.EditNumber(GetStringIdiomaLight.GetString(469), userSensitivityBox.Dato)) {
-				try {
-					BackInfoCanSteer.UserSensitivity = Convert.ToByte(userSensitivityBox.Dato);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(userSensitivityBox.EditNumber(GetStringIdiomaLight.GetString(469), userSensitivityBox.Dato), () => BackInfoCanSteer.UserSensitivity = Convert.ToByte(userSensitivityBox.Dato));
 			LoadSteerPage();
 			ResuPageVehiculo = true;
 		}
@@ -834,26 +741,14 @@ namespace _PilotConfCanSteer
 
 		private void OnCwFreePlayClick(object sender, MouseEventArgs e)
 		{
-			if (cwFreePlayBox.EditNumber(GetStringIdiomaLight.GetString(469), cwFreePlayBox.Dato)) {
-				try {
-					BackInfoCanSteer.CWFreePlayAngle = (ushort)(Convert.ToSingle(cwFreePlayBox.Dato) * 128.0f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(cwFreePlayBox.EditNumber(GetStringIdiomaLight.GetString(469), cwFreePlayBox.Dato), () => BackInfoCanSteer.CWFreePlayAngle = (ushort)(Convert.ToSingle(cwFreePlayBox.Dato) * 128.0f));
 			LoadFreePlayPage();
 			ResuPageDireccion = true;
 		}
 
 		private void OnCcwFreePlayClick(object sender, MouseEventArgs e)
 		{
-			if (ccwFreePlayBox.EditNumber(GetStringIdiomaLight.GetString(469), ccwFreePlayBox.Dato)) {
-				try {
-					BackInfoCanSteer.CCWFreePlayAngle = (ushort)(Convert.ToSingle(ccwFreePlayBox.Dato) * 128.0f);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(ccwFreePlayBox.EditNumber(GetStringIdiomaLight.GetString(469), ccwFreePlayBox.Dato), () => BackInfoCanSteer.CCWFreePlayAngle = (ushort)(Convert.ToSingle(ccwFreePlayBox.Dato) * 128.0f));
 			LoadFreePlayPage();
 			ResuPageDireccion = true;
 		}
@@ -872,26 +767,14 @@ namespace _PilotConfCanSteer
 
 		private void OnWheelPerimeterClick(object sender, MouseEventArgs e)
 		{
-			if (wheelPerimeterBox.EditNumber(GetStringIdiomaLight.GetString(469), wheelPerimeterBox.Dato)) {
-				try {
-					BackInfoCanSteer.WheelPerimeter = Convert.ToUInt16(wheelPerimeterBox.Dato);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(wheelPerimeterBox.EditNumber(GetStringIdiomaLight.GetString(469), wheelPerimeterBox.Dato), () => BackInfoCanSteer.WheelPerimeter = Convert.ToUInt16(wheelPerimeterBox.Dato));
 			LoadMainPage();
 			ResuPageOtras = true;
 		}
 
 		private void OnPulsesPerWheelClick(object sender, MouseEventArgs e)
 		{
-			if (pulsesPerWheelBox.EditNumber(GetStringIdiomaLight.GetString(469), pulsesPerWheelBox.Dato)) {
-				try {
-					BackInfoCanSteer.PulsesPerWheel = Convert.ToUInt16(pulsesPerWheelBox.Dato);
-				} catch {
-					messagePresenter.MostrarOK(messageParentId, 75, 7);
-				}
-			}
+			StoreEntered(pulsesPerWheelBox.EditNumber(GetStringIdiomaLight.GetString(469), pulsesPerWheelBox.Dato), () => BackInfoCanSteer.PulsesPerWheel = Convert.ToUInt16(pulsesPerWheelBox.Dato));
 			LoadMainPage();
 			ResuPageOtras = true;
 		}
