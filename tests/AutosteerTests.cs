@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using _GuruCom;
-using _MensajesPro;
 using TypesPoint;
 using static FieldTerminal.Tests.Ui;
 
@@ -23,24 +22,7 @@ namespace FieldTerminal.Tests
         {
             CanPeer.Bus.Drain();
             _RenderingEngine.RenderingEngine.InitializeRenderingEngine();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 100;
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if ((form is CMensajeOK || form is CMensajeOnOff) && form.Visible)
-                    {
-                        form.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            MainForm main = new MainForm();
-            timer.Dispose();
-            // The tests run the main timer's steps themselves.
-            IdleMainTimer(main);
+            MainForm main = Ui.BuildMainWindow();
             AppState.WorkDirectory = Path.Combine(Path.GetTempPath(), "autosteer" + System.Diagnostics.Process.GetCurrentProcess().Id) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(AppState.WorkDirectory + StringTable.Get(1550428136u));
             return main;

@@ -18,23 +18,8 @@ namespace FieldTerminal.Tests
     /// </summary>
     public class DoseAndMapTests
     {
-        static MainForm BehindTheGate()
-        {
-            MainForm main;
-            using (Ui.Answer(false))
-                main = new MainForm();
-            Ui.IdleMainTimer(main);
-            typeof(MainForm).GetField("MapManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new _GestionMapPilot.GestionMapPilot(StringTable.Get(1550427150u)));
-            Configure(main);
-            _MapCsv.MapCsv.PathWorks = AppState.WorkDirectory;
-            _MapJobJr.MapJobJr.PathWorks = AppState.WorkDirectory;
-            _FlagGl.FlagGl.PathWorks = AppState.WorkDirectory;
-            _LinePatron.LinePatron.Setup.PathWorks = AppState.WorkDirectory;
-            return main;
-        }
-
         // The settings applied to the window, as its constructor does behind the gate.
-        static void Configure(MainForm main)
+        internal static void Configure(MainForm main)
         {
             try
             {
@@ -61,7 +46,7 @@ namespace FieldTerminal.Tests
         [Fact]
         public void CloseJobSavesItsSummaryAndOpenReadsItBack()
         {
-            MainForm main = BehindTheGate();
+            MainForm main = WorkJobTests.BehindTheGate();
             string name = NewJob(main);
             Summary(main).MainInfoCompu.LoteMap.DosisManual = 7.5f;
             Summary(main).MainInfoCompu.LoteMap.Hectareas = 3.25f;
@@ -92,7 +77,7 @@ namespace FieldTerminal.Tests
         [Fact]
         public void DosePresetsManualDoseAndSetpointMode()
         {
-            MainForm main = BehindTheGate();
+            MainForm main = WorkJobTests.BehindTheGate();
             string name = NewJob(main);
             _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = true;
             _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
@@ -156,7 +141,7 @@ namespace FieldTerminal.Tests
             short minimum = BackInfo.RegLevelMinimumTank;
             using (var cable = new PtyCable())
             {
-                MainForm main = BehindTheGate();
+                MainForm main = WorkJobTests.BehindTheGate();
                 var master = Ui.Field<_MasterFlowRs232Com.MasterFlowRs232Com>(main, "masterFlowPort");
                 try
                 {
@@ -221,7 +206,7 @@ namespace FieldTerminal.Tests
         [Fact]
         public void PrescriptionMapFollowsTheMachine()
         {
-            MainForm main = BehindTheGate();
+            MainForm main = WorkJobTests.BehindTheGate();
             var miniMap = Ui.Field<_MiniMapGl.MiniMapGl>(main, "miniMap");
             _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = true;
             _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;

@@ -22,10 +22,7 @@ namespace FieldTerminal.Tests
 
         static MainForm Build()
         {
-            MainForm main;
-            using (Ui.Answer(false))
-                main = new MainForm();
-            Ui.IdleMainTimer(main);
+            MainForm main = Ui.BuildMainWindow();
             // What the constructor sets up behind the gate, short of the configuration (it would
             // set the parts' statics other tests rely on), the threads and the ports.
             Call(main, "UpdateInfoPanels");

@@ -77,6 +77,19 @@ namespace FieldTerminal.Tests
         }
 
         /// <summary>
+        /// The main window as this machine builds it: its licence gate refuses (the messages are
+        /// answered) and its timer is idle, so a test runs the timer's steps itself.
+        /// </summary>
+        public static MainForm BuildMainWindow()
+        {
+            MainForm main;
+            using (Answer(false))
+                main = new MainForm();
+            IdleMainTimer(main);
+            return main;
+        }
+
+        /// <summary>
         /// Answers the program's message boxes while it runs: OK boxes close, yes/no boxes get the
         /// answer given.
         /// </summary>

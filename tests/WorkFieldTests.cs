@@ -25,10 +25,7 @@ namespace FieldTerminal.Tests
 
         static MainForm BehindTheGate()
         {
-            MainForm main;
-            using (Ui.Answer(false))
-                main = new MainForm();
-            Ui.IdleMainTimer(main);
+            MainForm main = Ui.BuildMainWindow();
             AppState.WorkDirectory = Path.Combine(Path.GetTempPath(), "work17" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(AppState.WorkDirectory);
             Ui.Invoke(main, "ApplyConfiguration");

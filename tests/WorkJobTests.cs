@@ -15,20 +15,11 @@ namespace FieldTerminal.Tests
     /// </summary>
     public class WorkJobTests
     {
-        static MainForm BehindTheGate()
+        internal static MainForm BehindTheGate()
         {
-            MainForm main;
-            using (Ui.Answer(false))
-                main = new MainForm();
-            Ui.IdleMainTimer(main);
+            MainForm main = Ui.BuildMainWindow();
             typeof(MainForm).GetField("MapManager", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new _GestionMapPilot.GestionMapPilot(StringTable.Get(1550427150u)));
-            try
-            {
-                Ui.Invoke(main, "ApplyConfiguration");
-            }
-            catch (TargetInvocationException)
-            {
-            }
+            DoseAndMapTests.Configure(main);
             _MapCsv.MapCsv.PathWorks = AppState.WorkDirectory;
             _MapJobJr.MapJobJr.PathWorks = AppState.WorkDirectory;
             _FlagGl.FlagGl.PathWorks = AppState.WorkDirectory;
