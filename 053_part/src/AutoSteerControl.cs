@@ -44,7 +44,8 @@ internal static class AutoSteerControl
     }
 
     /// <summary>
-    /// A new guide reference starts both sequences again from their first step.
+    /// A new guide reference, engaging or a new work mode starts both sequences again from their
+    /// first step.
     /// </summary>
     public static void ResetGuide()
     {
@@ -54,14 +55,6 @@ internal static class AutoSteerControl
         InvertHeadingState.Step = InvertHeadingState.InvertHeadingStep.None;
         InvertHeadingState.Completed = false;
         ReverseInProgress = false;
-    }
-
-    /// <summary>
-    /// Engaging or a new work mode starts the reverse sequences again.
-    /// </summary>
-    public static void ty()
-    {
-        ResetGuide();
     }
 
     /// <summary>

@@ -220,7 +220,7 @@ public sealed partial class MainForm : Form
 		else
 		{
 			this.EngageAutoGuide();
-			AutoSteerControl.ty();
+			AutoSteerControl.ResetGuide();
 		}
 		this.RefreshModeDisplay();
 	}

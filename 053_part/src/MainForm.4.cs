@@ -677,7 +677,7 @@ public sealed partial class MainForm : Form
 		this.KeySimpleGl34.Visible = false;
 		this.KeySimpleGl35.Visible = false;
 		this.KeySimpleGl33.BkgndImgName = "IB14";
-		JobActions.StartPilot();
+		JobActions.ClearAll();
 		StateValue24 = 0;
 		// Both link flags are set true so the pilot is treated as connected right after restart.
 		GuruCom.GuruCom.Status.ThereIsCommPilot = (GuruCom.GuruCom.Status.ThereIsCommPilotAux = true);

@@ -157,7 +157,7 @@ using _PilotSetDriftLine;
                 AutoPlayState.vg = false;
             }
 
-            AutoSteerControl.ty();
+            AutoSteerControl.ResetGuide();
             ApplySectionsMode(sectionSync.SectionsModeWork1);
         }
 

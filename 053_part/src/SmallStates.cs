@@ -122,9 +122,4 @@ internal static class JobActions
     {
         startTick = Environment.TickCount;
     }
-
-    public static void StartPilot()
-    {
-        ClearAll();
-    }
 }
