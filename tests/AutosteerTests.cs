@@ -290,20 +290,40 @@ namespace FieldTerminal.Tests
             CanPeer.Bus.Drain();
         }
 
+        // The controller's engage state, as it reports it on page 0 of FFF6; with ticks, through
+        // the main timer's runs up to its key colour's (every 1.5 s).
+        static void EngageState(MainForm main, GuruCom can, GuruCom.AGS.AGS_STEERING_ENGAGE_STATE_E state, int ticks = 0)
+        {
+            for (int i = 0; i <= ticks; i++)
+            {
+                GuruCom.TimerEventAgsFFF6P00 = true;
+                CanPeer.Bus.Send(0xFFF6, 0xE6, 0, (byte)state, 0, 0, 0, 0, 0, 0);
+                can.UpdateEvent();
+                if (i > 0)
+                    Invoke(main, "OnMainTimerTick", null, System.EventArgs.Empty);
+            }
+        }
+
         [Fact]
-        public void EngageKeySendsTheCommandOfTheMode()
+        public void EngageKeyEngagesWhenReadyAndDisengagesWhenEngagedAndItsColourFollows()
         {
             MainForm main = BehindGate();
             GuruCom can = Driving(main);
             _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypeCuves.Heading;
-            SharedState.CurrentMode = DisplayMode.Pilot;
+            EngageState(main, can, GuruCom.AGS.AGS_STEERING_ENGAGE_STATE_E.READY_TO_ENG);
             Key(main, "KeySimpleGl32");
-            SharedState.CurrentMode = DisplayMode.SimuGps;
-            Key(main, "KeySimpleGl32");
-            SharedState.CurrentMode = DisplayMode.Disengaged;
+            EngageState(main, can, GuruCom.AGS.AGS_STEERING_ENGAGE_STATE_E.BUTTON_STATE_SWITCH_IS_ON);
             Key(main, "KeySimpleGl32");
             var sent = CanPeer.Bus.Received().Select(f => f.Data).ToList();
             Assert.Equal(new[] { Command(19, 255, 255, uint.MaxValue), Command(20, 255, 255, uint.MaxValue) }, sent);
+
+            // The key's colour: blue when ready, green when engaged.
+            var key = Field<_OpenGLControl.OpenGLControl>(main, "KeySimpleGl32");
+            Invoke(main, "ApplyConfiguration");
+            EngageState(main, can, GuruCom.AGS.AGS_STEERING_ENGAGE_STATE_E.READY_TO_ENG, 15);
+            Assert.Equal((object)_RenderingEngine.SolidColor.Blue, Field<object>(key, "NormalImgColor0"));
+            EngageState(main, can, GuruCom.AGS.AGS_STEERING_ENGAGE_STATE_E.BUTTON_STATE_SWITCH_IS_ON, 15);
+            Assert.Equal((object)_RenderingEngine.VertGradientColor.Green1, Field<object>(key, "NormalImgColor0"));
             Parked(can);
         }
 

@@ -80,21 +80,15 @@ namespace FieldTerminal.Tests
         }
 
         [Fact]
-        public void LicenceFileWithoutTheMediumsIdIsRefused()
+        public void LicenceFileHoldingTheMediumsIdIsRefused()
         {
             string dir = TempFolder();
             try
             {
-                // A listed entry whose licence file holds another ID, then none, then an empty
-                // file for a device that shows no ID.
+                // What the writer puts on a medium from its own ID passes nothing.
                 GetID.ListItemLic.Add(new ItemLic { Dsk = DeviceWithId(), PathFile = dir });
-                GetID.ListItemLic.Add(new ItemLic { Dsk = "/dev/none", PathFile = dir });
-                File.WriteAllText(Path.Combine(dir, "UNLIM5.DAT"), "0123456789ABCDEF");
+                File.WriteAllText(Path.Combine(dir, "UNLIM5.DAT"), GetID.GetStringCardID(DeviceWithId()));
                 Assert.False(GetID.CheckIDValided(DeviceWithId()));
-                File.Delete(Path.Combine(dir, "UNLIM5.DAT"));
-                Assert.False(GetID.CheckIDValided(DeviceWithId()));
-                File.WriteAllText(Path.Combine(dir, "32K5.DAT"), "");
-                Assert.False(GetID.CheckIDValided("/dev/none"));
             }
             finally
             {

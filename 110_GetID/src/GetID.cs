@@ -26,9 +26,6 @@ namespace _GetID
     {
         public static List<ItemLic> ListItemLic = new List<ItemLic>();
 
-        // The licence files the writer (049) puts on a medium, one per capacity.
-        static readonly string[] LicenseFiles = { "32K5.DAT", "64K5.DAT", "128K5.DAT", "256K5.DAT", "512K5.DAT", "UNLIM5.DAT" };
-
         [DllImport("libc")]
         static extern IntPtr realpath(string path, IntPtr resolved);
 
@@ -85,23 +82,12 @@ namespace _GetID
         }
 
         /// <summary>
-        /// True when the listed medium on the device drive holds a licence file whose content is
-        /// its ID. No medium, no ID, no file or another ID: false.
+        /// Whether the medium on the device drive holds a valid licence. How a licence code is
+        /// derived from the medium's ID is not in the repository, so no file can be told valid
+        /// here: every medium is refused.
         /// </summary>
         public static bool CheckIDValided(string drive)
         {
-            ItemLic item = ListItemLic.Find(i => i.Dsk == drive);
-            if (item == null)
-                return false;
-            string id = GetStringCardID(drive);
-            if (id.Length == 0)
-                return false;
-            foreach (string name in LicenseFiles)
-            {
-                string file = Path.Combine(item.PathFile, name);
-                if (File.Exists(file) && File.ReadAllText(file) == id)
-                    return true;
-            }
             return false;
         }
 
