@@ -132,7 +132,7 @@ namespace FieldTerminal.Tests
         }
 
         // A tap on one of the main window's GL keys.
-        static void Key(MainForm main, string name)
+        internal static void Key(MainForm main, string name)
         {
             typeof(_OpenGLControl.OpenGLControl).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Field<object>(main, name), new object[] { System.EventArgs.Empty });
         }
@@ -332,9 +332,9 @@ namespace FieldTerminal.Tests
         {
             MainForm main = BehindGate();
             GuruCom can = Driving(main);
-            // As the start leaves them: the message texts read and queueing on.
-            var texts = GuruCom.AGC.ListSTEERING_MESSAGE_E;
-            GuruCom.AGC.ListSTEERING_MESSAGE_E = Enumerable.Range(0, 40).Select(i => "text" + i).ToList();
+            // As the start leaves them: the message texts read from the program's files and
+            // queueing on.
+            Invoke(main, "ApplyConfiguration");
             MessageQueue.RefreshPending = true;
             MessageQueue.Items.Clear();
             _BackInfoPilot.BackInfoPilot.Pilot.EnableNumberInMsn = false;
@@ -342,7 +342,7 @@ namespace FieldTerminal.Tests
             byte speed = (byte)GuruCom.AGC.AGC_MESSAGE_STEERING_MESSAGE_E.AGC_MESSAGE_STEERING_MESSAGE_ENGAGE_ERROR_DESCRIPTION_SPEED_TOO_FAST;
             CanPeer.Bus.Send(0xFFF8, 0xE6, 30, 0, (byte)GuruCom.AGC.AGC_MESSAGES_E.AGC_MESSAGE_STEERING_MESSAGE, speed, 0, 0, 0, 0);
             can.UpdateEvent();
-            Assert.Equal("text" + speed, GlText(main, "statusLabel"));
+            Assert.Equal(GuruCom.AGC.AGC_MESSAGE_STEERING_MESSAGE_E.AGC_MESSAGE_STEERING_MESSAGE_ENGAGE_ERROR_DESCRIPTION_SPEED_TOO_FAST.ToString(), GlText(main, "statusLabel"));
             Assert.Equal(new[] { (int)speed }, MessageQueue.Items);
 
             string line = null;
@@ -350,7 +350,6 @@ namespace FieldTerminal.Tests
             Key(main, "NotificationButtonGl");
             string sep = StringTable.ee(1550419897);
             Assert.EndsWith(StringTable.ee(1550419905) + speed + StringTable.ee(1550419905) + sep + "ENGAGE" + sep + "ERROR" + sep + "DESCRIPTION" + sep + "SPEED" + sep + "TOO" + sep + "FAST", line);
-            GuruCom.AGC.ListSTEERING_MESSAGE_E = texts;
             MessageQueue.Items.Clear();
             Parked(can);
         }

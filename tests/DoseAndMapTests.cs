@@ -58,11 +58,26 @@ namespace FieldTerminal.Tests
             Assert.False(AppState.IsJobOpen);
             Assert.True(File.Exists(Path.Combine(AppState.WorkDirectory, name + ".inf")));
 
+            // Opened again through the job manager; the job's folder holds a line's and a curve's
+            // guidance files, so the main timer asks which to use.
+            File.WriteAllText(AppState.WorkDirectory + "\\" + name + "\\_saved.mat", "");
+            File.WriteAllText(AppState.WorkDirectory + "\\" + name + "\\_load.mat", "");
+            _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
             Summary(main).MainInfoCompu.LoteMap.DosisManual = 0f;
-            Ui.Invoke(main, "LoadWorkFromFile", name, true, false);
+            using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
+            {
+                Ui.Field<ListBox>(f, "ListJobs").SelectedItem = name;
+                Ui.Field<Button>(f, "ButtOpenJob").PerformClick();
+            }))
+                Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
             Assert.True(AppState.IsJobOpen);
             Assert.Equal(7.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
             Assert.Equal(3.25f, Summary(main).MainInfoCompu.LoteMap.Hectareas);
+            bool asked = false;
+            using (Ui.WhenShown<ModeDialog>(d => { asked = true; d.Close(); }))
+                for (int i = 0; i < 5; i++)
+                    Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
+            Assert.True(asked);
 
             // Save and exit (declined) saves the open job's summary too.
             Summary(main).MainInfoCompu.LoteMap.DosisManual = 9f;

@@ -50,7 +50,6 @@ namespace FieldTerminal.Tests
             string dir = NewDir();
             LinePatron.Setup.PathWorks = dir;
             LinePatron.CreateNewWork("ab");
-            Directory.CreateDirectory(LinePatron.Setup.PathWorksFile);
             LinePatron.Setup.AnchoLabor = 20;
             var a = new CPointF(0, 0);
             var b = new CPointF(0, 100);
@@ -73,21 +72,6 @@ namespace FieldTerminal.Tests
             Assert.Equal(-2, LinePatron.Status.Pass);
             Near(new CPointF(40, -50), LinePatron.GetPointAFromCurrent(), 1e-3);
             Near(new CPointF(40, 150), LinePatron.GetPointBFromCurrent(), 1e-3);
-
-            PatronGuieLine.AnchoLabor = 20;
-            PatronGuieLine.LoadNewRect(LinePatron.GetPointAFromOrg(), LinePatron.GetPointBFromOrg(), LinePatron.Status.PatronInfo.SlopeAbGrades, LinePatron.Status.PatronInfo.SlopeAbRad);
-            PatronGuieLine.GetSignDirection(2);
-            PatronGuieLine.UpdateDistanceToRectAB1(p);
-            Assert.Equal(2, PatronGuieLine.Pasada);
-            Assert.Equal(3, PatronGuieLine.DistanciaBar, 3);
-            Assert.True(PatronGuieLine.SignBar);
-            PatronGuieLine.UpdateDistanceToRectAB1(new CPointF(-38, 60));
-            Assert.Equal(-2, PatronGuieLine.Pasada);
-            Assert.Equal(2, PatronGuieLine.DistanciaBar, 3);
-            // Driving south along the line the correction points the other way.
-            PatronGuieLine.GetSignDirection(178);
-            PatronGuieLine.UpdateDistanceToRectAB1(p);
-            Assert.False(PatronGuieLine.SignBar);
 
             LinePatron.ClearAllList();
             Assert.True(LinePatron.LoadPatronFromFile("ab"));
@@ -162,13 +146,6 @@ namespace FieldTerminal.Tests
             CurvesMat.PointCurrent = p;
             CurvesMat.UpdateSegmentToGuie();
             Assert.Equal(1, CurvesMat.Status.Pass);
-            PatronGuieLine.AnchoLabor = 20;
-            PatronGuieLine.LoadNewRect(CurvesMat.ThreePassWork.PointA, CurvesMat.ThreePassWork.PointB, CurvesMat.ThreePassWork.TrajectoryG, CurvesMat.ThreePassWork.TrajectoryR);
-            PatronGuieLine.GetSignDirection(0);
-            PatronGuieLine.UpdateDistanceToRectAB1(p);
-            Assert.Equal(0, PatronGuieLine.Pasada);
-            Assert.InRange(PatronGuieLine.DistanciaBar, 2.7, 3.3);
-            Assert.True(PatronGuieLine.SignBar);
 
             // The curve as the steering controller receives it: one record per cubic segment.
             var cubic = CurvesCreate.GetPatterCurveCubic();

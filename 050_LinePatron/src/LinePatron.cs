@@ -344,6 +344,7 @@ namespace _LinePatron
         {
             Setup.FileName = file;
             Setup.PathWorksFile = Setup.PathWorks + "\\" + Setup.FileName;
+            Directory.CreateDirectory(Setup.PathWorksFile);
             ClearAllList();
             Status.IsFileOpenOk = true;
             try
@@ -620,6 +621,7 @@ namespace _LinePatron
         {
             Setup.FileName = file;
             Setup.PathWorksFile = Setup.PathWorks + "\\" + Setup.FileName;
+            Directory.CreateDirectory(Setup.PathWorksFile);
             CancelAllProcessOfLoad();
             ClearAllList();
 

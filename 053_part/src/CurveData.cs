@@ -9,7 +9,6 @@ internal static class CurveData
 {
     public static CPointF PointCurrent;
     public static CPointF PointCurrentAverage;
-    public static CPointF ModeTau;
     public static float HeadingCurrent;
     public static float HeadingCurrentAverage;
     public static float HeadingUpdate;

@@ -499,7 +499,7 @@ public sealed partial class MainForm : Form
 		Thread.Sleep(200);
 		this.KeySimpleGl12.Visible = false;
 		// The reference chosen earlier by one of the refer keys is reused to close the headland.
-		LinePatron.LinePatron.ProcessTypePoint(CurveData.ModeTau, TypePointCuves.Head, HeadState.ReferType);
+		LinePatron.LinePatron.ProcessTypePoint(CurveData.PointCurrentAverage, TypePointCuves.EndHead, HeadState.ReferType);
 		string format = string.Empty;
 		string text = string.Empty;
 		string text2 = string.Empty;
@@ -569,7 +569,7 @@ public sealed partial class MainForm : Form
 		this.GlControl2.Visible = false;
 		// The reference type is stored so the closing step in the headland load uses the same one.
 		HeadState.ReferType = TypeReferToGenerateCurve.From_1_a_2;
-		LinePatron.LinePatron.ProcessTypePoint(CurveData.ModeTau, TypePointCuves.Normal, TypeReferToGenerateCurve.From_1_a_2);
+		LinePatron.LinePatron.ProcessTypePoint(CurveData.PointCurrentAverage, TypePointCuves.StartHead, TypeReferToGenerateCurve.From_1_a_2);
 		this.KeySimpleGl12.Location = new Point(799, 469);
 		this.KeySimpleGl8.ItemIndex = 2;
 		// Starting a new reference clears the current guide and the map's headland points so old
@@ -585,7 +585,7 @@ public sealed partial class MainForm : Form
 		this.KeySimpleGl9.Visible = false;
 		this.GlControl2.Visible = false;
 		HeadState.ReferType = TypeReferToGenerateCurve.From_1_a_3;
-		LinePatron.LinePatron.ProcessTypePoint(CurveData.ModeTau, TypePointCuves.Normal, TypeReferToGenerateCurve.From_1_a_3);
+		LinePatron.LinePatron.ProcessTypePoint(CurveData.PointCurrentAverage, TypePointCuves.StartHead, TypeReferToGenerateCurve.From_1_a_3);
 		this.KeySimpleGl12.Location = new Point(799, 469);
 		this.KeySimpleGl8.ItemIndex = 2;
 		AutoSteerControl.ResetGuide();
@@ -599,7 +599,7 @@ public sealed partial class MainForm : Form
 		this.KeySimpleGl9.Visible = false;
 		this.GlControl2.Visible = false;
 		HeadState.ReferType = TypeReferToGenerateCurve.FromNearPointToNearTank;
-		LinePatron.LinePatron.ProcessTypePoint(CurveData.ModeTau, TypePointCuves.Normal, TypeReferToGenerateCurve.FromNearPointToNearTank);
+		LinePatron.LinePatron.ProcessTypePoint(CurveData.PointCurrentAverage, TypePointCuves.StartHead, TypeReferToGenerateCurve.FromNearPointToNearTank);
 		this.KeySimpleGl12.Location = new Point(799, 469);
 		this.KeySimpleGl8.ItemIndex = 2;
 		AutoSteerControl.ResetGuide();

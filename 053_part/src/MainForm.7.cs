@@ -1096,6 +1096,9 @@ public sealed partial class MainForm:Form
                     if (CheckOperationAllowed(false, false, true, true, true, true, true, true))
                     {
                         LoadWorkFromFile(jobItem, true, true);
+                        // The main timer then sets up the job's guidance, asking line or curve
+                        // when the job holds both.
+                        GuideFlags.RefreshRequested = true;
                     }
                     break;
                 case GestionMapStates.Inerte:

@@ -71,8 +71,10 @@ public sealed partial class MainForm : Form
             {
                 case TypeCuves.Lines:
                 case TypeCuves.Heading:
-                    // The passes drawn follow the machine: the nearest pass and its neighbours.
+                    // The passes drawn follow the machine: the nearest pass and its neighbours;
+                    // the light bar takes the pass it is on.
                     _LinePatron.LinePatron.UpdateThreeParalell(false);
+                    _PatronGuieLine.PatronGuieLine.LoadNewRect(_LinePatron.LinePatron.GetPointAFromCurrent(), _LinePatron.LinePatron.GetPointBFromCurrent(), _LinePatron.LinePatron.Status.PatronInfo.SlopeAbGrades, _LinePatron.LinePatron.Status.PatronInfo.SlopeAbRad);
                     _LinePatron.LinePatron.DrawThreeParalell();
                     _LinePatron.LinePatron.DrawGuieLine();
                     _LinePatron.LinePatron.DrawGuieHead();

@@ -169,10 +169,10 @@ namespace _Max10SectConfMain
 
             switch (BackInfoPilot.DrifType1)
             {
-                case BackInfoPilot.DrifType.LocalDrift:
+                case BackInfoPilot.DrifType.GlobalDrift:
                     iTecla21.Dato = "NO";
                     break;
-                case BackInfoPilot.DrifType.GlobalDrift:
+                case BackInfoPilot.DrifType.LocalDrift:
                     iTecla21.Dato = "GNSS";
                     break;
             }
@@ -394,10 +394,10 @@ namespace _Max10SectConfMain
             // UpdateTeclas. A value with no case leaves the previous text on the key.
             switch (BackInfoPilot.DrifType1)
             {
-                case BackInfoPilot.DrifType.LocalDrift:
+                case BackInfoPilot.DrifType.GlobalDrift:
                     iTecla21.Dato = "NO";
                     break;
-                case BackInfoPilot.DrifType.GlobalDrift:
+                case BackInfoPilot.DrifType.LocalDrift:
                     iTecla21.Dato = "GNSS";
                     break;
             }

@@ -1559,8 +1559,8 @@ namespace _Max10SectConfMain
             if (BackInfoPilot.CommDisableMsnFail) teclaConfIbTdLight9.Dato = Reventa.IdiomaStrings.SI; else teclaConfIbTdLight9.Dato = Reventa.IdiomaStrings.NO;
             switch (BackInfoPilot.DrifType1)
             {
-                case BackInfoPilot.DrifType.LocalDrift: teclaConfIbTdLight27.Dato = "CANCEL"; break;
-                case BackInfoPilot.DrifType.GlobalDrift: teclaConfIbTdLight27.Dato = "APPLY"; break;
+                case BackInfoPilot.DrifType.GlobalDrift: teclaConfIbTdLight27.Dato = "CANCEL"; break;
+                case BackInfoPilot.DrifType.LocalDrift: teclaConfIbTdLight27.Dato = "APPLY"; break;
             }
 
             switch (BackInfoPilot.Pilot.PatronGuie.TypeProcess1)
@@ -2234,15 +2234,15 @@ namespace _Max10SectConfMain
             type[1] = 1;
             _SelectItemFromList.SelectItemFromList selecItemFromList = new _SelectItemFromList.SelectItemFromList(strTitulo1, items, type, (int)BackInfoPilot.DrifType1, 477, 55, 20);
             selecItemFromList.ShowDialog();
-            // The selected index is cast straight to DrifType, so index 0 must stay LocalDrift
-            // (CANCEL) and index 1 GlobalDrift.
+            // The selected index is cast straight to DrifType: index 0 is GlobalDrift, index 1
+            // LocalDrift.
             BackInfoPilot.DrifType1 = (BackInfoPilot.DrifType)selecItemFromList.ResuSelected;
             selecItemFromList.Close();
 
             switch (BackInfoPilot.DrifType1)
             {
-                case BackInfoPilot.DrifType.LocalDrift: teclaConfIbTdLight27.Dato = "CANCEL"; break;
-                case BackInfoPilot.DrifType.GlobalDrift: teclaConfIbTdLight27.Dato = "APPLY"; break;
+                case BackInfoPilot.DrifType.GlobalDrift: teclaConfIbTdLight27.Dato = "CANCEL"; break;
+                case BackInfoPilot.DrifType.LocalDrift: teclaConfIbTdLight27.Dato = "APPLY"; break;
             }
         }
 

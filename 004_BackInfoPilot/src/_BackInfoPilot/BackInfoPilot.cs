@@ -15,13 +15,14 @@ namespace _BackInfoPilot
     public static class BackInfoPilot
     {
         /// <summary>
-        /// 0 is the first entry of the lists in Fabricante and Reventa ("NO" / "CANCEL"): the drift
-        /// offset is kept but not pushed into the pattern. 1 ("GNSS" / "APPLY") pushes it.
+        /// The value the main window resets to when it applies its configuration (0, the first
+        /// entry of the lists in Fabricante and Reventa) shifts all passes by the drift offset;
+        /// 1 keeps the offset without moving the passes.
         /// </summary>
         public enum DrifType : byte
         {
-            LocalDrift = 0,
-            GlobalDrift = 1
+            GlobalDrift = 0,
+            LocalDrift = 1
         }
 
         /// <summary>
@@ -1038,7 +1039,7 @@ namespace _BackInfoPilot
             DistanceMaximumTwoPoint = 1f;
             DistanceMinimumTwoPoint = 1f;
             DistanceOutReference = 0f;
-            DrifType1 = DrifType.LocalDrift;
+            DrifType1 = DrifType.GlobalDrift;
             DriveUSB = string.Empty;
             EnableInfoFabricante = false;
             EnableInfoSaveFile = false;

@@ -37,11 +37,9 @@ namespace TypesPoint {
 	}
 
 	public enum TypePointCuves {
-		Normal,
 		StartLine,
 		EndLine,
 		StartHead,
-		Head,
 		EndHead,
 		ClosePLoop
 	}
