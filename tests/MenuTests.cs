@@ -8,6 +8,7 @@ using Xunit;
 using _BackInfoPilot;
 using _CPorts;
 using _GuruCanSpy;
+using _GuruCom;
 using _Max10SectConfMain;
 using _MensajesPro;
 using _NovatelConf;
@@ -276,6 +277,36 @@ namespace FieldTerminal.Tests
                 Down(reventa, "teclaConfIbTdLight31");
                 Assert.Equal(2, opened);
             }
+        }
+
+        [Fact]
+        public void GuruFilterTicksOutliveTheMenu()
+        {
+            MainForm main = Ui.BuildMainWindow();
+            Ui.Invoke(main, "ApplyConfiguration");
+            var reventa = new Reventa(new SectConfModuleJr());
+            reventa.ReventaUpdate(true, true, true);
+            bool[] shown = null;
+            void Filter(bool tick)
+            {
+                Ui.WhenShown<_GuruConfFilter.GuruConfFilter>(f =>
+                {
+                    var lists = new[] { Ui.Field<CheckedListBox>(f, "listMessages"), Ui.Field<CheckedListBox>(f, "listSteering") };
+                    shown = lists.Select(l => l.GetItemChecked(1)).ToArray();
+                    foreach (var l in lists) l.SetItemChecked(1, tick);
+                    Ui.Field<Button>(f, "buttonClose").PerformClick();
+                });
+                Down(reventa, "teclaConfIbTdLight29");
+                // Leaving the menu applies the settings.
+                Ui.Invoke(main, "ApplyConfiguration");
+            }
+            Filter(true);
+            // The second code of each list, 1.
+            Assert.Equal(new byte[] { 1 }, GuruCom.ListFilterAGC_MESSAGES_E.Select(c => (byte)c));
+            Assert.Equal(new byte[] { 1 }, GuruCom.ListFilterAGC_MESSAGE_STEERING_MESSAGE_E.Select(c => (byte)c));
+            Filter(false);
+            Assert.Equal(new[] { true, true }, shown);
+            Assert.Empty(GuruCom.ListFilterAGC_MESSAGES_E);
         }
 
         [Fact]

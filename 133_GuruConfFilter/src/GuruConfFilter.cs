@@ -94,6 +94,9 @@ namespace _GuruConfFilter
             {
                 GuruCom.ListFilterAGC_MESSAGE_STEERING_MESSAGE_E.Add((GuruCom.AGC.AGC_MESSAGE_STEERING_MESSAGE_E)steering.GetValue(i));
             }
+            // Kept in the files the main window reloads both lists from when it applies the settings.
+            _FileFuntions.FileFuntions.SaveBytesToFileTxt(GuruCom.ListFilterAGC_MESSAGES_E.ConvertAll(c => (byte)c).ToArray(), AppState.DataDirectory + "AGC_MESSAGES_Listfilter.txt");
+            _FileFuntions.FileFuntions.SaveBytesToFileTxt(GuruCom.ListFilterAGC_MESSAGE_STEERING_MESSAGE_E.ConvertAll(c => (byte)c).ToArray(), AppState.DataDirectory + "AGC_MESSAGE_STEERING_MESSAGE_E_Listfilter.txt");
             Close();
         }
     }
