@@ -131,6 +131,25 @@ namespace FieldTerminal.Tests
         }
 
         [Fact]
+        public void ConfCanSteerSendsTheWorkWidthPercentOnOk()
+        {
+            BackInfoCanSteer.ValoresFabrica();
+            PilotConfCanSteer conf = OpenConf();
+            using (var controller = new Controller(f => { if (f.Data.Length == 8) Reply(f.Pgn, f.Data); }))
+            {
+                WhenShown<PilotConfCanSteer>(f =>
+                {
+                    WhenShown<CargarNum>(pad => Tap(pad, "6", "0", "OK"));
+                    Press(Field<TeclaConfIbTdLight>(f, "laborWidthPercentBox"));
+                    Click(Field<Button>(f, "mainOkButton"));
+                });
+                conf.ShowDialog();
+                // 60 % in steps of 0.4.
+                Assert.Equal(150, controller.Written(CC).First(d => d[0] == 240)[5]);
+            }
+        }
+
+        [Fact]
         public void ConfCanSteerHardwareInfoShowsTheVersionsOfFF05()
         {
             BackInfoCanSteer.ValoresFabrica();

@@ -17,6 +17,7 @@ namespace _PilotConfCanSteer {
 					messagePresenter.MostrarOK(messageParentId, 75, 7);
 				}
 			}
+			ResuPageOtras = true;
 		}
 
 
