@@ -168,6 +168,35 @@ namespace FieldTerminal.Tests
         }
 
         [Fact]
+        public void KeysOfTheGasolineCalibrationAndSensorsTabsEditTheirSettings()
+        {
+            ConfCanSteerSms conf = Open();
+            void Enter(string key, Action<Control> tap, string number)
+            {
+                WhenShown<CargarNum>(pad => Tap(pad, number.Select(c => c.ToString()).Concat(new[] { "OK" }).ToArray()));
+                tap(Field<Control>(conf, key));
+            }
+            Action<Control> move = c => typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 0, 5, 5, 0) });
+            Enter("teclaConfIbTdPulse1", Press, "1.5");
+            Enter("teclaConfIbTdPulseGasoline1", Press, "20");
+            Enter("teclaConfIbTdCalib1", Press, "12");
+            Enter("teclaConfIbTdStandByZero", Press, "-0.5");
+            Enter("teclaConfIbTdCalibration2", Click, "2");
+            Enter("teclaConfIbTdSensor2Message", Press, "6");
+            Enter("teclaConfIbTdSensor4Gain", Click, "-0.25");
+            Enter("teclaConfIbTdMotorVoltage1", move, "1.25");
+            Enter("teclaConfIbTdMotorVoltage2", move, "2.5");
+            Assert.Equal(new[] { -50, 2, 600, -250, 1250, 2500 }, new int[] { BackInfoSteerSms.MountingConfig1.RollOffset_i16, BackInfoSteerSms.MountingConfig1.TypeIMUcompensation_ui8,
+                BackInfoSteerSms.ToolConfig1.Width_ui16, BackInfoSteerSms.ToolConfig2.ImplementOffsetLeftRight_i16, BackInfoSteerSms.ToolConfig1.AntennaDistanceToAxisFix_ui16, BackInfoSteerSms.ToolConfig1.AntennaHeight_ui16 });
+            // The gasoline tab's forward key sends page 1 with its keys' values.
+            using (SmsController sms = new SmsController())
+            {
+                Click(Field<Button>(conf, "buttonNextGasoline"));
+                Assert.Equal(new byte[] { 1, 20, 0, 12, 150, 0, 0, 0 }, sms.Pages[1]);
+            }
+        }
+
+        [Fact]
         public void APageIsSentAgainUntilItsEchoMatches()
         {
             BackInfoSteerSms.EngageConfig3.EngagedMaxAngularVelocity_ui8 = 12;

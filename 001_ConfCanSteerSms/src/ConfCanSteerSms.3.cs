@@ -278,45 +278,84 @@ namespace _ConfCanSteerSms
             RefreshToolPages();
         }
 
-        // Keys of the layout with no setting of the controller behind them: a tap changes nothing.
-        private void EditCalib1(object sender, EventArgs e)
+        /// <summary>
+        /// The pad opened on a key of a page, as EditMinVelocity does: what was entered is stored,
+        /// or a number that does not convert shows the message and the setting is kept.
+        /// </summary>
+        private void EditKey(_TeclaConfIbTd.TeclaConfIbTd key, Action<string> store)
         {
+            if (key.EditNumber(StringTable.Get(-1630808286), key.Dato) == true)
+            {
+                try
+                {
+                    store(key.Dato);
+                }
+                catch
+                {
+                    mensajes.MostrarOK(sourceAddress, 75, 7);
+                }
+            }
         }
 
-        private void EditCalibration2(object sender, EventArgs e)
+        // These keys carry the labels of 002's keys for the same settings. Distances are entered
+        // in metres and kept in hundredths, or in millimetres where the main window reads them so.
+        private void EditCalib1(object sender, EventArgs e) // Engage config 1 MaxVelocity_ui8
         {
+            EditKey(teclaConfIbTdCalib1, dato => BackInfoSteerSms.EngageConfig1.MaxVelocity_ui8 = Convert.ToByte(dato));
         }
 
-        private void EditPulse1(object sender, EventArgs e)
+        private void EditCalibration2(object sender, EventArgs e) // Mounting 1 TypeIMUcompensation_ui8
         {
+            EditKey(teclaConfIbTdCalibration2, dato => BackInfoSteerSms.MountingConfig1.TypeIMUcompensation_ui8 = Convert.ToByte(dato));
         }
 
-        private void EditPulseGasoline(object sender, EventArgs e)
+        private void EditPulse1(object sender, EventArgs e) // Engage config 1 MaxDistance_ui16
         {
+            EditKey(teclaConfIbTdPulse1, dato => BackInfoSteerSms.EngageConfig1.MaxDistance_ui16 = (ushort)(Convert.ToSingle(dato) * 100));
         }
 
+        private void EditPulseGasoline(object sender, EventArgs e) // Engage config 1 MaxAngle_i8
+        {
+            EditKey(teclaConfIbTdPulseGasoline1, dato => BackInfoSteerSms.EngageConfig1.MaxAngle_i8 = Convert.ToByte(dato));
+        }
+
+        // 002's key of this label shows the controller's hardware information: no setting stands
+        // behind it, so a tap changes nothing.
         private void EditSensor1Measure50(object sender, EventArgs e)
         {
         }
 
-        private void EditSensor2Message(object sender, EventArgs e)
+        private void EditSensor2Message(object sender, EventArgs e) // Steer tool 1 Width_ui16
         {
+            EditKey(teclaConfIbTdSensor2Message, dato => BackInfoSteerSms.ToolConfig1.Width_ui16 = (ushort)(Convert.ToSingle(dato) * 100));
         }
 
-        private void EditSensor4Gain(object sender, EventArgs e)
+        private void EditSensor4Gain(object sender, EventArgs e) // Steer tool 2 ImplementOffsetLeftRight_i16, sent by the vehicle tab's save key
         {
+            EditKey(teclaConfIbTdSensor4Gain, dato => BackInfoSteerSms.ToolConfig2.ImplementOffsetLeftRight_i16 = (short)(Convert.ToSingle(dato) * 1000));
         }
 
-        private void EditStandByZero(object sender, EventArgs e)
+        private void EditStandByZero(object sender, EventArgs e) // Mounting 1 RollOffset_i16
         {
+            EditKey(teclaConfIbTdStandByZero, dato => BackInfoSteerSms.MountingConfig1.RollOffset_i16 = (short)(Convert.ToSingle(dato) * 100));
         }
 
-        private void UpdateMotorVoltage1(object sender, EventArgs e)
+        // Wired to the keys' mouse-move, as 002's antenna-to-axes key is: a move with the finger
+        // down edits.
+        private void UpdateMotorVoltage1(object sender, MouseEventArgs e) // Steer tool 1 AntennaDistanceToAxisFix_ui16
         {
+            if (e.Button == MouseButtons.Left)
+            {
+                EditKey(teclaConfIbTdMotorVoltage1, dato => BackInfoSteerSms.ToolConfig1.AntennaDistanceToAxisFix_ui16 = (ushort)(Convert.ToSingle(dato) * 1000));
+            }
         }
 
-        private void UpdateMotorVoltage2(object sender, EventArgs e)
+        private void UpdateMotorVoltage2(object sender, MouseEventArgs e) // Steer tool 1 AntennaHeight_ui16
         {
+            if (e.Button == MouseButtons.Left)
+            {
+                EditKey(teclaConfIbTdMotorVoltage2, dato => BackInfoSteerSms.ToolConfig1.AntennaHeight_ui16 = (ushort)(Convert.ToSingle(dato) * 1000));
+            }
         }
     }
 }
