@@ -25,11 +25,13 @@ namespace FieldTerminal.Tests
         const string SavePassword = "2AF50A41A1F6A120BADC";
         const string ShowIdPassword = "2AF50A41277E3F707E9BB1B";
 
-        // Types on the pad (keyboard letters included) and taps OK.
+        // Taps the text's keys on the pad, then OK (the letter C is the last key so labelled: the
+        // clear key comes first).
         static void Type(CargarNum pad, string text)
         {
-            ((TextBox)typeof(CargarNum).GetField("TextValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pad)).Text = text;
-            ((Button)pad.Controls.Find("KeyOK", false)[0]).PerformClick();
+            foreach (char c in text)
+                pad.Controls.OfType<Button>().Last(b => b.Text == c.ToString()).PerformClick();
+            Tap(pad, "OK");
         }
 
         static void Click(object target, string handler)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -111,6 +112,22 @@ namespace FieldTerminal.Tests
             new OtherConfPilot(store).ShowDialog();
             Assert.True(messageShown);
             Assert.Equal(before, BackInfoPilot.GuiaHeadAnchoLinea);
+            Registry.Users.DeleteSubKeyTree(store);
+        }
+
+        [Fact]
+        public void ADigitsOnlyPadOffersNoSignOrPoint()
+        {
+            string store = NewStore();
+            string[] keys = null;
+            WhenShown<OtherConfPilot>(f =>
+            {
+                WhenShown<CargarNum>(pad => { keys = pad.Controls.OfType<Button>().Select(b => b.Text).ToArray(); Tap(pad, "X"); });
+                Click(f, "ActionButton53");
+                f.Close();
+            });
+            new OtherConfPilot(store).ShowDialog();
+            Assert.Equal(new[] { "7", "8", "9", "<", "4", "5", "6", "C", "1", "2", "3", "X", "0", "OK" }, keys);
             Registry.Users.DeleteSubKeyTree(store);
         }
 

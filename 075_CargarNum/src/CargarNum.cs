@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace _CargarNum
@@ -8,7 +9,7 @@ namespace _CargarNum
     /// Number pad: shows Title and the starting value; OK returns the text in ResuValue with Resu
     /// true, the cancel key leaves Resu false. The first key pressed replaces the starting value.
     /// With PasswordEnabled the box starts empty, hides what is typed, and Resu is true only when
-    /// the text typed equals the value given.
+    /// the text typed equals the value given; the pad then offers the characters it needs.
     /// </summary>
     public class CargarNum : Form
     {
@@ -50,7 +51,11 @@ namespace _CargarNum
             AddKey("C", new EventHandler(KeyClear_Click));
             AddKeys("123");
             AddKey("X", new EventHandler(KeyCancel_Click));
-            AddKeys("0.-");
+            // A first argument made only of the pad's characters and holding the ten digits (060's
+            // "0123456789", "0123456789.", "0123456789.-") is the set offered: "." and "-" only
+            // where it holds them. Any other is the title, and all keys are offered.
+            bool keySet = Title.Trim("0123456789.-".ToCharArray()).Length == 0 && "0123456789".All(c => Title.IndexOf(c) >= 0);
+            AddKeys(new string("0.-".Where(c => !keySet || Title.IndexOf(c) >= 0).ToArray()));
             AddKey("OK", new EventHandler(KeyOk_Click));
         }
 
@@ -66,6 +71,8 @@ namespace _CargarNum
                 {
                     _Password = TextValue.Text;
                     TextValue.Text = string.Empty;
+                    // The characters the password needs that the pad lacks (049's hold A-F) get keys.
+                    AddKeys(new string(_Password.Except("0123456789.-").OrderBy(c => c).ToArray()));
                 }
                 _PasswordEnabled = value;
                 TextValue.PasswordChar = value ? '*' : '\0';
