@@ -103,26 +103,28 @@ namespace FieldTerminal.Tests
                 Assert.True(key1.KeyActive);
                 Assert.False(key2.KeyActive);
 
-                // The manual dose key: the pad's value is the job's dose, saved with the job.
+                // The manual dose key: the pad's value is the job's dose, saved with the job, and
+                // the set point is the operator's.
                 using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "2", "2", ".", "5", "OK")))
                     Ui.Invoke(main, "OnDosisManualClick", null, EventArgs.Empty);
                 Assert.Equal(22.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
-                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Manual, BackInfo.VariModeConsigna);
                 Summary(main).GetFromFile(name);
                 Assert.Equal(22.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
 
-                // Manual setpoint needs a prescription map; with one, the target is the manual dose.
+                // The map setpoint needs a prescription map; back in manual, the target is the
+                // manual dose.
                 AppState.MyMapProjectIsValid = false;
                 using (Ui.Answer(true))
                     Ui.Invoke(main, "OnModeConsignaMouseDown", null, null);
-                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Manual, BackInfo.VariModeConsigna);
                 AppState.MyMapProjectIsValid = true;
+                Ui.Invoke(main, "OnModeConsignaMouseDown", null, null);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
                 Ui.Invoke(main, "OnModeConsignaMouseDown", null, null);
                 Assert.Equal(_BackInfoPilot.ModeConsigna.Manual, BackInfo.VariModeConsigna);
                 Assert.Equal(22.5f, AppState.TargetDose);
                 Assert.Equal((22.5).ToString("0.00"), Ui.Field<_LabelGl.LabelGl>(main, "GlLabel8").Text);
-                Ui.Invoke(main, "OnModeConsignaMouseDown", null, null);
-                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
             }
             finally
             {
@@ -130,6 +132,75 @@ namespace FieldTerminal.Tests
                 AppState.IsJobOpen = false;
                 _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = false;
                 _GpsHelperComun.GpsHelperComun.Status.SignAvailable = false;
+            }
+        }
+
+        [Fact]
+        public void ModuleFramesCarryTheOperatorsDoseAndTheRegulatorKeys()
+        {
+            string port = BackInfo.PortModuleNumber, boxPort = BackInfo.PortModuleSwicheraNumber;
+            var boxMode = BackInfo.ModuleSwichera1;
+            using (var module = new PtyCable())
+            using (var box = new PtyCable())
+            {
+                MainForm main = WorkJobTests.BehindTheGate();
+                var sectionSync = typeof(MainForm).GetField("sectionSync", BindingFlags.Instance | BindingFlags.NonPublic);
+                Action<int> tick = n => { for (int i = 0; i < n; i++) Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty); };
+                _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
+                try
+                {
+                    // A job, then manual sections on the section module and the switch box, each
+                    // on its port.
+                    NewJob(main);
+                    BackInfo.PortModuleNumber = module.ProgramPort;
+                    BackInfo.PortModuleSwicheraNumber = box.ProgramPort;
+                    BackInfo.ModuleSwichera1 = _BackInfoPilot.ModuleSwichera.Active;
+                    BackInfo.ModesWorkSystem.PulveCorteSections = true;
+                    var sync = (_BackInfoSectSyncro.BackInfoSectSyncro)sectionSync.GetValue(main);
+                    sync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.MANUAL;
+                    sectionSync.SetValue(main, sync);
+                    Ui.Invoke(main, "SetPortsState", false, false, false);
+                    Configure(main);
+                    Ui.Invoke(main, "ApplyWorkModes");
+                    Ui.Invoke(main, "SetPortsState", true, true, true);
+
+                    // The manual dose key's 22.5, then preset 2 typed as 30: each is the set point
+                    // the module's frame carries.
+                    using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "2", "2", ".", "5", "OK")))
+                        Ui.Invoke(main, "OnDosisManualClick", null, EventArgs.Empty);
+                    tick(3);
+                    Assert.Contains(",22.5,", module.ReadUntil(",22.5,"));
+                    using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "3", "0", "OK")))
+                        Ui.Invoke(main, "OnDosisKeyClick", Ui.Field<object>(main, "KeySimpleGl40"), EventArgs.Empty);
+                    tick(3);
+                    Assert.Contains(",30.0,", module.ReadUntil(",30.0,"));
+
+                    // Holding the regulator's up key, then the switch box's plus, set the up bit of
+                    // the frame's keys.
+                    Ui.Invoke(main, "OnPanelPressed", null, null);
+                    tick(3);
+                    Assert.Contains("$PSCG,02,02,", module.ReadUntil("$PSCG,02,02,"));
+                    Ui.Invoke(main, "OnPanelReleased", null, null);
+                    tick(3);
+                    Assert.Contains("$PSCG,02,00,", module.ReadUntil("$PSCG,02,00,"));
+                    _SwicherRs232Com.SwicherRs232Com.Rs232.Frame_28_01_New = false;
+                    box.Write(SerialDeviceTests.Nmea("PSCG,01,28,04,0000,"));
+                    PtyCable.Wait(() => _SwicherRs232Com.SwicherRs232Com.Rs232.Frame_28_01_New);
+                    tick(3);
+                    Assert.Contains("$PSCG,02,02,", module.ReadUntil("$PSCG,02,02,"));
+                }
+                finally
+                {
+                    Ui.Invoke(main, "SetPortsState", false, false, false);
+                    BackInfo.PortModuleNumber = port;
+                    BackInfo.PortModuleSwicheraNumber = boxPort;
+                    BackInfo.ModuleSwichera1 = boxMode;
+                    BackInfo.ModesWorkSystem.PulveCorteSections = false;
+                    Ui.Invoke(main, "ApplyWorkModes");
+                    Configure(main);
+                    AppState.IsJobOpen = false;
+                    _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = false;
+                }
             }
         }
 
@@ -153,6 +224,13 @@ namespace FieldTerminal.Tests
                     using (Ui.Answer(true))
                         Ui.Invoke(main, "SetPortsState", false, false, true);
                     Assert.True(master.serialPort1.IsOpen);
+
+                    // A new job resets the flow master's applied quantity; opening it again gives
+                    // back the quantity applied and the tank level.
+                    string job = NewJob(main);
+                    Assert.Contains("$PSCG,04,", cable.ReadUntil("$PSCG,04,"));
+                    Ui.Invoke(main, "LoadWorkFromFile", job, true, true);
+                    Assert.Contains("$PSCG,03,", cable.ReadUntil("$PSCG,01,"));
 
                     // The tank level key: the level typed goes out to the flow master.
                     using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "1", "5", "0", "0", "OK")))
@@ -178,16 +256,62 @@ namespace FieldTerminal.Tests
                     Assert.Equal(900, _MasterFlowRs232Com.MasterFlowRs232Com.Status.LevelTank);
                     Assert.True(ModuleEnableFlags.LowTank);
                     Assert.False(ModuleEnableFlags.LowTankWarningPending);
+                    Assert.EndsWith("I00023" + _GetStringIdiomaLight.GetStringIdiomaLight.GetString(721), Ui.Field<_LabelGl.LabelGl>(main, "GlLabel1").Text);
                 }
                 finally
                 {
                     AutoPlayState.IsWorking = false;
+                    AppState.IsJobOpen = false;
                     master.serialPort1.Close();
                     BackInfo.ModuleMFRMode1 = mode;
                     BackInfo.PortModuleMFRNumber = port;
                     BackInfo.RegLevelMinimumTank = minimum;
                     Configure(main);
                 }
+            }
+        }
+
+        [Fact]
+        public void ToolMonitorOpensThePortItsSettingNames()
+        {
+            string port = BackInfo.ToolMonitorPortName;
+            bool enable = BackInfo.ToolMonitorRunAppEnable;
+            using (var cable = new PtyCable())
+            {
+                MainForm main = WorkJobTests.BehindTheGate();
+                try
+                {
+                    // The port and the switch as the other-settings dialog saves them.
+                    BackInfo.ToolMonitorPortName = cable.ProgramPort;
+                    BackInfo.ToolMonitorRunAppEnable = true;
+                    Configure(main);
+                    Ui.Invoke(main, "SetPortsState", false, false, true);
+                    Assert.StartsWith("-7889879481-788987968", cable.ReadUntil("-7889879481-788987968", 3500));
+                }
+                finally
+                {
+                    Ui.Invoke(main, "SetPortsState", false, false, false);
+                    BackInfo.ToolMonitorPortName = port;
+                    BackInfo.ToolMonitorRunAppEnable = enable;
+                    Configure(main);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheCameraKeyOpensTheCameraProgramBesideTheProgram()
+        {
+            MainForm main = WorkJobTests.BehindTheGate();
+            string camera = AppState.AppDirectory + StringTable.ee(1550419883);
+            File.WriteAllText(camera, "");
+            try
+            {
+                Ui.Invoke(main, "OnOpenCameraClick", null, EventArgs.Empty);
+                Assert.True(Ui.Field<CWinceSpecial.CTalkBar>(main, "TalkBar").IsCamaraVisible());
+            }
+            finally
+            {
+                File.Delete(camera);
             }
         }
 
@@ -213,10 +337,10 @@ namespace FieldTerminal.Tests
             var setpoint = BackInfo.VariModeConsigna;
             try
             {
-                // Two squares of about 100 m, doses 10 and 50, in the maps folder.
+                // Three squares of about 100 m, doses 60, 90 and 150, in the maps folder.
                 double lon = -91.75, lat = 41.5;
                 string map = "m" + Guid.NewGuid().ToString("N").Substring(0, 8);
-                WriteMap(_ShpAppJr.ShpAppJr.PathWorks, map, lon, lat, 0.0012, 0.0009, new float[] { 10, 50 });
+                WriteMap(_ShpAppJr.ShpAppJr.PathWorks, map, lon, lat, 0.0012, 0.0009, new float[] { 60, 90, 150 });
                 NewJob(main);
 
                 // The job manager opens the map; the mini map's key refers it to GPS.
@@ -235,21 +359,21 @@ namespace FieldTerminal.Tests
                 miniMap.Visible = true;
 
                 // Map setpoint: the main timer hands the machine's place and heading to the mini
-                // map, and the dose the renderer gives under it is the target (the renderer's
-                // stand-in keeps no map and gives 0).
+                // map, and the dose the renderer gives under it (drawn around the machine) is the
+                // target: 90 in the middle square, 0 outside every square.
                 BackInfo.VariModeConsigna = _BackInfoPilot.ModeConsigna.Map;
-                AppState.TargetDose = 7;
-                foreach (var x in new[] { 50f, 150f })
-                {
-                    CurveData.PointCurrentAverage = new CPointF(x, 50);
-                    CurveData.HeadingCurrentAverage = x / 10;
-                    for (int i = 0; i < 3; i++)
-                        Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
-                    Assert.Equal(x, miniMap.GpsX);
-                    Assert.Equal(50f, miniMap.GpsY);
-                    Assert.Equal(x / 10, miniMap.Angle);
-                    Assert.Equal(0f, AppState.TargetDose);
-                }
+                using (new GlWindow())
+                    foreach (var (x, dose) in new[] { (150f, 90f), (400f, 0f) })
+                    {
+                        CurveData.PointCurrentAverage = new CPointF(x, 50);
+                        CurveData.HeadingCurrentAverage = x / 10;
+                        for (int i = 0; i < 3; i++)
+                            Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
+                        Ui.Invoke(main, "DrawFrame");
+                        Ui.Invoke(main, "DrawFrame");
+                        Assert.Equal(x / 10, miniMap.Angle);
+                        Assert.Equal(dose, AppState.TargetDose);
+                    }
             }
             finally
             {

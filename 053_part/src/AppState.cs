@@ -9,7 +9,6 @@ internal static class AppState
     public static string WorkDirectory;
     // Configuration texts, simulator files and application maps.
     public static string DataDirectory;
-    public static string vt;
 
     // Set while a job is open (new or loaded) and cleared when the session is reset.
     public static bool IsJobOpen;
@@ -21,9 +20,7 @@ internal static class AppState
     public static _BackInfoPilot.BackInfoPilot.ModeReadInfoGps ReadInfoGpsMode;
     public static _BackInfoPilot.BackInfoPilot.SourceHeading HeadingSource;
     public static bool IsNewFirmware;
-    public static bool SimulatorMode;
     public static bool SendToUbloxRtkMainEx;
-    public static bool UseSectSyncro;
     public static bool UsePilotDistance;
     // Set once a guide pattern is complete: the light bar shows the guidance from then on.
     public static bool IsGuideActive;
@@ -35,12 +32,8 @@ internal static class AppState
     public static float DoseSum;
     public static float DoseCount;
 
-    public static bool MasterSwitch;
-    public static bool AutoRegulation;
     public static bool PanelPressed;
     public static bool AuxPressed;
-    public static bool we;
-    public static bool wf;
 
     // Requests raised by handlers and served by the timer handler.
     public static bool SaveRequested;

@@ -6,7 +6,6 @@ internal static class AutoSteerControl
 {
     public static bool ReverseInProgress;
     public static bool ReverseSpeedActive;
-    public static float SpeedMapKmByH;
 
     public static class HeadlandState
     {

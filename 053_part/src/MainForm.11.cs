@@ -172,7 +172,7 @@ public sealed partial class MainForm: System.Windows.Forms.Form
         if (ModeFlags.UseVirtualAntenna)
         {
 
-            VirtualAntenna.UpdatePoint(CurveData.PointCurrent, AutoSteerControl.SpeedMapKmByH);
+            VirtualAntenna.UpdatePoint(CurveData.PointCurrent, GpsHelperComun.Speed.Value);
 
 
             if (VirtualAntenna.Status.IsValid == false)

@@ -1165,27 +1165,27 @@ public sealed partial class MainForm : Form
 				case SectionsModeWork.ControlCheckSerial:
 					if (BackInfoPilot.ModesWorkSystem.PulveControlFlow)
 					{
-						this.sectionCutPanel.SendMsnToSyncroManual(AutoPlayState.IsWorking, AppState.MasterSwitch, AppState.AutoRegulation, GpsHelperComun.Speed.Value, AppState.TargetDose);
+						this.sectionCutPanel.SendMsnToSyncroManual(AutoPlayState.IsWorking, AppState.PanelPressed, AppState.AuxPressed, GpsHelperComun.Speed.Value, AppState.TargetDose);
 					}
 					break;
 				case SectionsModeWork.MANUAL:
 					SectionFlags.ActiveBits = this.sectionCutPanel.UpdateGetSectionsManual();
-					this.sectionCutPanel.SendMsnToSyncroManual(AutoPlayState.IsWorking, AppState.MasterSwitch, AppState.AutoRegulation, GpsHelperComun.Speed.Value, AppState.TargetDose);
+					this.sectionCutPanel.SendMsnToSyncroManual(AutoPlayState.IsWorking, AppState.PanelPressed, AppState.AuxPressed, GpsHelperComun.Speed.Value, AppState.TargetDose);
 					break;
 				case SectionsModeWork.AUTOREAL:
-					this.sectionCutPanel.SendMsnToSyncroAuto(AutoPlayState.IsWorking, AppState.MasterSwitch, AppState.AutoRegulation, GpsHelperComun.Speed.Value, AppState.TargetDose, MapJobJr.GetSectionsActiveV0());
+					this.sectionCutPanel.SendMsnToSyncroAuto(AutoPlayState.IsWorking, AppState.PanelPressed, AppState.AuxPressed, GpsHelperComun.Speed.Value, AppState.TargetDose, MapJobJr.GetSectionsActiveV0());
 					SectionFlags.ActiveBits = MapJobJr.GetSectionsBitsActive();
 					break;
 				case SectionsModeWork.Testing:
 					// Speed and dose are narrowed to byte and short. Speeds above 255 and doses
 					// outside the short range wrap around instead of clamping.
-					this.sectionCutPanel.SendMsnTest(AutoPlayState.IsWorking, AppState.MasterSwitch, AppState.MasterSwitch, false, (int)((byte)GpsHelperComun.Speed.Value), (int)((short)AppState.TargetDose), 100);
+					this.sectionCutPanel.SendMsnTest(AutoPlayState.IsWorking, AppState.PanelPressed, AppState.PanelPressed, false, (int)((byte)GpsHelperComun.Speed.Value), (int)((short)AppState.TargetDose), 100);
 					break;
 				case SectionsModeWork.TestWithBucles:
-					this.sectionCutPanel.SendMsnTest(AutoPlayState.IsWorking, AppState.MasterSwitch, AppState.MasterSwitch, false, (int)((byte)GpsHelperComun.Speed.Value), (int)((short)AppState.TargetDose), 100);
+					this.sectionCutPanel.SendMsnTest(AutoPlayState.IsWorking, AppState.PanelPressed, AppState.PanelPressed, false, (int)((byte)GpsHelperComun.Speed.Value), (int)((short)AppState.TargetDose), 100);
 					break;
 				case SectionsModeWork.AUTOVIRTUAL:
-					this.sectionCutPanel.SendMsnToSyncroAuto(AutoPlayState.IsWorking, AppState.MasterSwitch, AppState.AutoRegulation, GpsHelperComun.Speed.Value, AppState.TargetDose, MapJobJr.GetSectionsActiveV0());
+					this.sectionCutPanel.SendMsnToSyncroAuto(AutoPlayState.IsWorking, AppState.PanelPressed, AppState.AuxPressed, GpsHelperComun.Speed.Value, AppState.TargetDose, MapJobJr.GetSectionsActiveV0());
 					SectionFlags.ActiveBits = MapJobJr.GetSectionsBitsActive();
 					break;
 				}

@@ -255,7 +255,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 
         //teclaFPCentro-----------------------------
-        if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.Map)
+        if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.Manual)
         {
             // SubItemIndex follows the same N/S choice as the text, so the two stay in step.
             KeyInfoGl10.Text = "N";
@@ -265,14 +265,14 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             KeyInfoGl10.Text = "S";
             KeyInfoGl10.SubItemIndex = 1;
-        }//if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.Map)
+        }//if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.Manual)
 
 
         switch (_BackInfoPilot.BackInfoPilot.VariModeConsigna)
         {
-            // In Map mode only the button color changes; the mini map's visibility is left as
+            // In Manual mode only the button color changes; the mini map's visibility is left as
             // it is.
-            case _BackInfoPilot.ModeConsigna.Map:
+            case _BackInfoPilot.ModeConsigna.Manual:
                 if (AppState.MyMapProjectIsValid == true)
                 {
                     KeyInfoGl9.NormalImgColor0 = _RenderingEngine.SolidColor.White;
@@ -282,7 +282,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                     KeyInfoGl9.NormalImgColor0 = _RenderingEngine.VertGradientColor.Gray1;
                 }//if (AppState.MyMapProjectIsValid == true)
                 break;
-            case _BackInfoPilot.ModeConsigna.Manual:
+            case _BackInfoPilot.ModeConsigna.Map:
                 if (AppState.MyMapProjectIsValid == true)
                 {
 
@@ -296,7 +296,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 }
                 else
                 {
-                    // Hidden here only in Manual mode; other modes keep whatever visibility was
+                    // Hidden here only in Map mode; other modes keep whatever visibility was
                     // last set.
                     miniMap.Visible = false;
                     KeyInfoGl9.NormalImgColor0 = _RenderingEngine.VertGradientColor.Gray1;

@@ -53,10 +53,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         ((System.Windows.Forms.Control)Panel3).Visible = _BackInfoPilot.BackInfoPilot.EnablePanelCorteVirtualInfoTest;
         ((System.Windows.Forms.Control)Panel6).Visible = _BackInfoPilot.BackInfoPilot.EnableInfoThread;
         ((System.Windows.Forms.Control)ControlPanelInfo1).Visible = _BackInfoPilot.BackInfoPilot.PanelsEnable.SimulatorSteer;
-        LocalizedStrings.Text400 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(400);
-        LocalizedStrings.Text401 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(401);
-        LocalizedStrings.Text420 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(420);
-        LocalizedStrings.Text721 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(721);
+        AlarmTexts.SectionFail = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(400);
+        AlarmTexts.MasterFlowFail = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(401);
+        AlarmTexts.DoseOutOfRange = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(420);
+        AlarmTexts.LowTank = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(721);
         // These message text lists are loaded in the language chosen in the settings, from files
         // in the configuration folder.
         _FileFuntions.FileFuntions.GetListStringFromFile(ref _GuruCom.GuruCom.AGC.ListMESSAGES_E, _BackInfoPilot.BackInfoPilot.Idioma, AppState.DataDirectory + "AGC_MESSAGESv1.txt");
@@ -275,7 +275,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // Outside the simulator, the application map is drawn relative to the map centre rather
         // than the GPS position. In simulator mode both flags keep whatever values they already
         // had.
-        if (!AppState.SimulatorMode)
+        if (!ModeFlags.ReplayActive)
         {
             _ShpAppJr.ShpAppJr.ToReferenceToGps = false;
             _ShpAppJr.ShpAppJr.ToReferenceToCentro = true;
@@ -400,6 +400,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             _SwicherRs232Com.SwicherRs232Com.EnableModulo = true;
         }
+        ToolMonitor.serialPort1.PortName = _BackInfoPilot.BackInfoPilot.ToolMonitorPortName;
         ToolMonitor.EnableModule = _BackInfoPilot.BackInfoPilot.ToolMonitorRunAppEnable;
         _VirtualAntenna.VirtualAntenna.Setup.EnableReverseDetection = _BackInfoPilot.BackInfoPilot.MarchaR.EnableInvertHeading;
         _VirtualAntenna.VirtualAntenna.Setup.OffsetVertical = (float)_BackInfoPilot.BackInfoPilot.OffsetAntenaY;
@@ -498,7 +499,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         CheckBox3.Checked = _BackInfoPilot.BackInfoPilot.Pilot.EnableCode1;
         CheckBox4.Checked = _BackInfoPilot.BackInfoPilot.Pilot.EnableCode2;
         CheckBox5.Checked = _BackInfoPilot.BackInfoPilot.Pilot.EnableCode3;
-        if (AppState.SimulatorMode)
+        if (ModeFlags.ReplayActive)
         {
             // The simulator starts at the centre of the loaded application map. Y is used as
             // latitude and X as longitude, and the altitude is 0.

@@ -498,9 +498,9 @@ public sealed partial class MainForm:Form
             try
             {
                 //se comprueba si exite el camara.exe y se ejecuta 
-                if (System.IO.File.Exists(AppState.vt + StringTable.ee(1550419883)))
+                if (System.IO.File.Exists(AppState.AppDirectory + StringTable.ee(1550419883)))
                 {
-                    TalkBar.CamaraOpen(AppState.vt + StringTable.ee(1550419883));
+                    TalkBar.CamaraOpen(AppState.AppDirectory + StringTable.ee(1550419883));
                     this.IsFlagB = true;
                     this.Panel1.Visible = true;
                 }

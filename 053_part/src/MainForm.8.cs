@@ -64,7 +64,7 @@ public sealed partial class MainForm : Form
                     break;
             }
         }
-        else if (ModeFlags.MasterSlaveSand2 == true)
+        else if (ModeFlags.FlowModuleEnabled == true)
         {
             this.masterFlowPort.UpdateResetApllied();
         }
@@ -107,7 +107,7 @@ public sealed partial class MainForm : Form
         {
             this.RunModuleSync();
         }
-        else if (ModeFlags.MasterSlaveSand2 == true)
+        else if (ModeFlags.FlowModuleEnabled == true)
         {
             this.masterFlowPort.UpdateInfoApllied(this.seriInfo.MainInfoCompu.LoteMap.Fertilizante);
             this.masterFlowPort.UpdateLevelTank((uint)this.sectionSync.LevelTank);
@@ -309,7 +309,7 @@ public sealed partial class MainForm : Form
             {
                 try
                 {
-                    _BackInfoPilot.BackInfoPilot.VariModeConsigna = _BackInfoPilot.ModeConsigna.Map;
+                    _BackInfoPilot.BackInfoPilot.VariModeConsigna = _BackInfoPilot.ModeConsigna.Manual;
                     this.seriInfo.MainInfoCompu.LoteMap.DosisManual = Convert.ToSingle(tempCargarNum.ResuValue);
                     if (_BackInfoPilot.BackInfoPilot.SpeedManualMode != true)
                     {
@@ -625,7 +625,7 @@ public sealed partial class MainForm : Form
     }
 
     /// <summary>
-    /// Packs one of two section-settings structs into a byte array. AppState.UseSectSyncro picks
+    /// Packs one of two section-settings structs into a byte array. AppState.IsNewFirmware picks
     /// which one. Both structs are loaded from the registry first, so only the chosen one matters.
     /// The array length always equals Marshal.SizeOf of the chosen struct.
     /// </summary>
@@ -645,7 +645,7 @@ public sealed partial class MainForm : Form
         // The size must come from the same struct that is marshalled below. If the two branches
         // picked different types, StructureToPtr would write past or short of the allocated
         // buffer.
-        if (AppState.UseSectSyncro)
+        if (AppState.IsNewFirmware)
         {
             size = Marshal.SizeOf(tempSectSyncro);
         }
@@ -662,7 +662,7 @@ public sealed partial class MainForm : Form
         buffer = Marshal.AllocHGlobal(size);
         try
         {
-            if (AppState.UseSectSyncro)
+            if (AppState.IsNewFirmware)
             {
                 Marshal.StructureToPtr(tempSectSyncro, buffer, false);
             }
@@ -723,22 +723,22 @@ public sealed partial class MainForm : Form
     }
 
     /// <summary>
-    /// Going from auto to manual setpoint requires GPS, a loaded job and a valid project. Returning
-    /// to auto is always allowed. The display refresh runs either way.
+    /// Going from the manual to the map setpoint requires GPS, a loaded job and a valid project.
+    /// Returning to manual is always allowed. The display refresh runs either way.
     /// </summary>
     private void OnModeConsignaMouseDown(object sender, MouseEventArgs e)
     {
-        if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.Map)
+        if (_BackInfoPilot.BackInfoPilot.VariModeConsigna == _BackInfoPilot.ModeConsigna.Manual)
         {
             if (this.CheckOperationAllowed(false, false, false, true, true, false, true, true))
             {
-                // cambio a modo manual...
-                _BackInfoPilot.BackInfoPilot.VariModeConsigna = _BackInfoPilot.ModeConsigna.Manual;
+                // cambio a modo mapa...
+                _BackInfoPilot.BackInfoPilot.VariModeConsigna = _BackInfoPilot.ModeConsigna.Map;
             }
         }
         else
         {
-            _BackInfoPilot.BackInfoPilot.VariModeConsigna = _BackInfoPilot.ModeConsigna.Map;
+            _BackInfoPilot.BackInfoPilot.VariModeConsigna = _BackInfoPilot.ModeConsigna.Manual;
         }
 
         this.RefreshModeDisplay();
@@ -764,7 +764,7 @@ public sealed partial class MainForm : Form
             }
             else
             {
-                if (ModeFlags.MasterSlaveSand2 == true)
+                if (ModeFlags.FlowModuleEnabled == true)
                 {
                     this.masterFlowPort.UpdateResetApllied();
                 }
@@ -784,8 +784,8 @@ public sealed partial class MainForm : Form
 
     /// <summary>
     /// Sets which dose panel is visible from the work system, the setpoint mode and the valve
-    /// regulation mode. In the automatic valve case the inner switch always sees auto here, because
-    /// the outer case is auto, so the mini map is hidden.
+    /// regulation mode. In the automatic valve case the inner switch always sees Manual here, because
+    /// the outer case is Manual, so the mini map is hidden.
     /// </summary>
     private void RefreshModeDisplay()
     {
@@ -793,7 +793,7 @@ public sealed partial class MainForm : Form
         {
             switch (_BackInfoPilot.BackInfoPilot.VariModeConsigna)
             {
-                case _BackInfoPilot.ModeConsigna.Map: // //
+                case _BackInfoPilot.ModeConsigna.Manual: // //
                     switch (this.sectionSync.ValvuleRegModeWork1)
                     {
                         case _SectClassAux.ValvuleRegModeWork.approximate:
@@ -846,11 +846,11 @@ public sealed partial class MainForm : Form
 
                             switch (_BackInfoPilot.BackInfoPilot.VariModeConsigna)
                             {
-                                case _BackInfoPilot.ModeConsigna.Map: // //
+                                case _BackInfoPilot.ModeConsigna.Manual: // //
                                     this.miniMap.Visible = false;
                                     break;
 
-                                case _BackInfoPilot.ModeConsigna.Manual: // //
+                                case _BackInfoPilot.ModeConsigna.Map: // //
                                     if (AppState.MyMapProjectIsValid && (AppState.IsJobOpen))
                                     {
                                         this.miniMap.Visible = true;
@@ -864,7 +864,7 @@ public sealed partial class MainForm : Form
 
                     break;
 
-                case _BackInfoPilot.ModeConsigna.Manual: // //
+                case _BackInfoPilot.ModeConsigna.Map: // //
                     this.KeySimpleGl31.SubItemIndex = 1;
                     this.KeySimpleGl31.ContentDownLineTxt = StringTable.GetFromLang(1550419140);
                     this.KeyInfoGl12.Visible = true;
@@ -875,7 +875,7 @@ public sealed partial class MainForm : Form
         }
         else
         {
-            if (ModeFlags.MasterSlaveSand2 == true)
+            if (ModeFlags.FlowModuleEnabled == true)
             {
                 this.KeySimpleGl31.SubItemIndex = 5;
                 this.KeySimpleGl31.ContentDownLineTxt = StringTable.GetFromLang(1550419124);

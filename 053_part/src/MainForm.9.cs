@@ -74,7 +74,7 @@ using _PilotSetDriftLine;
         {
             if (sectionCutPanel.UEnableModulo == true)
             {
-                if (_BackInfoPilot.BackInfoPilot.VariModeConsigna != _BackInfoPilot.ModeConsigna.Manual)
+                if (_BackInfoPilot.BackInfoPilot.VariModeConsigna != _BackInfoPilot.ModeConsigna.Map)
                 {
                     if ((sectionSync.ValvuleRegModeWork1 == _SectClassAux.ValvuleRegModeWork.ValvRegManual) || (sectionSync.ValvuleRegModeWork1 == _SectClassAux.ValvuleRegModeWork.ValvRegAuto))
                     {
@@ -441,8 +441,8 @@ using _PilotSetDriftLine;
 
         private void OnSwicherPlasTick(object sender, System.EventArgs e)
         {
-            AppState.we = _SwicherRs232Com.SwicherRs232Com.Status.Plas;
-            AppState.wf = _SwicherRs232Com.SwicherRs232Com.Status.Minus;
+            AppState.PanelPressed = _SwicherRs232Com.SwicherRs232Com.Status.Plas;
+            AppState.AuxPressed = _SwicherRs232Com.SwicherRs232Com.Status.Minus;
 
         }
 

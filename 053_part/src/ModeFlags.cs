@@ -15,7 +15,6 @@ internal static class ModeFlags
     public static bool UseVirtualAntenna;
     public static bool FlowControlEnabled;
     public static bool IsMultiGnssDuo;
-    public static bool MasterSlaveSand2;
     public static bool PatternGuideEnabled;
     // The steering controller's demo mode: the GPS comes from the demo simulator.
     public static bool ReplayActive;

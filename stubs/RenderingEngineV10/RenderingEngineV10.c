@@ -10,7 +10,10 @@
  *   - Image, text, 3D model and grid calls draw nothing. GetImageSize* give the size read from
  *     the PNG/BMP header of the file (0 x 0 when it is missing or not PNG/BMP); GetTextSize gives
  *     an estimate from the text length and font size.
- *   - Mini-map calls keep nothing; GetMiniMapCenterDosis gives 0.
+ *   - The mini-map draws nothing. It keeps the polygons and their doses it is given, and the
+ *     centre it was last drawn around: the machine (gpsX, gpsY, in the map's metres) when it
+ *     refers to GPS, else the map's centre (0, 0); GetMiniMapCenterDosis gives the dose of the
+ *     polygon under that centre (0 when none).
  *
  * RenderRect coordinates: the C# passes screen pixels with the origin at the top left, x to the
  * right and y down (OpenGLControl adds _leftInScreen/_topInScreen), over the viewport the program
@@ -23,6 +26,7 @@
  */
 #include <stdint.h>
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
 #include <strings.h>
 #include <dirent.h>
@@ -348,24 +352,71 @@ EXPORT void RenderMalla(float squareSize, uint32_t color, float gpsX, float gpsY
     (void)squareSize; (void)color; (void)gpsX; (void)gpsY;
 }
 
-/* ---- mini-map: nothing is kept --------------------------------------------------------- */
+/* ---- mini-map: the polygons and doses are kept to answer the dose under the machine ---- */
+
+typedef struct { int32_t *parts; int32_t partCount; float *points; int32_t pointCount; } MiniPolygon;
+
+static MiniPolygon *miniPolygons;
+static int32_t miniPolygonCount;
+static float *miniDoses;
+static int32_t miniDoseCount;
+static float miniX, miniY;
 
 EXPORT void InitMiniMapGeomData(int32_t geometryCount)
 {
-    (void)geometryCount;
+    for (int32_t i = 0; i < miniPolygonCount; i++) {
+        free(miniPolygons[i].parts);
+        free(miniPolygons[i].points);
+    }
+    free(miniPolygons);
+    miniPolygonCount = geometryCount > 0 ? geometryCount : 0;
+    miniPolygons = calloc(miniPolygonCount ? miniPolygonCount : 1, sizeof(MiniPolygon));
 }
 
+/* partData holds the first point of each ring; pointData the x, y pairs of all rings. */
 EXPORT void SetMiniMapGeometryData(int32_t index, int32_t *partData, int32_t partCount,
                                    float *pointData, int32_t pointCount)
 {
-    (void)index; (void)partData; (void)partCount; (void)pointData; (void)pointCount;
+    if (index < 0 || index >= miniPolygonCount || partCount < 0 || pointCount < 0)
+        return;
+    MiniPolygon *p = &miniPolygons[index];
+    free(p->parts);
+    free(p->points);
+    p->parts = malloc((partCount + 1) * sizeof(int32_t));
+    p->points = malloc((pointCount + 1) * 2 * sizeof(float));
+    memcpy(p->parts, partData, partCount * sizeof(int32_t));
+    memcpy(p->points, pointData, pointCount * 2 * sizeof(float));
+    p->partCount = partCount;
+    p->pointCount = pointCount;
 }
 
 EXPORT void MarkAsMiniMapGeomDataLoaded(void) {}
 
 EXPORT void SetMiniMapDosis(float *data, int32_t count)
 {
-    (void)data; (void)count;
+    free(miniDoses);
+    miniDoseCount = count > 0 ? count : 0;
+    miniDoses = malloc((miniDoseCount + 1) * sizeof(float));
+    memcpy(miniDoses, data, miniDoseCount * sizeof(float));
+}
+
+/* Even-odd rule over every ring of the polygon, so holes are left out. */
+static int MiniPolygonHolds(const MiniPolygon *p, float x, float y)
+{
+    int inside = 0;
+    for (int32_t r = 0; r < p->partCount; r++) {
+        int32_t from = p->parts[r];
+        int32_t to = r + 1 < p->partCount ? p->parts[r + 1] : p->pointCount;
+        if (from < 0 || to > p->pointCount)
+            continue;
+        for (int32_t i = from, j = to - 1; i < to; j = i++) {
+            float xi = p->points[2 * i], yi = p->points[2 * i + 1];
+            float xj = p->points[2 * j], yj = p->points[2 * j + 1];
+            if ((yi > y) != (yj > y) && x < (xj - xi) * (y - yi) / (yj - yi) + xi)
+                inside = !inside;
+        }
+    }
+    return inside;
 }
 
 EXPORT void SetMiniMapColorRange(float *colorMins, float *colorMaxs, int32_t *colors, int32_t count)
@@ -380,8 +431,15 @@ EXPORT void SetMiniMapColorInfo(float doseMax, float doseMin)
 
 EXPORT void GetMiniMapCenterDosis(float *dosis)
 {
-    if (dosis != NULL)
-        *dosis = 0.0f;
+    if (dosis == NULL)
+        return;
+    *dosis = 0.0f;
+    for (int32_t i = 0; i < miniPolygonCount && i < miniDoseCount; i++) {
+        if (MiniPolygonHolds(&miniPolygons[i], miniX, miniY)) {
+            *dosis = miniDoses[i];
+            return;
+        }
+    }
 }
 
 EXPORT void SetMiniMapStencilMask(float left, float top, float width, float height, float radius)
@@ -399,6 +457,7 @@ EXPORT void RenderMiniMap(int32_t referToGPS, float left, float top, float width
                           float zoomGrf, float gpsX, float gpsY, float angle)
 {
     (void)referToGPS; (void)left; (void)top; (void)width; (void)height; (void)centerX;
-    (void)centerY; (void)factorUTM; (void)zoomAllScreenStd; (void)zoomGrf; (void)gpsX;
-    (void)gpsY; (void)angle;
+    (void)centerY; (void)factorUTM; (void)zoomAllScreenStd; (void)zoomGrf; (void)angle;
+    miniX = referToGPS ? gpsX : 0.0f;
+    miniY = referToGPS ? gpsY : 0.0f;
 }
