@@ -218,15 +218,14 @@ namespace FieldTerminal.Tests
                 Assert.Equal(new Point(123, 45), ((Control)Get(main, "ControlPanelInfo3")).Location);
                 Assert.Equal(new Point(300, 60), ((Control)Get(main, "ControlPanelInfo2")).Location);
 
-                // Back to map setpoint from manual is always allowed; in manual the keys show the
-                // job's manual dose.
+                // Back to the manual setpoint from the map is always allowed; in manual the keys
+                // show the job's manual dose.
                 var job = (_SeriInfoPilot.SeriInfo)Get(main, "seriInfo");
                 job.MainInfoCompu.LoteMap.DosisManual = 12.5f;
-                BackInfo.VariModeConsigna = _BackInfoPilot.ModeConsigna.Manual;
-                Call(main, "UpdateInfoAppliedInGeneralKeys");
-                Assert.Equal((12.5).ToString("0.00"), ((_LabelGl.LabelGl)Get(main, "GlLabel8")).Text);
+                BackInfo.VariModeConsigna = _BackInfoPilot.ModeConsigna.Map;
                 Call(main, "OnModeConsignaMouseDown", null, null);
-                Assert.Equal(_BackInfoPilot.ModeConsigna.Map, BackInfo.VariModeConsigna);
+                Assert.Equal(_BackInfoPilot.ModeConsigna.Manual, BackInfo.VariModeConsigna);
+                Assert.Equal((12.5).ToString("0.00"), ((_LabelGl.LabelGl)Get(main, "GlLabel8")).Text);
             }
         }
     
