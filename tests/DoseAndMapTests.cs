@@ -231,7 +231,9 @@ namespace FieldTerminal.Tests
                 var master = Ui.Field<_MasterFlowRs232Com.MasterFlowRs232Com>(main, "masterFlowPort");
                 try
                 {
-                    // The flow master on its port, a tank minimum of 1200 l.
+                    // The flow master on its port, a tank minimum of 1200 l; no section module
+                    // reports a failure (a module of an earlier test may have).
+                    _PanelSectCorteGl.PanelSectCorteGl.Fail.SomeFail = false;
                     BackInfo.ModuleMFRMode1 = _BackInfoPilot.ModuleMFRMode.OnlyFlow;
                     BackInfo.PortModuleMFRNumber = cable.ProgramPort;
                     BackInfo.RegLevelMinimumTank = 1200;

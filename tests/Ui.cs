@@ -90,6 +90,26 @@ namespace FieldTerminal.Tests
         }
 
         /// <summary>
+        /// What the constructor does behind the gate when no licence file unlocks a function (none
+        /// does here): the modules' modes and the work modes they need are off, whatever earlier
+        /// tests stored. The work modes are applied then.
+        /// </summary>
+        public static void WithoutUnlocks(MainForm main)
+        {
+            FieldInfo field = typeof(MainForm).GetField("sectionSync", BindingFlags.Instance | BindingFlags.NonPublic);
+            var sync = (_BackInfoSectSyncro.BackInfoSectSyncro)field.GetValue(main);
+            sync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.NoUse;
+            sync.CorteGeneralModeWork1 = _SectClassAux.CorteGeneralModeWork.NoUse;
+            sync.ValvuleRegModeWork1 = _SectClassAux.ValvuleRegModeWork.NoUse;
+            sync.CaudalimetroModeWork1 = _SectClassAux.CaudalimetroModeWork.NoUse;
+            field.SetValue(main, sync);
+            _BackInfoPilot.BackInfoPilot.ModesWorkSystem.PulveCorteSections = false;
+            _BackInfoPilot.BackInfoPilot.ModesWorkSystem.PulveControlFlow = false;
+            _BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot = false;
+            Invoke(main, "ApplyWorkModes");
+        }
+
+        /// <summary>
         /// Answers the program's message boxes while it runs: OK boxes close, yes/no boxes get the
         /// answer given.
         /// </summary>

@@ -106,6 +106,7 @@ namespace FieldTerminal.Tests
         {
             MainForm main = BehindTheGate();
             _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
+            Ui.WithoutUnlocks(main);
             // A new job from the job manager, under the name it offers.
             using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
             {
@@ -130,9 +131,9 @@ namespace FieldTerminal.Tests
                 Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
             Assert.Equal(1.5, Math.Abs(Ui.Field<double>(Ui.Field<object>(main, "CentreGuideGl"), "_distance")), 3);
 
-            // The shift key, with the receiver's signal on, moves the passes by that distance, onto
+            // The shift key, with the receiver still sending its fixes, moves the passes by that distance, onto
             // the machine.
-            _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
+            _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
             AutosteerTests.Key(main, "KeySimpleGl16");
             Assert.Equal(6.5f, _LinePatron.LinePatron.GetPointAFromCurrent().X, 3);
             AppState.IsJobOpen = false;

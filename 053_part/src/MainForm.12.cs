@@ -599,7 +599,7 @@ public sealed partial class MainForm : Form
 				this.GlLabel1.Text = string.Empty;
 				if (PanelSectCorteGl.Fail.SomeFail)
 				{
-					this.GlLabel1.Text = AlarmTexts.SectionFail;
+					this.GlLabel1.Text = LocalizedStrings.Text400;
 				}
 				else
 				{
@@ -608,15 +608,15 @@ public sealed partial class MainForm : Form
 					// together with either of them.
 					if (this.masterFlowPort.EnableModulo && MasterFlowRs232Com.Status.FailComm)
 					{
-						this.GlLabel1.Text = "I00023" + AlarmTexts.MasterFlowFail;
+						this.GlLabel1.Text = "I00023" + LocalizedStrings.Text401;
 					}
 					if (ProcessState2.DoseOutOfRange)
 					{
-						this.GlLabel1.Text = "I00023" + AlarmTexts.DoseOutOfRange;
+						this.GlLabel1.Text = "I00023" + LocalizedStrings.Text420;
 					}
 					if (ModuleEnableFlags.LowTank)
 					{
-						this.GlLabel1.Text = this.GlLabel1.Text + "I00023" + AlarmTexts.LowTank;
+						this.GlLabel1.Text = this.GlLabel1.Text + "I00023" + LocalizedStrings.Text721;
 					}
 				}
 			}

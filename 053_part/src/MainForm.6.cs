@@ -53,10 +53,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         ((System.Windows.Forms.Control)Panel3).Visible = _BackInfoPilot.BackInfoPilot.EnablePanelCorteVirtualInfoTest;
         ((System.Windows.Forms.Control)Panel6).Visible = _BackInfoPilot.BackInfoPilot.EnableInfoThread;
         ((System.Windows.Forms.Control)ControlPanelInfo1).Visible = _BackInfoPilot.BackInfoPilot.PanelsEnable.SimulatorSteer;
-        AlarmTexts.SectionFail = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(400);
-        AlarmTexts.MasterFlowFail = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(401);
-        AlarmTexts.DoseOutOfRange = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(420);
-        AlarmTexts.LowTank = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(721);
+        LocalizedStrings.Text400 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(400);
+        LocalizedStrings.Text401 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(401);
+        LocalizedStrings.Text420 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(420);
+        LocalizedStrings.Text721 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(721);
         // These message text lists are loaded in the language chosen in the settings, from files
         // in the configuration folder.
         _FileFuntions.FileFuntions.GetListStringFromFile(ref _GuruCom.GuruCom.AGC.ListMESSAGES_E, _BackInfoPilot.BackInfoPilot.Idioma, AppState.DataDirectory + "AGC_MESSAGESv1.txt");

@@ -64,14 +64,6 @@ internal static class CanSteerInfo
 /// <summary>
 /// Alarm texts shown in the top status label.
 /// </summary>
-internal static class AlarmTexts
-{
-    public static string SectionFail;
-    public static string MasterFlowFail;
-    public static string DoseOutOfRange;
-    public static string LowTank;
-}
-
 internal static class AlertState
 {
     public static bool PlayBeep;
