@@ -24,7 +24,11 @@ public sealed partial class MainForm : Form
         // so the new map uses the fresh origin.
         _GpsHelperComun.GpsHelperComun.Setup.SetPointReference();
         _VirtualAntenna.VirtualAntenna.ResetVirtualAntenna();
-        _MapJobJr.MapJobJr.CreateNewWork(_BackInfoPilot.BackInfoPilot.FileToJob, _GpsHelperComun.GpsHelperComun.Setup.GetPointRefCPoint());
+        if (!_MapJobJr.MapJobJr.CreateNewWork(_BackInfoPilot.BackInfoPilot.FileToJob, _GpsHelperComun.GpsHelperComun.Setup.GetPointRefCPoint()))
+        {
+            MainForm.busyDepth--;
+            return;
+        }
         _LinePatron.LinePatron.CreateNewWork(_BackInfoPilot.BackInfoPilot.FileToJob);
         _FlagGl.FlagGl.CreateNewWork(_BackInfoPilot.BackInfoPilot.FileToJob);
         _MapCsv.MapCsv.CreateNewWork(_BackInfoPilot.BackInfoPilot.FileToJob);
