@@ -556,9 +556,9 @@ public sealed partial class MainForm : Form
 			if (AppState.IsJobOpen && MapJobJr.NewDataWasAdded)
 			{
 				MapJobJr.NewDataWasAdded = false;
-				// The CSV coordinate fields are the latitude and longitude of the reference point.
-				string latitude = GpsHelperComun.Setup.LLAref.Latitude.ToString();
-				string latitude2 = GpsHelperComun.Setup.LLAref.Longitude.ToString();
+				// The CSV coordinate fields are the latitude and longitude of the current position.
+				string latitude = GpsHelperComun.LlaCurrent.Latitude.ToString();
+				string latitude2 = GpsHelperComun.LlaCurrent.Longitude.ToString();
 				float num5;
 				// The worked width is the sum of the lengths of the sections whose bit is set in
 				// ActiveBits. For example, if sections 0 and 2 are active with lengths 3.0 and
