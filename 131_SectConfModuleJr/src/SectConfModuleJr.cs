@@ -10,9 +10,10 @@ namespace _SectConfModuleJr
 {
     /// <summary>
     /// The section module's settings: the sixteen section widths, the tank level and, for the
-    /// newer firmware, the flow resolution. The values are held in the module store
-    /// (_BackInfoSectSyncro) and reach the registry when the dialog is left; Reventa then sends
-    /// them to the module.
+    /// newer firmware, the flow resolution. The widths and the count of sections (up to the last
+    /// width set) are the main settings' (BackInfoPilot), which the main window copies into the
+    /// module store; the tank level and the flow resolution are held in the module store
+    /// (_BackInfoSectSyncro). Both reach the registry when the dialog is left.
     /// </summary>
     public class SectConfModuleJr : Form
     {
@@ -57,32 +58,16 @@ namespace _SectConfModuleJr
 
         ushort[] GetAnchos()
         {
-            return new ushort[] { sectInfo.AnchoLaborSect0, sectInfo.AnchoLaborSect1, sectInfo.AnchoLaborSect2, sectInfo.AnchoLaborSect3,
-                sectInfo.AnchoLaborSect4, sectInfo.AnchoLaborSect5, sectInfo.AnchoLaborSect6, sectInfo.AnchoLaborSect7,
-                sectInfo.AnchoLaborSect8, sectInfo.AnchoLaborSect9, sectInfo.AnchoLaborSect10, sectInfo.AnchoLaborSect11,
-                sectInfo.AnchoLaborSect12, sectInfo.AnchoLaborSect13, sectInfo.AnchoLaborSect14, sectInfo.AnchoLaborSect15 };
+            return Array.ConvertAll(BackInfoPilot.SectionsLength, l => (ushort)Math.Round(l * 100f));
         }
 
         void SetAncho(int Index, ushort Value)
         {
-            switch (Index)
+            BackInfoPilot.SectionsLength[Index] = Value / 100f;
+            BackInfoPilot.SectionsCount = 0;
+            for (int i = 0; i < BackInfoPilot.SectionsLength.Length; i++)
             {
-                case 0: sectInfo.AnchoLaborSect0 = Value; break;
-                case 1: sectInfo.AnchoLaborSect1 = Value; break;
-                case 2: sectInfo.AnchoLaborSect2 = Value; break;
-                case 3: sectInfo.AnchoLaborSect3 = Value; break;
-                case 4: sectInfo.AnchoLaborSect4 = Value; break;
-                case 5: sectInfo.AnchoLaborSect5 = Value; break;
-                case 6: sectInfo.AnchoLaborSect6 = Value; break;
-                case 7: sectInfo.AnchoLaborSect7 = Value; break;
-                case 8: sectInfo.AnchoLaborSect8 = Value; break;
-                case 9: sectInfo.AnchoLaborSect9 = Value; break;
-                case 10: sectInfo.AnchoLaborSect10 = Value; break;
-                case 11: sectInfo.AnchoLaborSect11 = Value; break;
-                case 12: sectInfo.AnchoLaborSect12 = Value; break;
-                case 13: sectInfo.AnchoLaborSect13 = Value; break;
-                case 14: sectInfo.AnchoLaborSect14 = Value; break;
-                case 15: sectInfo.AnchoLaborSect15 = Value; break;
+                if (BackInfoPilot.SectionsLength[i] > 0) BackInfoPilot.SectionsCount = i + 1;
             }
         }
 
@@ -128,6 +113,7 @@ namespace _SectConfModuleJr
 
         void btExit_Click(object sender, EventArgs e)
         {
+            BackInfoPilot.SaveToRegistry(StringTable.ee(1550427150));
             sectInfo.SaveToRegistry();
             Close();
         }
