@@ -24,7 +24,6 @@ internal static class AutoSteerControl
         public static int Counter;
         public static int CounterLimit;
         public static HeadlandStep tz;
-        public static bool uc;
     }
 
     public static class InvertHeadingState
@@ -39,7 +38,6 @@ internal static class AutoSteerControl
 
         public static InvertHeadingStep Step;
         public static bool Completed;
-        public static bool ue;
         public static InvertHeadingStep uf;
     }
 

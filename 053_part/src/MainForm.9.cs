@@ -113,12 +113,12 @@ using _PilotSetDriftLine;
         {
             if (_LinePatron.LinePatron.Status.IsProcessHead == true)
             {
-                AutoSteerControl.HeadlandState.uc = true;
+                AutoSteerControl.HeadlandState.Completed = true;
                 AutoSteerControl.HeadlandState.tz = AutoSteerControl.HeadlandState.HeadlandStep.DisableMaster;
             }
             else
             {
-                AutoSteerControl.InvertHeadingState.ue = true;
+                AutoSteerControl.InvertHeadingState.Completed = true;
                 AutoSteerControl.InvertHeadingState.uf = AutoSteerControl.InvertHeadingState.InvertHeadingStep.DisableMaster;
             }
 
