@@ -354,10 +354,10 @@ namespace _NmeaUbloxComSms
                 // Seconds since midnight in units of 0.0001 s: 12:00:00 gives 43200 * 10000 =
                 // 432000000.
                 N2K_GPS_POSITION_DATA_T1.PosTime=(UInt32)(NmeaUbloxComSms.GGA.TimeSeg*10000);
-                N2K_GPS_POSITION_DATA_T1.LatitudeLow=(UInt32)(NmeaUbloxComSms.GGA.Lat*1e+16);
-                N2K_GPS_POSITION_DATA_T1.LatitudeHigh=(Int32)(NmeaUbloxComSms.GGA.Lat*4.29e+7);
-                N2K_GPS_POSITION_DATA_T1.LongitudeLow=(UInt32)(NmeaUbloxComSms.GGA.Long*1e+16);
-                N2K_GPS_POSITION_DATA_T1.LongitudeHigh=(Int32)(NmeaUbloxComSms.GGA.Long*4.29e+7);
+                N2K_GPS_POSITION_DATA_T1.LatitudeLow=(UInt32)(Int64)(NmeaUbloxComSms.GGA.Lat*1e+16);
+                N2K_GPS_POSITION_DATA_T1.LatitudeHigh=(Int32)((Int64)(NmeaUbloxComSms.GGA.Lat*1e+16)>>32);
+                N2K_GPS_POSITION_DATA_T1.LongitudeLow=(UInt32)(Int64)(NmeaUbloxComSms.GGA.Long*1e+16);
+                N2K_GPS_POSITION_DATA_T1.LongitudeHigh=(Int32)((Int64)(NmeaUbloxComSms.GGA.Long*1e+16)>>32);
                 N2K_GPS_POSITION_DATA_T1.AltitudeLow=(UInt32)(NmeaUbloxComSms.GGA.alt*1e+6);
                 N2K_GPS_POSITION_DATA_T1.AltitudeHigh=(Int32)(NmeaUbloxComSms.GGA.alt/4294.97);
                 // The GGA fix quality goes into the upper four bits of this byte, and the lower
