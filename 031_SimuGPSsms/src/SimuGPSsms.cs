@@ -129,8 +129,9 @@ namespace _SimuGPSsms
                                     )
                                 );
 
-
-            float angularSpeedRad = speed_kph *
+            // km/h to m/s: 36 km/h gives 10 m/s, i.e. 0.5 m per 0.05 s step.
+            float speedMps = speed_kph * (1000f / (60 * 60));
+            float angularSpeedRad = speedMps *
                                      (float)((Math.Tan((GnssUtils.toRadians(WheelAngle))) * Math.Cos(cornerCenterRd)) / AxisDistance);
 
             // The heading is kept in [0, 2π] by a single wrap, which holds only while one step
@@ -157,8 +158,6 @@ namespace _SimuGPSsms
                 currentHeading = currentHeading - 360;
             }
 
-            // km/h to m/s: 36 km/h gives 10 m/s, i.e. 0.5 m per 0.05 s step.
-            float speedMps = speed_kph * (1000f / (60 * 60));
             float speedNorth = speedMps * (float)Math.Cos((double)(currentHeadingRd + cornerCenterRd));
             float speedEast = speedMps * (float)Math.Sin((double)(currentHeadingRd + cornerCenterRd));
 
