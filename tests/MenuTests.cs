@@ -111,13 +111,22 @@ namespace FieldTerminal.Tests
                 Assert.True(Cliente.Resu.CreateLicense);
 
                 // In Reventa, a section mode change asks for a module sync and the module sync
-                // asks for the module's version.
+                // asks for the module's version. Three 2 m widths entered in the module's
+                // settings are the main settings' three sections.
                 BackInfoPilot.PortModuleNumber = module.ProgramPort;
                 BackInfoPilot.PortModuleSpeed = 9600;
                 Ui.WhenShown<Reventa>(r =>
                 {
                     Down(r, "teclaConfIbTdLight10");
-                    Ui.WhenShown<SectConfModuleJr>(m => m.Close());
+                    Ui.WhenShown<SectConfModuleJr>(m =>
+                    {
+                        for (int i = 0; i < 3; i++)
+                        {
+                            Ui.WhenShown<_CargarNum.CargarNum>(pad => Ui.Tap(pad, "2", "0", "0", "OK"));
+                            Ui.Click(m.Controls["TeclaAncho" + i]);
+                        }
+                        Ui.Click(m.Controls["btExit"]);
+                    });
                     Ui.Invoke(r, "teclaConfIbTdLight10_Click", null, EventArgs.Empty);
                     r.Close();
                 });
@@ -128,6 +137,8 @@ namespace FieldTerminal.Tests
 
                 ReadMainStore();
                 Assert.True(BackInfoPilot.ModesWorkSystem.PulveCorteSections);
+                Assert.Equal(3, BackInfoPilot.SectionsCount);
+                Assert.Equal(new[] { 2f, 2f, 2f, 0f }, BackInfoPilot.SectionsLength.Take(4));
 
                 // Each opening starts with no requests.
                 cliente.ClienteUpdate(Store, true, false, true, true);

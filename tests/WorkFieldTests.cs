@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Thread = System.Threading.Thread;
 using System.Windows.Forms;
@@ -57,6 +59,16 @@ namespace FieldTerminal.Tests
             gps.Write(SerialDeviceTests.Nmea("GPRMC," + t + ",A," + pos + "10.0," + cog.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",230323,003.1,W"));
             PtyCable.Wait(() => _NmeaUbloxComSms.NmeaUbloxComSms.Rs232.FrameRMCNew);
             Tick(main, ticks);
+        }
+
+        // As after the settings dialog: ports closed, settings applied, ports open.
+        static void Apply(MainForm main, PtyCable gps)
+        {
+            Ui.Invoke(main, "SetPortsState", false, false, false);
+            BackInfo.PortAntenaNumber = gps.ProgramPort;
+            Ui.Invoke(main, "ApplyConfiguration");
+            Ui.Invoke(main, "ApplyWorkModes");
+            Ui.Invoke(main, "SetPortsState", true, true, true);
         }
 
         // A tap or a press on one of the main window's GL keys.
@@ -118,21 +130,25 @@ namespace FieldTerminal.Tests
                     Ui.Invoke(main, "ApplyWorkModes");
                     Assert.True(ModeFlags.ReplayActive);
                     _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 36f;
+                    _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_WheelAngle_deg = 5f;
                     Tick(main, 2);
                     Ui.Invoke(main, "StartNewWork", "demo" + Environment.TickCount);
                     Tick(main, 1);
                     var start = Map.PointCurrentRelative;
+                    float cog = _NmeaUbloxComSms.NmeaUbloxComSms.RMC.Cog;
                     // A fix each tick, 0.05 s of driving at 10 m/s.
                     Tick(main, 20);
                     double moved = Math.Sqrt(Math.Pow(Map.PointCurrentRelative.X - start.X, 2) + Math.Pow(Map.PointCurrentRelative.Y - start.Y, 2));
                     Assert.InRange(moved, 9.4, 10);
+                    // 5 degrees of wheel on the 5 m wheelbase turn the heading about 1 degree a metre.
+                    Assert.InRange(Math.Abs((_NmeaUbloxComSms.NmeaUbloxComSms.RMC.Cog - cog + 540) % 360 - 180) / moved, 0.9, 1.1);
                     Assert.Equal(36f, Gps.Speed.Value, 0);
                 }
             }
             finally
             {
                 _BackInfoCanSteer.BackInfoCanSteer.DemoMode = demo;
-                _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 0;
+                _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_WheelAngle_deg = 0;
                 Restore(main);
             }
         }
@@ -158,12 +174,7 @@ namespace FieldTerminal.Tests
                     sync.SectionsModeWork1 = SectionsModeWork.AUTOREAL;
                     sync.ModesJob = 0;
                     sectionSync.SetValue(main, sync);
-                    // As after the settings dialog: ports closed, settings applied, ports open.
-                    Ui.Invoke(main, "SetPortsState", false, false, false);
-                    BackInfo.PortAntenaNumber = gps.ProgramPort;
-                    Ui.Invoke(main, "ApplyConfiguration");
-                    Ui.Invoke(main, "ApplyWorkModes");
-                    Ui.Invoke(main, "SetPortsState", true, true, true);
+                    Apply(main, gps);
                     module.Write(SerialDeviceTests.Nmea("PSCG,00,02,00,0.0,0.0,0000"));
                     Fix(main, gps, 0, 0, 0, 3);
 
@@ -265,21 +276,18 @@ namespace FieldTerminal.Tests
                     BackInfo.SectionsCount = 1;
                     BackInfo.SectionsLength[0] = 6;
                     BackInfo.AnchoLabor = 6;
-                    Ui.Invoke(main, "SetPortsState", false, false, false);
-                    BackInfo.PortAntenaNumber = gps.ProgramPort;
-                    Ui.Invoke(main, "ApplyConfiguration");
-                    Ui.Invoke(main, "ApplyWorkModes");
-                    Ui.Invoke(main, "SetPortsState", true, true, true);
+                    Apply(main, gps);
                     Key(main, "KeyMultiInfoPanel", "OnClick", EventArgs.Empty);
                     for (int y = 2; y <= 30; y += 2)
                         Fix(main, gps, 0, y, 0, 2);
 
-                    // Each second with new coverage adds a line: the job's origin, the GPS time,
+                    // Each second with new coverage adds a line: the position, the GPS time,
                     // the speed, the worked width and the dose.
                     string[] lines = File.ReadAllLines(Path.Combine(AppState.WorkDirectory, BackInfo.FileToJob + ".csv"));
                     Assert.True(lines.Length > 3);
                     string[] last = lines[lines.Length - 1].Split(';');
-                    Assert.Equal(new[] { Gps.Setup.LLAref.Latitude.ToString(), Gps.Setup.LLAref.Longitude.ToString() }, new[] { last[0], last[1] });
+                    Assert.True(double.Parse(last[0]) > double.Parse(lines[2].Split(';')[0]));
+                    Assert.Equal(Gps.LlaCurrent.Longitude.ToString(), last[1]);
                     Assert.Equal(new DateTime(2023, 3, 23, 12, 10, 0).AddHours(BackInfo.HoraAjusteGPS).Date, DateTime.Parse(last[2]).Date);
                     Assert.Equal(new[] { "18.520", "6.000", "0.0000" }, new[] { last[3], last[4], last[5] });
                 }
@@ -287,6 +295,109 @@ namespace FieldTerminal.Tests
             finally
             {
                 Restore(main);
+            }
+        }
+
+        [Fact]
+        public void ANewJobUnderAnExistingJobsNameLeavesThatJob()
+        {
+            MainForm main = WorkJobTests.BehindTheGate();
+            try
+            {
+                using (PtyCable gps = Receiver(main))
+                {
+                    string name = BackInfo.FileToJob, inf = Path.Combine(AppState.WorkDirectory, name + ".inf");
+                    Ui.Field<_SeriInfoPilot.SeriInfo>(main, "seriInfo").MainInfoCompu.LoteMap.Hectareas = 3.25f;
+                    byte[] saved = null;
+                    // The job manager closes the open job; its new-job key is given the same name.
+                    using (Ui.Answer(true))
+                    using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
+                    {
+                        saved = File.ReadAllBytes(inf);
+                        Ui.WhenShown<_CargarText.CargarText>(t => { t.ResuText.Text = name; Ui.Tap(t, "OK"); });
+                        ((Button)f.Controls[4]).PerformClick();
+                    }))
+                        Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+                    Assert.False(AppState.IsJobOpen);
+                    Assert.Equal(saved, File.ReadAllBytes(inf));
+                }
+            }
+            finally
+            {
+                Restore(main);
+            }
+        }
+
+        [Fact]
+        public void AReverseShowsTheForwardKeyAndAfterItTheNextReverseAgain()
+        {
+            MainForm main = BehindTheGate();
+            var forward = Ui.Field<_OpenGLControl.OpenGLControl>(main, "KeySimpleGl38");
+            try
+            {
+                using (PtyCable gps = Receiver(main))
+                {
+                    // The work point 1 m behind the antenna; a reverse inverts the heading.
+                    BackInfo.OffsetAntenaY = 1;
+                    BackInfo.MarchaR.EnableInvertHeading = true;
+                    BackInfo.MarchaR.MarchaRModeNormal1 = BackInfo.MarchaRModeNormal.Automatic;
+                    Apply(main, gps);
+                    Fix(main, gps, 0, 2, 0, 5);
+                    Fix(main, gps, 0, 4, 0, 5);
+                    Fix(main, gps, 0, 2, 180, 5);
+                    Assert.True(forward.Visible);
+                    Key(main, "KeySimpleGl38", "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    Assert.False(forward.Visible);
+                    // Facing south now: going north again is the next reverse.
+                    Fix(main, gps, 0, 0, 180, 10);
+                    Fix(main, gps, 0, 2, 0, 5);
+                    Assert.True(forward.Visible);
+                    // The stored settings applied again: no virtual antenna for the next tests.
+                    Restore(main);
+                    Apply(main, gps);
+                }
+            }
+            finally
+            {
+                Restore(main);
+            }
+        }
+
+        [Fact]
+        public void TheSteeringControllerIsSentThePositionReceived()
+        {
+            MainForm main = BehindTheGate();
+            try
+            {
+                using (PtyCable gps = Receiver(main))
+                {
+                    // With the pilot on, the CAN port opens and the worker loop sends the
+                    // position as NMEA 2000 (129029); the controller's side reads it back with
+                    // the program's own reader.
+                    BackInfo.ModesWorkSystem.Pilot = true;
+                    BackInfo.Pilot.EnableCode1 = BackInfo.Pilot.EnableCode2 = BackInfo.Pilot.EnableCode3 = true;
+                    Apply(main, gps);
+                    Fix(main, gps, 0, 0, 0);
+                    var worker = new Thread((System.Threading.ThreadStart)Delegate.CreateDelegate(typeof(System.Threading.ThreadStart), main, "RunWorkerLoop"));
+                    worker.Start();
+                    var gpd = new List<CanPeer.Frame>();
+                    for (int i = 0; i < 20 && gpd.Count < 8; i++)
+                        gpd.AddRange(CanPeer.Bus.Received().Where(f => f.Pgn == 0xF805));
+                    main.IsBusy = true;
+                    worker.Join();
+                    _GuruCom.GuruCom.Nmea2Read.Enable = true;
+                    foreach (var f in gpd.Take(8))
+                        CanPeer.Bus.Send(0x1F805, 0xE6, f.Data);
+                    Ui.Field<_GuruCom.GuruCom>(main, "CanBus").UpdateEvent();
+                    Assert.Equal(Lat0, _GuruCom.GuruCom.Nmea2Read.GNSSPositionData.Latitude, 1e-5);
+                    Assert.Equal(Lon0, _GuruCom.GuruCom.Nmea2Read.GNSSPositionData.Longitude, 1e-5);
+                }
+            }
+            finally
+            {
+                _GuruCom.GuruCom.Nmea2Read.Enable = false;
+                Restore(main);
+                CanPeer.Bus.Drain();
             }
         }
     }
