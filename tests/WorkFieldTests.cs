@@ -381,12 +381,13 @@ namespace FieldTerminal.Tests
                     var worker = new Thread((System.Threading.ThreadStart)Delegate.CreateDelegate(typeof(System.Threading.ThreadStart), main, "RunWorkerLoop"));
                     worker.Start();
                     var gpd = new List<CanPeer.Frame>();
-                    for (int i = 0; i < 20 && gpd.Count < 8; i++)
+                    // Two sets: the reader starts counting a set's frames at a change of sequence.
+                    for (int i = 0; i < 100 && gpd.Count < 16; i++)
                         gpd.AddRange(CanPeer.Bus.Received().Where(f => f.Pgn == 0xF805));
                     main.IsBusy = true;
                     worker.Join();
                     _GuruCom.GuruCom.Nmea2Read.Enable = true;
-                    foreach (var f in gpd.Take(8))
+                    foreach (var f in gpd.Take(16))
                         CanPeer.Bus.Send(0x1F805, 0xE6, f.Data);
                     Ui.Field<_GuruCom.GuruCom>(main, "CanBus").UpdateEvent();
                     Assert.Equal(Lat0, _GuruCom.GuruCom.Nmea2Read.GNSSPositionData.Latitude, 1e-5);
