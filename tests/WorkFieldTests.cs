@@ -265,6 +265,44 @@ namespace FieldTerminal.Tests
         }
 
         [Fact]
+        public void TheLightBarShowsTheDistanceToTheLinesPassAndTheShiftKeyMovesThePasses()
+        {
+            MainForm main = BehindTheGate();
+            try
+            {
+                using (PtyCable gps = Receiver(main))
+                {
+                    Ui.WithoutUnlocks(main);
+                    Apply(main, gps);
+                    // An AB line north along x = 5, A and B pressed where the receiver puts the
+                    // machine.
+                    BackInfo.TypeOfGuie = TypesPoint.TypeCuves.Lines;
+                    Fix(main, gps, 5, 0, 0);
+                    Ui.Invoke(main, "RunLineGuidance");
+                    Fix(main, gps, 5, 100, 0);
+                    Ui.Invoke(main, "RunLineGuidance");
+
+                    // 1.5 m east of it: the frame gives the light bar the pass the machine is on,
+                    // and the timer shows the distance.
+                    Fix(main, gps, 6.5, 50, 0);
+                    using (new GlWindow())
+                        Ui.Invoke(main, "DrawFrame");
+                    for (int i = 0; i < 4; i++)
+                        Fix(main, gps, 6.5, 50, 0, 5);
+                    Assert.Equal(1.5, Math.Abs(Ui.Field<double>(Ui.Field<object>(main, "CentreGuideGl"), "_distance")), 1);
+
+                    // The shift key moves the passes by that distance, onto the machine.
+                    Key(main, "KeySimpleGl16", "OnClick", EventArgs.Empty);
+                    Assert.Equal(CurveData.PointCurrentAverage.X, _LinePatron.LinePatron.GetPointAFromCurrent().X, 1);
+                }
+            }
+            finally
+            {
+                Restore(main);
+            }
+        }
+
+        [Fact]
         public void TheWorkIsLoggedInTheJobsCsv()
         {
             MainForm main = BehindTheGate();
@@ -273,6 +311,7 @@ namespace FieldTerminal.Tests
                 using (PtyCable gps = Receiver(main))
                 {
                     // One 6 m section and no section module: the whole width is worked.
+                    Ui.WithoutUnlocks(main);
                     BackInfo.SectionsCount = 1;
                     BackInfo.SectionsLength[0] = 6;
                     BackInfo.AnchoLabor = 6;

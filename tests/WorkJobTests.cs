@@ -100,43 +100,5 @@ namespace FieldTerminal.Tests
             Assert.True(File.Exists(_LinePatron.LinePatron.Setup.PathWorksFile + "\\" + "P_Head.tco"));
             AppState.IsJobOpen = false;
         }
-
-        [Fact]
-        public void TheLightBarShowsTheDistanceToTheLinesPassAndTheShiftKeyMovesThePasses()
-        {
-            MainForm main = BehindTheGate();
-            _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
-            Ui.WithoutUnlocks(main);
-            // A new job from the job manager, under the name it offers.
-            using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
-            {
-                Ui.WhenShown<_CargarText.CargarText>(t => Ui.Tap(t, "OK"));
-                Ui.Field<Button>(f, "ButtNewJob").PerformClick();
-            }))
-                Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
-            // An AB line north along x = 5, A and B pressed where the navigation update leaves
-            // the machine.
-            _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypesPoint.TypeCuves.Lines;
-            CurveData.PointCurrentAverage = _LinePatron.LinePatron.PointCurrentRelative = new TypesPoint.CPointF(5, 0);
-            Ui.Invoke(main, "RunLineGuidance");
-            _LinePatron.LinePatron.PointCurrentRelative = new TypesPoint.CPointF(5, 100);
-            Ui.Invoke(main, "RunLineGuidance");
-
-            // 1.5 m east of it: the frame gives the light bar the pass the machine is on, and the
-            // timer shows the distance.
-            CurveData.PointCurrent = CurveData.PointCurrentAverage = _LinePatron.LinePatron.PointCurrentRelative = new TypesPoint.CPointF(6.5f, 50);
-            using (new GlWindow())
-                Ui.Invoke(main, "DrawFrame");
-            for (int i = 0; i < 20; i++)
-                Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
-            Assert.Equal(1.5, Math.Abs(Ui.Field<double>(Ui.Field<object>(main, "CentreGuideGl"), "_distance")), 3);
-
-            // The shift key, with the receiver still sending its fixes, moves the passes by that distance, onto
-            // the machine.
-            _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
-            AutosteerTests.Key(main, "KeySimpleGl16");
-            Assert.Equal(6.5f, _LinePatron.LinePatron.GetPointAFromCurrent().X, 3);
-            AppState.IsJobOpen = false;
-        }
     }
 }
