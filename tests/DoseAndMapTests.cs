@@ -220,6 +220,52 @@ namespace FieldTerminal.Tests
         }
 
         [Fact]
+        public void AfterANewerFirmwareAnswerTheModuleGetsTheNewerSettingsImage()
+        {
+            string port = BackInfo.PortModuleNumber;
+            int delay = BackInfo.DelayStartToSyncGeneral;
+            using (var module = new PtyCable())
+            {
+                MainForm main = WorkJobTests.BehindTheGate();
+                var sectionSync = typeof(MainForm).GetField("sectionSync", BindingFlags.Instance | BindingFlags.NonPublic);
+                try
+                {
+                    // The section module on its port in manual sections, no wait before serving.
+                    BackInfo.PortModuleNumber = module.ProgramPort;
+                    BackInfo.ModesWorkSystem.PulveCorteSections = true;
+                    BackInfo.DelayStartToSyncGeneral = 0;
+                    var sync = (_BackInfoSectSyncro.BackInfoSectSyncro)sectionSync.GetValue(main);
+                    sync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.MANUAL;
+                    sectionSync.SetValue(main, sync);
+                    Configure(main);
+                    Ui.Invoke(main, "ApplyWorkModes");
+
+                    // The customer menu asked for the version and the sync; the module answers
+                    // firmware 251, a newer one: the image sent is the newer, 41 bytes.
+                    SectionFlags.VersionRequested = SectionFlags.SyncRequested = true;
+                    var device = new System.Threading.Thread(() =>
+                    {
+                        module.ReadUntil("\r\n");
+                        module.Write(SerialDeviceTests.Nmea("PSCG,50,02,FB,"));
+                    });
+                    device.Start();
+                    Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
+                    Assert.True(device.Join(3000));
+                    Assert.True(AppState.IsNewFirmware);
+                    Assert.StartsWith("$PSCG,40,0029,0000,", module.ReadUntil("\r\n"));
+                }
+                finally
+                {
+                    Ui.Invoke(main, "SetPortsState", false, false, false);
+                    BackInfo.PortModuleNumber = port;
+                    BackInfo.DelayStartToSyncGeneral = delay;
+                    BackInfo.ModesWorkSystem.PulveCorteSections = false;
+                    Ui.WithoutUnlocks(main);
+                }
+            }
+        }
+
+        [Fact]
         public void FlowMasterFramesTankLevelAndLowTankAlarm()
         {
             var mode = BackInfo.ModuleMFRMode1;
