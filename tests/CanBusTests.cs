@@ -179,10 +179,13 @@ namespace FieldTerminal.Tests
             var gpd = new Nmea2KSoport.N2K_GPS_POSITION_DATA_T { SID = 1, PosDate = 20000, PosTime = 432000000, LatitudeLow = 0, LatitudeHigh = 0, NumberOfSVs = 11, HDOP = 90, PDOP = 150 };
             gpd.UpdateTypeOfSystem_GNSSMethod(Nmea2KSoport.TYPE_OF_SYSTEM_E.GPS_SBAS, Nmea2KSoport.GNSS_METHOD_E.DGNSS_FIX);
             GuruCom.FastPacket.UpdateGpd(ref gpd);
+            // Two sets: the reader starts counting a set's frames at a change of sequence, so the
+            // second is read whatever set it saw last.
+            guru.UpdateNeme2KGpdSend();
             guru.UpdateNeme2KGpdSend();
             var frames = CanPeer.Bus.Received();
             Assert.Equal(new uint[] { 0x1F801, 0x1F802 }, frames.Take(2).Select(f => (f.Id >> 8) & 0x1FFFF));
-            Assert.Equal(8, frames.Count(f => ((f.Id >> 8) & 0x1FFFF) == 0x1F805));
+            Assert.Equal(16, frames.Count(f => ((f.Id >> 8) & 0x1FFFF) == 0x1F805));
 
             GuruCom.Nmea2Read.Enable = true;
             foreach (var f in frames)
