@@ -66,7 +66,8 @@ namespace FieldTerminal.Tests
         /// closes the window (it is not in the window's components): in a test process it would
         /// fire into later tests, so it is swapped for an idle one. The steering link's watchdog
         /// starts quiet, as at power-on: a link or request left by an earlier test would open the
-        /// configuration dialog on the test's first tick.
+        /// configuration dialog on the test's first tick, and a module request the module's
+        /// dialogs.
         /// </summary>
         public static void IdleMainTimer(MainForm main)
         {
@@ -74,6 +75,7 @@ namespace FieldTerminal.Tests
             typeof(MainForm).GetField("RefreshTimer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, new Timer());
             _GuruCom.GuruCom.Status.ThereIsCommPilot = _GuruCom.GuruCom.Status.ThereIsCommPilotAux = false;
             GuideFlags.PilotConnected = GuideFlags.ConfigRequested = false;
+            SectionFlags.SyncRequested = SectionFlags.VersionRequested = false;
         }
 
         /// <summary>
