@@ -159,7 +159,6 @@ namespace FieldTerminal.Tests
             using (var box = new PtyCable())
             {
                 MainForm main = WorkJobTests.BehindTheGate();
-                var sectionSync = typeof(MainForm).GetField("sectionSync", BindingFlags.Instance | BindingFlags.NonPublic);
                 Action<int> tick = n => { for (int i = 0; i < n; i++) Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty); };
                 _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
                 try
@@ -171,9 +170,7 @@ namespace FieldTerminal.Tests
                     BackInfo.PortModuleSwicheraNumber = box.ProgramPort;
                     BackInfo.ModuleSwichera1 = _BackInfoPilot.ModuleSwichera.Active;
                     BackInfo.ModesWorkSystem.PulveCorteSections = true;
-                    var sync = (_BackInfoSectSyncro.BackInfoSectSyncro)sectionSync.GetValue(main);
-                    sync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.MANUAL;
-                    sectionSync.SetValue(main, sync);
+                    Ui.EditSectionSync(main, (ref _BackInfoSectSyncro.BackInfoSectSyncro sync) => sync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.MANUAL);
                     Ui.Invoke(main, "SetPortsState", false, false, false);
                     Configure(main);
                     Ui.Invoke(main, "ApplyWorkModes");
@@ -227,16 +224,13 @@ namespace FieldTerminal.Tests
             using (var module = new PtyCable())
             {
                 MainForm main = WorkJobTests.BehindTheGate();
-                var sectionSync = typeof(MainForm).GetField("sectionSync", BindingFlags.Instance | BindingFlags.NonPublic);
                 try
                 {
                     // The section module on its port in manual sections, no wait before serving.
                     BackInfo.PortModuleNumber = module.ProgramPort;
                     BackInfo.ModesWorkSystem.PulveCorteSections = true;
                     BackInfo.DelayStartToSyncGeneral = 0;
-                    var sync = (_BackInfoSectSyncro.BackInfoSectSyncro)sectionSync.GetValue(main);
-                    sync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.MANUAL;
-                    sectionSync.SetValue(main, sync);
+                    Ui.EditSectionSync(main, (ref _BackInfoSectSyncro.BackInfoSectSyncro sync) => sync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.MANUAL);
                     Configure(main);
                     Ui.Invoke(main, "ApplyWorkModes");
 

@@ -91,6 +91,19 @@ namespace FieldTerminal.Tests
             return main;
         }
 
+        public delegate void SectionSyncEdit(ref _BackInfoSectSyncro.BackInfoSectSyncro sync);
+
+        /// <summary>
+        /// Changes the section module's settings the main window holds, as the dealer menu would
+        /// (the store is a struct: a copy is edited and put back).
+        /// </summary>
+        public static void EditSectionSync(MainForm main, SectionSyncEdit edit)
+        {
+            var sync = Field<_BackInfoSectSyncro.BackInfoSectSyncro>(main, "sectionSync");
+            edit(ref sync);
+            typeof(MainForm).GetField("sectionSync", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, sync);
+        }
+
         /// <summary>
         /// What the constructor does behind the gate when no licence file unlocks a function (none
         /// does here): the modules' modes and the work modes they need are off, whatever earlier
@@ -98,13 +111,13 @@ namespace FieldTerminal.Tests
         /// </summary>
         public static void WithoutUnlocks(MainForm main)
         {
-            FieldInfo field = typeof(MainForm).GetField("sectionSync", BindingFlags.Instance | BindingFlags.NonPublic);
-            var sync = (_BackInfoSectSyncro.BackInfoSectSyncro)field.GetValue(main);
-            sync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.NoUse;
-            sync.CorteGeneralModeWork1 = _SectClassAux.CorteGeneralModeWork.NoUse;
-            sync.ValvuleRegModeWork1 = _SectClassAux.ValvuleRegModeWork.NoUse;
-            sync.CaudalimetroModeWork1 = _SectClassAux.CaudalimetroModeWork.NoUse;
-            field.SetValue(main, sync);
+            EditSectionSync(main, (ref _BackInfoSectSyncro.BackInfoSectSyncro sync) =>
+            {
+                sync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.NoUse;
+                sync.CorteGeneralModeWork1 = _SectClassAux.CorteGeneralModeWork.NoUse;
+                sync.ValvuleRegModeWork1 = _SectClassAux.ValvuleRegModeWork.NoUse;
+                sync.CaudalimetroModeWork1 = _SectClassAux.CaudalimetroModeWork.NoUse;
+            });
             _BackInfoPilot.BackInfoPilot.ModesWorkSystem.PulveCorteSections = false;
             _BackInfoPilot.BackInfoPilot.ModesWorkSystem.PulveControlFlow = false;
             _BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot = false;

@@ -158,7 +158,6 @@ namespace FieldTerminal.Tests
         {
             MainForm main = BehindTheGate();
             var panel = Ui.Field<_PanelSectCorteGl.PanelSectCorteGl>(main, "sectionCutPanel");
-            var sectionSync = typeof(MainForm).GetField("sectionSync", BindingFlags.Instance | BindingFlags.NonPublic);
             try
             {
                 using (PtyCable gps = Receiver(main))
@@ -170,10 +169,11 @@ namespace FieldTerminal.Tests
                     BackInfo.ModesWorkSystem.PulveCorteSections = true;
                     BackInfo.PortModuleNumber = module.ProgramPort;
                     BackInfo.PlayStopExternEnable = true;
-                    var sync = (_BackInfoSectSyncro.BackInfoSectSyncro)sectionSync.GetValue(main);
-                    sync.SectionsModeWork1 = SectionsModeWork.AUTOREAL;
-                    sync.ModesJob = 0;
-                    sectionSync.SetValue(main, sync);
+                    Ui.EditSectionSync(main, (ref _BackInfoSectSyncro.BackInfoSectSyncro sync) =>
+                    {
+                        sync.SectionsModeWork1 = SectionsModeWork.AUTOREAL;
+                        sync.ModesJob = 0;
+                    });
                     Apply(main, gps);
                     module.Write(SerialDeviceTests.Nmea("PSCG,00,02,00,0.0,0.0,0000"));
                     Fix(main, gps, 0, 0, 0, 3);
@@ -219,7 +219,7 @@ namespace FieldTerminal.Tests
 
                     // The key toggles the sections to manual and tells the module.
                     Key(main, "KeySimpleGl37", "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-                    Assert.Equal(SectionsModeWork.MANUAL, ((_BackInfoSectSyncro.BackInfoSectSyncro)sectionSync.GetValue(main)).SectionsModeWork1);
+                    Assert.Equal(SectionsModeWork.MANUAL, Ui.Field<_BackInfoSectSyncro.BackInfoSectSyncro>(main, "sectionSync").SectionsModeWork1);
                     Assert.False(Map.ProcessSects.ModeAuto);
                     Assert.Contains("$PSCG,13,", module.ReadUntil("$PSCG,13,"));
                 }
