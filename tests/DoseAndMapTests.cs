@@ -271,8 +271,10 @@ namespace FieldTerminal.Tests
                 var master = Ui.Field<_MasterFlowRs232Com.MasterFlowRs232Com>(main, "masterFlowPort");
                 try
                 {
-                    // The flow master on its port, a tank minimum of 1200 l; no section module
-                    // reports a failure (a module of an earlier test may have).
+                    // The flow master on its port, a tank minimum of 1200 l, and no section
+                    // module, which would take the job's messages (nor a failure one of an
+                    // earlier test reported).
+                    Ui.WithoutUnlocks(main);
                     _PanelSectCorteGl.PanelSectCorteGl.Fail.SomeFail = false;
                     BackInfo.ModuleMFRMode1 = _BackInfoPilot.ModuleMFRMode.OnlyFlow;
                     BackInfo.PortModuleMFRNumber = cable.ProgramPort;
@@ -282,12 +284,20 @@ namespace FieldTerminal.Tests
                         Ui.Invoke(main, "SetPortsState", false, false, true);
                     Assert.True(master.serialPort1.IsOpen);
 
-                    // A new job resets the flow master's applied quantity; opening it again gives
-                    // back the quantity applied and the tank level.
-                    string job = NewJob(main);
+                    // A new job from the job manager resets the flow master's applied quantity.
+                    // The manager holds the ports closed: the frame goes out with the next cycle's.
+                    _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
+                    string job = "j" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                    using (Ui.Answer(true))
+                    using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
+                    {
+                        Ui.WhenShown<_CargarText.CargarText>(t => { t.ResuText.Text = job; Ui.Tap(t, "OK"); });
+                        Ui.Field<Button>(f, "ButtNewJob").PerformClick();
+                    }))
+                        Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+                    Assert.True(AppState.IsJobOpen);
+                    Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
                     Assert.Contains("$PSCG,04,", cable.ReadUntil("$PSCG,04,"));
-                    Ui.Invoke(main, "LoadWorkFromFile", job, true, true);
-                    Assert.Contains("$PSCG,03,", cable.ReadUntil("$PSCG,01,"));
 
                     // The tank level key: the level typed goes out to the flow master.
                     using (Ui.WhenShown<CargarNum>(pad => Ui.Tap(pad, "1", "5", "0", "0", "OK")))
@@ -295,6 +305,18 @@ namespace FieldTerminal.Tests
                     string expected = SerialDeviceTests.Nmea("PSCG,01,05DC,");
                     Assert.Contains(expected, cable.ReadUntil(expected));
                     Assert.True(ModuleEnableFlags.LowTankWarningPending);
+
+                    // Opened again from the job manager, the job gives back the quantity applied,
+                    // then the tank level.
+                    using (Ui.Answer(true))
+                    using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
+                    {
+                        Ui.Field<ListBox>(f, "ListJobs").SelectedItem = job;
+                        Ui.Field<Button>(f, "ButtOpenJob").PerformClick();
+                    }))
+                        Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+                    Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
+                    Assert.Contains("$PSCG,03,", cable.ReadUntil(expected));
 
                     // The flow master reports master on, 95.5 l/ha and 900 l in the tank: the main
                     // timer takes the frames, and while working the level under the minimum
@@ -319,10 +341,13 @@ namespace FieldTerminal.Tests
                 {
                     AutoPlayState.IsWorking = false;
                     AppState.IsJobOpen = false;
+                    _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = false;
                     master.serialPort1.Close();
                     BackInfo.ModuleMFRMode1 = mode;
                     BackInfo.PortModuleMFRNumber = port;
                     BackInfo.RegLevelMinimumTank = minimum;
+                    // The job manager saved the settings with the flow master on.
+                    BackInfo.SaveToRegistry(StringTable.Get(1550427150u));
                     Configure(main);
                 }
             }
@@ -373,7 +398,7 @@ namespace FieldTerminal.Tests
         }
 
         // An application map: one square polygon (corners clockwise) per dose, side by side.
-        static void WriteMap(string dir, string name, double lon, double lat, double dx, double dy, float[] doses)
+        internal static void WriteMap(string dir, string name, double lon, double lat, double dx, double dy, float[] doses)
         {
             var rings = new CPointD[doses.Length][];
             for (int k = 0; k < doses.Length; k++)

@@ -118,10 +118,17 @@ namespace _MasterFlowRs232Com
             }
         }
 
+        /// <summary>
+        /// Frames given while the port is closed and the module enabled (a job opened or started
+        /// while the dialogs hold the ports closed); they go out, in order, before the next frame.
+        /// </summary>
+        private string pending = string.Empty;
+
         private void Send(string msn)
         {
             msn += CFuncionesRS232.ChecksumNMEAGenerar(msn) + "\r\n";
-            if (serialPort1.IsOpen) { serialPort1.Write(msn); }
+            if (serialPort1.IsOpen) { serialPort1.Write(pending + msn); pending = string.Empty; }
+            else if (EnableModulo) { pending += msn; }
         }
 
         /// <summary>Master frame: raises ChangeMaster when the master switch turns on or off.</summary>
