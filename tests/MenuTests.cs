@@ -112,8 +112,9 @@ namespace FieldTerminal.Tests
                 Assert.True(Cliente.Resu.CreateLicense);
 
                 // In Reventa, a section mode change asks for a module sync and the module sync
-                // asks for the module's version. Three 2 m widths entered in the module's
-                // settings are the main settings' three sections.
+                // asks for the module's version. Widths of 2.50, 46.60 and 2 m entered in the
+                // module's settings are the main settings' three sections, and the settings image
+                // the module gets carries them in hundredths (250, 4660, 200 as little-endian words).
                 BackInfoPilot.PortModuleNumber = module.ProgramPort;
                 BackInfoPilot.PortModuleSpeed = 9600;
                 Ui.WhenShown<Reventa>(r =>
@@ -121,9 +122,10 @@ namespace FieldTerminal.Tests
                     Down(r, "teclaConfIbTdLight10");
                     Ui.WhenShown<SectConfModuleJr>(m =>
                     {
+                        string[][] widths = { new[] { "2", "5", "0" }, new[] { "4", "6", "6", "0" }, new[] { "2", "0", "0" } };
                         for (int i = 0; i < 3; i++)
                         {
-                            Ui.WhenShown<_CargarNum.CargarNum>(pad => Ui.Tap(pad, "2", "0", "0", "OK"));
+                            Ui.WhenShown<_CargarNum.CargarNum>(pad => Ui.Tap(pad, widths[i].Concat(new[] { "OK" }).ToArray()));
                             Ui.Click(m.Controls["TeclaAncho" + i]);
                         }
                         Ui.Click(m.Controls["btExit"]);
@@ -134,12 +136,14 @@ namespace FieldTerminal.Tests
                 Ui.Invoke(cliente, "btReventa_Click", null, EventArgs.Empty);
                 Assert.True(Cliente.Resu.SyncroModPulve);
                 Assert.True(Cliente.Resu.GetVersion);
-                Assert.StartsWith("$PSCG,40,", module.ReadUntil("\r\n"));
+                string image = module.ReadUntil("\r\n");
+                Assert.StartsWith("$PSCG,40,", image);
+                Assert.Contains("FA003412C800", image);
 
                 ReadMainStore();
                 Assert.True(BackInfoPilot.ModesWorkSystem.PulveCorteSections);
                 Assert.Equal(3, BackInfoPilot.SectionsCount);
-                Assert.Equal(new[] { 2f, 2f, 2f, 0f }, BackInfoPilot.SectionsLength.Take(4));
+                Assert.Equal(new[] { 2.5f, 46.6f, 2f, 0f }, BackInfoPilot.SectionsLength.Take(4));
 
                 // Each opening starts with no requests.
                 cliente.ClienteUpdate(Store, true, false, true, true);

@@ -11,8 +11,8 @@ namespace _SectConfModuleJr
     /// <summary>
     /// The section module's settings: the sixteen section widths, the tank level and, for the
     /// newer firmware, the flow resolution. The widths and the count of sections (up to the last
-    /// width set) are the main settings' (BackInfoPilot), which the main window copies into the
-    /// module store; the tank level and the flow resolution are held in the module store
+    /// width set) are the main settings' (BackInfoPilot), copied into the module store on leaving;
+    /// the tank level and the flow resolution are held in the module store
     /// (_BackInfoSectSyncro). Both reach the registry when the dialog is left.
     /// </summary>
     public class SectConfModuleJr : Form
@@ -114,6 +114,15 @@ namespace _SectConfModuleJr
         void btExit_Click(object sender, EventArgs e)
         {
             BackInfoPilot.SaveToRegistry(StringTable.ee(1550427150));
+            // The module store takes the widths shown, in hundredths, so the settings images sent
+            // to the module carry them.
+            object info = sectInfo;
+            ushort[] anchos = GetAnchos();
+            for (int i = 0; i < anchos.Length; i++)
+            {
+                typeof(_BackInfoSectSyncro.BackInfoSectSyncro).GetField("AnchoLaborSect" + i).SetValue(info, anchos[i]);
+            }
+            sectInfo = (_BackInfoSectSyncro.BackInfoSectSyncro)info;
             sectInfo.SaveToRegistry();
             Close();
         }
