@@ -103,10 +103,9 @@ namespace FieldTerminal.Tests
         }
 
         [Fact]
-        public void GpsMovesTheMachineAndTheDemoDrivesItWithoutReceiver()
+        public void GpsMovesTheMachine()
         {
             MainForm main = BehindTheGate();
-            var demo = _BackInfoCanSteer.BackInfoCanSteer.DemoMode;
             try
             {
                 using (PtyCable gps = Receiver(main))
@@ -123,32 +122,59 @@ namespace FieldTerminal.Tests
                     Assert.Equal(Gps.Quality.DifferentialGPS, Gps.Status.Quality1);
                     Assert.Equal(8, Gps.Status.NumSV);
                     Assert.Equal(new[] { 23, 3, 12 }, new[] { Gps.TimeByItem.Dia, Gps.TimeByItem.Mes, Gps.TimeByItem.Hora });
-
-                    // The steering controller's demo: its speed drives the simulator's fixes, with the
-                    // receiver silent.
-                    _BackInfoCanSteer.BackInfoCanSteer.DemoMode = 1;
-                    Ui.Invoke(main, "ApplyWorkModes");
-                    Assert.True(ModeFlags.ReplayActive);
-                    _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 36f;
-                    _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_WheelAngle_deg = 5f;
-                    Tick(main, 2);
-                    Ui.Invoke(main, "StartNewWork", "demo" + Environment.TickCount);
-                    Tick(main, 1);
-                    var start = Map.PointCurrentRelative;
-                    float cog = _NmeaUbloxComSms.NmeaUbloxComSms.RMC.Cog;
-                    // A fix each tick, 0.05 s of driving at 10 m/s.
-                    Tick(main, 20);
-                    double moved = Math.Sqrt(Math.Pow(Map.PointCurrentRelative.X - start.X, 2) + Math.Pow(Map.PointCurrentRelative.Y - start.Y, 2));
-                    Assert.InRange(moved, 9.4, 10);
-                    // 5 degrees of wheel on the 5 m wheelbase turn the heading about 1 degree a metre.
-                    Assert.InRange(Math.Abs((_NmeaUbloxComSms.NmeaUbloxComSms.RMC.Cog - cog + 540) % 360 - 180) / moved, 0.9, 1.1);
-                    Assert.Equal(36f, Gps.Speed.Value, 0);
                 }
+            }
+            finally
+            {
+                Restore(main);
+            }
+        }
+
+        [Fact]
+        public void TheDemoOnAMapAtTheEquatorMovesTheMachineByTheDistanceDriven()
+        {
+            MainForm main = WorkJobTests.BehindTheGate();
+            var demo = _BackInfoCanSteer.BackInfoCanSteer.DemoMode;
+            try
+            {
+                // An application map on the equator at 0.62 E, opened by the job manager: the
+                // simulator starts at its centre, where degrees and minutes need their leading zeros.
+                string map = "m" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                DoseAndMapTests.WriteMap(_ShpAppJr.ShpAppJr.PathWorks, map, 0.62, 0, 0.0012, 0.0009, new float[] { 60 });
+                using (Ui.Answer(true))
+                using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
+                {
+                    ((ListBox)f.Controls[3]).SelectedItem = map;
+                    ((Button)f.Controls[8]).PerformClick();
+                }))
+                    Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+                Assert.True(AppState.MyMapProjectIsValid);
+
+                // The steering controller's demo: its speed drives the simulator's fixes, with no
+                // receiver.
+                _BackInfoCanSteer.BackInfoCanSteer.DemoMode = 1;
+                Ui.Invoke(main, "ApplyWorkModes");
+                Assert.True(ModeFlags.ReplayActive);
+                _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 36f;
+                _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_WheelAngle_deg = 5f;
+                Tick(main, 2);
+                Ui.Invoke(main, "StartNewWork", "demo" + Environment.TickCount);
+                Tick(main, 1);
+                var start = Map.PointCurrentRelative;
+                float cog = _NmeaUbloxComSms.NmeaUbloxComSms.RMC.Cog;
+                // A fix each tick, 0.05 s of driving at 10 m/s.
+                Tick(main, 20);
+                double moved = Math.Sqrt(Math.Pow(Map.PointCurrentRelative.X - start.X, 2) + Math.Pow(Map.PointCurrentRelative.Y - start.Y, 2));
+                Assert.InRange(moved, 9.4, 10);
+                // 5 degrees of wheel on the 5 m wheelbase turn the heading about 1 degree a metre.
+                Assert.InRange(Math.Abs((_NmeaUbloxComSms.NmeaUbloxComSms.RMC.Cog - cog + 540) % 360 - 180) / moved, 0.9, 1.1);
+                Assert.Equal(36f, Gps.Speed.Value, 0);
             }
             finally
             {
                 _BackInfoCanSteer.BackInfoCanSteer.DemoMode = demo;
                 _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_WheelAngle_deg = 0;
+                AppState.MyMapProjectIsValid = false;
                 Restore(main);
             }
         }

@@ -57,7 +57,7 @@ namespace _SimuGPSsms
             // carried by the hemisphere letter.
             latMin = (Math.Abs(lat * 100) - deg) * 60 / 100;
             double latitude = deg + latMin;
-            gll_str += latitude.ToString("F5", CultureInfo.InvariantCulture) + ",";
+            gll_str += latitude.ToString("0000.00000", CultureInfo.InvariantCulture) + ",";
             if (lat < 0)
             {
                 gll_str += "S,";
@@ -72,7 +72,7 @@ namespace _SimuGPSsms
             deg *= 100;
             lonMin = (Math.Abs(lon * 100) - deg) * 60 / 100;
             double longitude = deg + lonMin;
-            gll_str += longitude.ToString("F5", CultureInfo.InvariantCulture) + ",";
+            gll_str += longitude.ToString("00000.00000", CultureInfo.InvariantCulture) + ",";
             if (lon < 0)
             {
                 gll_str += "W,";
