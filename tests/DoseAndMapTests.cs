@@ -43,6 +43,18 @@ namespace FieldTerminal.Tests
             return name;
         }
 
+        // The job manager's list (ListJobs or ListApps) is given the item and its open key
+        // (ButtOpenJob or ButtOpenApp) is pressed.
+        internal static void OpenFromJobManager(MainForm main, string list, string item, string key)
+        {
+            using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
+            {
+                Ui.Field<ListBox>(f, list).SelectedItem = item;
+                Ui.Field<Button>(f, key).PerformClick();
+            }))
+                Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+        }
+
         [Fact]
         public void CloseJobSavesItsSummaryAndOpenReadsItBack()
         {
@@ -64,12 +76,7 @@ namespace FieldTerminal.Tests
             File.WriteAllText(AppState.WorkDirectory + "\\" + name + "\\_load.mat", "");
             _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
             Summary(main).MainInfoCompu.LoteMap.DosisManual = 0f;
-            using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
-            {
-                Ui.Field<ListBox>(f, "ListJobs").SelectedItem = name;
-                Ui.Field<Button>(f, "ButtOpenJob").PerformClick();
-            }))
-                Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+            OpenFromJobManager(main, "ListJobs", name, "ButtOpenJob");
             Assert.True(AppState.IsJobOpen);
             Assert.Equal(7.5f, Summary(main).MainInfoCompu.LoteMap.DosisManual);
             Assert.Equal(3.25f, Summary(main).MainInfoCompu.LoteMap.Hectareas);
@@ -309,12 +316,7 @@ namespace FieldTerminal.Tests
                     // Opened again from the job manager, the job gives back the quantity applied,
                     // then the tank level.
                     using (Ui.Answer(true))
-                    using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
-                    {
-                        Ui.Field<ListBox>(f, "ListJobs").SelectedItem = job;
-                        Ui.Field<Button>(f, "ButtOpenJob").PerformClick();
-                    }))
-                        Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+                        OpenFromJobManager(main, "ListJobs", job, "ButtOpenJob");
                     Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty);
                     Assert.Contains("$PSCG,03,", cable.ReadUntil(expected));
 
@@ -427,12 +429,7 @@ namespace FieldTerminal.Tests
 
                 // The job manager opens the map; the mini map's key refers it to GPS.
                 using (Ui.Answer(true))
-                using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
-                {
-                    ((ListBox)f.Controls[3]).SelectedItem = map;
-                    ((Button)f.Controls[8]).PerformClick();
-                }))
-                    Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+                    OpenFromJobManager(main, "ListApps", map, "ButtOpenApp");
                 Assert.True(AppState.MyMapProjectIsValid);
                 Assert.Equal(map, BackInfo.MapAppFile);
                 _GpsHelperComun.GpsHelperComun.Setup.SetPointReference(lat, lon, 0d);

@@ -142,12 +142,7 @@ namespace FieldTerminal.Tests
                 string map = "m" + Guid.NewGuid().ToString("N").Substring(0, 8);
                 DoseAndMapTests.WriteMap(_ShpAppJr.ShpAppJr.PathWorks, map, 0.62, 0, 0.0012, 0.0009, new float[] { 60 });
                 using (Ui.Answer(true))
-                using (Ui.WhenShown<_GestionMapPilot.GestionMapPilot>(f =>
-                {
-                    ((ListBox)f.Controls[3]).SelectedItem = map;
-                    ((Button)f.Controls[8]).PerformClick();
-                }))
-                    Ui.Invoke(main, "OnGestionMapClick", null, EventArgs.Empty);
+                    DoseAndMapTests.OpenFromJobManager(main, "ListApps", map, "ButtOpenApp");
                 Assert.True(AppState.MyMapProjectIsValid);
 
                 // The steering controller's demo: its speed drives the simulator's fixes, with no
