@@ -43,6 +43,9 @@ namespace _ControlPanelInfoTest
 		{
 			items.Clear();
 			Controls.Clear();
+			TitleMain.Text = title;
+			Controls.Add(TitleMain);
+			Controls.Add(templatePanel);
 		}
 
 		public void AddItem(string title, string unit)
