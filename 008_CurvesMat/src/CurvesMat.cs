@@ -661,6 +661,7 @@ namespace _CurvesMat
                                 {
                                     // Starts on the pattern as the active pass, since no position
                                     // has been searched yet.
+                                    CurvesMat.UpdateListJobFromOrg();
                                     CurvesMat.SearchSegmentToGuie.StatusSearch.ForceToPatron();
                                     CurvesMat.SearchSegmentToGuie.LoadThreePassToWork();
                                     CurvesMat.Status.ThereIsCurve = true;
@@ -938,7 +939,7 @@ namespace _CurvesMat
                         return;
                     }
                 }
-                else
+                else if (CurvesMat.SearchSegmentToGuie.StatusSearch.LeftActive)
                 {
                     CurvesMat.Status.Pass = -(CurvesMat.SearchSegmentToGuie.StatusSearch.LeftIndex + 1);
                     if (CurvesMat.SearchSegmentToGuie.StatusSearch.LeftIndex < CurvesMat.Curves.IndexsLeft.Count)
@@ -1015,6 +1016,7 @@ namespace _CurvesMat
                         CurvesMat.ThreePassWork.PassWorkRight.Clear();
                         CurvesMat.ThreePassWork.PassWorkRight.AddRange(CurvesMat.Curves.Job.RightPoints.GetRange(CurvesMat.Curves.IndexsRight[1].Offset, CurvesMat.Curves.IndexsRight[1].Count));
                     }
+                    else { CurvesMat.ThreePassWork.PassWorkRight.Clear(); }
 
                     return;
                 }
@@ -1028,6 +1030,7 @@ namespace _CurvesMat
                         CurvesMat.ThreePassWork.PassWorkLeft.Clear();
                         CurvesMat.ThreePassWork.PassWorkLeft.AddRange(CurvesMat.Curves.Job.LeftPoints.GetRange(CurvesMat.Curves.IndexsLeft[1].Offset, CurvesMat.Curves.IndexsLeft[1].Count));
                     }
+                    else { CurvesMat.ThreePassWork.PassWorkLeft.Clear(); }
 
 
                     if (CurvesMat.Curves.IndexsLeft.Count > 0)
@@ -1089,7 +1092,7 @@ namespace _CurvesMat
                         CurvesMat.ThreePassWork.PassWorkRight.Clear();
                         CurvesMat.ThreePassWork.PassWorkRight.AddRange(CurvesMat.Curves.Job.RightPoints.GetRange(CurvesMat.Curves.IndexsRight[w3].Offset, CurvesMat.Curves.IndexsRight[w3].Count));
                     }
-                    else { CurvesMat.Status.Pass = p; }
+                    else { CurvesMat.ThreePassWork.PassWorkRight.Clear(); }
 
                     #endregion
 
@@ -1128,7 +1131,7 @@ namespace _CurvesMat
                 }
                 else 
                     
-                { CurvesMat.Status.Pass = C; }
+                { CurvesMat.ThreePassWork.PassWorkLeft.Clear(); }
                 #endregion
                 
                 #region -------------Central
