@@ -311,14 +311,14 @@ namespace _ShpAppJr
 						if (vecS.Length > DosisCol)
 						{
 							// Only the integer part and the first decimal group are kept, joined
-							// with a comma, so Convert.ToSingle parses them with the current
+							// with a dot, so Convert.ToSingle parses them with the invariant
 							// culture.
 							vecS = vecS[DosisCol].Split(new char[] { ',' });
 							if (vecS.Length > 1)
-								dat = vecS[0] + "," + vecS[1];
+								dat = vecS[0] + "." + vecS[1];
 							else
 								dat = vecS[0];
-							data2 = Convert.ToSingle(dat);
+							data2 = Convert.ToSingle(dat, System.Globalization.CultureInfo.InvariantCulture);
 
 							if (first)
 							{
