@@ -585,6 +585,8 @@ namespace _OpenGLControl
             // of sending it move events.
             if ((CapturedControl != null) && (CapturedControl != ctrlFromPos))
             {
+                // Backdating the press keeps this mouse-up from counting as an EventClickEx click.
+                CapturedControl.PressedTickCount = (Environment.TickCount - 1000);
                 CapturedControl.OnMouseUp(e);
                 return false;
             }
