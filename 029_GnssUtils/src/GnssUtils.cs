@@ -323,9 +323,9 @@ namespace _GnssUtils
 
             if (ecefReferencetoNedMatrixGeneratedF)
             {
-                // This passes NEDreference, which calculateEcefReferenceAndRotationMatrices builds
-                // at altitude zero. ECEFReferenceF includes the reference altitude.
-                nedPoint = LLAtoNED_ref(llaPoint, ecefRefMatrixF, NEDreferenceF);
+                // This passes ECEFReferenceF, which includes the reference altitude, the same
+                // origin that NEDtoLLA uses.
+                nedPoint = LLAtoNED_ref(llaPoint, ecefRefMatrixF, ECEFReferenceF);
             }
             
             return nedPoint;
@@ -339,7 +339,7 @@ namespace _GnssUtils
 
             if (SIMULATORecefReferencetoNedMatrixGeneratedF)
             {
-                nedPoint = LLAtoNED_ref(llaPoint, SIMULATORecefRefMatrixF, SIMULATORNEDreferenceF);
+                nedPoint = LLAtoNED_ref(llaPoint, SIMULATORecefRefMatrixF, SIMULATORECEFReferenceF);
             }
 
             return nedPoint;
@@ -685,11 +685,11 @@ namespace _GnssUtils
             pointD ecefPoint = new pointD(-1, -1, -1);
             ecefPoint = LLAtoECEF(llaPoint);
 
-            // Like the float version, this uses NEDreference at altitude zero, while NEDtoLLA uses
-            // ECEFReference.
+            // Like the float version, this uses ECEFReference, the same origin that NEDtoLLA
+            // uses.
             if(ecefReferencetoNedMatrixGenerated)
             {
-                nedPoint = LLAtoNED_ref(llaPoint, ecefRefMatrix, NEDreference);
+                nedPoint = LLAtoNED_ref(llaPoint, ecefRefMatrix, ECEFReference);
             }
             
             return nedPoint;
@@ -703,7 +703,7 @@ namespace _GnssUtils
 
             if (SIMULATORecefReferencetoNedMatrixGenerated)
             {
-                nedPoint = LLAtoNED_ref(llaPoint, SIMULATORecefRefMatrix, SIMULATORNEDreference);
+                nedPoint = LLAtoNED_ref(llaPoint, SIMULATORecefRefMatrix, SIMULATORECEFReference);
             }
 
             return nedPoint;
