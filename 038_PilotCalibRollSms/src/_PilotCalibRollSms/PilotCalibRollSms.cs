@@ -143,6 +143,7 @@ namespace _PilotCalibRollSms
 		private void btStart_Click(object sender, System.EventArgs e)
 		{
 			Resu.ThereIsNewCalibration = false;
+			NewCalibrationRoll_B = false;
 			LaRoll.ForeColor = Color.Red;
 			// Command byte 4 starts the steering calibration, 5 the vehicle one and 6 the clearing
 			// one; the remaining fields are sent as all ones.
@@ -214,8 +215,8 @@ namespace _PilotCalibRollSms
 			// Pitch comes from bytes 6–7 with the same scaling; bytes 4–5 are not read here.
 			Resu.PitchOffset_i16	= BitConverter.ToInt16(MyMsg.Buffer, 6);
 			// Only sets a flag; the colour change happens on the next TimerCancelar tick, so a
-			// result that arrives while the timer is stopped stays red until a calibration is
-			// started again.
+			// result that arrives while the timer is stopped stays red, and starting a new
+			// calibration discards it.
 			NewCalibrationRoll_B = true;
 			Resu.ThereIsNewCalibration = true;
 		}
