@@ -10,9 +10,9 @@ namespace _FileFuntions
     {
         public static string GetPathCurrent()
         {
-            // CodeBase is a URI string, so the result keeps its file: prefix instead of being a
-            // plain local path.
-            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+            // Location is a plain local path to the assembly file, so the result is a usable
+            // directory path.
+            return Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         }
 
         public static bool ExistsFile(string FullName)
@@ -32,12 +32,16 @@ namespace _FileFuntions
                     // Sum is an int, so an offset near int.MaxValue can overflow to a negative
                     // value and pass the length check.
                     int end = IndexOffset + Buff.Length;
-                    // A patch that would run past the current end is skipped without writing, yet
-                    // the method still returns true; only a missing file gives false.
+                    // A patch that would run past the current end is skipped without writing, and
+                    // the method then returns false, as it does for a missing file.
                     if (end <= writer.BaseStream.Length)
                     {
                         writer.BaseStream.Seek(IndexOffset, SeekOrigin.Begin);
                         writer.Write(Buff);
+                    }
+                    else
+                    {
+                        result = false;
                     }
                 }
             }
@@ -271,9 +275,9 @@ namespace _FileFuntions
 
         public static void SaveBytesToFileTxt(byte[] Buff, string FullName)
         {
-            // GetDirectoryName gives an empty string for a bare file name, and Directory.Exists
-            // then returns false, so CreateDirectory is called with an empty path.
-            if (!Directory.Exists(Path.GetDirectoryName(FullName)))
+            // GetDirectoryName gives an empty string for a bare file name, and no directory is
+            // created in that case.
+            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(FullName));
             }
@@ -289,7 +293,7 @@ namespace _FileFuntions
 
         public static void SaveArrayOfStringToFile(string[] Buff, string FullName)
         {
-            if (!Directory.Exists(Path.GetDirectoryName(FullName)))
+            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(FullName));
             }
@@ -308,7 +312,7 @@ namespace _FileFuntions
 
         public static void SaveBytesToFile(byte[] Buff, string FullName)
         {
-            if (!Directory.Exists(Path.GetDirectoryName(FullName)))
+            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(FullName));
             }
@@ -321,7 +325,7 @@ namespace _FileFuntions
 
         public static void SaveInfoToFile(double[] Buff, string FullName)
         {
-            if (!Directory.Exists(Path.GetDirectoryName(FullName)))
+            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(FullName));
             }
@@ -339,7 +343,7 @@ namespace _FileFuntions
 
         public static void SaveBytesToFileSpecial(byte[] Buff, string FullName, FileMode FileMode1)
         {
-            if (!Directory.Exists(Path.GetDirectoryName(FullName)))
+            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(FullName));
             }
@@ -367,7 +371,7 @@ namespace _FileFuntions
 
         public static void SaveInfoToFile(string Txt, string FullName)
         {
-            if (!Directory.Exists(Path.GetDirectoryName(FullName)))
+            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(FullName));
             }
