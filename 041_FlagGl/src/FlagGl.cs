@@ -40,11 +40,11 @@ namespace _FlagGl
 															  new CPointF(-1.5f, 110f),
 															  new CPointF(1.5f, 110f)};
 
-		private static CPointF[] BandOffSet = new CPointF[3];
+		private static CPointF[] BandOffSet = BasePoints.Select(p => new CPointF(p.X, p.Y)).ToArray();
 
-		private static CPointF[] BasePointsOffSet = new CPointF[4];
+		private static CPointF[] BasePointsOffSet = BasePoints2.Select(p => new CPointF(p.X, p.Y)).ToArray();
 
-		private static CPointF[] BasePointsOffSet2 = new CPointF[4];
+		private static CPointF[] BasePointsOffSet2 = BasePoints3.Select(p => new CPointF(p.X, p.Y)).ToArray();
 
 		public static Font FontText = new Font("Arial Black", 18.0f, FontStyle.Bold);
 
