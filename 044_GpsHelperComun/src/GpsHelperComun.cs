@@ -81,10 +81,12 @@ namespace _GpsHelperComun
 
                 
                 // This assignment stores the absolute value and tests it in one step. Offsets
-                // under 1 mm disable the correction entirely, so Update leaves Antenna at its last
-                // value instead of clearing it.
+                // under 1 mm disable the correction entirely and clear Antenna, so no earlier
+                // displacement is kept.
                 if ((OffsetAntennaValueAbs = Math.Abs(OffsetAntennaValueMeter)) < 0.001)
                 {
+                    Points.Antenna.X = 0f;
+                    Points.Antenna.Y = 0f;
                     enableOffsetAntenna = false; 
                     return; 
                 }
@@ -165,10 +167,12 @@ namespace _GpsHelperComun
                 OffsetImplementValue = Offset;
 
 
-                // Below 1 mm the implement correction is switched off, and Implement keeps
-                // whatever displacement it last held.
+                // Below 1 mm the implement correction is switched off, and Implement is
+                // cleared to no displacement.
                 if ((OffsetImplementValueAbs = Math.Abs(OffsetImplementValue)) < 0.001)
                 {
+                    Points.Implement.X = 0f;
+                    Points.Implement.Y = 0f;
                     enableOffsetImplement = false;
                     return;
                 }
@@ -224,6 +228,11 @@ namespace _GpsHelperComun
             public static void SetEnable(bool Enable)
             {
                 Enabled = Enable;
+                if (!Enable)
+                {
+                    Points.Roll.X = 0f;
+                    Points.Roll.Y = 0f;
+                }
             }
 
             public static void Update(float RollRad)
