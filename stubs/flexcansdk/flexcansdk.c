@@ -21,10 +21,9 @@
  *   FlexCANInit / FlexCANDeinit           every FlexCAN object opens the same port. The first
  *                                         open resets settings and binds FLEXCAN_PORT (bind
  *                                         failure: Init fails); the port then stays open for the
- *                                         process: FlexCAN's finalizer deinits again after
- *                                         DeinitPort, so no count can tell when the last user
- *                                         has gone, and closing would pull the port from under
- *                                         another object.
+ *                                         process: closing on one object's DeinitPort or
+ *                                         finalizer would pull the port from under the other
+ *                                         objects.
  *   FlexCANTransfer                       52-byte packets: writes transmit (a remote request then
  *                                         waits Timeout ms for the answer); reads wait Timeout ms
  *                                         (-1 = forever) for a queued frame with the same frame

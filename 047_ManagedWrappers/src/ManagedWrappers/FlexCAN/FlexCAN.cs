@@ -139,9 +139,11 @@ namespace ManagedWrappers.FlexCAN
 		/// </summary>
 		~FlexCAN()
 		{
-			// Runs on finalization whether or not the port was ever opened or already closed with
-			// DeinitPort.
-			FlexCANDeinit(port);
+			// Runs on finalization, but only closes the port if this instance still holds it open.
+			if (Initialized)
+			{
+				FlexCANDeinit(port);
+			}
 		}
 		#endregion
 		
@@ -381,6 +383,7 @@ namespace ManagedWrappers.FlexCAN
 				NativeIdTableEntry temp = new NativeIdTableEntry();
 
 				// build API ID Table structure from the application layer structure
+				table.Format = value.idFormat;
 				table.Count = value.idTable.Length;
 				// One 24-byte block per entry, written in array order. The driver learns the
 				// format from table.Format.
@@ -712,7 +715,7 @@ namespace ManagedWrappers.FlexCAN
 					canPackets[i].canFrame.ID = canTransfer[i].Frame.Id;
 
 					canPackets[i].canFrame.Data = new byte[(int)canTransfer[i].Frame.DataLength];
-					canPackets[i].canFrame.Data = (byte[])canTransfer[i].Frame.Data2.Clone();
+					Array.Copy(canTransfer[i].Frame.Data2, canPackets[i].canFrame.Data, canPackets[i].canFrame.Data.Length);
 
 					// The per-packet code is separate from the method's bool. The call as a whole
 					// can succeed while single packets report ERROR_TIMEOUT or other codes.
