@@ -669,13 +669,13 @@ namespace _LoaderFirmware
                 {
                     // Mismatches are counted across attempts. On the fifth counted mismatch the
                     // counter resets and the update goes on. The operator is asked to confirm only
-                    // when Byte3 of both codes is equal.
+                    // when Byte3 of the two codes differs.
                     UpdateSession.mismatchCount++;
                     if (UpdateSession.mismatchCount >= 5)
                     {
                         UpdateSession.mismatchCount = 0;
 
-                        if (UpdateSession.productCode.Byte3 == this.readProductType.Byte3)
+                        if (UpdateSession.productCode.Byte3 != this.readProductType.Byte3)
                         {
                             if (!SiNo())
                             {
@@ -937,7 +937,7 @@ namespace _LoaderFirmware
 
         /// <summary>
         /// Valid only when two hex digits follow '*' and equal the XOR of the text between the
-        /// leading character and '*'. Convert.ToByte throws on non-hex digits.
+        /// leading character and '*'. Non-hex digits make the line invalid.
         /// </summary>
         private bool ChequearCheckSum(string line)
         {
@@ -954,7 +954,11 @@ namespace _LoaderFirmware
             }
 
             string checksum = line.Substring(index + 1, 2);
-            byte lineChecksum = System.Convert.ToByte(checksum, 16);
+            byte lineChecksum;
+            if (!byte.TryParse(checksum, NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out lineChecksum))
+            {
+                return false;
+            }
 
             string msg = line.Substring(1, index - 1);
             byte checksumCalculated = CalcXOR(msg);
@@ -1400,8 +1404,8 @@ namespace _LoaderFirmware
 
                     // Same forced-update rule as the serial path: the fifth counted mismatch
                     // resets the counter and goes on, and a confirmation is asked for only when
-                    // Byte3 matches.
-                    if (UpdateSession.productCode.Byte3 == ucltima_respuesta_test.Byte3)
+                    // Byte3 differs.
+                    if (UpdateSession.productCode.Byte3 != ucltima_respuesta_test.Byte3)
                     {
                         if (!SiNo())
                         {
