@@ -308,7 +308,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 		this.KeySimpleGl2.NormalImgName0 = StringTable.ee(1550429732);
 		this.KeySimpleGl2.Size = new System.Drawing.Size(67, 56);
 		this.KeySimpleGl2.TabIndex = 191;
-		this.KeySimpleGl2.Click += new System.EventHandler(this.OnZoomInClick);
+		this.KeySimpleGl2.Click += new System.EventHandler(this.OnZoomOutClick);
 		this.KeySimpleGl1 = new _KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl();
 		this.KeySimpleGl1.BkgndImgName = StringTable.ee(1550429935);
 		this.KeySimpleGl1.Location = new System.Drawing.Point(877, 268);
@@ -316,7 +316,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form {
 		this.KeySimpleGl1.NormalImgName0 = StringTable.ee(1550429797);
 		this.KeySimpleGl1.Size = new System.Drawing.Size(67, 56);
 		this.KeySimpleGl1.TabIndex = 175;
-		this.KeySimpleGl1.Click += new System.EventHandler(this.OnZoomOutClick);
+		this.KeySimpleGl1.Click += new System.EventHandler(this.OnZoomInClick);
 		this.KeySimpleGl3 = new _KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl();
 		this.KeySimpleGl3.BkgndImgName = StringTable.ee(1550429545);
 		this.KeySimpleGl3.Location = new System.Drawing.Point(873, 336);
