@@ -41,6 +41,7 @@ public sealed partial class MainForm : Form
 	private void StartAreaMeasure()
 	{
 		AreaData.AreaRate = 0f;
+		AreaData.ElapsedMs = 0;
 		// The current hectare total is the baseline, so the later delta covers only area worked
 		// since this start.
 		AreaData.StartHectares = seriInfo.MainInfoCompu.LoteMap.Hectareas;
@@ -136,12 +137,14 @@ public sealed partial class MainForm : Form
 	{
 		if (ModeFlags.FlowModuleEnabled || ModeFlags.DosingModuleEnabled)
 		{
-			// Index 3 is the averaging view; the confirm result is not used, so the accumulators
-			// are reset whatever the answer.
+			// Index 3 is the averaging view; the accumulators are reset only when the user
+			// confirms.
 			if (this.KeyInfoGl8.ItemIndex == 3)
 			{
-				ConfirmYesNo(GetStringIdiomaLight.GetStringIdiomaLight.GetString(25), GetStringIdiomaLight.GetStringIdiomaLight.GetString(210));
-				this.ResetAreaAccumulators();
+				if (ConfirmYesNo(GetStringIdiomaLight.GetStringIdiomaLight.GetString(25), GetStringIdiomaLight.GetStringIdiomaLight.GetString(210)))
+				{
+					this.ResetAreaAccumulators();
+				}
 				return;
 			}
 		}
