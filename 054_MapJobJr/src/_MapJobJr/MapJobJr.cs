@@ -172,7 +172,7 @@ namespace _MapJobJr
                             {
                                 if (ProcessSects.Sections[0].On)
                                 {
-                                    TrackUse.Add(new Track(0, 0));
+                                    TrackUse.Add(new Track(0, ProcessSects.Sections.Count == 1 ? 1 : 0));
                                 }
                             }
                             else
@@ -1096,7 +1096,7 @@ namespace _MapJobJr
                 // Only polygons not yet present in the .shx, from index Longitud up to NumPolyMain
                 // − 1, are appended to the end of both files. When the file already holds at least
                 // as many polygons as memory, nothing is written.
-                if (NumPolyMain > Longitud)
+                if (Longitud >= 0 && NumPolyMain > Longitud)
                 {
                     TempS = new FileStream(strPathFileMap + ".shp", FileMode.OpenOrCreate, FileAccess.Write);
                     bWriter = new BinaryWriter(TempS);
@@ -1147,6 +1147,7 @@ namespace _MapJobJr
                             DataNum = NumBytes + (56 + iArrayNumPointOff[Longitud - 1] * 16) / 2;
                         }
                         bWriter2.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(DataNum), 0, true));
+                        NumBytes = DataNum;
                         bWriter2.Write(ByteOrderConverter.ReadInt32(BitConverter.GetBytes(TempC), 0, true));
                     }
                     bWriter.Close();
@@ -1803,6 +1804,7 @@ namespace _MapJobJr
 
             // The map is saved in the V1 layout before the lists are cleared. After clearing,
             // there would be nothing left to write.
+            if (_PlayMapeo) PlayMapeo = false;
             SaveListsToFileV1(true);
             ClearAllLists();
             _PlayMapeo = false;
