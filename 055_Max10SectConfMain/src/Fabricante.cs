@@ -448,7 +448,7 @@ namespace _Max10SectConfMain
             {
                 try
                 {
-                    BackInfoPilot.ExtendRectaAB = Convert.ToInt32(iTecla13.Dato);
+                    BackInfoPilot.ExtendRectaAB = Convert.ToSingle(iTecla13.Dato);
                 }
                 catch { Mensajes.MostrarOK(BackInfoPilot.Idioma, 75, 7); }//Incorrecto Valor a Salvar
             }
