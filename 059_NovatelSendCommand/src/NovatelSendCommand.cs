@@ -18,8 +18,8 @@ namespace _NovatelSendCommand
         string _Command = string.Empty; 
         
         /// <summary>
-        /// Static fields are shared by every instance of this form and are not reset by the
-        /// constructor. A line left from an earlier dialog can still be pending.
+        /// Static fields are shared by every instance of this form. The constructor clears the
+        /// line state, so no line left from an earlier dialog is taken as an answer.
         /// </summary>
         private struct SharedState
         {
@@ -38,6 +38,7 @@ namespace _NovatelSendCommand
         int _ShowBar = 0;
         int _ErrorComm = 0;
         bool _Configure = false;
+        bool _CommandSent = false;
 
         _MensajesPro.Mensaje _mensajeFuntional = new _MensajesPro.Mensaje();
         private System.ComponentModel.IContainer components;
@@ -58,6 +59,10 @@ namespace _NovatelSendCommand
             this._NovatelUART.PortName = PortName;
             this._NovatelUART.BaudRate =  BaudRate;
             this._Command              = command;
+
+            SharedState.lineReady   = false;
+            SharedState.lastLine    = null;
+            SharedState.pendingText = String.Empty;
 
             try
             {
@@ -133,7 +138,7 @@ namespace _NovatelSendCommand
                     SharedState.lineReady = false;
                     // Compares characters 1 and 2 and ignores the first character. A line shorter
                     // than 3 characters is never taken as an answer.
-                    if ((SharedState.lastLine.Length >= 3) && (SharedState.lastLine.Substring(1, 2) == "OK"))
+                    if (this._CommandSent && (SharedState.lastLine.Length >= 3) && (SharedState.lastLine.Substring(1, 2) == "OK"))
                     {
                         this._Configure = true;
                         // Sends the stop-logging sequence before Finish is set. It blocks the UI
@@ -238,6 +243,7 @@ namespace _NovatelSendCommand
             if (_NovatelUART.IsOpen)
             {            
                 this._NovatelUART.Write(_Command + "\r\n");
+                this._CommandSent = true;
             }
        
 
@@ -344,8 +350,8 @@ namespace _NovatelSendCommand
                 i++;
             }
             i++;
-            // {0:X} does not pad, so a checksum of 0x0A comes out as "A", not "0A".
-            Resultado = String.Format("{0:X}", Checksum);
+            // {0:X2} pads to two digits, so a checksum of 0x0A comes out as "0A".
+            Resultado = String.Format("{0:X2}", Checksum);
             return Resultado;
         }
 
