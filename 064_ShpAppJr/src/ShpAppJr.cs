@@ -7,6 +7,7 @@ using _ShpSupport;
 using _GeometryGuaja;
 using _RenderingEngine;
 using System.Runtime.InteropServices;
+using System.Globalization;
 
 namespace _ShpAppJr
 {
@@ -357,11 +358,9 @@ namespace _ShpAppJr
 
                                         var positionPointsInParts = offset + 44 + vPart * 4;
                                         var aRing = new ShpAppJr.Ring();
-                                        // ListDosis[p] is read without the bounds check used
-                                        // above, so a dose table shorter than the polygon list
-                                        // throws here and the load is reported as
-                                        // FalloCargaPoligonos.
-                                        aRing.Color = GetColor((float)(ListDosis[p]));
+                                        // The polygon dose set above is used, so a polygon
+                                        // without a dose row is coloured as dose 0.
+                                        aRing.Color = GetColor(ShpAppJr.Map.Polygons[p].Dose);
                                         int nx = 0;
 
                                         // The first part always starts at point 0, so only the
@@ -419,7 +418,7 @@ namespace _ShpAppJr
                                 {
                                     //****
                                     var aRing = new ShpAppJr.Ring();
-                                    aRing.Color = GetColor((float)(ListDosis[p]));
+                                    aRing.Color = GetColor(ShpAppJr.Map.Polygons[p].Dose);
                                     aRing.Count = countX;
                                     for (var q = 0; q < aRing.Count; q++)
                                     {
@@ -537,9 +536,9 @@ namespace _ShpAppJr
                                 Val = arr[0];
                             }
 
-                            // Convert.ToSingle uses the current culture, so the point separator is
-                            // parsed as decimal only where the culture expects a point.
-                            Vf = Convert.ToSingle(Val);
+                            // Convert.ToSingle uses the invariant culture, so the point separator is
+                            // always parsed as decimal.
+                            Vf = Convert.ToSingle(Val, CultureInfo.InvariantCulture);
 
                             // The first valid row seeds both bounds so the range never starts from
                             // an arbitrary value.
