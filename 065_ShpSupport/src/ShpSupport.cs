@@ -46,9 +46,7 @@ namespace _ShpSupport
 
         public TypeFile LoadMainFileHeader(String Archivo)
         {
-           // Only the first 100 bytes are read. Offsets 4, 8, 12 and 68 to 99 are not loaded here,
-           // so TypeGuie, OffsetSimulator, iNoUsado2 and the Z/M fields keep whatever values they
-           // already had.
+           // Only the first 100 bytes are read, and every header field is loaded from them.
            Byte[] byArchivo = new Byte[100];
     
            try
@@ -61,6 +59,9 @@ namespace _ShpSupport
                 // to offset 24 are big-endian and from 28 on they are little-endian. Save must use
                 // the same offsets and flags.
                 iFileCode      = ShpSupport.ExtractInt32(byArchivo, 0, true);            //MIDE
+                TypeGuie       = ShpSupport.ExtractInt32(byArchivo, 4, true);
+                OffsetSimulator = ShpSupport.ExtractInt32(byArchivo, 8, true);
+                iNoUsado2      = ShpSupport.ExtractInt32(byArchivo, 12, true);
                 ColDosis       = ShpSupport.ExtractInt32(byArchivo, 16, true);
                 this.TypeFile  = (TypeFile)ShpSupport.ExtractInt32(byArchivo, 20, true); //MIDE
                 iFileLength    = ShpSupport.ExtractInt32(byArchivo, 24, true);
@@ -71,6 +72,10 @@ namespace _ShpSupport
                 BoundingBoxYmin = ShpSupport.ExtractDouble(byArchivo, 44, false);
                 BoundingBoxXmax = ShpSupport.ExtractDouble(byArchivo, 52, false);
                 BoundingBoxYmax = ShpSupport.ExtractDouble(byArchivo, 60, false);
+                BoundingBoxZMin = ShpSupport.ExtractDouble(byArchivo, 68, false);
+                BoundingBoxZMax = ShpSupport.ExtractDouble(byArchivo, 76, false);
+                BoundingBoxMMin = ShpSupport.ExtractDouble(byArchivo, 84, false);
+                BoundingBoxMMax = ShpSupport.ExtractDouble(byArchivo, 92, false);
 
                 // This is the centre of the XY box. For example, Xmin 10 and Xmax 30 give X 20.
                 PointCentral.X = (BoundingBoxXmin + BoundingBoxXmax)/2;    //los centros de extensión que sale
@@ -106,8 +111,7 @@ namespace _ShpSupport
             ShpSupport.InsertInt32ToArray(iFileCode, ref byArchivo, 0, true);
             ShpSupport.InsertInt32ToArray(TypeGuie, ref byArchivo, 4, true);
             ShpSupport.InsertInt32ToArray(OffsetSimulator, ref byArchivo, 8, true);
-            // Offset 12 is never written and stays zero in the new buffer, so iNoUsado2 is not
-            // persisted.
+            ShpSupport.InsertInt32ToArray(iNoUsado2, ref byArchivo, 12, true);
             ShpSupport.InsertInt32ToArray(ColDosis, ref byArchivo, 16, true);
             ShpSupport.InsertInt32ToArray((int)this.TypeFile , ref byArchivo, 20, true);              //MIDE
             ShpSupport.InsertInt32ToArray(iFileLength, ref byArchivo, 24, true);
