@@ -53,9 +53,10 @@ namespace _CargarNum
             AddKey("X", new EventHandler(KeyCancel_Click));
             // A first argument made only of the pad's characters and holding the ten digits (060's
             // "0123456789", "0123456789.", "0123456789.-") is the set offered: "." and "-" only
-            // where it holds them. Any other is the title, and all keys are offered.
+            // where it holds them. Any other is the title, and all keys are offered. The decimal
+            // key types the current culture's separator, the one the callers parse with.
             bool keySet = Title.Trim("0123456789.-".ToCharArray()).Length == 0 && "0123456789".All(c => Title.IndexOf(c) >= 0);
-            AddKeys(new string("0.-".Where(c => !keySet || Title.IndexOf(c) >= 0).ToArray()));
+            AddKeys(new string("0.-".Where(c => !keySet || Title.IndexOf(c) >= 0).ToArray()).Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator));
             AddKey("OK", new EventHandler(KeyOk_Click));
         }
 
