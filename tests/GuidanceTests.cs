@@ -126,8 +126,12 @@ namespace FieldTerminal.Tests
             // As the main window does: the passes are generated from the pattern, written under the
             // job's name and loaded for guidance.
             CurvesCreate.SetPatternCurve(pattern.ToArray(), dir + "\\" + "curve");
+            // Loaded far from every pass, the work starts on the pattern.
+            CurvesMat.PointCurrent = new CPointF(500, 500);
             CurvesMat.ProccessFile.LoadListsFromFileParalell("curve");
             Assert.True(CurvesMat.Status.ThereIsCurve);
+            Assert.Equal(0, CurvesMat.Status.Pass);
+            Assert.Equal(CurvesMat.Curves.Job.Pattern.Count, CurvesMat.ThreePassWork.PassWorkCentral.Count);
             Assert.Equal(3, CurvesMat.Curves.IndexsRight.Count);
             Assert.Equal(3, CurvesMat.Curves.IndexsLeft.Count);
             var org = CurvesMat.Curves.Job.Pattern;
@@ -146,6 +150,16 @@ namespace FieldTerminal.Tests
             CurvesMat.PointCurrent = p;
             CurvesMat.UpdateSegmentToGuie();
             Assert.Equal(1, CurvesMat.Status.Pass);
+
+            // Driving on east at speed, only the neighbouring passes are checked: on the outermost
+            // right pass, 63 m east, the pass stays the third, never one past it.
+            foreach (float x in new[] { 43f, 63f, 63f, 63f })
+            {
+                CurvesMat.PointCurrent = new CPointF(x, 30);
+                CurvesMat.ThreePassWork.CheckChangeOfPass();
+                Assert.InRange(CurvesMat.Status.Pass, 2, 3);
+            }
+            Assert.Equal(3, CurvesMat.Status.Pass);
 
             // The curve as the steering controller receives it: one record per cubic segment.
             var cubic = CurvesCreate.GetPatterCurveCubic();
@@ -282,6 +296,28 @@ namespace FieldTerminal.Tests
             Assert.Equal(shx, File.ReadAllBytes(job + ".shx"));
         }
 
+        [Fact]
+        public void OneSectionCoversItsWidthAndClosingWhileMappingKeepsTheOpenPass()
+        {
+            MapAtRest();
+            MapJobJr.PathWorks = NewDir();
+            Assert.True(MapJobJr.CreateNewWork("one", new CPointD(-91.75, 41.5)));
+            MapJobJr.WidthWork = 6;
+            MapJobJr.UpdateSectionsLists(1, new float[] { 6 });
+            MapJobJr.ProcessSects.ModeAuto = false;
+            MapJobJr.PlayMapeo = true;
+            MapJobJr.ProcessSects.UpdateSectionsPaint(1);
+            for (int y = 0; y <= 20; y += 2)
+                MapJobJr.PointCurrentRelative = new CPointF(0, y);
+            // The section's full width: 6 m × 20 m.
+            MapJobJr.UpdateHectares();
+            Assert.Equal(120, MapJobJr.Hectareas, 1);
+            // Closed with the section still on: the open pass is stored and saved.
+            MapJobJr.CloseMap();
+            Assert.True(MapJobJr.LoadListsFromFileV1("one"));
+            Assert.Equal(1, MapJobJr.DiscrPolygonAll);
+        }
+
         static bool[] SectionsAt(float x, float y)
         {
             MapJobJr.PointCurrentRelative = new CPointF(x, y);
@@ -396,6 +432,14 @@ namespace FieldTerminal.Tests
                     Assert.Equal(dose, ShpAppJr.GetDosisFromColorV2(bmp.GetPixel(100, 100).ToArgb()), 1);
                 }
             }
+
+            // A dose table a row short: every polygon still loads, the one without a row at dose
+            // 0, and the load reports the mismatch.
+            WriteShapefile(dir, "short", rings, new float[] { 10, 50 });
+            ShpAppJr.LoadListsFromFile("short", true, new CPointD(lon, lat));
+            Assert.Equal(ErrorsShpApp.ProblemTableDosisVsTablePolygone, ShpAppJr.InfoMap.ErrorsShp);
+            Assert.All(ShpAppJr.Map.Polygons, q => Assert.Single(q.Rings));
+            Assert.Equal(new[] { 10f, 50f, 0f }, ShpAppJr.Map.Polygons.Select(q => q.Dose));
         }
 
         [Fact]

@@ -165,11 +165,12 @@ namespace FieldTerminal.Tests
             MainForm main = Build();
             using (new GlWindow())
             {
-                // Zoom in multiplies by ZoomMulti, zoom out divides back.
+                // The key with the plus icon (as the speed and mini-map plus keys) zooms in by
+                // ZoomMulti; the one with the minus icon zooms back out.
                 BackInfo.Zoom = 40f;
-                Call(main, "OnZoomInClick");
+                AutosteerTests.Key(main, "KeySimpleGl1");
                 Assert.Equal(40f * BackInfo.ZoomMulti, (float)BackInfo.Zoom, 3);
-                Call(main, "OnZoomOutClick");
+                AutosteerTests.Key(main, "KeySimpleGl2");
                 Assert.Equal(40f, (float)BackInfo.Zoom, 3);
                 BackInfo.Zoom = 20.1f;
 
