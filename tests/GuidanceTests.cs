@@ -31,7 +31,7 @@ namespace FieldTerminal.Tests
             return dir;
         }
 
-        /// <summary>A value of a guide record, decoded as the main window does (MainForm.2).</summary>
+        /// <summary>A value of a guide record, decoded as the main window does (MainForm.GuideUpload).</summary>
         static double GuideValue(byte[] data, int offset)
         {
             uint first = BitConverter.ToUInt32(data, offset);
