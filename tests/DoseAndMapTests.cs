@@ -11,10 +11,9 @@ using BackInfo = _BackInfoPilot.BackInfoPilot;
 namespace FieldTerminal.Tests
 {
     /// <summary>
-    /// Issue 17, part B: closing a job, the dose keys, the tank and the flow master, and the
-    /// prescription map, run through the main window's own handlers behind the licence gate (the
-    /// window is built on a machine without a key, then set up as its constructor does after the
-    /// gate).
+    /// Closing a job, the dose keys, the tank and the flow master, and the prescription map, run
+    /// through the main window's own handlers behind the licence gate (the window is built on a
+    /// machine without a key, then set up as its constructor does after the gate).
     /// </summary>
     public class DoseAndMapTests
     {
