@@ -48,7 +48,7 @@ internal static class AppState
     public static bool IsSettingPattern;
     public static bool UWaitShowMsgConf;
     public static bool vn;
-    public static bool vo;
-    public static bool vz;
-    public static bool wm;
+    public static bool HookRulesEnabled;
+    public static bool PlaybackStopped;
+    public static bool AllPortsClosed;
 }

@@ -869,12 +869,12 @@ public sealed partial class MainForm:Form
         {
             RefreshTimer.Enabled = true;
         }
-        // AppState.wm is true only when the timer, the GPS port and the module ports were all
+        // AppState.AllPortsClosed is true only when the timer, the GPS port and the module ports were all
         // asked to close.
-        AppState.wm = true;
+        AppState.AllPortsClosed = true;
         if (timerOn || gpsPortOn || modulePortsOn)
         {
-            AppState.wm = false;
+            AppState.AllPortsClosed = false;
         }
     }
 

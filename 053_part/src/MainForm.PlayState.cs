@@ -148,11 +148,11 @@ public sealed partial class MainForm : Form
 
 	private void StopPlayback()
 	{
-		// vz is only raised when playback was actually running.
+		// PlaybackStopped is only raised when playback was actually running.
 		if (AutoPlayState.IsWorking)
 		{
 			AutoPlayState.IsWorking = false;
-			AppState.vz = true;
+			AppState.PlaybackStopped = true;
 		}
 		_MapJobJr.MapJobJr.PlayMapeo = false;
 		AppState.RefreshIndicators = true;
@@ -164,7 +164,7 @@ public sealed partial class MainForm : Form
 		AutoPlayState.IsWorking = false;
 		AutoPlayState.IsRecording = false;
 		_MapJobJr.MapJobJr.PlayMapeo = false;
-		AppState.vz = true;
+		AppState.PlaybackStopped = true;
 		AppState.RefreshIndicators = true;
 		// Manual section states are stored when work stops.
 		_BackInfoPilot.BackInfoPilot.SectionsManualBackU16 = this.sectionCutPanel.UpdateGetSectionsManual();
@@ -339,7 +339,7 @@ public sealed partial class MainForm : Form
 		bool autoSteerStopOn = false;
 		if (ModeFlags.PilotEnabled)
 		{
-			if (_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithHookPilot && AppState.vo)
+			if (_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithHookPilot && AppState.HookRulesEnabled)
 			{
 				AutoPlayState.vi = true;
 				if (SharedState.CurrentMode == DisplayMode.Automatic || SharedState.CurrentMode == DisplayMode.Hook)
@@ -347,7 +347,7 @@ public sealed partial class MainForm : Form
 					buttonToPush = true;
 				}
 			}
-			if (_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithDisHookPilot && AppState.vo)
+			if (_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithDisHookPilot && AppState.HookRulesEnabled)
 			{
 				AutoPlayState.vi = true;
 				// Mode value 0 counts as disengaged, the same as Manual.
@@ -413,7 +413,7 @@ public sealed partial class MainForm : Form
 					{
 						// If only the speed rule applies, or hook starting is off, moving above
 						// 0.5 alone starts work.
-						if (!_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithHookPilot || !AppState.vo)
+						if (!_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithHookPilot || !AppState.HookRulesEnabled)
 						{
 							if (automationIsRunning)
 							{
@@ -426,7 +426,7 @@ public sealed partial class MainForm : Form
 				{
 					// Without the speed rule, work starts when sections are active or when the
 					// steering is engaged while that state is true.
-					bool valueAuxPlay = !AppState.vo ? false : (bool)buttonToPush;
+					bool valueAuxPlay = !AppState.HookRulesEnabled ? false : (bool)buttonToPush;
 					if (buttonToMove || valueAuxPlay)
 					{
 						startWorking = true;
