@@ -18,7 +18,7 @@ public sealed partial class MainForm:Form
         sectionCutPanel.UEnableModulo = false;
         // Auto play starts disabled. Only the AUTOREAL and fixgen section modes turn it back on,
         // and PlayStopAutoEnable can still force it off at the end.
-        AutoPlayState.vg = false;
+        AutoPlayState.SectionRuleEnabled = false;
 
         miniMap.Visible = false;
         sectionCutPanel.UCountSections = 0;
@@ -201,7 +201,7 @@ public sealed partial class MainForm:Form
 
                     sectionCutPanel.UCountSections = _BackInfoPilot.BackInfoPilot.SectionsCount;
                     sectionCutPanel.UpdateSetSectionsManual(_BackInfoPilot.BackInfoPilot.SectionsManualBackU16);
-                    AutoPlayState.vg = true;
+                    AutoPlayState.SectionRuleEnabled = true;
 
 
                     SectionFlags.UseActiveWidth = true;
@@ -231,7 +231,7 @@ public sealed partial class MainForm:Form
         if (sectionSync.SectionsModeWork1 == SectionsModeWork.fixgen)
         {
             sectionCutPanel.UCountSections = _BackInfoPilot.BackInfoPilot.SectionsCount;
-            AutoPlayState.vg = true;
+            AutoPlayState.SectionRuleEnabled = true;
             SectionFlags.UseActiveWidth = true;
 
             _MapJobJr.MapJobJr.Setup.SectionsToUse = true;
@@ -250,7 +250,7 @@ public sealed partial class MainForm:Form
         // whatever the section modes set.
         if (!_BackInfoPilot.BackInfoPilot.PlayStopAutoEnable)
         {
-            AutoPlayState.vg = false;
+            AutoPlayState.SectionRuleEnabled = false;
         }
 
 

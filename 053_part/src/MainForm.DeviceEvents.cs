@@ -141,20 +141,20 @@ using _PilotSetDriftLine;
                 sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.MANUAL;
                 _MapJobJr.MapJobJr.ProcessSects.ModeAuto = false;
                 ModeFlags.dn = false;
-                AutoPlayState.vg = false;
+                AutoPlayState.SectionRuleEnabled = false;
             }
             else
             {
                 sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.AUTOREAL;
                 _MapJobJr.MapJobJr.ProcessSects.ModeAuto = true;
                 ModeFlags.dn = true;
-                AutoPlayState.vg = true;
+                AutoPlayState.SectionRuleEnabled = true;
             }
 
             // Auto-play stays off when play/stop auto is not enabled, whatever the new mode is.
             if (_BackInfoPilot.BackInfoPilot.PlayStopAutoEnable == false)
             {
-                AutoPlayState.vg = false;
+                AutoPlayState.SectionRuleEnabled = false;
             }
 
             AutoSteerControl.ResetGuide();

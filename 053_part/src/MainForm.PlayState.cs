@@ -199,7 +199,7 @@ public sealed partial class MainForm : Form
 			}
 			// While an automatic rule is active, play state is left to UpdatePlayState instead of
 			// following the button.
-			if (!AutoPlayState.vi)
+			if (!AutoPlayState.AutoRuleActive)
 			{
 				AutoPlayState.IsWorking = AutoPlayState.IsRecording;
 				_MapJobJr.MapJobJr.PlayMapeo = AutoPlayState.IsRecording;
@@ -248,7 +248,7 @@ public sealed partial class MainForm : Form
 			{
 				// With an automatic rule active, green means playing and red means enabled but
 				// held.
-				if (AutoPlayState.vi)
+				if (AutoPlayState.AutoRuleActive)
 				{
 					if (AutoPlayState.IsRecording)
 					{
@@ -286,12 +286,12 @@ public sealed partial class MainForm : Form
 
 	private void UpdatePlayState()
 	{
-		AutoPlayState.vi = false;
+		AutoPlayState.AutoRuleActive = false;
 		bool buttonToMove = false;
 		bool noSectionsActive = false;
-		if (AutoPlayState.vg)
+		if (AutoPlayState.SectionRuleEnabled)
 		{
-			AutoPlayState.vi = true;
+			AutoPlayState.AutoRuleActive = true;
 			if (_MapJobJr.MapJobJr.SectionsAnyActive)
 			{
 				buttonToMove = true;
@@ -303,7 +303,7 @@ public sealed partial class MainForm : Form
 		}
 		bool automationIsRunning = false;
 		bool gpsSpeedActiveOn = false;
-		AutoPlayState.vh = false;
+		AutoPlayState.SpeedRuleEnabled = false;
 		// ToZeroWarning makes the speed rule depend on a mode flag. ToZero always turns it on, and
 		// any other value leaves it off.
 		switch (_BackInfoPilot.BackInfoPilot.ModesPlayStop.SpeedToZero)
@@ -311,17 +311,17 @@ public sealed partial class MainForm : Form
 		case _BackInfoPilot.BackInfoPilot.ModesPlayStopSpeedZero.ToZeroWarning:
 			if (ModeFlags.dn)
 			{
-				AutoPlayState.vh = true;
+				AutoPlayState.SpeedRuleEnabled = true;
 			}
 			break;
 		case _BackInfoPilot.BackInfoPilot.ModesPlayStopSpeedZero.ToZero:
-			AutoPlayState.vh = true;
+			AutoPlayState.SpeedRuleEnabled = true;
 			break;
 		}
 		bool speedStopOn = false;
-		if (AutoPlayState.vh)
+		if (AutoPlayState.SpeedRuleEnabled)
 		{
-			AutoPlayState.vi = true;
+			AutoPlayState.AutoRuleActive = true;
 			if (_GpsHelperComun.GpsHelperComun.Speed.IsUpperTo0_5Km)
 			{
 				automationIsRunning = true;
@@ -341,7 +341,7 @@ public sealed partial class MainForm : Form
 		{
 			if (_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithHookPilot && AppState.HookRulesEnabled)
 			{
-				AutoPlayState.vi = true;
+				AutoPlayState.AutoRuleActive = true;
 				if (SharedState.CurrentMode == DisplayMode.Automatic || SharedState.CurrentMode == DisplayMode.Hook)
 				{
 					buttonToPush = true;
@@ -349,7 +349,7 @@ public sealed partial class MainForm : Form
 			}
 			if (_BackInfoPilot.BackInfoPilot.ModesPlayStop.WithDisHookPilot && AppState.HookRulesEnabled)
 			{
-				AutoPlayState.vi = true;
+				AutoPlayState.AutoRuleActive = true;
 				// Mode value 0 counts as disengaged, the same as Manual.
 				if (SharedState.CurrentMode == DisplayMode.Manual || (byte)SharedState.CurrentMode == 0)
 				{
@@ -360,7 +360,7 @@ public sealed partial class MainForm : Form
 
 		// Automatic start and stop only happen when at least one of the rules above applied.
 		// Otherwise play state is left to the user.
-		if (AutoPlayState.vi)
+		if (AutoPlayState.AutoRuleActive)
 		{
 			if (AutoPlayState.IsWorking)
 			{
@@ -388,7 +388,7 @@ public sealed partial class MainForm : Form
 			else
 			{
 				bool startWorking = false;
-				if (AutoPlayState.vh)
+				if (AutoPlayState.SpeedRuleEnabled)
 				{
 					if (automationIsRunning)
 					{
@@ -403,13 +403,13 @@ public sealed partial class MainForm : Form
 						{
 							// With the section rule on, engaging the steering starts work only if
 							// sections are already active.
-							if (!AutoPlayState.vg || buttonToMove)
+							if (!AutoPlayState.SectionRuleEnabled || buttonToMove)
 							{
 								startWorking = true;
 							}
 						}
 					}
-					if (!AutoPlayState.vg)
+					if (!AutoPlayState.SectionRuleEnabled)
 					{
 						// If only the speed rule applies, or hook starting is off, moving above
 						// 0.5 alone starts work.
