@@ -359,7 +359,7 @@ namespace FieldTerminal.Tests
         {
             MainForm main = BehindGate();
             GuruCom can = Driving(main);
-            ModeFlags.dp = true;
+            ModeFlags.UseCanBus = true;
             var pilot = _BackInfoPilot.BackInfoPilot.Pilot.EnableCode1;
             _BackInfoPilot.BackInfoPilot.Pilot.EnableCode1 = _BackInfoPilot.BackInfoPilot.Pilot.EnableCode2 = _BackInfoPilot.BackInfoPilot.Pilot.EnableCode3 = true;
             var gps = Field<_NmeaUbloxComSms.NmeaUbloxComSms>(main, "NmeaMessages");
@@ -382,7 +382,7 @@ namespace FieldTerminal.Tests
             Assert.Contains(0x1F802u, pgns);
             Assert.Contains(0x1F805u, pgns);
             Assert.Equal(System.BitConverter.GetBytes(-346000000), frames.First(f => ((f.Id >> 8) & 0x1FFFF) == 0x1F801).Data.Take(4));
-            ModeFlags.dp = false;
+            ModeFlags.UseCanBus = false;
             _BackInfoPilot.BackInfoPilot.Pilot.EnableCode1 = pilot;
             Parked(can);
         }

@@ -26,15 +26,15 @@ public sealed partial class MainForm:Form
         _MapJobJr.MapJobJr.Setup.SectionsToUse = false;
         _MachineGl.MachineGl.SectionsToUse = false;
         _MapJobJr.MapJobJr.ProcessSects.ModeAuto = false;
-        ModeFlags.dn = false;
+        ModeFlags.AutoSectionsEnabled = false;
         sectionCutPanel.UModeWork = sectionSync.SectionsModeWork1;
         ModeFlags.DosingModuleEnabled = false;
-        ModeFlags.dm = false;
-        ModeFlags.dk = false;
+        ModeFlags.SectionCuttingEnabled = false;
+        ModeFlags.ControlModuleInUse = false;
         // ModeFlags.PilotEnabled follows the Pilot work mode. It starts true and is cleared when Pilot is
         // off, and the heading source and the pilot error bar read it further down.
         ModeFlags.PilotEnabled = true;
-        ModeFlags.dp = false;
+        ModeFlags.UseCanBus = false;
         if (!_BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot)
         {
             ModeFlags.PilotEnabled = false;
@@ -118,27 +118,27 @@ public sealed partial class MainForm:Form
         {
             AppState.ReadInfoGpsMode = BackInfoPilot.ModeReadInfoGps.Rs232Nmea;
         }
-        // ModeFlags.dp later opens the CAN port in SetPortsState. It is needed for the NMEA 2000
+        // ModeFlags.UseCanBus later opens the CAN port in SetPortsState. It is needed for the NMEA 2000
         // GPS input or for the pilot.
         if ((AppState.ReadInfoGpsMode == BackInfoPilot.ModeReadInfoGps.ISOBus2NmeaGPS) || (_BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot))
         {
-            ModeFlags.dp = true;
+            ModeFlags.UseCanBus = true;
         }
 
 
         // Flow regulation uses the control module. Both proportional modes raise ModeFlags.DosingModuleEnabled and
-        // ModeFlags.dk, and only proportional2 with the Map set point can show the mini map.
+        // ModeFlags.ControlModuleInUse, and only proportional2 with the Map set point can show the mini map.
         if (_BackInfoPilot.BackInfoPilot.ModesWorkSystem.PulveControlFlow)
         {
             switch (sectionSync.ValvuleRegModeWork1)
             {
                 case ValvuleRegModeWork.proporcional:
                     ModeFlags.DosingModuleEnabled = true;
-                    ModeFlags.dk = true;
+                    ModeFlags.ControlModuleInUse = true;
                     break;
                 case ValvuleRegModeWork.proporcional2:
                     ModeFlags.DosingModuleEnabled = true;
-                    ModeFlags.dk = true;
+                    ModeFlags.ControlModuleInUse = true;
                     switch (_BackInfoPilot.BackInfoPilot.VariModeConsigna)
                     {
                         case ModeConsigna.Map:
@@ -165,8 +165,8 @@ public sealed partial class MainForm:Form
             switch (sectionSync.SectionsModeWork1)
             {
                 case SectionsModeWork.MANUAL:
-                    ModeFlags.dm = true;
-                    ModeFlags.dk = true;
+                    ModeFlags.SectionCuttingEnabled = true;
+                    ModeFlags.ControlModuleInUse = true;
                     sectionCutPanel.UCountSections = _BackInfoPilot.BackInfoPilot.SectionsCount;
                     sectionCutPanel.UpdateSetSectionsManual(_BackInfoPilot.BackInfoPilot.SectionsManualBackU16);
 
@@ -175,8 +175,8 @@ public sealed partial class MainForm:Form
                     _MapJobJr.MapJobJr.Setup.SectionsToUse = true;
                     break;
                 case SectionsModeWork.AUTOREAL:
-                    ModeFlags.dm = true;
-                    ModeFlags.dk = true;
+                    ModeFlags.SectionCuttingEnabled = true;
+                    ModeFlags.ControlModuleInUse = true;
 
                     // When bit 3 of ModesJob is clear and bit 2 is set, the module's own
                     // SectionsAuto decides between auto and manual. In every other case auto is
@@ -186,7 +186,7 @@ public sealed partial class MainForm:Form
                         if (sectionCutPanel.InfoModule.SectionsAuto)
                         {
                             sectionCutPanel.UModeWork = SectionsModeWork.AUTOREAL;
-                            ModeFlags.dn = true;
+                            ModeFlags.AutoSectionsEnabled = true;
                         }
                         else
                         {
@@ -196,7 +196,7 @@ public sealed partial class MainForm:Form
                     else
                     {
                         sectionCutPanel.UModeWork = SectionsModeWork.AUTOREAL;
-                        ModeFlags.dn = true;
+                        ModeFlags.AutoSectionsEnabled = true;
                     }
 
                     sectionCutPanel.UCountSections = _BackInfoPilot.BackInfoPilot.SectionsCount;
@@ -763,7 +763,7 @@ public sealed partial class MainForm:Form
         }
 
         //el puerto del modulo para el pilot             
-        if (ModeFlags.dp && modulePortsOn)
+        if (ModeFlags.UseCanBus && modulePortsOn)
         {
             try
             {

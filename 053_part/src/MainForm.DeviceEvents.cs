@@ -140,14 +140,14 @@ using _PilotSetDriftLine;
             {
                 sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.MANUAL;
                 _MapJobJr.MapJobJr.ProcessSects.ModeAuto = false;
-                ModeFlags.dn = false;
+                ModeFlags.AutoSectionsEnabled = false;
                 AutoPlayState.SectionRuleEnabled = false;
             }
             else
             {
                 sectionSync.SectionsModeWork1 = _SectClassAux.SectionsModeWork.AUTOREAL;
                 _MapJobJr.MapJobJr.ProcessSects.ModeAuto = true;
-                ModeFlags.dn = true;
+                ModeFlags.AutoSectionsEnabled = true;
                 AutoPlayState.SectionRuleEnabled = true;
             }
 

@@ -73,7 +73,7 @@ public sealed partial class MainForm : Form
 		{
 			if (this.BusyCount <= 0)
 			{
-				if (ModeFlags.dp)
+				if (ModeFlags.UseCanBus)
 				{
 					if (_BackInfoPilot.BackInfoPilot.Pilot.EnableCode1)
 					{
@@ -309,7 +309,7 @@ public sealed partial class MainForm : Form
 		switch (_BackInfoPilot.BackInfoPilot.ModesPlayStop.SpeedToZero)
 		{
 		case _BackInfoPilot.BackInfoPilot.ModesPlayStopSpeedZero.ToZeroWarning:
-			if (ModeFlags.dn)
+			if (ModeFlags.AutoSectionsEnabled)
 			{
 				AutoPlayState.SpeedRuleEnabled = true;
 			}

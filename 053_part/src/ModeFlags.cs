@@ -19,8 +19,8 @@ internal static class ModeFlags
     // The steering controller's demo mode: the GPS comes from the demo simulator.
     public static bool ReplayActive;
     public static bool WorkOffsetWithSimulator;
-    public static bool dk;
-    public static bool dm;
-    public static bool dn;
-    public static bool dp;
+    public static bool ControlModuleInUse;
+    public static bool SectionCuttingEnabled;
+    public static bool AutoSectionsEnabled;
+    public static bool UseCanBus;
 }
