@@ -13,8 +13,8 @@ internal static class GuideFlags
     public static bool RefreshRequested;
     public static bool ClearGuidance;
     public static bool Redraw;
-    public static bool xe;
-    public static bool xh;
-    public static bool xi;
-    public static bool xk;
+    public static bool SteerSmsConfigChanged;
+    public static bool JobReloaded;
+    public static bool PatternFromModuleRequested;
+    public static bool CanSteerConfigChanged;
 }

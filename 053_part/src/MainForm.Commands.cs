@@ -469,7 +469,7 @@ public sealed partial class MainForm:Form
                         string question = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(419);
                         if (MessageDialogs.MostrarSiNo(question, StringTable.ee(1550419456)))
                         {
-                            GuideFlags.xi = true; ;
+                            GuideFlags.PatternFromModuleRequested = true;
                             JobActions.ClearAll();
                         }
                         busyDepth = busyDepth - 1;

@@ -304,7 +304,7 @@ using _PilotSetDriftLine;
                 if (AppState.IsJobOpen == true)
                 {
                     LoadWorkFromFile(_BackInfoPilot.BackInfoPilot.FileToJob, true, false);
-                    GuideFlags.xh = true;
+                    GuideFlags.JobReloaded = true;
                 }
                 else
                 {
@@ -336,7 +336,7 @@ using _PilotSetDriftLine;
                     switch (_BackInfoPilot.BackInfoPilot.Pilot.TypePilot1)
                     {
                         case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.CanSteer:
-                            GuideFlags.xk = true;
+                            GuideFlags.CanSteerConfigChanged = true;
                             break;
                         case _BackInfoPilot.BackInfoPilot.Pilot.TypePilot.SteerSms:
                             _BackInfoSteerSms.BackInfoSteerSms.GetInfoFromRegistry(false);
@@ -348,7 +348,7 @@ using _PilotSetDriftLine;
                             _BackInfoSteerSms.BackInfoSteerSms.ToolConfig1.Width_ui16 = (UInt16)Temp;
                             _BackInfoSteerSms.BackInfoSteerSms.SaveToRegistry();
 
-                            GuideFlags.xe = true;
+                            GuideFlags.SteerSmsConfigChanged = true;
                             JobActions.ClearAll();
 
                             break;
@@ -639,7 +639,7 @@ using _PilotSetDriftLine;
 
                     case _GuruCom.GuruCom.AGC.AGC_MESSAGES_E.AGC_AUTOGUIDE_SET_REF:
                         DisplayBigMessage = true;
-                        GuideFlags.xi = true;
+                        GuideFlags.PatternFromModuleRequested = true;
                         break;
 
                     case _GuruCom.GuruCom.AGC.AGC_MESSAGES_E.AGC_AUTOGUIDE_CENTER_ON_REF:
