@@ -15,20 +15,20 @@ internal static class JobSession
         public static bool ResendPending;
     }
 
-    public static class bb
+    public static class Drift
     {
-        public static float wv;
-        public static float ww;
-        public static bool wu;
+        public static float Easting;
+        public static float Northing;
+        public static bool SetByController;
 
         /// <summary>
         /// Closing the job drops its drift offsets.
         /// </summary>
-        public static void wx()
+        public static void Reset()
         {
-            wv = 0f;
-            ww = 0f;
-            wu = false;
+            Easting = 0f;
+            Northing = 0f;
+            SetByController = false;
         }
     }
 

@@ -946,7 +946,7 @@ public sealed partial class MainForm:Form
             }
         }
         ClearAllLists();
-        JobSession.bb.wx();
+        JobSession.Drift.Reset();
         AppState.RefreshIndicators = true;
         busyDepth = busyDepth - 1;
     }

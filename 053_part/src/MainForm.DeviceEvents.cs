@@ -488,10 +488,10 @@ using _PilotSetDriftLine;
                     // positive DistTemp shifts the line sideways across the pass rather than along
                     // it.
                     TempAngle = _GeometryGuaja.GeometryGua.GetRadianFromTwoPoint(_LinePatron.LinePatron.GetPointAFromOrg(), _LinePatron.LinePatron.GetPointBFromOrg()) + (System.Math.PI / 2);
-                    // Sin goes to wv and Cos to ww, which fits an angle measured from the north
-                    // axis; with the line heading 0 rad and DistTemp 2, wv grows by 2 and ww by 0.
-                    JobSession.bb.wv += (float)(DistTemp * System.Math.Sin(TempAngle));
-                    JobSession.bb.ww += (float)(DistTemp * System.Math.Cos(TempAngle));
+                    // Sin goes to Easting and Cos to Northing, which fits an angle measured from the north
+                    // axis; with the line heading 0 rad and DistTemp 2, Easting grows by 2 and Northing by 0.
+                    JobSession.Drift.Easting += (float)(DistTemp * System.Math.Sin(TempAngle));
+                    JobSession.Drift.Northing += (float)(DistTemp * System.Math.Cos(TempAngle));
 
                     // Only GlobalDrift pushes the new offset into the pattern; with LocalDrift the
                     // offset is stored but nothing is redrawn.
@@ -500,7 +500,7 @@ using _PilotSetDriftLine;
                         case _BackInfoPilot.BackInfoPilot.DrifType.GlobalDrift:
                             // The first argument here is false, whereas SendDriftCorrection passes
                             // true for the same offset, so the two calls are not interchangeable.
-                            _LinePatron.LinePatron.UpdateDrift(false, JobSession.bb.wv, JobSession.bb.ww);
+                            _LinePatron.LinePatron.UpdateDrift(false, JobSession.Drift.Easting, JobSession.Drift.Northing);
                             break;
 
                         case _BackInfoPilot.BackInfoPilot.DrifType.LocalDrift:
@@ -514,13 +514,13 @@ using _PilotSetDriftLine;
 
 
                     TempAngle = _GeometryGuaja.GeometryGua.GetRadianFromTwoPoint(_PatronGuieLine.PatronGuieLine.GuiePointA, _PatronGuieLine.PatronGuieLine.GuiePointB) + (System.Math.PI / 2);
-                    JobSession.bb.wv += (float)(DistTemp * System.Math.Sin(TempAngle));
-                    JobSession.bb.ww += (float)(DistTemp * System.Math.Cos(TempAngle));
+                    JobSession.Drift.Easting += (float)(DistTemp * System.Math.Sin(TempAngle));
+                    JobSession.Drift.Northing += (float)(DistTemp * System.Math.Cos(TempAngle));
 
                     switch (_BackInfoPilot.BackInfoPilot.DrifType1)
                     {
                         case _BackInfoPilot.BackInfoPilot.DrifType.GlobalDrift:
-                            _CurvesMat.CurvesMat.UpdateDriftToAllParalell(true, JobSession.bb.wv, JobSession.bb.ww);
+                            _CurvesMat.CurvesMat.UpdateDriftToAllParalell(true, JobSession.Drift.Easting, JobSession.Drift.Northing);
                             // After all parallels are shifted, the active pass is reloaded from
                             // the third-pass work data so the guide line matches the shifted
                             // curves.
@@ -557,7 +557,7 @@ using _PilotSetDriftLine;
                     switch (_BackInfoPilot.BackInfoPilot.DrifType1)
                     {
                         case _BackInfoPilot.BackInfoPilot.DrifType.GlobalDrift:
-                            _LinePatron.LinePatron.UpdateDrift(true, JobSession.bb.wv, JobSession.bb.ww);
+                            _LinePatron.LinePatron.UpdateDrift(true, JobSession.Drift.Easting, JobSession.Drift.Northing);
                             break;
 
                         case _BackInfoPilot.BackInfoPilot.DrifType.LocalDrift:
@@ -570,7 +570,7 @@ using _PilotSetDriftLine;
                     switch (_BackInfoPilot.BackInfoPilot.DrifType1)
                     {
                         case _BackInfoPilot.BackInfoPilot.DrifType.GlobalDrift:
-                            _CurvesMat.CurvesMat.UpdateDriftToAllParalell(true, JobSession.bb.wv, JobSession.bb.ww);
+                            _CurvesMat.CurvesMat.UpdateDriftToAllParalell(true, JobSession.Drift.Easting, JobSession.Drift.Northing);
                             _PatronGuieLine.PatronGuieLine.LoadNewRect(_CurvesMat.CurvesMat.ThreePassWork.PointA, _CurvesMat.CurvesMat.ThreePassWork.PointB, _CurvesMat.CurvesMat.ThreePassWork.TrajectoryG, _CurvesMat.CurvesMat.ThreePassWork.TrajectoryR);
                             break;
 
@@ -662,9 +662,9 @@ using _PilotSetDriftLine;
 
                         // Writing straight into the shared drift offsets replaces any drift built
                         // up by MoveGuidance rather than adding to it.
-                        JobSession.bb.wv = TempX;
-                        JobSession.bb.ww = TempY;
-                        JobSession.bb.wu = true;
+                        JobSession.Drift.Easting = TempX;
+                        JobSession.Drift.Northing = TempY;
+                        JobSession.Drift.SetByController = true;
                         break;
 
                     case _GuruCom.GuruCom.AGC.AGC_MESSAGES_E.AGC_GUIDE_ENGAGE_OFF_EVT:
