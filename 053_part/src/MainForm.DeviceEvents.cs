@@ -708,7 +708,7 @@ using _PilotSetDriftLine;
 
 
         /// <summary>
-        /// Maps steering engage states to the display mode; both disengage states raise ep only
+        /// Maps steering engage states to the display mode; both disengage states raise Disengaged only
         /// when the steering was engaged before.
         /// </summary>
         private void OnSteeringEngageState(Object sender, _GuruCom.GuruCom.MyEventArgs_FFF6_P00 e)
@@ -720,14 +720,14 @@ using _PilotSetDriftLine;
                 case _GuruCom.GuruCom.AGS.AGS_STEERING_ENGAGE_STATE_E.DISABLE_HARDWARE:
                     if (_GuruCom.GuruCom.Status.Enganched == true)
                     {
-                        u.ep = true;
+                        SteeringEngageFlags.Disengaged = true;
 
                     }
                     _GuruCom.GuruCom.Status.Enganched = false;
 
-                    if (u.eq == true)
+                    if (SteeringEngageFlags.eq == true)
                     {
-                        u.eq = false;
+                        SteeringEngageFlags.eq = false;
                     }
 
                     SharedState.CurrentMode = DisplayMode.EngageToDisable;
@@ -737,14 +737,14 @@ using _PilotSetDriftLine;
 
                     if (_GuruCom.GuruCom.Status.Enganched == true)
                     {
-                        u.ep = true;
+                        SteeringEngageFlags.Disengaged = true;
 
                     }
                     _GuruCom.GuruCom.Status.Enganched = false;
 
-                    if (u.eq == true)
+                    if (SteeringEngageFlags.eq == true)
                     {
-                        u.eq = false;
+                        SteeringEngageFlags.eq = false;
                     }
 
                     SharedState.CurrentMode = DisplayMode.Disengaged;

@@ -86,9 +86,9 @@ internal static class SimulatorState
 /// <summary>
 /// Steering engage flags the engage-state message sets.
 /// </summary>
-internal static class u
+internal static class SteeringEngageFlags
 {
-    public static bool ep;
+    public static bool Disengaged;
     public static bool eq;
 }
 
