@@ -613,7 +613,7 @@ using _PilotSetDriftLine;
 
                 if (MessageQueue.RefreshPending == true)
                 {
-                    MessageQueue.uu((int)e.AGC_MESSAGE_STEERING_MESSAGE_E1);
+                    MessageQueue.Add((int)e.AGC_MESSAGE_STEERING_MESSAGE_E1);
                 }
 
                 if (_BackInfoPilot.BackInfoPilot.ShowBigMsnEnable == true)

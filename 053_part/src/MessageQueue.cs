@@ -8,7 +8,7 @@ internal static class MessageQueue
     public static readonly List<int> Items = new List<int>();
     public static bool RefreshPending;
 
-    public static void uu(int code)
+    public static void Add(int code)
     {
         lock (Items)
         {
