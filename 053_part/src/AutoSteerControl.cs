@@ -22,7 +22,7 @@ internal static class AutoSteerControl
         public static bool Completed;
         public static int Counter;
         public static int CounterLimit;
-        public static HeadlandStep tz;
+        public static HeadlandStep ForcedStep;
     }
 
     public static class InvertHeadingState
@@ -37,7 +37,7 @@ internal static class AutoSteerControl
 
         public static InvertHeadingStep Step;
         public static bool Completed;
-        public static InvertHeadingStep uf;
+        public static InvertHeadingStep ForcedStep;
     }
 
     /// <summary>

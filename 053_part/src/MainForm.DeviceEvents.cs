@@ -114,12 +114,12 @@ using _PilotSetDriftLine;
             if (_LinePatron.LinePatron.Status.IsProcessHead == true)
             {
                 AutoSteerControl.HeadlandState.Completed = true;
-                AutoSteerControl.HeadlandState.tz = AutoSteerControl.HeadlandState.HeadlandStep.DisableMaster;
+                AutoSteerControl.HeadlandState.ForcedStep = AutoSteerControl.HeadlandState.HeadlandStep.DisableMaster;
             }
             else
             {
                 AutoSteerControl.InvertHeadingState.Completed = true;
-                AutoSteerControl.InvertHeadingState.uf = AutoSteerControl.InvertHeadingState.InvertHeadingStep.DisableMaster;
+                AutoSteerControl.InvertHeadingState.ForcedStep = AutoSteerControl.InvertHeadingState.InvertHeadingStep.DisableMaster;
             }
 
             _VirtualAntenna.VirtualAntenna.ForceDriveForward();
