@@ -972,15 +972,15 @@ using _PilotSetDriftLine;
 
         private void OnTestDriftMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            PointA = new Point(e.X, e.Y);
+            TestDriftDragStart = new Point(e.X, e.Y);
         }
 
         private void OnTestDriftMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             // Adding the offset from the mouse-down point keeps the grabbed spot under the finger
             // while the panel moves; the new place is stored in the menu settings.
-            Panel7.Left = e.X + Panel7.Left - PointA.X;
-            Panel7.Top = e.Y + Panel7.Top - PointA.Y;
+            Panel7.Left = e.X + Panel7.Left - TestDriftDragStart.X;
+            Panel7.Top = e.Y + Panel7.Top - TestDriftDragStart.Y;
             _BackInfoPilot.BackInfoPilot.Menu.panelTestDriftLine_Left = Panel7.Left;
             _BackInfoPilot.BackInfoPilot.Menu.panelTestDriftLine_Top = Panel7.Top;
         }
@@ -998,37 +998,37 @@ using _PilotSetDriftLine;
 
         private void OnSupportMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            PointB = new Point(e.X, e.Y);
+            SupportDragStart = new Point(e.X, e.Y);
         }
 
         private void OnSupportMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            Panel6.Left = e.X + Panel6.Left - PointB.X;
-            Panel6.Top = e.Y + Panel6.Top - PointB.Y;
+            Panel6.Left = e.X + Panel6.Left - SupportDragStart.X;
+            Panel6.Top = e.Y + Panel6.Top - SupportDragStart.Y;
         }
 
         private void OnDriveMouseDown(object sender, MouseEventArgs e)
         {
-            PointC = new Point(e.X, e.Y);
+            DriveDragStart = new Point(e.X, e.Y);
         }
 
         private void OnDriveMouseMove(object sender, MouseEventArgs e)
         {
-            Panel5.Left = e.X + Panel5.Left - PointC.X;
-            Panel5.Top = e.Y + Panel5.Top - PointC.Y;
+            Panel5.Left = e.X + Panel5.Left - DriveDragStart.X;
+            Panel5.Top = e.Y + Panel5.Top - DriveDragStart.Y;
         }
 
 
         private void OnInfoMouseDown(object sender, MouseEventArgs e)
         {
-            PointD = new Point(e.X, e.Y);
+            InfoDragStart = new Point(e.X, e.Y);
         }
 
 
         private void OnInfoMouseMove(object sender, MouseEventArgs e)
         {
-            Panel2.Left = e.X + Panel2.Left - PointD.X;
-            Panel2.Top = e.Y + Panel2.Top - PointD.Y;
+            Panel2.Left = e.X + Panel2.Left - InfoDragStart.X;
+            Panel2.Top = e.Y + Panel2.Top - InfoDragStart.Y;
             _BackInfoPilot.BackInfoPilot.Menu.panelInfoFabricante_Left = Panel2.Left;
             _BackInfoPilot.BackInfoPilot.Menu.panelInfoFabricante_Top = Panel2.Top;
         }
@@ -1048,13 +1048,13 @@ using _PilotSetDriftLine;
 
         private void OnSearchMouseDown(object sender, MouseEventArgs e)
         {
-            PointE = new Point(e.X, e.Y);
+            SearchDragStart = new Point(e.X, e.Y);
         }
 
         private void OnSearchMouseMove(object sender, MouseEventArgs e)
         {
-            Panel8.Left = e.X + Panel8.Left - PointE.X;
-            Panel8.Top = e.Y + Panel8.Top - PointE.Y;
+            Panel8.Left = e.X + Panel8.Left - SearchDragStart.X;
+            Panel8.Top = e.Y + Panel8.Top - SearchDragStart.Y;
         }
 
         /// <summary>
@@ -1089,7 +1089,7 @@ using _PilotSetDriftLine;
 
         private void OnSpareMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            PointF = new Point(e.X, e.Y);
+            SpareDragStart = new Point(e.X, e.Y);
         }
 
         private void OnAutoguideStart(object sender, EventArgs e)

@@ -150,12 +150,12 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private _ConfCanSteerSms.ConfCanSteerSms CanSteerSmsConfig;
     private int StateValue32;
     private float StateRatio;
-    private System.Drawing.Point PointA;
-    private System.Drawing.Point PointB;
-    private System.Drawing.Point PointC;
-    private System.Drawing.Point PointD;
-    private System.Drawing.Point PointE;
-    private System.Drawing.Point PointF;
+    private System.Drawing.Point TestDriftDragStart;
+    private System.Drawing.Point SupportDragStart;
+    private System.Drawing.Point DriveDragStart;
+    private System.Drawing.Point InfoDragStart;
+    private System.Drawing.Point SearchDragStart;
+    private System.Drawing.Point SpareDragStart;
     public System.Threading.Thread ProcessingThread;
     public bool IsBusy;
     private int LastActionTick;
