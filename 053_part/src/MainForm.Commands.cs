@@ -53,8 +53,8 @@ public sealed partial class MainForm:Form
             bool changed;
             changed = false;
             // The simulator file is told it changed only when the antenna type differs from
-            // StateValue32.
-            if (StateValue32 != antennaType)
+            // PreviousAntennaType.
+            if (PreviousAntennaType != antennaType)
             {
                 changed = true;
             }
@@ -501,7 +501,7 @@ public sealed partial class MainForm:Form
                 if (System.IO.File.Exists(AppState.AppDirectory + StringTable.ee(1550419883)))
                 {
                     TalkBar.CamaraOpen(AppState.AppDirectory + StringTable.ee(1550419883));
-                    this.IsFlagB = true;
+                    this.CameraMoveRequested = true;
                     this.Panel1.Visible = true;
                 }
                 else
@@ -913,7 +913,7 @@ public sealed partial class MainForm:Form
 
     private void OnLoadListsClick(object sender, EventArgs e)
     {
-        this.IsFlagC = _MapJobJr.MapJobJr.LoadListsFromFileV1(_BackInfoPilot.BackInfoPilot.FileToJob);
+        this.JobListsLoaded = _MapJobJr.MapJobJr.LoadListsFromFileV1(_BackInfoPilot.BackInfoPilot.FileToJob);
     }
 
     /// <summary>

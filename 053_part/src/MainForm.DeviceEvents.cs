@@ -260,7 +260,7 @@ using _PilotSetDriftLine;
                 bool TempWorkActive = AppState.IsJobOpen;
                 SetPortsState(false, false, false);
                 ResetSession();
-                StateValue32 = _BackInfoPilot.BackInfoPilot.TypeAntena;
+                PreviousAntennaType = _BackInfoPilot.BackInfoPilot.TypeAntena;
                 Client.ClienteUpdate(StringTable.ee(1550427150), FileWatchState.Unlock.TestRs232, FileWatchState.Unlock.TestCanBus, FileWatchState.Unlock.TestSectionManager, AppState.IsNewFirmware);
                 Client.ShowDialog();
                 JobActions.ClearAll();

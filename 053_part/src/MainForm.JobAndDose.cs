@@ -91,7 +91,7 @@ public sealed partial class MainForm : Form
     {
         JobSession.Instance.Wait();
         _BackInfoPilot.BackInfoPilot.FileToJob = fileToJob;
-        this.IsFlagC = _MapJobJr.MapJobJr.LoadListsFromFileV1(_BackInfoPilot.BackInfoPilot.FileToJob);
+        this.JobListsLoaded = _MapJobJr.MapJobJr.LoadListsFromFileV1(_BackInfoPilot.BackInfoPilot.FileToJob);
         // Latitude (Y) goes first and longitude (X) second, with zero height. The stored reference
         // must be restored before the virtual antenna is reset and before anything is drawn.
         _GpsHelperComun.GpsHelperComun.Setup.SetPointReference(_MapJobJr.MapJobJr.PointReference.Y, _MapJobJr.MapJobJr.PointReference.X, 0d);

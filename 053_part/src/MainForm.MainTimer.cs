@@ -180,7 +180,7 @@ public sealed partial class MainForm : Form
 		if (this.StateValue28 >= this.StateValue29)
 		{
 			this.StateValue28 = 0;
-			this.IsFlagG = !this.IsFlagG;
+			this.HalfSecondToggle = !this.HalfSecondToggle;
 			// The curve is sent on a separate thread so the UI timer is not blocked. ToSend is
 			// cleared first, and together with the IsSending check this keeps a second sender from
 			// starting on the next tick.
@@ -371,12 +371,12 @@ public sealed partial class MainForm : Form
 					this.LogoPictureBox.Tag = "S";
 				}
 			}
-			if (!this.IsFlagA)
+			if (!this.StartupElapsed)
 			{
-				this.StateValue12++;
-				if (this.StateValue12 > 3)
+				this.StartupCounter++;
+				if (this.StartupCounter > 3)
 				{
-					this.IsFlagA = true;
+					this.StartupElapsed = true;
 				}
 			}
 			if (!this.IsMapVisible)
@@ -524,10 +524,10 @@ public sealed partial class MainForm : Form
 				this.seriInfo.Save(BackInfoPilot.FileToJob);
 				busyDepth--;
 			}
-			if (this.IsFlagB)
+			if (this.CameraMoveRequested)
 			{
 				this.TalkBar.CamaraMoveWindow(0, 0, 800, 442);
-				this.IsFlagB = false;
+				this.CameraMoveRequested = false;
 			}
 			if (ModeFlags.SimulatorEnabled)
 			{
@@ -738,9 +738,9 @@ public sealed partial class MainForm : Form
 				MapJobJr.UpdateDiscriminate();
 			}
 			// The system clock is set from GPS once per session after the first signal, tracked by
-			// IsFlagD. It is set again whenever HoraToUpdateDevice is raised. The device uses its
+			// SystemTimeSet. It is set again whenever HoraToUpdateDevice is raised. The device uses its
 			// own hour offset, HoraAjusteDevice.
-			if ((!this.IsFlagD && GpsHelperComun.Status.SignAvailable) || BackInfoPilot.HoraToUpdateDevice)
+			if ((!this.SystemTimeSet && GpsHelperComun.Status.SignAvailable) || BackInfoPilot.HoraToUpdateDevice)
 			{
 				BackInfoPilot.HoraToUpdateDevice = false;
 				MainForm.SystemTime systemTime = default(MainForm.SystemTime);
@@ -759,7 +759,7 @@ public sealed partial class MainForm : Form
 						systemTime.Second = Convert.ToUInt16(this.LastSyncTime.Second);
 						systemTime.Milliseconds = 0;
 						SetSystemTime(ref systemTime);
-						this.IsFlagD = true;
+						this.SystemTimeSet = true;
 					}
 				}
 				catch
@@ -858,15 +858,15 @@ public sealed partial class MainForm : Form
 			}
 			GuideFlags.SendDemoRequested = true;
 			// When the map reaches its capacity, work and recording stop, a save is requested, and
-			// the message is shown. IsFlagF keeps this from repeating.
-			if (AppState.IsJobOpen && AutoPlayState.IsRecording && MapJobJr.LimitCapacityReached && !this.IsFlagF)
+			// the message is shown. CapacityMessageShown keeps this from repeating.
+			if (AppState.IsJobOpen && AutoPlayState.IsRecording && MapJobJr.LimitCapacityReached && !this.CapacityMessageShown)
 			{
 				AutoPlayState.IsWorking = false;
 				AutoPlayState.IsRecording = false;
 				AppState.SaveRequested = true;
 				MapJobJr.PlayMapeo = false;
 				this.ShowErrorMessageById(20, 132);
-				this.IsFlagF = true;
+				this.CapacityMessageShown = true;
 			}
 			// Required module files are checked only while moving at or below 2 km/h. A file must
 			// be missing on more than 3 consecutive checks before action is taken; one successful

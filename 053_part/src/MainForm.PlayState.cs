@@ -189,7 +189,7 @@ public sealed partial class MainForm : Form
 						this.StartNewWork(this.NextFreeFileName());
 						this.StartTick = Environment.TickCount;
 						this.HookPending = false;
-						this.IsFlagF = false;
+						this.CapacityMessageShown = false;
 					}
 					else
 					{

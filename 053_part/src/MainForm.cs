@@ -97,10 +97,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private _OpenGLControl.OpenGLControl GlControl8;
     private _KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl KeySimpleGl48;
     private _KeyMultiInfoSimpleGl.KeyMultiInfoSimpleGl KeySimpleGl49;
-    private bool IsFlagA;
-    private bool IsFlagB;
-    private bool IsFlagC;
-    private bool IsFlagD;
+    private bool StartupElapsed;
+    private bool CameraMoveRequested;
+    private bool JobListsLoaded;
+    private bool SystemTimeSet;
     private _Sound.Sound SoundFirst;
     private _Sound.Sound SoundSecond;
     private _Sound.Sound SoundThird;
@@ -108,7 +108,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private int StartTick;
     private double StateTime;
     private bool HookPending;
-    private bool IsFlagF;
+    private bool CapacityMessageShown;
     private int StateValue02;
     private int StateValue03;
     private int StateValue04;
@@ -119,7 +119,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private int StateValue09;
     private int StateValue10;
     private int StateValue11;
-    private int StateValue12;
+    private int StartupCounter;
     private int StateValue13;
     private int StateValue14;
     private int GpsSendCounter;
@@ -137,7 +137,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private int StateValue27;
     private int StateValue28;
     private int StateValue29;
-    private bool IsFlagG;
+    private bool HalfSecondToggle;
     private int StateValue30;
     private int StateValue31;
     private _MensajesPro.Mensaje MessageDialogs;
@@ -148,7 +148,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
     private _GestionMapPilot.GestionMapPilot MapManager;
     private _PilotConfCanSteer.PilotConfCanSteer PilotCanSteerConfig;
     private _ConfCanSteerSms.ConfCanSteerSms CanSteerSmsConfig;
-    private int StateValue32;
+    private int PreviousAntennaType;
     private float StateRatio;
     private System.Drawing.Point TestDriftDragStart;
     private System.Drawing.Point SupportDragStart;
