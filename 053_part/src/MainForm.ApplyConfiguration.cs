@@ -299,26 +299,26 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         _FlagGl.FlagGl.ColorBanderin = System.Drawing.Color.Red;
         _FlagGl.FlagGl.ColorMastil = System.Drawing.Color.Black;
         _FlagGl.FlagGl.ColorBase = System.Drawing.Color.Brown;
-        // Each StateValue is a count of RefreshTimer ticks, made by dividing a period in
+        // Each interval is a count of RefreshTimer ticks, made by dividing a period in
         // milliseconds by the tick interval Timer.Patron. The division is integer division and
         // truncates: with Patron = 150, 5000 gives 33 ticks and 300 gives 2. A Patron of zero
         // throws DivideByZeroException. A Patron larger than a period gives 0 ticks.
         RefreshTimer.Interval = _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue20 = 5000 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue22 = 3000 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue23 = 2000 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue25 = 1500 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue27 = 1000 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue29 = 500 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue31 = 300 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue03 = _BackInfoPilot.BackInfoPilot.Timer.BarMs / _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue05 = _BackInfoPilot.BackInfoPilot.Timer.ShpJobMs / _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue09 = _BackInfoPilot.BackInfoPilot.Timer.RMCandVTG / _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue11 = _BackInfoPilot.BackInfoPilot.Timer.SimUpdate / _BackInfoPilot.BackInfoPilot.Timer.Patron;
-        StateValue14 = _BackInfoPilot.BackInfoPilot.Timer.UpdateCorteAllMs / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        Interval5000Ms = 5000 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        Interval3000Ms = 3000 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        Interval2000Ms = 2000 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        Interval1500Ms = 1500 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        Interval1000Ms = 1000 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        Interval500Ms = 500 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        Interval300Ms = 300 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        LightBarInterval = _BackInfoPilot.BackInfoPilot.Timer.BarMs / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        ExecutionRateInterval = _BackInfoPilot.BackInfoPilot.Timer.ShpJobMs / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        GpsFrameInterval = _BackInfoPilot.BackInfoPilot.Timer.RMCandVTG / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        SimulatorReadInterval = _BackInfoPilot.BackInfoPilot.Timer.SimUpdate / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        SectionsUpdateInterval = _BackInfoPilot.BackInfoPilot.Timer.UpdateCorteAllMs / _BackInfoPilot.BackInfoPilot.Timer.Patron;
         // SaveMapJobSeg is in seconds, so it is turned into milliseconds before dividing. For
         // example, 60 s with Patron = 200 gives 300 ticks.
-        StateValue07 = _BackInfoPilot.BackInfoPilot.Timer.SaveMapJobSeg * 1000 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
+        AutoSaveInterval = _BackInfoPilot.BackInfoPilot.Timer.SaveMapJobSeg * 1000 / _BackInfoPilot.BackInfoPilot.Timer.Patron;
         // These two intervals are counted in loops of the auxiliary thread, not in RefreshTimer
         // ticks, so they are divided by AuxSleep1. A value of zero throws, and the result
         // truncates.

@@ -1173,6 +1173,6 @@ public sealed partial class MainForm:Form
                                                                            _ShpAppJr.ShpAppJr.InfoMap.PointCentralGrade.X,
                                                                            0));
         }
-        StateValue24 = 0;
+        Counter1500Ms = 0;
     }
 }

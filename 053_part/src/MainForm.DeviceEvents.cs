@@ -363,7 +363,7 @@ using _PilotSetDriftLine;
             catch
             {
             }
-            StateValue24 = 0;
+            Counter1500Ms = 0;
         }
 
         /// <summary>

@@ -233,12 +233,12 @@ public sealed partial class MainForm : Form
 
     private void OnGpsFrameTick()
     {
-        // Simulator frames are read only once every StateValue11 ticks. The GGA and RMC handling
+        // Simulator frames are read only once every SimulatorReadInterval ticks. The GGA and RMC handling
         // runs on every tick.
-        StateValue10++;
-        if (StateValue10 >= StateValue11)
+        SimulatorReadCounter++;
+        if (SimulatorReadCounter >= SimulatorReadInterval)
         {
-            StateValue10 = 0;
+            SimulatorReadCounter = 0;
             ReadSimulatorFrames();
         }
         // Each new-frame flag is raised just before the routine that consumes it.

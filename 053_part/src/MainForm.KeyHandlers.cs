@@ -681,7 +681,7 @@ public sealed partial class MainForm : Form
 		this.KeySimpleGl35.Visible = false;
 		this.KeySimpleGl33.BkgndImgName = "IB14";
 		JobActions.ClearAll();
-		StateValue24 = 0;
+		Counter1500Ms = 0;
 		// Both link flags are set true so the pilot is treated as connected right after restart.
 		GuruCom.GuruCom.Status.ThereIsCommPilot = (GuruCom.GuruCom.Status.ThereIsCommPilotAux = true);
 		busyDepth--;

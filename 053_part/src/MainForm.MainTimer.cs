@@ -30,18 +30,18 @@ using TypesPoint;
 public sealed partial class MainForm : Form
 {
 	/// <summary>
-	/// Main UI timer handler. Each block below is a divider: a counter StateValueN is incremented
-	/// every tick and the block runs only when it reaches its paired limit, then resets to 0. A
+	/// Main UI timer handler. Each block below is a divider: a counter such as Counter300Ms is incremented
+	/// every tick and the block runs only when it reaches its paired limit (Interval300Ms), then resets to 0. A
 	/// limit of 1 runs the block on every tick; a limit of 5 runs it on every fifth tick. Blocks
 	/// run in source order within one tick, so flags set in an earlier block are seen by later
 	/// blocks in the same tick.
 	/// </summary>
 	private void OnMainTimerTick(object sender, EventArgs e)
 	{
-		this.StateValue30++;
-		if (this.StateValue30 >= this.StateValue31)
+		this.Counter300Ms++;
+		if (this.Counter300Ms >= this.Interval300Ms)
 		{
-			this.StateValue30 = 0;
+			this.Counter300Ms = 0;
 			if (GpsHelperComun.Speed.Value < 0.35f)
 			{
 				GpsHelperComun.Speed.IsLowerTo0_35Km = true;
@@ -176,10 +176,10 @@ public sealed partial class MainForm : Form
 				this.sectionCutPanel.ProccesMsnReceived();
 			}
 		}
-		this.StateValue28++;
-		if (this.StateValue28 >= this.StateValue29)
+		this.Counter500Ms++;
+		if (this.Counter500Ms >= this.Interval500Ms)
 		{
-			this.StateValue28 = 0;
+			this.Counter500Ms = 0;
 			this.HalfSecondToggle = !this.HalfSecondToggle;
 			// The curve is sent on a separate thread so the UI timer is not blocked. ToSend is
 			// cleared first, and together with the IsSending check this keeps a second sender from
@@ -431,10 +431,10 @@ public sealed partial class MainForm : Form
 				}
 			}
 		}
-		this.StateValue26++;
-		if (this.StateValue26 >= this.StateValue27)
+		this.Counter1000Ms++;
+		if (this.Counter1000Ms >= this.Interval1000Ms)
 		{
-			this.StateValue26 = 0;
+			this.Counter1000Ms = 0;
 			if (this.ControlPanelInfo3.Visible && CurvesMat.Status.IsProcessCurve)
 			{
 				this.ControlPanelInfo3.UpdateDato(CurvesMat.Status.DistanceCurve.ToString("0.0000"), 2);
@@ -636,10 +636,10 @@ public sealed partial class MainForm : Form
 				this.GlLabel1.Text = string.Empty;
 			}
 		}
-		this.StateValue24++;
-		if (this.StateValue24 >= this.StateValue25)
+		this.Counter1500Ms++;
+		if (this.Counter1500Ms >= this.Interval1500Ms)
 		{
-			this.StateValue24 = 0;
+			this.Counter1500Ms = 0;
 			this.NotificationButtonGl.Text = MessageQueue.Items.Count.ToString();
 			if (this.sectionCutPanel.StatusRs232.ResetModuloActive)
 			{
@@ -692,10 +692,10 @@ public sealed partial class MainForm : Form
 				MapZoomState.ApplyZoomAgain = false;
 			}
 		}
-		this.StateValue21++;
-		if (this.StateValue21 >= this.StateValue22)
+		this.Counter3000Ms++;
+		if (this.Counter3000Ms >= this.Interval3000Ms)
 		{
-			this.StateValue21 = 0;
+			this.Counter3000Ms = 0;
 			if (GuideFlags.PilotConnected)
 			{
 				GuideFlags.PilotConnected = false;
@@ -847,10 +847,10 @@ public sealed partial class MainForm : Form
 				this.GlLabel5.Visible = false;
 			}
 		}
-		this.StateValue19++;
-		if (this.StateValue19 >= this.StateValue20)
+		this.Counter5000Ms++;
+		if (this.Counter5000Ms >= this.Interval5000Ms)
 		{
-			this.StateValue19 = 0;
+			this.Counter5000Ms = 0;
 			if (EngageState.Requested)
 			{
 				EngageState.Requested = false;
@@ -993,10 +993,10 @@ public sealed partial class MainForm : Form
 			busyDepth--;
 			this.UpdateAreaSpeed();
 		}
-		this.StateValue08++;
-		if (this.StateValue08 >= this.StateValue09)
+		this.GpsFrameCounter++;
+		if (this.GpsFrameCounter >= this.GpsFrameInterval)
 		{
-			this.StateValue08 = 0;
+			this.GpsFrameCounter = 0;
 			if (ModeFlags.ReplayActive)
 			{
 				this.FeedGpsFrames();
@@ -1082,19 +1082,19 @@ public sealed partial class MainForm : Form
 			GuideFlags.SendDemoRequested = false;
 			this.SendAutoGuideDemoCommand();
 		}
-		this.StateValue06++;
-		if (this.StateValue06 >= this.StateValue07)
+		this.AutoSaveCounter++;
+		if (this.AutoSaveCounter >= this.AutoSaveInterval)
 		{
-			this.StateValue06 = 0;
+			this.AutoSaveCounter = 0;
 			if (AppState.IsJobOpen)
 			{
 				AppState.SaveRequested = true;
 			}
 		}
-		this.StateValue02++;
-		if (this.StateValue02 >= this.StateValue03)
+		this.LightBarCounter++;
+		if (this.LightBarCounter >= this.LightBarInterval)
 		{
-			this.StateValue02 = 0;
+			this.LightBarCounter = 0;
 			if (BackInfoPilot.BarLightWithAntReal)
 			{
 				PatronGuieLine.UpdateDistanceToRectAB1(CurveData.PointCurrentAverage);
@@ -1150,10 +1150,10 @@ public sealed partial class MainForm : Form
 			}
 			this.CentreGuideGl.UpdateDrawInfo(AppState.IsGuideActive && GpsHelperComun.Status.ThereIsComm, GpsHelperComun.Status.SignAvailable, (double)num10, flag4);
 		}
-		this.StateValue13++;
-		if (this.StateValue13 >= this.StateValue14)
+		this.SectionsUpdateCounter++;
+		if (this.SectionsUpdateCounter >= this.SectionsUpdateInterval)
 		{
-			this.StateValue13 = 0;
+			this.SectionsUpdateCounter = 0;
 			if (AutoPlayState.IsRecording)
 			{
 				this.UpdatePlayState();
@@ -1199,10 +1199,10 @@ public sealed partial class MainForm : Form
 			// the whole width (every bit). It paints nothing while mapping is stopped.
 			MapJobJr.ProcessSects.UpdateSectionsPaint(SectionFlags.UseActiveWidth ? SectionFlags.ActiveBits : -1);
 		}
-		this.StateValue04++;
-		if (this.StateValue04 >= this.StateValue05)
+		this.ExecutionRateCounter++;
+		if (this.ExecutionRateCounter >= this.ExecutionRateInterval)
 		{
-			this.StateValue04 = 0;
+			this.ExecutionRateCounter = 0;
 			if (BackInfoPilot.EnableInfoFabricante)
 			{
 				// Two consecutive runs are counted in milliseconds, and 1000 / interval gives the
