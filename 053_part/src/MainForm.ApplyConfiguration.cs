@@ -333,10 +333,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             ModuleEnableFlags.TankLevelCheckEnabled = false;
         }
         // A tolerance percentage of exactly zero turns the tolerance check off.
-        ProcessState2.ToleranceCheckEnabled = true;
+        DoseToleranceState.ToleranceCheckEnabled = true;
         if (_BackInfoPilot.BackInfoPilot.RegPorcentToleranceOK == 0f)
         {
-            ProcessState2.ToleranceCheckEnabled = false;
+            DoseToleranceState.ToleranceCheckEnabled = false;
         }
         ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl41).KeyActive = false;
         ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl40).KeyActive = false;

@@ -152,7 +152,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // The color index is computed before the switch below reads ItemIndex, so the shown value
         // follows the state just set.
         KeyInfoGl8.UpdateIndexColor_teclaFPModule((ModeFlags.DosingModuleEnabled || ModeFlags.FlowModuleEnabled),
-                                            ProcessState2.ToleranceCheckEnabled, sectionCutPanel.StatusRs232.Fail,
+                                            DoseToleranceState.ToleranceCheckEnabled, sectionCutPanel.StatusRs232.Fail,
                                             AppState.CurrentDose, AppState.TargetDose,
                                             _BackInfoPilot.BackInfoPilot.RegPorcentToleranceOK, _BackInfoPilot.BackInfoPilot.RegPorcentToleranceMax);
 

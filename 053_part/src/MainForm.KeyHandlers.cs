@@ -130,7 +130,7 @@ public sealed partial class MainForm : Form
 		busyDepth--;
 		// The key colour is refreshed after both branches so it reflects the dose against the
 		// tolerance limits.
-		this.KeyInfoGl8.UpdateIndexColor_teclaFPModule(ModeFlags.DosingModuleEnabled || ModeFlags.FlowModuleEnabled, ProcessState2.ToleranceCheckEnabled, sectionCutPanel.StatusRs232.Fail, AppState.CurrentDose, AppState.TargetDose, BackInfoPilot.BackInfoPilot.RegPorcentToleranceOK, BackInfoPilot.BackInfoPilot.RegPorcentToleranceMax);
+		this.KeyInfoGl8.UpdateIndexColor_teclaFPModule(ModeFlags.DosingModuleEnabled || ModeFlags.FlowModuleEnabled, DoseToleranceState.ToleranceCheckEnabled, sectionCutPanel.StatusRs232.Fail, AppState.CurrentDose, AppState.TargetDose, BackInfoPilot.BackInfoPilot.RegPorcentToleranceOK, BackInfoPilot.BackInfoPilot.RegPorcentToleranceMax);
 	}
 
 	private void OnToggleTankPanel(object sender, EventArgs e)

@@ -610,7 +610,7 @@ public sealed partial class MainForm : Form
 					{
 						this.GlLabel1.Text = "I00023" + LocalizedStrings.Text401;
 					}
-					if (ProcessState2.DoseOutOfRange)
+					if (DoseToleranceState.DoseOutOfRange)
 					{
 						this.GlLabel1.Text = "I00023" + LocalizedStrings.Text420;
 					}
@@ -768,14 +768,14 @@ public sealed partial class MainForm : Form
 			}
 			// Alarm flags are cleared at the start of every run and rebuilt from the current
 			// readings, so a condition stays raised only while it is still true.
-			ProcessState2.DoseOutOfRange = false;
+			DoseToleranceState.DoseOutOfRange = false;
 			ModuleEnableFlags.LowTank = false;
 			ModuleEnableFlags.EmptyTank = false;
 			if (AutoPlayState.IsWorking)
 			{
 				if (ModeFlags.DosingModuleEnabled || ModeFlags.FlowModuleEnabled)
 				{
-					if (ProcessState2.ToleranceCheckEnabled && GpsHelperComun.Speed.IsUpperTo2Km && this.sectionSync.ValvuleRegModeWork1 == ValvuleRegModeWork.ControlWithCargaPV)
+					if (DoseToleranceState.ToleranceCheckEnabled && GpsHelperComun.Speed.IsUpperTo2Km && this.sectionSync.ValvuleRegModeWork1 == ValvuleRegModeWork.ControlWithCargaPV)
 					{
 						// Relative dose deviation in percent. For example, a target of 100 and an
 						// applied dose of 88 gives 12%, which is out of range when the tolerance
@@ -784,7 +784,7 @@ public sealed partial class MainForm : Form
 						num6 = num6 / AppState.TargetDose * 100f;
 						if (num6 > BackInfoPilot.RegPorcentToleranceOK)
 						{
-							ProcessState2.DoseOutOfRange = true;
+							DoseToleranceState.DoseOutOfRange = true;
 						}
 					}
 					ushort num7;
@@ -838,11 +838,11 @@ public sealed partial class MainForm : Form
 			{
 				this.SoundSecond.Play();
 			}
-			else if (ProcessState2.DoseOutOfRange)
+			else if (DoseToleranceState.DoseOutOfRange)
 			{
 				this.SoundThird.Play();
 			}
-			if (!ProcessState2.DoseOutOfRange && !ModuleEnableFlags.LowTank && !PanelSectCorteGl.Fail.SomeFail)
+			if (!DoseToleranceState.DoseOutOfRange && !ModuleEnableFlags.LowTank && !PanelSectCorteGl.Fail.SomeFail)
 			{
 				this.GlLabel5.Visible = false;
 			}

@@ -17,7 +17,7 @@ internal enum ProcessMode
 /// <summary>
 /// The dose tolerance check and its alarm.
 /// </summary>
-internal static class ProcessState2
+internal static class DoseToleranceState
 {
     public static bool ToleranceCheckEnabled;
     public static bool DoseOutOfRange;
