@@ -8,7 +8,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
     #region NotiftyOpenGlBtnGl
 
-    private void UpdateDisplay(bool @as)
+    private void UpdateDisplay(bool userAction)
     {
 
         //Estado Gps QualityLetter-----------------
@@ -201,7 +201,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             KeySimpleGl7.ItemIndex = 1;
         }
-    }//private void UpdateDisplay(bool @as)
+    }//private void UpdateDisplay(bool userAction)
 
     #endregion NotiftyOpenGlBtnGl
 
@@ -209,23 +209,23 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 
     //Eventos Mouse-------------------
-    private void HandleMouseMove(object @as, System.Windows.Forms.MouseEventArgs by)
+    private void HandleMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
     {
         //By pass por control de gestos
-        if (MapControl.ProcessMouseMove(by, true))
+        if (MapControl.ProcessMouseMove(e, true))
         {
             // Gestures handled by the map control take priority, so panning is skipped for that
             // move.
             return;
-        }//if (MapControl.ProcessMouseMove(by, true) == true)
+        }//if (MapControl.ProcessMouseMove(e, true) == true)
 
 
         // -9999 marks that no press has started a pan; panning also requires KeySimpleGl5 item 0.
-        if ((by.Button != System.Windows.Forms.MouseButtons.None) && (mouseDownX != -9999) && (KeySimpleGl5.ItemIndex == 0))
+        if ((e.Button != System.Windows.Forms.MouseButtons.None) && (mouseDownX != -9999) && (KeySimpleGl5.ItemIndex == 0))
         {
             // The offset is the total distance from the press point, not a per-move step.
-            OffsetX = by.X - mouseDownX;
-            OffsetY = by.Y - mouseDownY;
+            OffsetX = e.X - mouseDownX;
+            OffsetY = e.Y - mouseDownY;
         }//if 
 
     }//private void HandleMouseMove(............
