@@ -503,10 +503,10 @@ public sealed partial class MainForm : Form
 			{
 				// The raw value is offset-binary around 32767. Subtracting 32767 gives the signed
 				// value, so 32767 means 0 and 33767 means +1000.
-				float num = CanSteerInfo.Raw.DistanceError - 32767;
-				this.PublicLabel21.Text = num.ToString();
-				float num2 = CanSteerInfo.Raw.AuxValue - 32767;
-				this.PublicLabel22.Text = num2.ToString();
+				float distanceError = CanSteerInfo.Raw.DistanceError - 32767;
+				this.PublicLabel21.Text = distanceError.ToString();
+				float auxValue = CanSteerInfo.Raw.AuxValue - 32767;
+				this.PublicLabel22.Text = auxValue.ToString();
 				this.PublicLabel27.Text = GuruCom.AGS.AuxPage3.RollAngleDegree.ToString("0.00");
 			}
 			// The save runs only while a job is open. A request made with no job open stays
@@ -558,37 +558,37 @@ public sealed partial class MainForm : Form
 				MapJobJr.NewDataWasAdded = false;
 				// The CSV coordinate fields are the latitude and longitude of the current position.
 				string latitude = GpsHelperComun.LlaCurrent.Latitude.ToString();
-				string latitude2 = GpsHelperComun.LlaCurrent.Longitude.ToString();
-				float num5;
+				string longitude = GpsHelperComun.LlaCurrent.Longitude.ToString();
+				float workedWidth;
 				// The worked width is the sum of the lengths of the sections whose bit is set in
 				// ActiveBits. For example, if sections 0 and 2 are active with lengths 3.0 and
 				// 2.5, the width is 5.5. When no bits are set, the width is 0.
 				if (SectionFlags.UseActiveWidth)
 				{
-					num5 = 0f;
+					workedWidth = 0f;
 					for (int i = 0; i < BackInfoPilot.SectionsCount; i++)
 					{
 						if (CFuncionesRS232.IsBitSet(SectionFlags.ActiveBits, i))
 						{
-							num5 += BackInfoPilot.SectionsLength[i];
+							workedWidth += BackInfoPilot.SectionsLength[i];
 						}
 					}
 				}
 				else
 				{
-					num5 = (float)BackInfoPilot.AnchoLabor;
+					workedWidth = (float)BackInfoPilot.AnchoLabor;
 				}
 				string[] array = new string[]
 				{
 					latitude,
 					";",
-					latitude2,
+					longitude,
 					";",
 					this.LastUpdateTime.ToString(),
 					";",
 					GpsHelperComun.Speed.Value.ToString("0.000"),
 					";",
-					num5.ToString("0.000"),
+					workedWidth.ToString("0.000"),
 					";",
 					AppState.CurrentDose.ToString("0.0000")
 				};
@@ -780,31 +780,31 @@ public sealed partial class MainForm : Form
 						// Relative dose deviation in percent. For example, a target of 100 and an
 						// applied dose of 88 gives 12%, which is out of range when the tolerance
 						// is 10. A target of 0 makes this division produce infinity or NaN.
-						float num6 = Math.Abs(AppState.TargetDose - AppState.CurrentDose);
-						num6 = num6 / AppState.TargetDose * 100f;
-						if (num6 > BackInfoPilot.RegPorcentToleranceOK)
+						float doseDeviationPercent = Math.Abs(AppState.TargetDose - AppState.CurrentDose);
+						doseDeviationPercent = doseDeviationPercent / AppState.TargetDose * 100f;
+						if (doseDeviationPercent > BackInfoPilot.RegPorcentToleranceOK)
 						{
 							DoseToleranceState.DoseOutOfRange = true;
 						}
 					}
-					ushort num7;
+					ushort tankLevel;
 					if (ModeFlags.DosingModuleEnabled)
 					{
-						num7 = this.sectionCutPanel.InfoModule.LevelTank;
+						tankLevel = this.sectionCutPanel.InfoModule.LevelTank;
 					}
 					else
 					{
-						num7 = MasterFlowRs232Com.Status.LevelTank;
+						tankLevel = MasterFlowRs232Com.Status.LevelTank;
 					}
 					if (ModuleEnableFlags.TankLevelCheckEnabled)
 					{
-						if (num7 < BackInfoPilot.RegLevelMinimumTank)
+						if (tankLevel < BackInfoPilot.RegLevelMinimumTank)
 						{
 							ModuleEnableFlags.LowTank = true;
 						}
 						// A level below 10 counts as an empty tank, independent of the configured
 						// minimum level.
-						if (num7 < 10)
+						if (tankLevel < 10)
 						{
 							ModuleEnableFlags.EmptyTank = true;
 						}
@@ -975,16 +975,16 @@ public sealed partial class MainForm : Form
 			{
 				// Time worked is accumulated in hours. For example, an interval of 1800 ms adds
 				// 1800 / 3,600,000 = 0.0005 h.
-				float num8 = (float)(Environment.TickCount - this.LastActionTick);
+				float elapsedMs = (float)(Environment.TickCount - this.LastActionTick);
 				this.LastActionTick = Environment.TickCount;
-				this.seriInfo.MainInfoCompu.LoteMap.Tiempo = this.seriInfo.MainInfoCompu.LoteMap.Tiempo + num8 / 3600000f;
+				this.seriInfo.MainInfoCompu.LoteMap.Tiempo = this.seriInfo.MainInfoCompu.LoteMap.Tiempo + elapsedMs / 3600000f;
 				if (!BackInfoPilot.ModesWorkSystem.PulveControlFlow)
 				{
 					// Hectares divided by 10000 multiplied by the manual dose, then divided by
 					// 1000. For example, 20000 in hectare units with a dose of 150 gives 2 * 150 =
 					// 300, stored as 0.3.
-					float num9 = MapJobJr.Hectareas / 10000f * BackInfoPilot.VariDosisManual;
-					this.seriInfo.MainInfoCompu.LoteMap.Fertilizante = num9 / 1000f;
+					float appliedAmount = MapJobJr.Hectareas / 10000f * BackInfoPilot.VariDosisManual;
+					this.seriInfo.MainInfoCompu.LoteMap.Fertilizante = appliedAmount / 1000f;
 				}
 			}
 			busyDepth++;
@@ -1011,28 +1011,28 @@ public sealed partial class MainForm : Form
 			}
 			if (BackInfoPilot.Pilot.EnableCode2)
 			{
-				bool flag2 = false;
+				bool lockTaken = false;
 				try
 				{
 					// This form of Monitor.Enter with a ref flag ensures Exit is called only if
 					// the lock was actually taken, even if an exception occurs.
-					Monitor.Enter(SendLock, ref flag2);
+					Monitor.Enter(SendLock, ref lockTaken);
 					this.NmeaMessages.UpdateMsn2KGCSGF();
 					this.NmeaMessages.UpdateMsn2KGPF();
 					this.NmeaMessages.UpdateMsn2KGPD();
 				}
 				finally
 				{
-					if (flag2)
+					if (lockTaken)
 					{
 						Monitor.Exit(SendLock);
 					}
 				}
 			}
 		}
-		// flag3 makes sure the ports are closed only once before the configuration dialogs open.
+		// portsOpen makes sure the ports are closed only once before the configuration dialogs open.
 		// AppState.PortsResumeRequested controls reopening them later.
-		bool flag3 = true;
+		bool portsOpen = true;
 		if (GuideFlags.ConfigRequested && JobActions.CanConfigure)
 		{
 			GuideFlags.ConfigRequested = false;
@@ -1040,10 +1040,10 @@ public sealed partial class MainForm : Form
 			busyDepth++;
 			Thread.Sleep(200);
 			GuideFlags.SendConfigRequested = true;
-			if (flag3)
+			if (portsOpen)
 			{
 				this.SetPortsState(false, false, false);
-				flag3 = false;
+				portsOpen = false;
 				AppState.PortsResumeRequested = true;
 			}
 			if (this.CheckOperationAllowed(true, true, true, true, true, true, false, true))
@@ -1109,8 +1109,8 @@ public sealed partial class MainForm : Form
 			{
 				PatronGuieLine.DistanciaBar = 0.0;
 			}
-			float num10 = 0f;
-			bool flag4 = false;
+			float distance = 0f;
+			bool sign = false;
 			if (AppState.UsePilotDistance)
 			{
 				switch (BackInfoPilot.Pilot.TypePilot1)
@@ -1119,36 +1119,36 @@ public sealed partial class MainForm : Form
 					// CanSteer sends the distance in offset-binary millimetres. For example, a raw
 					// value of 33267 becomes 500 and then 0.5 m. A positive result sets the side
 					// flag.
-					num10 = CanSteerInfo.Raw.DistanceError - 32767;
-					num10 /= 1000f;
-					flag4 = false;
-					if (num10 > 0f)
+					distance = CanSteerInfo.Raw.DistanceError - 32767;
+					distance /= 1000f;
+					sign = false;
+					if (distance > 0f)
 					{
-						flag4 = true;
+						sign = true;
 					}
 					break;
 				case BackInfoPilot.Pilot.TypePilot.SteerSms:
-					num10 = (float)GuruCom.AGS.PilotStatus2Var.DistanceError_i16 / 1000f;
-					flag4 = false;
-					if (num10 > 0f)
+					distance = (float)GuruCom.AGS.PilotStatus2Var.DistanceError_i16 / 1000f;
+					sign = false;
+					if (distance > 0f)
 					{
-						flag4 = true;
+						sign = true;
 					}
 					break;
 				}
 			}
 			else
 			{
-				num10 = (float)PatronGuieLine.DistanciaBar;
-				flag4 = PatronGuieLine.SignBar;
+				distance = (float)PatronGuieLine.DistanciaBar;
+				sign = PatronGuieLine.SignBar;
 			}
 			// With no active guide, the bar shows 0 deviation. The side flag is still passed
 			// through.
 			if (!AppState.IsGuideActive)
 			{
-				num10 = 0f;
+				distance = 0f;
 			}
-			this.CentreGuideGl.UpdateDrawInfo(AppState.IsGuideActive && GpsHelperComun.Status.ThereIsComm, GpsHelperComun.Status.SignAvailable, (double)num10, flag4);
+			this.CentreGuideGl.UpdateDrawInfo(AppState.IsGuideActive && GpsHelperComun.Status.ThereIsComm, GpsHelperComun.Status.SignAvailable, (double)distance, sign);
 		}
 		this.SectionsUpdateCounter++;
 		if (this.SectionsUpdateCounter >= this.SectionsUpdateInterval)
@@ -1208,9 +1208,9 @@ public sealed partial class MainForm : Form
 				// Two consecutive runs are counted in milliseconds, and 1000 / interval gives the
 				// rate. For example, 200 ms gives 5 Hz. Although the label says ms, the value
 				// shown is in Hz.
-				double num11 = (double)(Environment.TickCount - this.StateTime);
+				double intervalMs = (double)(Environment.TickCount - this.StateTime);
 				this.StateTime = Environment.TickCount;
-				this.InfoLabel6.Text = "Time Execute (ms): " + Math.Round(1000.0 / num11, 2).ToString() + "Hz";
+				this.InfoLabel6.Text = "Time Execute (ms): " + Math.Round(1000.0 / intervalMs, 2).ToString() + "Hz";
 			}
 		}
 		if (AppState.RefreshIndicators)
@@ -1220,17 +1220,17 @@ public sealed partial class MainForm : Form
 		}
 		if (this.sectionCutPanel.UEnableModulo)
 		{
-			// flag5 records whether the ports were closed for a module dialog. This way they are
+			// portsClosed records whether the ports were closed for a module dialog. This way they are
 			// closed only once and reopened only once, even when the version read and the sync
 			// both run in the same tick.
-			bool flag5 = false;
+			bool portsClosed = false;
 			if (SectionFlags.VersionRequested && JobActions.CanReadVersion)
 			{
 				JobActions.ClearAll();
 				SectionFlags.VersionRequested = false;
 				busyDepth++;
 				Thread.Sleep(200);
-				flag5 = true;
+				portsClosed = true;
 				this.SetPortsState(false, false, false);
 				GetVersionModuleGeneral getVersionModuleGeneral = new GetVersionModuleGeneral(BackInfoPilot.PortModuleNumber, BackInfoPilot.PortModuleSpeed, BackInfoPilot.Idioma, false, GetVersionModuleGeneral.TypeModule.ModuleLm12);
 				getVersionModuleGeneral.ShowDialog();
@@ -1255,9 +1255,9 @@ public sealed partial class MainForm : Form
 				busyDepth++;
 				Thread.Sleep(200);
 				SectionFlags.SyncRequested = false;
-				if (!flag5)
+				if (!portsClosed)
 				{
-					flag5 = true;
+					portsClosed = true;
 					this.SetPortsState(false, false, false);
 				}
 				SyncDeviceToModuleEE syncDeviceToModuleEE = new SyncDeviceToModuleEE(BackInfoPilot.PortModuleNumber, BackInfoPilot.PortModuleSpeed, BackInfoPilot.Idioma, this.GetSectionBytes());
@@ -1270,7 +1270,7 @@ public sealed partial class MainForm : Form
 				}
 				busyDepth--;
 			}
-			if (flag5)
+			if (portsClosed)
 			{
 				this.SetPortsState(true, true, true);
 			}
