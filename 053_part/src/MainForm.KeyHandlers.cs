@@ -240,11 +240,11 @@ public sealed partial class MainForm : Form
 		case DisplayMode.Pilot:
 		case DisplayMode.TwoPilotSms:
 			// The trailing fields are filled with all-ones, used here as unused data bytes.
-			CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 19, 0xFF, 0xFF, 4294967295u);
+			CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, (byte)GuruCom.GuruCom.AGC.AGC_COMMAND_E.AGC_COMMAND_ENGAGE_EVENT_STEER, 0xFF, 0xFF, 4294967295u);
 			break;
 		case DisplayMode.ShapeApp:
 		case DisplayMode.SimuGps:
-			CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 20, 0xFF, 0xFF, 4294967295u);
+			CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, (byte)GuruCom.GuruCom.AGC.AGC_COMMAND_E.AGC_COMMAND_DISENGAGE_EVENT_STEER, 0xFF, 0xFF, 4294967295u);
 			break;
 		}
 	}
@@ -473,7 +473,7 @@ public sealed partial class MainForm : Form
 		// On CAN steering the pilot is also told to cancel with command 22.
 		if (ModeFlags.PilotEnabled)
 		{
-			CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 22, 0xFF, 0xFF, 4294967295u);
+			CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, (byte)GuruCom.GuruCom.AGC.AGC_COMMAND_E.AGC_COMMAND_CANCEL_POINTAB, 0xFF, 0xFF, 4294967295u);
 		}
 		this.SyncGuideTypeSelection();
 		AppState.IsSettingPattern = false;
@@ -734,7 +734,7 @@ public sealed partial class MainForm : Form
 		// field; e.g. 0.25 becomes (100.25 / 0.005) = 20050. Values below -100 would go negative
 		// and wrap when cast to uint.
 		uint data_u = (uint)((BackInfoPilot.BackInfoPilot.Pilot.AjusteLineaGuia + 100f) / 0.005);
-		CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 26, 0xFF, 0xFF, data_u);
+		CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, (byte)GuruCom.GuruCom.AGC.AGC_COMMAND_E.AGC_COMMAND_DRIFT_MODIFY, 0xFF, 0xFF, data_u);
 	}
 
 	private void OnShiftRightClick(object sender, EventArgs e)
@@ -747,7 +747,7 @@ public sealed partial class MainForm : Form
 		// guidance line.
 		if (ModeFlags.PilotEnabled)
 		{
-			CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 02, 0xFF, 0xFF, 4294967295u);
+			CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, (byte)GuruCom.GuruCom.AGC.AGC_COMMAND_E.AGC_COMMAND_DRIFTAJUST, 0xFF, 0xFF, 4294967295u);
 			return;
 		}
 		this.MoveGuidance((float)PatronGuieLine.PatronGuieLine.DistanciaBar);
@@ -766,7 +766,7 @@ public sealed partial class MainForm : Form
 		// (99.75 / 0.005) = 19950, so both buttons send command 26 and differ only in the sign of
 		// the offset.
 		uint data_u = (uint)((-1f * BackInfoPilot.BackInfoPilot.Pilot.AjusteLineaGuia + 100f) / 0.005);
-		CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 26, 0xFF, 0xFF, data_u);
+		CanBus.flexCAN.WriteFrame(GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, (byte)GuruCom.GuruCom.AGC.AGC_COMMAND_E.AGC_COMMAND_DRIFT_MODIFY, 0xFF, 0xFF, data_u);
 	}
 
 	private void OnEditLineAdjustClick(object sender, EventArgs e)

@@ -349,7 +349,7 @@ public sealed partial class MainForm : Form
 				// the request is dropped, whether or not it was acknowledged.
 				if (AutoGuideRequest.SendCount < 6)
 				{
-					this.CanBus.flexCAN.WriteFrame(GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 19, byte.MaxValue, byte.MaxValue, uint.MaxValue);
+					this.CanBus.flexCAN.WriteFrame(GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, (byte)GuruCom.AGC.AGC_COMMAND_E.AGC_COMMAND_ENGAGE_EVENT_STEER, byte.MaxValue, byte.MaxValue, uint.MaxValue);
 				}
 				else
 				{

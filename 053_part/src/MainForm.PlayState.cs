@@ -503,14 +503,14 @@ public sealed partial class MainForm : Form
 		if (_BackInfoCanSteer.BackInfoCanSteer.DemoMode == 1)
 		{
 			ModeFlags.ReplayActive = true;
-			this.CanBus.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 17, 255, 255, uint.MaxValue);
+			this.CanBus.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, (byte)_GuruCom.GuruCom.AGC.AGC_COMMAND_E.AGC_COMMAND_DEMO_MODE_STEER, 255, 255, uint.MaxValue);
 		}
 		else
 		{
 			ModeFlags.ReplayActive = false;
 			if (!ModeFlags.SimulatorEnabled)
 			{
-				this.CanBus.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 18, 255, 255, uint.MaxValue);
+				this.CanBus.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, (byte)_GuruCom.GuruCom.AGC.AGC_COMMAND_E.AGC_COMMAND_NORMAL_MODE_STEER, 255, 255, uint.MaxValue);
 			}
 		}
 	}
