@@ -1084,7 +1084,7 @@ using _PilotSetDriftLine;
 
         private void OnCanFrameStop(object sender, EventArgs e)
         {
-            CanBus.flexCAN.WriteFrame(65524u, (byte)0xff);
+            CanBus.flexCAN.WriteFrame(_GuruCom.GuruCom.ABGC.PGN_ABGC_DATA, (byte)0xff);
         }
 
         private void OnSpareMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)

@@ -140,14 +140,14 @@ public sealed partial class MainForm : Form
         {
             // The record count assumes 69 bytes per record. Integer division drops any trailing
             // partial record.
-            ShowDisplayValues(data.Length / 69, -1);
+            ShowDisplayValues(data.Length / (int)_GuruCom.GuruCom.ABGC.SIZE_ABGC_DATA, -1);
         }
         SendBytesToDevice(data, code);
     }
 
     private void SendBytesToDevice(byte[] data, int code)
     {
-        _PilotSendTpFromBuff.PilotSendTpFromBuff sender = new _PilotSendTpFromBuff.PilotSendTpFromBuff(code, _BackInfoPilot.BackInfoPilot.Idioma, 65524u, data, "");
+        _PilotSendTpFromBuff.PilotSendTpFromBuff sender = new _PilotSendTpFromBuff.PilotSendTpFromBuff(code, _BackInfoPilot.BackInfoPilot.Idioma, _GuruCom.GuruCom.ABGC.PGN_ABGC_DATA, data, "");
         sender.ShowDialog();
         // A transfer error is only reported. The record count and warning below still run.
         if (sender.ResuError)
@@ -159,7 +159,7 @@ public sealed partial class MainForm : Form
         sender.Close();
 
         // For example, 6900 bytes gives 100 records, which triggers the warning below.
-        int records = data.Length / 69;
+        int records = data.Length / (int)_GuruCom.GuruCom.ABGC.SIZE_ABGC_DATA;
         if (ControlPanelInfo3.Visible)
         {
             ShowDisplayValues(records, -1);

@@ -469,7 +469,7 @@ public sealed partial class MainForm : Form
 				index = 0;
 				// Each CAN transport frame carries 69 bytes, so 207 bytes give 3 frames. A
 				// remainder shorter than 69 bytes is not sent.
-				totalFrames = msg2.Length / 69;
+				totalFrames = msg2.Length / (int)_GuruCom.GuruCom.ABGC.SIZE_ABGC_DATA;
 				// The orange fore colour marks the send on screen until the loop ends and white is
 				// restored.
 				this.GlControl.ForeColor = _RenderingEngine.SolidColor.Orange;
@@ -480,11 +480,11 @@ public sealed partial class MainForm : Form
 					Thread.Sleep(15);
 					if (index < totalFrames)
 					{
-						byte[] aux = new byte[69];
-						Array.Copy(msg2, index * 69, aux, 0, 69);
+						byte[] aux = new byte[_GuruCom.GuruCom.ABGC.SIZE_ABGC_DATA];
+						Array.Copy(msg2, index * (int)_GuruCom.GuruCom.ABGC.SIZE_ABGC_DATA, aux, 0, (int)_GuruCom.GuruCom.ABGC.SIZE_ABGC_DATA);
 						// Each chunk goes through the transport protocol as one message. Send
 						// order follows the byte order of the encoded curve.
-						this.CanBus.TpSend(65524U, byte.MaxValue, aux);
+						this.CanBus.TpSend(_GuruCom.GuruCom.ABGC.PGN_ABGC_DATA, byte.MaxValue, aux);
 						index++;
 					}
 					else
