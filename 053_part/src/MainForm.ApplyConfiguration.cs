@@ -91,13 +91,13 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         }
         _LinePatron.LinePatron.Setup.PathWorks = AppState.WorkDirectory;
         _LinePatron.LinePatron.Setup.AnchoLabor = _BackInfoPilot.BackInfoPilot.AnchoLabor;
-        _LinePatron.LinePatron.Setup.AspectHead.Widht = (float)_BackInfoPilot.BackInfoPilot.GuiaHeadAnchoLinea;
+        _LinePatron.LinePatron.Setup.AspectHead.Widht = _BackInfoPilot.BackInfoPilot.GuiaHeadAnchoLinea;
         _LinePatron.LinePatron.Setup.AspectHead.Color1 = System.Drawing.Color.FromArgb(_BackInfoPilot.BackInfoPilot.ConvertStringColorToInt(_BackInfoPilot.BackInfoPilot.GuiaHeadColorLinea));
         _LinePatron.LinePatron.Setup.AspectHead.ZoomInfo = _BackInfoPilot.BackInfoPilot.GuiaHeadZoomInfo;
-        _LinePatron.LinePatron.Setup.AspectLine.Widht = (float)_BackInfoPilot.BackInfoPilot.GuiaLineaAnchoLinea;
+        _LinePatron.LinePatron.Setup.AspectLine.Widht = _BackInfoPilot.BackInfoPilot.GuiaLineaAnchoLinea;
         _LinePatron.LinePatron.Setup.AspectLine.Color1 = System.Drawing.Color.FromArgb(_BackInfoPilot.BackInfoPilot.ConvertStringColorToInt(_BackInfoPilot.BackInfoPilot.GuiaLineaColorLinea));
         _LinePatron.LinePatron.Setup.AspectLine.ZoomInfo = _BackInfoPilot.BackInfoPilot.GuiaLineaZoomInfo;
-        _LinePatron.LinePatron.Setup.AspectParalell.Widht = (float)_BackInfoPilot.BackInfoPilot.GuiaParallelAnchoLinea;
+        _LinePatron.LinePatron.Setup.AspectParalell.Widht = _BackInfoPilot.BackInfoPilot.GuiaParallelAnchoLinea;
         _LinePatron.LinePatron.Setup.AspectParalell.Color1 = System.Drawing.Color.FromArgb(_BackInfoPilot.BackInfoPilot.ConvertStringColorToInt(_BackInfoPilot.BackInfoPilot.GuiaParallelColorLinea));
         _LinePatron.LinePatron.Setup.AspectParalell.ZoomInfo = _BackInfoPilot.BackInfoPilot.GuiaParallelZoomInfo;
         _LinePatron.LinePatron.Setup.Head.DistanceToRect = _BackInfoPilot.BackInfoPilot.UmbralHeadDistanceToRect;
@@ -115,18 +115,18 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                     _LinePatron.LinePatron.Setup.ExtendGuie = 0f;
                     break;
                 case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload1:
-                    _LinePatron.LinePatron.Setup.ExtendGuie = (float)_BackInfoPilot.BackInfoPilot.ExtendRectaAB;
+                    _LinePatron.LinePatron.Setup.ExtendGuie = _BackInfoPilot.BackInfoPilot.ExtendRectaAB;
                     break;
                 case _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload2:
-                    _LinePatron.LinePatron.Setup.ExtendGuie = (float)_BackInfoPilot.BackInfoPilot.ExtendRectaAB;
+                    _LinePatron.LinePatron.Setup.ExtendGuie = _BackInfoPilot.BackInfoPilot.ExtendRectaAB;
                     break;
             }
         }
         else
         {
-            _LinePatron.LinePatron.Setup.ExtendGuie = (float)_BackInfoPilot.BackInfoPilot.ExtendRectaAB;
+            _LinePatron.LinePatron.Setup.ExtendGuie = _BackInfoPilot.BackInfoPilot.ExtendRectaAB;
         }
-        _CurvesMat.CurvesMat.Setup.AnchoLine = (float)_BackInfoPilot.BackInfoPilot.GuiaCurvaAnchoLinea;
+        _CurvesMat.CurvesMat.Setup.AnchoLine = _BackInfoPilot.BackInfoPilot.GuiaCurvaAnchoLinea;
         _CurvesMat.CurvesMat.Setup.AspectPatron.Color1 = System.Drawing.Color.FromArgb(_BackInfoPilot.BackInfoPilot.ConvertStringColorToInt(_BackInfoPilot.BackInfoPilot.GuiaCurvaColorLinea));
         _CurvesMat.CurvesMat.Setup.AspectParalell.Color1 = System.Drawing.Color.FromArgb(_BackInfoPilot.BackInfoPilot.ConvertStringColorToInt(_BackInfoPilot.BackInfoPilot.GuiaParallelColorLinea));
         _CurvesMat.CurvesMat.Setup.AnchoLabor = _BackInfoPilot.BackInfoPilot.AnchoLabor;
@@ -190,10 +190,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         }
         // StateRatio must be assigned after the clamp, because MapJobJr.ZoomGeneral is copied from
         // it further down.
-        StateRatio = (float)_BackInfoPilot.BackInfoPilot.Zoom;
+        StateRatio = _BackInfoPilot.BackInfoPilot.Zoom;
         // Only the size of the vertical antenna offset counts here. Its absolute value is capped
         // at 10.
-        double num = (double)_BackInfoPilot.BackInfoPilot.OffsetAntenaY;
+        double num = _BackInfoPilot.BackInfoPilot.OffsetAntenaY;
         num = System.Math.Abs(num);
         if (num > 10.0)
         {
@@ -245,11 +245,11 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         _MapJobJr.MapJobJr.ColorNoOverlap = System.Drawing.Color.FromArgb(_BackInfoPilot.BackInfoPilot.ConvertStringColorToInt(_BackInfoPilot.BackInfoPilot.ColorNoZolapado));
         _MapJobJr.MapJobJr.ColorPolygonInProcess = System.Drawing.Color.FromArgb(_BackInfoPilot.BackInfoPilot.ConvertStringColorToInt(_BackInfoPilot.BackInfoPilot.ColorPalygonInProcess));
         _MapJobJr.MapJobJr.FactorOverlap = _BackInfoPilot.BackInfoPilot.FactorSolapamiento;
-        _MapJobJr.MapJobJr.FactorAjusteDiscriminacion = (float)_BackInfoPilot.BackInfoPilot.FactorAjusteDiscriminacion;
+        _MapJobJr.MapJobJr.FactorAjusteDiscriminacion = _BackInfoPilot.BackInfoPilot.FactorAjusteDiscriminacion;
         _MapJobJr.MapJobJr.EnableAllScreen = !_BackInfoPilot.BackInfoPilot.DiscriminationEnable;
         _MapJobJr.MapJobJr.Alfa = _BackInfoPilot.BackInfoPilot.MapShpAlfa;
         _MapJobJr.MapJobJr.TypeOfZolapamiento = _BackInfoPilot.BackInfoPilot.TypeOfZolapamiento;
-        _MapJobJr.MapJobJr.DesAngular = (float)_BackInfoPilot.BackInfoPilot.DesAngular;
+        _MapJobJr.MapJobJr.DesAngular = _BackInfoPilot.BackInfoPilot.DesAngular;
         _MapJobJr.MapJobJr.SectionsEnablePaint = _BackInfoPilot.BackInfoPilot.SectionsEnablePaint;
         _MapJobJr.MapJobJr.Setup.AnticipoOnTimerMs = _BackInfoPilot.BackInfoPilot.SectAnticipoOnTimerMs;
         _MapJobJr.MapJobJr.Setup.AnticipoOffTimerMs = _BackInfoPilot.BackInfoPilot.SectAnticipoOffTimerMs;
@@ -363,7 +363,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         }
         masterFlowPort.serialPort1.BaudRate = _BackInfoPilot.BackInfoPilot.PortModuleMFRSpeed;
         masterFlowPort.serialPort1.PortName = _BackInfoPilot.BackInfoPilot.PortModuleMFRNumber;
-        masterFlowPort.AnchoLabor = (float)_BackInfoPilot.BackInfoPilot.AnchoLabor;
+        masterFlowPort.AnchoLabor = _BackInfoPilot.BackInfoPilot.AnchoLabor;
         masterFlowPort.Resolution = sectionSync.FlowResolution;
         // All flow module flags are cleared before the switch. OnlyMaster uses the master
         // function only. OnlyFlow uses the flow function only. MasteAndFlow uses both. Any other

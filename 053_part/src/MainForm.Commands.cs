@@ -43,7 +43,7 @@ public sealed partial class MainForm:Form
         ModeFlags.SimulatorEnabled = false;
 
         int antennaType;
-        antennaType = (int)_BackInfoPilot.BackInfoPilot.TypeAntena;
+        antennaType = _BackInfoPilot.BackInfoPilot.TypeAntena;
         // Antenna types above 4 select the simulator. The simulator file index is the type minus
         // 4, so type 5 loads file 1 and type 6 loads file 2.
         if (antennaType > 4)
@@ -557,7 +557,7 @@ public sealed partial class MainForm:Form
         {
             _BackInfoPilot.BackInfoPilot.Zoom = _BackInfoPilot.BackInfoPilot.ZoomMax;
         }
-        StateRatio = (float)_BackInfoPilot.BackInfoPilot.Zoom;
+        StateRatio = _BackInfoPilot.BackInfoPilot.Zoom;
         _MapJobJr.MapJobJr.ZoomGeneral = StateRatio;
     }
 
@@ -572,7 +572,7 @@ public sealed partial class MainForm:Form
         {
             _BackInfoPilot.BackInfoPilot.Zoom = _BackInfoPilot.BackInfoPilot.ZoomMin;
         }
-        StateRatio = (float)_BackInfoPilot.BackInfoPilot.Zoom;
+        StateRatio = _BackInfoPilot.BackInfoPilot.Zoom;
         _MapJobJr.MapJobJr.ZoomGeneral = StateRatio;
     }
 

@@ -110,7 +110,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 // Tiempo holds hours as a fraction: the whole part is hours and the remainder
                 // times 60 is minutes, so 2.75 shows as "2:45".
                 roff = (int)(seriInfo.MainInfoCompu.LoteMap.Tiempo);
-                auron = (Single)(seriInfo.MainInfoCompu.LoteMap.Tiempo);
+                auron = seriInfo.MainInfoCompu.LoteMap.Tiempo;
                 auron = auron - roff;
                 auron = 60 * auron;
                 // The "00" format rounds the minutes, so a remainder of 0.999 gives "60" next to

@@ -62,7 +62,7 @@ public sealed partial class MainForm : Form
             // 793-pixel high viewport and the 25 degree view of MoveCamara; the 64 m added keep the
             // machine, which MoveCamara places 13 m below the centre of the view, on screen at
             // every zoom the settings allow.
-            float zoom = (float)_BackInfoPilot.BackInfoPilot.Zoom;
+            float zoom = _BackInfoPilot.BackInfoPilot.Zoom;
             float distance = 1788.6f / (zoom > 0f ? zoom : 1f) + 64f;
             // A drag in progress adds its offsets to the kept camera angles.
             OpenGl.MoveCamara(p.X, p.Y, distance, heading, SpeedValue + OffsetX, MinimumHeading + OffsetY);

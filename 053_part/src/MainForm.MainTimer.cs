@@ -576,7 +576,7 @@ public sealed partial class MainForm : Form
 				}
 				else
 				{
-					workedWidth = (float)BackInfoPilot.AnchoLabor;
+					workedWidth = BackInfoPilot.AnchoLabor;
 				}
 				string[] array = new string[]
 				{

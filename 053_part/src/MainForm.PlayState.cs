@@ -426,7 +426,7 @@ public sealed partial class MainForm : Form
 				{
 					// Without the speed rule, work starts when sections are active or when the
 					// steering is engaged while that state is true.
-					bool valueAuxPlay = !AppState.HookRulesEnabled ? false : (bool)buttonToPush;
+					bool valueAuxPlay = !AppState.HookRulesEnabled ? false : buttonToPush;
 					if (buttonToMove || valueAuxPlay)
 					{
 						startWorking = true;
