@@ -42,17 +42,17 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         UpdateSectionWidths();
         // The drift type is reset to its default each time the configuration is applied.
         _BackInfoPilot.BackInfoPilot.DrifType1 = default(_BackInfoPilot.BackInfoPilot.DrifType);
-        ((System.Windows.Forms.Control)ControlPanelInfo2).Visible = _BackInfoPilot.BackInfoPilot.PanelsEnable.ControlGuie;
-        ((System.Windows.Forms.Control)ControlPanelInfo2).Left = _BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Left;
-        ((System.Windows.Forms.Control)ControlPanelInfo2).Top = _BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Top;
-        ((System.Windows.Forms.Control)ControlPanelInfo3).Visible = _BackInfoPilot.BackInfoPilot.PanelsEnable.PatronGuiadoCurves;
-        ((System.Windows.Forms.Control)Panel2).Visible = _BackInfoPilot.BackInfoPilot.EnableInfoFabricante;
-        ((System.Windows.Forms.Control)Panel2).Location = new System.Drawing.Point(_BackInfoPilot.BackInfoPilot.Menu.panelInfoFabricante_Left, _BackInfoPilot.BackInfoPilot.Menu.panelInfoFabricante_Top);
-        ((System.Windows.Forms.Control)Panel7).Visible = _BackInfoPilot.BackInfoPilot.Pilot.EnableInfoDriftLine;
-        ((System.Windows.Forms.Control)Panel7).Location = new System.Drawing.Point(_BackInfoPilot.BackInfoPilot.Menu.panelTestDriftLine_Left, _BackInfoPilot.BackInfoPilot.Menu.panelTestDriftLine_Top);
-        ((System.Windows.Forms.Control)Panel3).Visible = _BackInfoPilot.BackInfoPilot.EnablePanelCorteVirtualInfoTest;
-        ((System.Windows.Forms.Control)Panel6).Visible = _BackInfoPilot.BackInfoPilot.EnableInfoThread;
-        ((System.Windows.Forms.Control)ControlPanelInfo1).Visible = _BackInfoPilot.BackInfoPilot.PanelsEnable.SimulatorSteer;
+        ControlPanelInfo2.Visible = _BackInfoPilot.BackInfoPilot.PanelsEnable.ControlGuie;
+        ControlPanelInfo2.Left = _BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Left;
+        ControlPanelInfo2.Top = _BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Top;
+        ControlPanelInfo3.Visible = _BackInfoPilot.BackInfoPilot.PanelsEnable.PatronGuiadoCurves;
+        Panel2.Visible = _BackInfoPilot.BackInfoPilot.EnableInfoFabricante;
+        Panel2.Location = new System.Drawing.Point(_BackInfoPilot.BackInfoPilot.Menu.panelInfoFabricante_Left, _BackInfoPilot.BackInfoPilot.Menu.panelInfoFabricante_Top);
+        Panel7.Visible = _BackInfoPilot.BackInfoPilot.Pilot.EnableInfoDriftLine;
+        Panel7.Location = new System.Drawing.Point(_BackInfoPilot.BackInfoPilot.Menu.panelTestDriftLine_Left, _BackInfoPilot.BackInfoPilot.Menu.panelTestDriftLine_Top);
+        Panel3.Visible = _BackInfoPilot.BackInfoPilot.EnablePanelCorteVirtualInfoTest;
+        Panel6.Visible = _BackInfoPilot.BackInfoPilot.EnableInfoThread;
+        ControlPanelInfo1.Visible = _BackInfoPilot.BackInfoPilot.PanelsEnable.SimulatorSteer;
         LocalizedStrings.Text400 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(400);
         LocalizedStrings.Text401 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(401);
         LocalizedStrings.Text420 = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(420);
@@ -80,7 +80,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             _GuruCom.GuruCom.ListFilterAGC_MESSAGES_E.Add((_GuruCom.GuruCom.AGC.AGC_MESSAGES_E)System.Convert.ToByte(array[j]));
         }
         _GuruCom.GuruCom.EnableModule = _BackInfoPilot.BackInfoPilot.ModesWorkSystem.Pilot;
-        ((System.Windows.Forms.Control)Panel5).Visible = _BackInfoPilot.BackInfoPilot.Pilot.EnableInfoFactory;
+        Panel5.Visible = _BackInfoPilot.BackInfoPilot.Pilot.EnableInfoFactory;
         _GuruCom.GuruCom.Setup.DegreesAverageCount = _BackInfoPilot.BackInfoPilot.GradesAverageCount;
         // The NMEA 2000 reader is turned off first and turned back on only when GPS data comes
         // over NMEA 2000.
@@ -133,7 +133,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         _CurvesMat.CurvesMat.Setup.LinePointMaxDistance = _BackInfoPilot.BackInfoPilot.CurvesMat.LinePointMaxDistance;
         _CurvesMat.CurvesMat.Setup.TwoPointMaxDistance = _BackInfoPilot.BackInfoPilot.CurvesMat.TwoPointMaxDistance;
         _CurvesMat.CurvesMat.PathWorks = AppState.WorkDirectory;
-        ((System.Windows.Forms.Control)Panel8).Visible = _BackInfoPilot.BackInfoPilot.CurvesMat.panelCruveMat;
+        Panel8.Visible = _BackInfoPilot.BackInfoPilot.CurvesMat.panelCruveMat;
         _CurvesCreate.CurvesCreate.Setup.EdgeRoundingMinAngle = _BackInfoPilot.BackInfoPilot.CurvesCreate.EdgeRoundingMinAngle;
         _CurvesCreate.CurvesCreate.Setup.TwoPointMaxDistance = _BackInfoPilot.BackInfoPilot.CurvesCreate.TwoPointMaxDistance;
         _CurvesCreate.CurvesCreate.Setup.LinePointMaxDistance = _BackInfoPilot.BackInfoPilot.CurvesCreate.LinePointMaxDistance;
@@ -212,9 +212,9 @@ public sealed partial class MainForm : System.Windows.Forms.Form
                 num = 1.0;
             }
         }
-        ((_OpenGLControl.OpenGLControl)GlLabel6).Text = _BackInfoPilot.BackInfoPilot.Pilot.AjusteLineaGuia.ToString("0.00");
-        ((System.Windows.Forms.Control)Button1).Visible = _BackInfoPilot.BackInfoPilot.EnableKeyOtherConf;
-        ((System.Windows.Forms.Control)LogoPictureBox).Visible = _BackInfoPilot.BackInfoPilot.EnableKeyOtherConf;
+        GlLabel6.Text = _BackInfoPilot.BackInfoPilot.Pilot.AjusteLineaGuia.ToString("0.00");
+        Button1.Visible = _BackInfoPilot.BackInfoPilot.EnableKeyOtherConf;
+        LogoPictureBox.Visible = _BackInfoPilot.BackInfoPilot.EnableKeyOtherConf;
         // From here on the steering controller's messages are queued for the report.
         MessageQueue.RefreshPending = true;
         // When the manual speed function is turned off in the settings, manual speed mode is also
@@ -223,8 +223,8 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         if (!_BackInfoPilot.BackInfoPilot.SpeedManualEnableFuntion)
         {
             _BackInfoPilot.BackInfoPilot.SpeedManualMode = false;
-            ((_OpenGLControl.OpenGLControl)KeySimpleGl28).Visible = false;
-            ((_OpenGLControl.OpenGLControl)KeySimpleGl29).Visible = false;
+            KeySimpleGl28.Visible = false;
+            KeySimpleGl29.Visible = false;
         }
         _MapCsv.MapCsv.PathWorks = AppState.WorkDirectory;
         _PatronGuieLine.PatronGuieLine.AnchoLabor = _BackInfoPilot.BackInfoPilot.AnchoLabor;
@@ -269,7 +269,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         // map use the same sections.
         _MapJobJr.MapJobJr.UpdateSectionsLists(_BackInfoPilot.BackInfoPilot.SectionsCount, _BackInfoPilot.BackInfoPilot.SectionsLength);
         _ShpAppJr.ShpAppJr.PathWorks = AppState.DataDirectory;
-        _ShpAppJr.ShpAppJr.SizeImage = ((_OpenGLControl.OpenGLControl)miniMap).Size;
+        _ShpAppJr.ShpAppJr.SizeImage = miniMap.Size;
         _ShpAppJr.ShpAppJr.DosisCol = _BackInfoShpApp.BackInfoShpApp.ColumnaDosis;
         _ShpAppJr.ShpAppJr.ZoomGrf = _BackInfoPilot.BackInfoPilot.MapAppZoomGrf;
         // Outside the simulator, the application map is drawn relative to the map centre rather
@@ -338,27 +338,27 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             DoseToleranceState.ToleranceCheckEnabled = false;
         }
-        ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl41).KeyActive = false;
-        ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl40).KeyActive = false;
-        ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl39).KeyActive = false;
-        ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl41).TextKey = _BackInfoPilot.BackInfoPilot.VariDosisManual1.ToString("0.00");
-        ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl40).TextKey = _BackInfoPilot.BackInfoPilot.VariDosisManual2.ToString("0.00");
-        ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl39).TextKey = _BackInfoPilot.BackInfoPilot.VariDosisManual3.ToString("0.00");
-        ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl41).TimerSetMs = 1200;
-        ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl40).TimerSetMs = 1200;
-        ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl39).TimerSetMs = 1200;
+        KeySimpleGl41.KeyActive = false;
+        KeySimpleGl40.KeyActive = false;
+        KeySimpleGl39.KeyActive = false;
+        KeySimpleGl41.TextKey = _BackInfoPilot.BackInfoPilot.VariDosisManual1.ToString("0.00");
+        KeySimpleGl40.TextKey = _BackInfoPilot.BackInfoPilot.VariDosisManual2.ToString("0.00");
+        KeySimpleGl39.TextKey = _BackInfoPilot.BackInfoPilot.VariDosisManual3.ToString("0.00");
+        KeySimpleGl41.TimerSetMs = 1200;
+        KeySimpleGl40.TimerSetMs = 1200;
+        KeySimpleGl39.TimerSetMs = 1200;
         // Only the manual dose key saved as selected (1 to 3) is shown active. Any other value
         // leaves all three keys inactive.
         switch (_BackInfoPilot.BackInfoPilot.VariDosisManualKeySelected)
         {
             case 1:
-                ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl41).KeyActive = true;
+                KeySimpleGl41.KeyActive = true;
                 break;
             case 2:
-                ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl40).KeyActive = true;
+                KeySimpleGl40.KeyActive = true;
                 break;
             case 3:
-                ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl39).KeyActive = true;
+                KeySimpleGl39.KeyActive = true;
                 break;
         }
         masterFlowPort.serialPort1.BaudRate = _BackInfoPilot.BackInfoPilot.PortModuleMFRSpeed;
@@ -415,27 +415,27 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         switch (_BackInfoPilot.BackInfoPilot.Menu.CustomInterfazJob)
         {
             case _BackInfoPilot.BackInfoPilot.CustomInterfaz.RendimientoFastAllInOne:
-                ((_OpenGLControl.OpenGLControl)KeySimpleGl38).BkgndImgName = "FastIcon_v4_xxx_icono_font_chico1.png";
-                ((_OpenGLControl.OpenGLControl)KeySimpleGl38).Location = new System.Drawing.Point(768, 126);
-                ((_OpenGLControl.OpenGLControl)KeySimpleGl38).Size = new System.Drawing.Size(94, 84);
+                KeySimpleGl38.BkgndImgName = "FastIcon_v4_xxx_icono_font_chico1.png";
+                KeySimpleGl38.Location = new System.Drawing.Point(768, 126);
+                KeySimpleGl38.Size = new System.Drawing.Size(94, 84);
                 break;
             case _BackInfoPilot.BackInfoPilot.CustomInterfaz.M3TseedV1:
-                ((_OpenGLControl.OpenGLControl)KeySimpleGl38).BkgndImgName = "Icon_m3tseedv1_garriria1.png";
-                ((_OpenGLControl.OpenGLControl)KeySimpleGl38).Location = new System.Drawing.Point(663, 536);
-                ((_OpenGLControl.OpenGLControl)KeySimpleGl38).Size = new System.Drawing.Size(133, 133);
+                KeySimpleGl38.BkgndImgName = "Icon_m3tseedv1_garriria1.png";
+                KeySimpleGl38.Location = new System.Drawing.Point(663, 536);
+                KeySimpleGl38.Size = new System.Drawing.Size(133, 133);
                 break;
         }
         ApplyTitleTexts();
         SyncGuideTypeSelection();
-        ((System.Windows.Forms.Control)InfoLabel13).Text = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(378);
+        InfoLabel13.Text = _GetStringIdiomaLight.GetStringIdiomaLight.GetString(378);
         // The guide mode key shows a different image depending on whether pattern guidance is on.
         if (ModeFlags.PatternGuideEnabled)
         {
-            ((_OpenGLControl.OpenGLControl)KeySimpleGl14).BkgndImgName = "Botones_garriria_v1_100003.png";
+            KeySimpleGl14.BkgndImgName = "Botones_garriria_v1_100003.png";
         }
         else
         {
-            ((_OpenGLControl.OpenGLControl)KeySimpleGl14).BkgndImgName = "Botones_garriria_v1_100001.png";
+            KeySimpleGl14.BkgndImgName = "Botones_garriria_v1_100001.png";
         }
         UpdateAuxPanelVisibility();
         // The dose, flow and tank keys are enabled and drawn in white only when a dosing or flow
@@ -447,17 +447,17 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             KeyInfoGl11.TitleTxtColor1 = _RenderingEngine.SolidColor.White;
             KeyInfoGl11.ContentTxtColor0 = _RenderingEngine.SolidColor.White;
             KeyInfoGl11.ContentTxtColor1 = _RenderingEngine.SolidColor.White;
-            ((_OpenGLControl.OpenGLControl)KeyInfoGl11).ForeColor = _RenderingEngine.SolidColor.White;
+            KeyInfoGl11.ForeColor = _RenderingEngine.SolidColor.White;
             KeyInfoGl11.ContentRightImgName0 = "Botones_garriria_v1_100006.png";
             KeyInfoGl11.ContentRightImgName1 = "Botones_garriria_v1_100006.png";
-            ((_OpenGLControl.OpenGLControl)KeyInfoGl11).Enabled = true;
+            KeyInfoGl11.Enabled = true;
             KeyInfoGl10.TitleTxtColor0 = _RenderingEngine.SolidColor.White;
             KeyInfoGl10.ContentTxtColor0 = _RenderingEngine.SolidColor.White;
-            ((_OpenGLControl.OpenGLControl)KeyInfoGl10).ForeColor = _RenderingEngine.SolidColor.White;
-            ((_OpenGLControl.OpenGLControl)KeyInfoGl10).Enabled = true;
-            ((_OpenGLControl.OpenGLControl)KeyInfoGl9).Enabled = true;
-            ((_KeyMultiInfoGl.KeyMultiInfoGl)WaterTankGl).TitleTxtColor0 = _RenderingEngine.SolidColor.White;
-            ((_OpenGLControl.OpenGLControl)WaterTankGl).Enabled = true;
+            KeyInfoGl10.ForeColor = _RenderingEngine.SolidColor.White;
+            KeyInfoGl10.Enabled = true;
+            KeyInfoGl9.Enabled = true;
+            WaterTankGl.TitleTxtColor0 = _RenderingEngine.SolidColor.White;
+            WaterTankGl.Enabled = true;
         }
         else
         {
@@ -469,18 +469,18 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             KeyInfoGl11.NormalImgColor1 = _RenderingEngine.VertGradientColor.Gray2;
             KeyInfoGl11.ContentRightImgName0 = "Botones_garriria_v1_100009.png";
             KeyInfoGl11.ContentRightImgName1 = "Botones_garriria_v1_100009.png";
-            ((_OpenGLControl.OpenGLControl)KeyInfoGl11).ForeColor = _RenderingEngine.SolidColor.Grey;
-            ((_OpenGLControl.OpenGLControl)KeyInfoGl11).Enabled = false;
+            KeyInfoGl11.ForeColor = _RenderingEngine.SolidColor.Grey;
+            KeyInfoGl11.Enabled = false;
             KeyInfoGl10.TitleTxtColor0 = _RenderingEngine.VertGradientColor.Gray2;
             KeyInfoGl10.ContentTxtColor0 = _RenderingEngine.VertGradientColor.Gray2;
-            ((_OpenGLControl.OpenGLControl)KeyInfoGl10).ForeColor = _RenderingEngine.VertGradientColor.Gray2;
-            ((_OpenGLControl.OpenGLControl)KeyInfoGl10).Enabled = false;
-            ((_OpenGLControl.OpenGLControl)KeyInfoGl9).Enabled = false;
-            ((_KeyMultiInfoGl.KeyMultiInfoGl)WaterTankGl).TitleTxtColor0 = _RenderingEngine.VertGradientColor.Gray2;
-            ((_OpenGLControl.OpenGLControl)WaterTankGl).Enabled = false;
+            KeyInfoGl10.ForeColor = _RenderingEngine.VertGradientColor.Gray2;
+            KeyInfoGl10.Enabled = false;
+            KeyInfoGl9.Enabled = false;
+            WaterTankGl.TitleTxtColor0 = _RenderingEngine.VertGradientColor.Gray2;
+            WaterTankGl.Enabled = false;
         }
-        ((_OpenGLControl.OpenGLControl)GlLabel1).FontSize = _BackInfoPilot.BackInfoPilot.Rendering.ZocaloMain1FontSize;
-        ((_OpenGLControl.OpenGLControl)statusLabel).FontSize = _BackInfoPilot.BackInfoPilot.Rendering.ZocaloMain2FontSize;
+        GlLabel1.FontSize = _BackInfoPilot.BackInfoPilot.Rendering.ZocaloMain1FontSize;
+        statusLabel.FontSize = _BackInfoPilot.BackInfoPilot.Rendering.ZocaloMain2FontSize;
         // This sets the longest time a message may stay on screen without being confirmed, in
         // milliseconds.
         MainForm.MessageTimeout.MaxWithoutOkMs = _BackInfoPilot.BackInfoPilot.Timer.MsnWithoutOkTimeCountMsMax;

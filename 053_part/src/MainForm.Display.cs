@@ -142,10 +142,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         switch (KeyInfoGl11.ItemIndex)
         {
             case 0:
-                ((_OpenGLControl.OpenGLControl)KeyInfoGl11).Text = AppState.CurrentDose.ToString("F1");
+                KeyInfoGl11.Text = AppState.CurrentDose.ToString("F1");
                 break;
             default:
-                ((_OpenGLControl.OpenGLControl)KeyInfoGl11).Text = AppState.TargetDose.ToString("F1");
+                KeyInfoGl11.Text = AppState.TargetDose.ToString("F1");
                 break;
         }//switch (KeyInfoGl11.ItemIndex)
 
@@ -159,24 +159,24 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         switch (KeyInfoGl8.ItemIndex)
         {
             case 0:
-                ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = (seriInfo.MainInfoCompu.LoteMap.Fertilizante * 1000).ToString("F1");
+                KeyInfoGl8.Text = (seriInfo.MainInfoCompu.LoteMap.Fertilizante * 1000).ToString("F1");
                 break;
             case 1:
-                ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = AppState.CurrentDose.ToString("F1");
+                KeyInfoGl8.Text = AppState.CurrentDose.ToString("F1");
                 break;
             case 2:
                 // With neither flag set, the text is left as it was.
                 if (ModeFlags.DosingModuleEnabled)
                 {
-                    ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = sectionCutPanel.InfoModule.LxM.ToString("F1");
+                    KeyInfoGl8.Text = sectionCutPanel.InfoModule.LxM.ToString("F1");
                 }
                 else if (ModeFlags.FlowModuleEnabled)
                 {
-                    ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = _MasterFlowRs232Com.MasterFlowRs232Com.Status.LxM.ToString("F1");
+                    KeyInfoGl8.Text = _MasterFlowRs232Com.MasterFlowRs232Com.Status.LxM.ToString("F1");
                 }
                 break;
             case 3:
-                ((_OpenGLControl.OpenGLControl)KeyInfoGl8).Text = AppState.AverageDose.ToString("F1");
+                KeyInfoGl8.Text = AppState.AverageDose.ToString("F1");
                 break;
         }//switch (KeyInfoGl8.ItemIndex)
 

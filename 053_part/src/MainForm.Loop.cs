@@ -109,8 +109,8 @@ public sealed partial class MainForm : Form
     /// </summary>
     private void UpdateInfoPanels()
     {
-        ((Control)ControlPanelInfo3).Left = _BackInfoPilot.BackInfoPilot.Menu.PanelPatronGuideCurve_Left;
-        ((Control)ControlPanelInfo3).Top = _BackInfoPilot.BackInfoPilot.Menu.PanelPatronGuideCurve_Top;
+        ControlPanelInfo3.Left = _BackInfoPilot.BackInfoPilot.Menu.PanelPatronGuideCurve_Left;
+        ControlPanelInfo3.Top = _BackInfoPilot.BackInfoPilot.Menu.PanelPatronGuideCurve_Top;
     }
 
     /// <summary>
@@ -118,8 +118,8 @@ public sealed partial class MainForm : Form
     /// </summary>
     private void UpdatePanelsLayout()
     {
-        ((Control)ControlPanelInfo2).Left = _BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Left;
-        ((Control)ControlPanelInfo2).Top = _BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Top;
+        ControlPanelInfo2.Left = _BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Left;
+        ControlPanelInfo2.Top = _BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Top;
         UpdateInfoPanels();
     }
 

@@ -52,14 +52,14 @@ public sealed partial class MainForm : Form
 
 	private void SaveMatuPanelPosition(object sender, MouseEventArgs e)
 	{
-		_BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Left = ((System.Windows.Forms.Control)this.ControlPanelInfo2).Left;
-		_BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Top = ((System.Windows.Forms.Control)this.ControlPanelInfo2).Top;
+		_BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Left = this.ControlPanelInfo2.Left;
+		_BackInfoPilot.BackInfoPilot.Menu.PanelInfoMatu_Top = this.ControlPanelInfo2.Top;
 	}
 
 	private void SaveCurvePanelPosition(object sender, MouseEventArgs e)
 	{
-		_BackInfoPilot.BackInfoPilot.Menu.PanelPatronGuideCurve_Left = ((System.Windows.Forms.Control)this.ControlPanelInfo3).Left;
-		_BackInfoPilot.BackInfoPilot.Menu.PanelPatronGuideCurve_Top = ((System.Windows.Forms.Control)this.ControlPanelInfo3).Top;
+		_BackInfoPilot.BackInfoPilot.Menu.PanelPatronGuideCurve_Left = this.ControlPanelInfo3.Left;
+		_BackInfoPilot.BackInfoPilot.Menu.PanelPatronGuideCurve_Top = this.ControlPanelInfo3.Top;
 	}
 
 	private void RunWorkerLoop()

@@ -458,12 +458,12 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
 
         //Control Files
-        ((System.Windows.Forms.Control)ControlPanelInfo1.TitleMain).Text = StringTable.Get( 1550427578u );
+        ControlPanelInfo1.TitleMain.Text = StringTable.Get( 1550427578u );
         ControlPanelInfo1.AddItem( StringTable.Get( 1550427593u ), StringTable.Get( 1550427609u ) );
         ControlPanelInfo1.AddItem( StringTable.Get( 1550427630u ), StringTable.Get( 1550427646u ) );
 
         //Control tecnico
-        ((System.Windows.Forms.Control)ControlPanelInfo2.TitleMain).Text = StringTable.Get( 1550427393u );
+        ControlPanelInfo2.TitleMain.Text = StringTable.Get( 1550427393u );
         ControlPanelInfo2.AddItem( StringTable.Get( 1550427408u ), StringTable.Get( 1550427646u ) );
         ControlPanelInfo2.AddItem( StringTable.Get( 1550427434u ), StringTable.Get( 1550427646u ) );
         ControlPanelInfo2.AddItem( StringTable.Get( 1550427449u ), StringTable.Get( 1550427474u ) );
@@ -478,7 +478,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         ControlPanelInfo2.AddItem( StringTable.Get( 1550426640u ), StringTable.Get( 1550427474u ) );
 
         //Control histórico
-        ((System.Windows.Forms.Control)ControlPanelInfo3.TitleMain).Text = StringTable.Get( 1550426666u );
+        ControlPanelInfo3.TitleMain.Text = StringTable.Get( 1550426666u );
         ControlPanelInfo3.AddItem( StringTable.Get( 1550426680u ), string.Empty );
         ControlPanelInfo3.AddItem( StringTable.Get( 1550426717u ), string.Empty );
         ControlPanelInfo3.AddItem( StringTable.Get( 1550426738u ), StringTable.Get( 1550427474u ) );
@@ -530,10 +530,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         _MapJobJr.MapJobJr.MainFileHeader.TypeGuie = ( int ) _BackInfoPilot.BackInfoPilot.TypeOfGuie;
         if ( ! _LinePatron.LinePatron.Status.IsProcessLine )
         {
-            ((_OpenGLControl.OpenGLControl)KeySimpleGl26).Visible = true;
+            KeySimpleGl26.Visible = true;
 
-            ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl22).ItemIndex = 3;
-            ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl22).NormalImgName3 = StringTable.Get( 1550427020u );
+            KeySimpleGl22.ItemIndex = 3;
+            KeySimpleGl22.NormalImgName3 = StringTable.Get( 1550427020u );
 
             // Stays true between the A press and the B press, while a pattern is being built, and
             // is cleared at the end of the B press.
@@ -615,7 +615,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             Notifier.ShowMessage( StringTable.Get( 1550427051u ), lcMessageError );
         }
 
-        ((_OpenGLControl.OpenGLControl)KeySimpleGl26).Visible = false;
+        KeySimpleGl26.Visible = false;
         // The guide type selection is synced only after the pattern is complete; the early return
         // after point A skips it.
         SyncGuideTypeSelection();
@@ -637,10 +637,10 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
         if ( ! _CurvesMat.CurvesMat.Status.IsProcessCurve )
         {
-            ((_OpenGLControl.OpenGLControl)KeySimpleGl26).Visible = true;
+            KeySimpleGl26.Visible = true;
 
-            ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl22).ItemIndex = 3;
-            ((_KeyMultiInfoGl.KeyMultiInfoGl)KeySimpleGl22).NormalImgName3 = StringTable.Get( 1550427020u );
+            KeySimpleGl22.ItemIndex = 3;
+            KeySimpleGl22.NormalImgName3 = StringTable.Get( 1550427020u );
 
             AppState.IsSettingPattern = true;
             _CurvesMat.CurvesMat.ProcessLoadPatron.SetPointA();
@@ -715,7 +715,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             SetBusyState( true, true );
         }
 
-        ((_OpenGLControl.OpenGLControl)KeySimpleGl26).Visible = false;
+        KeySimpleGl26.Visible = false;
         SyncGuideTypeSelection();
 
         AppState.IsGuideActive = true;
