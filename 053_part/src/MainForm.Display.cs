@@ -100,7 +100,7 @@ public sealed partial class MainForm : System.Windows.Forms.Form
 
         //-----------------------------
         //-------------Tiempo------------------
-        int roff;
+        int wholeHours;
         // Holds the fractional part of Tiempo after the whole hours are removed.
         Single auron;
 
@@ -109,13 +109,13 @@ public sealed partial class MainForm : System.Windows.Forms.Form
             case 0:
                 // Tiempo holds hours as a fraction: the whole part is hours and the remainder
                 // times 60 is minutes, so 2.75 shows as "2:45".
-                roff = (int)(seriInfo.MainInfoCompu.LoteMap.Tiempo);
+                wholeHours = (int)(seriInfo.MainInfoCompu.LoteMap.Tiempo);
                 auron = seriInfo.MainInfoCompu.LoteMap.Tiempo;
-                auron = auron - roff;
+                auron = auron - wholeHours;
                 auron = 60 * auron;
                 // The "00" format rounds the minutes, so a remainder of 0.999 gives "60" next to
                 // the same hour instead of carrying into the hour.
-                KeyInfoGl7.Text = roff.ToString() + ":" + auron.ToString("00");
+                KeyInfoGl7.Text = wholeHours.ToString() + ":" + auron.ToString("00");
                 break;
             case 1:
                 //Tn Fertilizante----------------------
