@@ -591,8 +591,7 @@ public sealed partial class MainForm:Form
             string line = string.Empty;
             _GuruCom.GuruCom.AGC.AGC_MESSAGE_STEERING_MESSAGE_E message;
             message = (_GuruCom.GuruCom.AGC.AGC_MESSAGE_STEERING_MESSAGE_E)((byte)MessageQueue.Items[i]);
-            string messageName = message.ToString();
-            string text = messageName;
+            string text = message.ToString();
             char[] separators = { '_' };
             string[] parts = text.Split(separators);
             for (int j = 0; j < parts.Length; j++)
