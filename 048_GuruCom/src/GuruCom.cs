@@ -13,26 +13,26 @@ namespace _GuruCom
     [ToolboxBitmapAttribute(@"D:\Developer\Fieldmaps\Mapeador\SITEMA NUEVO\LIBRERIAS TERMINADAS\GuruCom\PilotComV1-0\Antena5.bmp")]
     public class GuruCom : Component
     {
-        private IContainer gu;
+        private IContainer components;
         public FlexCAN flexCAN;
-        MyEventArgs_FFF6_P00 gv = new MyEventArgs_FFF6_P00();
-        MyEventArgs gz = new MyEventArgs();
+        MyEventArgs_FFF6_P00 engageStateArgs = new MyEventArgs_FFF6_P00();
+        MyEventArgs page30Args = new MyEventArgs();
         [Serializable]
         public class IDTable
         {
             [XmlArrayItem(typeof(FlexCAN.IDTableEntry), ElementName = "IDTableEntry"), XmlArray("MyList")]
             public List<FlexCAN.IDTableEntry> MyList = new List<FlexCAN.IDTableEntry>();
         }
-        IDTable ho = new IDTable();
+        IDTable idFilterTable = new IDTable();
         public GuruCom()
         {
-            this.ij();
+            this.InitializeComponent();
             flexCAN = new FlexCAN(1, 128);
         }
         public GuruCom(IContainer container)
         {
             container.Add(this);
-            this.ij();
+            this.InitializeComponent();
             flexCAN = new FlexCAN(1, 128);
         }
 
@@ -61,16 +61,16 @@ namespace _GuruCom
         /// from other threads can take the same lock.
         /// </summary>
         public static object _lock = new object();
-        static MyEventArgsBuffer hp = new MyEventArgsBuffer();
+        static MyEventArgsBuffer sharedBufferArgs = new MyEventArgsBuffer();
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (this.gu != null))
+            if (disposing && (this.components != null))
             {
-                this.gu.Dispose();
+                this.components.Dispose();
             }
             base.Dispose(disposing);
         }
-        private void ij()
+        private void InitializeComponent()
         {
         }
 
@@ -512,11 +512,11 @@ namespace _GuruCom
                 XmlSerializer mySerializer = new XmlSerializer(typeof(IDTable));
                 using (FileStream myFileStream = new FileStream(PutrPath, FileMode.Open))
                 {
-                    // The deserialized table replaces ho completely. An empty list in the file is
+                    // The deserialized table replaces idFilterTable completely. An empty list in the file is
                     // treated the same as a missing file.
-                    ho = (IDTable)mySerializer.Deserialize(myFileStream);
+                    idFilterTable = (IDTable)mySerializer.Deserialize(myFileStream);
                 }
-                if (ho.MyList.Count == 0)
+                if (idFilterTable.MyList.Count == 0)
                 {
                     Defaul = true;
                 }
@@ -530,21 +530,21 @@ namespace _GuruCom
             {
                 // The default table holds two extended-ID entries that match 0xE8 and 0xE6 under
                 // the mask 0xFF.
-                ho.MyList.Clear();
-                ho.MyList.Add(new FlexCAN.IDTableEntry());
-                ho.MyList.Add(new FlexCAN.IDTableEntry());
-                ho.MyList[0].Extended = true;
-                ho.MyList[0].ExtendedMask = true;
-                ho.MyList[0].ID = (uint)0xE8;
-                ho.MyList[0].IDMask = (uint)0xff;
-                ho.MyList[1].Extended = true;
-                ho.MyList[1].ExtendedMask = true;
-                ho.MyList[1].ID = (uint)0xE6;
-                ho.MyList[1].IDMask = (uint)0xff;
+                idFilterTable.MyList.Clear();
+                idFilterTable.MyList.Add(new FlexCAN.IDTableEntry());
+                idFilterTable.MyList.Add(new FlexCAN.IDTableEntry());
+                idFilterTable.MyList[0].Extended = true;
+                idFilterTable.MyList[0].ExtendedMask = true;
+                idFilterTable.MyList[0].ID = (uint)0xE8;
+                idFilterTable.MyList[0].IDMask = (uint)0xff;
+                idFilterTable.MyList[1].Extended = true;
+                idFilterTable.MyList[1].ExtendedMask = true;
+                idFilterTable.MyList[1].ID = (uint)0xE6;
+                idFilterTable.MyList[1].IDMask = (uint)0xff;
             }
 
             // The entries are loaded using ID format A.
-            FlexCAN.IDTable tableID = new FlexCAN.IDTable(FlexCAN.MCR_ID_Formats.FORMAT_A, ho.MyList.ToArray());
+            FlexCAN.IDTable tableID = new FlexCAN.IDTable(FlexCAN.MCR_ID_Formats.FORMAT_A, idFilterTable.MyList.ToArray());
 
             flexCAN.IdTable = tableID;
 
@@ -564,7 +564,7 @@ namespace _GuruCom
 
         /// <summary>
         /// Reads the receive FIFO and routes each frame by the PGN taken from bits 8..23 of its
-        /// identifier. Most frames are copied into the shared static buffer hp and raised as
+        /// identifier. Most frames are copied into the shared static buffer sharedBufferArgs and raised as
         /// events, and the rest update the static status classes. Each event handler runs while
         /// _lock is held.
         /// </summary>
@@ -610,84 +610,84 @@ namespace _GuruCom
                                             // the upper nibble. Pages 6 and up are passed on with
                                             // byte 0 unchanged.
                                             msg[i].Data[0] = Page;
-                                            // hp is one static buffer shared by every buffered
+                                            // sharedBufferArgs is one static buffer shared by every buffered
                                             // event. Handlers must copy Buffer before they return,
                                             // because the next frame in the batch overwrites it.
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P00(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P00(sharedBufferArgs);
                                             break;
                                         case (byte)CC.CC_VEHICLE_STEER_TYPES.CC_REAR_STEER_VEHICLE:
                                             msg[i].Data[0] = Page;
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P01(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P01(sharedBufferArgs);
                                             break;
                                         case (byte)CC.CC_VEHICLE_STEER_TYPES.CC_ARTICULATED_STEER_VEHICLE:
                                             msg[i].Data[0] = Page;
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P02(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P02(sharedBufferArgs);
                                             break;
                                         case (byte)CC.CC_VEHICLE_STEER_TYPES.CC_TRACKED_STEER_VEHICLE:
                                             msg[i].Data[0] = Page;
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P03(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P03(sharedBufferArgs);
                                             break;
                                         case 4:
                                             msg[i].Data[0] = Page;
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P04(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P04(sharedBufferArgs);
                                             break;
                                         case 5:
                                             msg[i].Data[0] = Page;
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P05(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P05(sharedBufferArgs);
                                             break;
                                         case 6:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P06(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P06(sharedBufferArgs);
                                             break;
                                         case 7:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P07(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P07(sharedBufferArgs);
                                             break;
                                         case 8:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P08(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P08(sharedBufferArgs);
                                             break;
                                         case 9:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P09(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P09(sharedBufferArgs);
                                             break;
                                         case 10:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P0A(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P0A(sharedBufferArgs);
                                             break;
                                         case 11:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P0B(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P0B(sharedBufferArgs);
                                             break;
                                         case 12:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P0C(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P0C(sharedBufferArgs);
                                             break;
                                         case 13:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P0D(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P0D(sharedBufferArgs);
                                             break;
                                         case 14:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P0E(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P0E(sharedBufferArgs);
                                             break;
                                         case 15:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P0F(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P0F(sharedBufferArgs);
                                             break;
                                         case 16:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P10(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P10(sharedBufferArgs);
                                             break;
                                         case 17:
-                                            msg[i].Data.CopyTo(hp.Buffer, 0);
-                                            OnEventCcFFC0P11(hp);
+                                            msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                            OnEventCcFFC0P11(sharedBufferArgs);
                                             break;
                                     }
                                 }
@@ -708,8 +708,8 @@ namespace _GuruCom
                                             {
                                                 TimerEventAgsFFF6P00 = false;
                                                 GuruCom.Status.AGS_STEERING_ENGAGE_STATE = (AGS.AGS_STEERING_ENGAGE_STATE_E)msg[i].Data[1];
-                                                gv.MESSAGES = (AGS.AGS_STEERING_ENGAGE_STATE_E)msg[i].Data[1];
-                                                OnEventAgsFFF6P00(gv);
+                                                engageStateArgs.MESSAGES = (AGS.AGS_STEERING_ENGAGE_STATE_E)msg[i].Data[1];
+                                                OnEventAgsFFF6P00(engageStateArgs);
                                             }
                                             break;
                                         case 1:
@@ -718,14 +718,14 @@ namespace _GuruCom
                                             if (TimerEventAgsFFF6P01)
                                             {
                                                 TimerEventAgsFFF6P01 = false;
-                                                msg[i].Data.CopyTo(hp.Buffer, 0);
-                                                OnEventAgsFFF6P01(hp);
+                                                msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                                OnEventAgsFFF6P01(sharedBufferArgs);
                                             }
                                             break;
                                         case AGS.AntennaStatus1.Page:
                                             {
-                                                msg[i].Data.CopyTo(hp.Buffer, 0);
-                                                OnEventAgsFFF6P03(hp);
+                                                msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                                OnEventAgsFFF6P03(sharedBufferArgs);
                                                 UInt16 Temp;
                                                 // The first word of the page is read unsigned for
                                                 // the angle and read again as signed for
@@ -809,7 +809,7 @@ namespace _GuruCom
                                 }
                                 break;
                             case 0xfff8:
-                                // Page 30 is decoded into gz. It is raised only if its message
+                                // Page 30 is decoded into page30Args. It is raised only if its message
                                 // code passes the filter lists below, and an empty filter list
                                 // lets every code through.
                                 if (msg[i].Data[0] == 30)
@@ -819,20 +819,20 @@ namespace _GuruCom
                                     xOk = true;
                                     xOk2 = true;
 
-                                    gz.AGC_MESSAGES_E1 = (AGC.AGC_MESSAGES_E)(msg[i].Data[2]);
+                                    page30Args.AGC_MESSAGES_E1 = (AGC.AGC_MESSAGES_E)(msg[i].Data[2]);
 
                                     // For codes other than STEERING_MESSAGE, the event is
                                     // suppressed only when the code is in
                                     // ListFilterAGC_MESSAGES_E. xOk2 is forced false so that only
                                     // xOk decides.
-                                    if (gz.AGC_MESSAGES_E1 != AGC.AGC_MESSAGES_E.AGC_MESSAGE_STEERING_MESSAGE)
+                                    if (page30Args.AGC_MESSAGES_E1 != AGC.AGC_MESSAGES_E.AGC_MESSAGE_STEERING_MESSAGE)
                                     {
 
                                         if (ListFilterAGC_MESSAGES_E.Count > 0)
                                         {
                                             for (int ix = 0; ix < ListFilterAGC_MESSAGES_E.Count; ix++)
                                             {
-                                                if (gz.AGC_MESSAGES_E1 == ListFilterAGC_MESSAGES_E[ix])
+                                                if (page30Args.AGC_MESSAGES_E1 == ListFilterAGC_MESSAGES_E[ix])
                                                 {
                                                     xOk = false;
                                                     break;
@@ -846,13 +846,13 @@ namespace _GuruCom
                                         // For STEERING_MESSAGE, byte 3 holds the steering
                                         // sub-code, and that sub-code is checked against
                                         // ListFilterAGC_MESSAGE_STEERING_MESSAGE_E instead.
-                                        gz.AGC_MESSAGE_STEERING_MESSAGE_E1 = (AGC.AGC_MESSAGE_STEERING_MESSAGE_E)(msg[i].Data[3]);
+                                        page30Args.AGC_MESSAGE_STEERING_MESSAGE_E1 = (AGC.AGC_MESSAGE_STEERING_MESSAGE_E)(msg[i].Data[3]);
 
                                         if (ListFilterAGC_MESSAGE_STEERING_MESSAGE_E.Count > 0)
                                         {
                                             for (int ix = 0; ix < ListFilterAGC_MESSAGE_STEERING_MESSAGE_E.Count; ix++)
                                             {
-                                                if (gz.AGC_MESSAGE_STEERING_MESSAGE_E1 == ListFilterAGC_MESSAGE_STEERING_MESSAGE_E[ix])
+                                                if (page30Args.AGC_MESSAGE_STEERING_MESSAGE_E1 == ListFilterAGC_MESSAGE_STEERING_MESSAGE_E[ix])
                                                 {
                                                     xOk2 = false;
                                                     break;
@@ -867,9 +867,9 @@ namespace _GuruCom
                                         // ShortParam is byte 3, so for steering messages it equals
                                         // the sub-code that was filtered on. LongParam is bytes
                                         // 4..7, little-endian.
-                                        gz.ShortParam = msg[i].Data[3];
-                                        gz.LongParam = System.BitConverter.ToUInt32(msg[i].Data, 4);
-                                        OnEventAgcFFF8P30(gz);
+                                        page30Args.ShortParam = msg[i].Data[3];
+                                        page30Args.LongParam = System.BitConverter.ToUInt32(msg[i].Data, 4);
+                                        OnEventAgcFFF8P30(page30Args);
                                     }
                                 }
                                 // These are separate if statements rather than else-ifs. Each
@@ -877,66 +877,66 @@ namespace _GuruCom
                                 // matches a given frame.
                                 if (msg[i].Data[0] == 31)
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P31(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P31(sharedBufferArgs);
                                 }
                                 if (msg[i].Data[0] == 32)
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P32(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P32(sharedBufferArgs);
                                 }
                                 // Page 33 is split into two events according to byte 1. Any other
                                 // byte-1 value raises nothing.
                                 if ((msg[i].Data[0] == 33) && (msg[i].Data[1] == 0))
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P33T0(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P33T0(sharedBufferArgs);
                                 }
                                 if ((msg[i].Data[0] == 33) && (msg[i].Data[1] == 1))
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P33T1(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P33T1(sharedBufferArgs);
                                 }
                                 if (msg[i].Data[0] == 34)
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P34(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P34(sharedBufferArgs);
                                 }
                                 if (msg[i].Data[0] == 35)
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P35(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P35(sharedBufferArgs);
                                 }
                                 if (msg[i].Data[0] == 41)
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P41(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P41(sharedBufferArgs);
                                 }
                                 if (msg[i].Data[0] == 45)
                                 {
 
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P45(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P45(sharedBufferArgs);
                                 }
                                 if (msg[i].Data[0] == 46)
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P46(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P46(sharedBufferArgs);
                                 }
                                 if (msg[i].Data[0] == 55)
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P55(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P55(sharedBufferArgs);
                                 }
                                 if (msg[i].Data[0] == 56)
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P56(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P56(sharedBufferArgs);
                                 }
                                 if (msg[i].Data[0] == 64)
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventAgcFFF8P64(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventAgcFFF8P64(sharedBufferArgs);
                                 }
                                 break;
                             case 0xffa0:
@@ -973,8 +973,8 @@ namespace _GuruCom
                                 break;
                             case 0xff05:
                                 {
-                                    msg[i].Data.CopyTo(hp.Buffer, 0);
-                                    OnEventHsiFF05(hp);
+                                    msg[i].Data.CopyTo(sharedBufferArgs.Buffer, 0);
+                                    OnEventHsiFF05(sharedBufferArgs);
                                 }
                                 break;
                             case 0xf801:
