@@ -128,7 +128,7 @@ namespace _GuruCanComm
         /// </summary>
         public static object _lock = new object();
 
-        static MyEventArgsBuffer e2 = new MyEventArgsBuffer();
+        static MyEventArgsBuffer sharedBufferArgs = new MyEventArgsBuffer();
         //Por medio de periodicos lee el bus CAN
         public void UpdateEvent()
         {
@@ -156,12 +156,12 @@ namespace _GuruCanComm
                     {
                         case 0xFF53:
                             
-                            // e2 is one static instance shared by every GuruCanComm and every
+                            // sharedBufferArgs is one static instance shared by every GuruCanComm and every
                             // frame, so each EventFF53 handler sees the same Buffer object, which
                             // the next matching frame overwrites. Copy the bytes inside the
                             // handler if they are needed later.
-                            frames[i].Data.CopyTo(e2.Buffer,0);
-                            OnEventFF53(e2);
+                            frames[i].Data.CopyTo(sharedBufferArgs.Buffer,0);
+                            OnEventFF53(sharedBufferArgs);
                             break;
                         default:
                             break;
