@@ -153,7 +153,7 @@ namespace _PanelSectCorteGl
 
 
         ///Estructura de los mensajes recibidos esta dentro del enum pq NO se puede inicalizar dentro del la estructura
-        private struct p
+        private struct RxState
         {
             public static int Cont = 3;             //Contador del mensaje
             public static int CountError;           //Cantidad de errores debido a mala trama
@@ -1088,16 +1088,16 @@ namespace _PanelSectCorteGl
                 // Bytes after the last '\n' stay in RxPartial and are joined to the next read. A
                 // frame split across two DataReceived events is therefore parsed only once it is
                 // whole.
-                p.RxPartial += dat;
+                RxState.RxPartial += dat;
 
 
-                string[] Rx = p.RxPartial.Split(new char[] { '\n' });
+                string[] Rx = RxState.RxPartial.Split(new char[] { '\n' });
 
                 if (Rx.Length > 1)
                 {
                     // The last split element is either empty (the chunk ended on '\n') or an
                     // unfinished frame. Only the complete lines before it are processed.
-                    p.RxPartial = Rx[Rx.Length - 1];
+                    RxState.RxPartial = Rx[Rx.Length - 1];
 
                     for (i = 0; i < Rx.Length - 1; i++)
                     {
@@ -1136,41 +1136,41 @@ namespace _PanelSectCorteGl
                                     // the raw line and raises a flag. Parsing is deferred to
                                     // ProccesMsnReceived, called from the caller's thread. A newer
                                     // frame of the same type overwrites an unprocessed one.
-                                    p.OnLongMsn = true;
-                                    p.RxFull02_00 = Rx[i];
+                                    RxState.OnLongMsn = true;
+                                    RxState.RxFull02_00 = Rx[i];
                                     StatusRs232.NewMsn = true;
                                 }
                                 else if (TypeMsn == "01" && TypeSect == "02")
                                 {
-                                    p.OnLongMsnStats = true;
-                                    p.RxFull02_01 = Rx[i];
+                                    RxState.OnLongMsnStats = true;
+                                    RxState.RxFull02_01 = Rx[i];
                                     StatusRs232.NewMsn = true;
                                 }
                                 else if (TypeMsn == "02" && TypeSect == "02")
                                 {
-                                    p.OnLongMsnFail = true;
-                                    p.RxFull02_02 = Rx[i];
+                                    RxState.OnLongMsnFail = true;
+                                    RxState.RxFull02_02 = Rx[i];
                                     StatusRs232.NewMsn = true;
                                 }
                                 else if (TypeMsn == "03" && TypeSect == "02")
                                 {
                                     // Type 03 carries no payload. It only signals that the module
                                     // reset its faults, so the sections can be resynchronised.
-                                    p.OnLongMsnManRST = true;
+                                    RxState.OnLongMsnManRST = true;
                                     StatusRs232.NewMsn = true;
                                     StatusRs232.ResetModuloActive = true;
                                 }
                                 else if (TypeMsn == "05" && TypeSect == "02")
                                 {
-                                    p.OnLongMsnTest = true;
-                                    p.RxFull02_05 = Rx[i];
+                                    RxState.OnLongMsnTest = true;
+                                    RxState.RxFull02_05 = Rx[i];
                                     StatusRs232.NewMsn = true;
                                 }
                             }
                         }
                         else
                         {
-                            p.CountErrorFormat++;
+                            RxState.CountErrorFormat++;
                         }
 
 
@@ -1183,7 +1183,7 @@ namespace _PanelSectCorteGl
                 // Any exception, such as a short split array, is swallowed and counted so the
                 // receive handler never throws on the port thread. Lines already flagged in this
                 // call remain flagged.
-                p.CountError++;
+                RxState.CountError++;
             }
 
         }
@@ -1199,12 +1199,12 @@ namespace _PanelSectCorteGl
             StatusRs232.NewMsn = false;
 
             //-------------MENSAJE EN DONDE SE LEEN LAS SECCIONES-------------------
-            if (p.OnLongMsn)
+            if (RxState.OnLongMsn)
             {
-                p.OnLongMsn = false;
+                RxState.OnLongMsn = false;
 
                 string[] DataSplit;
-                string msn = p.RxFull02_00;
+                string msn = RxState.RxFull02_00;
 
                 DataSplit = msn.Split(new char[] { ',' });
 
@@ -1266,12 +1266,12 @@ namespace _PanelSectCorteGl
             //-------------MENSAJE EN DONDE SE LEEN LAS SECCIONES-------------------
 
             //-------------MENSAJE EN DONDE LEEN LAS ESTADISTICAS -------------------
-            if (p.OnLongMsnStats)
+            if (RxState.OnLongMsnStats)
             {
-                p.OnLongMsnStats = false;
+                RxState.OnLongMsnStats = false;
 
                 string[] DataSplit;
-                string msn = p.RxFull02_01;
+                string msn = RxState.RxFull02_01;
 
                 DataSplit = msn.Split(new char[] { ',' });
 
@@ -1290,12 +1290,12 @@ namespace _PanelSectCorteGl
 
 
             //-------------MENSAJE EN FALLAS ------------------------------------
-            if (p.OnLongMsnFail)
+            if (RxState.OnLongMsnFail)
             {
-                p.OnLongMsnFail = false;
+                RxState.OnLongMsnFail = false;
 
                 string[] DataSplit;
-                string msn = p.RxFull02_02;
+                string msn = RxState.RxFull02_02;
 
                 DataSplit = msn.Split(new char[] { ',' });
 
@@ -1352,12 +1352,12 @@ namespace _PanelSectCorteGl
         /// </summary>
         public void ProccesMsnReceived36_03()
         {
-            if (p.OnLongMsnTest)
+            if (RxState.OnLongMsnTest)
             {
-                p.OnLongMsnTest = false;
+                RxState.OnLongMsnTest = false;
 
                 string[] DataSplit;
-                string msn = p.RxFull02_05;
+                string msn = RxState.RxFull02_05;
 
                 DataSplit = msn.Split(new char[] { ',' });
 
