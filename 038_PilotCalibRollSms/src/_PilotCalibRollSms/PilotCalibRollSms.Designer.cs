@@ -20,7 +20,7 @@ namespace _PilotCalibRollSms
         private _TeclaFPSimple.TeclaFPSimple btCancelar;
         private System.Windows.Forms.ProgressBar progressBar1;
         private System.Windows.Forms.Timer TimerCancelar;
-        private _GuruCom.GuruCom gc;
+        private _GuruCom.GuruCom guruCom;
         private System.Windows.Forms.Label LaPitch;
         private System.Windows.Forms.Label label4;
         private _MensajesPro.Mensaje mSms;
@@ -49,7 +49,7 @@ namespace _PilotCalibRollSms
             this.label2 = new System.Windows.Forms.Label();
             this.btCancelar = new _TeclaFPSimple.TeclaFPSimple();
             this.TimerCancelar = new System.Windows.Forms.Timer();
-            this.gc = new _GuruCom.GuruCom(this.components);
+            this.guruCom = new _GuruCom.GuruCom(this.components);
             this.LaPitch = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.pane.SuspendLayout();
@@ -189,11 +189,11 @@ namespace _PilotCalibRollSms
             this.TimerCancelar.Interval = 500;
             this.TimerCancelar.Tick += new System.EventHandler(this.TimerCancel_Tick);
             // 
-            // gc
+            // guruCom
             // 
-            this.gc.EventAgcFFF8P30 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgs>(this.gc_EventAgcFFF8P30);
-            this.gc.EventCcFFC0P0D += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(this.gc_EventCcFFC0P0D);
-            this.gc.EventAgsFFF6P00 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgs_FFF6_P00>(this.gc_FFF6P00);
+            this.guruCom.EventAgcFFF8P30 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgs>(this.guruCom_EventAgcFFF8P30);
+            this.guruCom.EventCcFFC0P0D += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(this.guruCom_EventCcFFC0P0D);
+            this.guruCom.EventAgsFFF6P00 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgs_FFF6_P00>(this.guruCom_FFF6P00);
             // 
             // LaPitch
             // 

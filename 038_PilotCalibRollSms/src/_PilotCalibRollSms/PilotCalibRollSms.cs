@@ -34,7 +34,7 @@ namespace _PilotCalibRollSms
 			mSms = new _MensajesPro.Mensaje();
 			Text = "Calibración del Roll y Pitch...";
 			Botones_Idioma();
-			gc.OpenPort(1, 128, FileFilter);
+			guruCom.OpenPort(1, 128, FileFilter);
 			TimerStart.Enabled = true;
 			pane.BringToFront();
 			LaRoll.ForeColor = Color.Red;
@@ -88,11 +88,11 @@ namespace _PilotCalibRollSms
 		{
 			// With a 1 ms interval the communication events are polled and raised on the UI
 			// thread, so the handlers can update controls directly.
-			gc.UpdateEvent();
+			guruCom.UpdateEvent();
 		}
 
 		
-		private void gc_EventAgcFFF8P30(object Obj, _GuruCom.GuruCom.MyEventArgs MyMsg)
+		private void guruCom_EventAgcFFF8P30(object Obj, _GuruCom.GuruCom.MyEventArgs MyMsg)
 		{
 			string msg;
 			if(MyMsg.AGC_MESSAGES_E1==_GuruCom.GuruCom.AGC.AGC_MESSAGES_E.AGC_MESSAGE_STEERING_MESSAGE)
@@ -120,7 +120,7 @@ namespace _PilotCalibRollSms
 			}
 		}
 
-		private void gc_FFF6P00(object Obj, _GuruCom.GuruCom.MyEventArgs_FFF6_P00 MyMsg)
+		private void guruCom_FFF6P00(object Obj, _GuruCom.GuruCom.MyEventArgs_FFF6_P00 MyMsg)
 		{
 			LaAtencion.Text = MyMsg.MESSAGES.ToString();
 		}
@@ -134,7 +134,7 @@ namespace _PilotCalibRollSms
 			TimerCancelar.Enabled = false;
 			// The port is closed only when the shared status says it is open, and the timers are
 			// stopped first so no tick touches the form while it closes.
-			if(_GuruCom.GuruCom.Status.PortOpend == true)gc.ClosePort(1);
+			if(_GuruCom.GuruCom.Status.PortOpend == true)guruCom.ClosePort(1);
 			this.Close();
 		}
 		//***********************************************************************
@@ -147,7 +147,7 @@ namespace _PilotCalibRollSms
 			LaRoll.ForeColor = Color.Red;
 			// Command byte 4 starts the steering calibration, 5 the vehicle one and 6 the clearing
 			// one; the remaining fields are sent as all ones.
-			gc.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 4, 0xff,  0xff,  0xffffffff);
+			guruCom.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 4, 0xff,  0xff,  0xffffffff);
 			progressBar1.Value = 0;
 			pane.Visible = true;
 			TimerCancelar.Enabled = true;
@@ -155,7 +155,7 @@ namespace _PilotCalibRollSms
 
 		private void btIdentified_Click(object sender, System.EventArgs e)
 		{
-			gc.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 5, 0xff,  0xff,  0xffffffff);
+			guruCom.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 5, 0xff,  0xff,  0xffffffff);
 			progressBar1.Value = 0;
 			pane.Visible = true;
 			TimerCancelar.Enabled = true;
@@ -166,7 +166,7 @@ namespace _PilotCalibRollSms
 		{
 			LaRoll.ForeColor = Color.Red;
 			Resu.ThereIsNewCalibration = false;
-			gc.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 6, 0xff,  0xff,  0xffffffff);
+			guruCom.flexCAN.WriteFrame(_GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 6, 0xff,  0xff,  0xffffffff);
 		}
 
 		private void btCancel_Click(object sender, System.EventArgs e)
@@ -205,7 +205,7 @@ namespace _PilotCalibRollSms
 			}
 		}
 
-		private void gc_EventCcFFC0P0D(object Obj, _GuruCom.GuruCom.MyEventArgsBuffer MyMsg)
+		private void guruCom_EventCcFFC0P0D(object Obj, _GuruCom.GuruCom.MyEventArgsBuffer MyMsg)
 		{
 			Resu.TypeMounting_i8	= MyMsg.Buffer[1];
 			// Bytes 2–3 are read as a signed 16-bit roll offset in hundredths, in machine byte
