@@ -64,7 +64,7 @@ namespace _LoaderFirmware
         private byte responseCode = 255;
         private bool productTypeAvailable;
         private DeviceId receivedProductType = new DeviceId();
-        private FrameParser txbufferinfo = new FrameParser();
+        private FrameParser responseParser = new FrameParser();
         private Mensaje cMgs = new Mensaje();
 
         private SerialPort serialPortDev;
@@ -1144,69 +1144,69 @@ namespace _LoaderFirmware
         /// </summary>
         private bool ProcessPackage(byte[] buffer)
         {
-            txbufferinfo.FrameIndex = System.Convert.ToUInt16(buffer[0] & 0x0f);
-            txbufferinfo.CurrentSequence = System.Convert.ToUInt16((buffer[0] & 0xf0) >> 4);
+            responseParser.FrameIndex = System.Convert.ToUInt16(buffer[0] & 0x0f);
+            responseParser.CurrentSequence = System.Convert.ToUInt16((buffer[0] & 0xf0) >> 4);
             // A new sequence nibble restarts the count. LastSequence is set to 0xff after a
             // completed or rejected message, and a 4-bit nibble never equals 0xff, so the next
             // frame always starts fresh.
-            if (txbufferinfo.CurrentSequence != txbufferinfo.LastSequence)
+            if (responseParser.CurrentSequence != responseParser.LastSequence)
             {
-                txbufferinfo.FrameCount = 0;
+                responseParser.FrameCount = 0;
                 // 0xff keeps the count from matching until frame 0 has set the real number of
                 // frames.
-                txbufferinfo.ExpectedFrames = 0xff;
-                txbufferinfo.LastSequence = txbufferinfo.CurrentSequence;
+                responseParser.ExpectedFrames = 0xff;
+                responseParser.LastSequence = responseParser.CurrentSequence;
             }
 
-            txbufferinfo.FrameCount++;
+            responseParser.FrameCount++;
 
-            if (txbufferinfo.FrameIndex == 0) // First frame
+            if (responseParser.FrameIndex == 0) // First frame
             {
-                txbufferinfo.Response.Length = txbufferinfo.ExpectedLength = buffer[1];
-                txbufferinfo.Response.Command = buffer[2];
-                txbufferinfo.Response.Address = buffer[3];
+                responseParser.Response.Length = responseParser.ExpectedLength = buffer[1];
+                responseParser.Response.Command = buffer[2];
+                responseParser.Response.Address = buffer[3];
                 // Frames addressed to anyone other than _src_addr are dropped, and the sequence is
                 // reset so their continuation frames are not merged.
-                if (txbufferinfo.Response.Address != _src_addr)
+                if (responseParser.Response.Address != _src_addr)
                 {
-                    txbufferinfo.LastSequence = 0xff;
+                    responseParser.LastSequence = 0xff;
                     return (false);
                 }
-                if (txbufferinfo.ExpectedLength > 4)
+                if (responseParser.ExpectedLength > 4)
                 {
                     // Frame 0 holds 4 payload bytes and each later frame holds 7, rounded up.
                     // Example: a length of 20 gives 1 + 16/7 = 3, and the remainder of 2 makes it
                     // 4 frames. A length of 18 gives exactly 3.
-                    txbufferinfo.ExpectedFrames = 1 + ((txbufferinfo.ExpectedLength - 4) / 7);
-                    if ((txbufferinfo.ExpectedLength - 4) % 7 != 0)
-                        txbufferinfo.ExpectedFrames++;
-                    Array.Copy(buffer, 4, txbufferinfo.Response.Payload, 0, 4);
+                    responseParser.ExpectedFrames = 1 + ((responseParser.ExpectedLength - 4) / 7);
+                    if ((responseParser.ExpectedLength - 4) % 7 != 0)
+                        responseParser.ExpectedFrames++;
+                    Array.Copy(buffer, 4, responseParser.Response.Payload, 0, 4);
                 }
                 else
                 {
-                    txbufferinfo.ExpectedFrames = 1;
-                    Array.Copy(buffer, 4, txbufferinfo.Response.Payload, 0, txbufferinfo.ExpectedLength);
+                    responseParser.ExpectedFrames = 1;
+                    Array.Copy(buffer, 4, responseParser.Response.Payload, 0, responseParser.ExpectedLength);
                     // A single-frame message is complete, so the sequence is cleared so that a
                     // repeat of the same nibble is not treated as a continuation.
-                    txbufferinfo.LastSequence = 0xff;
+                    responseParser.LastSequence = 0xff;
                 }
             }
-            else if (txbufferinfo.FrameIndex < 7)
+            else if (responseParser.FrameIndex < 7)
             {
                 // Example: index 1 starts at payload offset 4, and index 2 starts at 11.
-                int pos = (7 * (txbufferinfo.FrameIndex - 1)) + 4;
+                int pos = (7 * (responseParser.FrameIndex - 1)) + 4;
                 // The copy is clamped to 0..7 bytes so padding past ExpectedLength is not copied.
-                int len = (txbufferinfo.ExpectedLength - pos);
+                int len = (responseParser.ExpectedLength - pos);
 
                 if (len > 7) len = 7;
                 if (len < 0) len = 0;
 
-                Array.Copy(buffer, 1, txbufferinfo.Response.Payload, pos, len);
+                Array.Copy(buffer, 1, responseParser.Response.Payload, pos, len);
             }
             else
-                txbufferinfo.FrameCount--; // Frame errado, descartar
+                responseParser.FrameCount--; // Frame errado, descartar
 
-            if (txbufferinfo.FrameCount == txbufferinfo.ExpectedFrames)
+            if (responseParser.FrameCount == responseParser.ExpectedFrames)
                 return (true);
 
             return (false);
@@ -1214,7 +1214,7 @@ namespace _LoaderFirmware
 
         private ResponseFrame GetCANResponse()
         {
-            return (txbufferinfo.Response);
+            return (responseParser.Response);
         }
 
         #endregion
