@@ -53,19 +53,19 @@ namespace _CurvesCreate
         const float TwoPi = (float)(2 * Math.PI);
 
         /// <summary>
-        /// __cp holds the thinned pattern points that all paths are offset from.
+        /// __patternPoints holds the thinned pattern points that all paths are offset from.
         /// </summary>
-        static List<CPointF> __cp = new List<CPointF>();
-        static List<CPointF> __co = new List<CPointF>();
-        static List<SegmentRange> __cvsio = new List<SegmentRange>();
-        static List<CPointF> __cpi = new List<CPointF>();
-        static List<SegmentRange> __cvsi = new List<SegmentRange>();
+        static List<CPointF> __patternPoints = new List<CPointF>();
+        static List<CPointF> __positivePoints = new List<CPointF>();
+        static List<SegmentRange> __positiveRanges = new List<SegmentRange>();
+        static List<CPointF> __negativePoints = new List<CPointF>();
+        static List<SegmentRange> __negativeRanges = new List<SegmentRange>();
         static List<PilotHelper.CubicCoeficients> __patternCurveCubic = new List<PilotHelper.CubicCoeficients>();
         /// <summary>
         /// The job's folder, a separator and its name. The suffixes of the pass files are joined
         /// to it directly.
         /// </summary>
-        static string __CacheFilePainter = string.Empty;
+        static string __jobPathPrefix = string.Empty;
 
         public static CPointF[] toCPointFarray(CPointD[] array)
         {
@@ -79,9 +79,9 @@ namespace _CurvesCreate
         }
 
         /// <summary>
-        /// Rebuilds every guidance path from the pattern in __cp. Paths on the Positive side go
-        /// into __co and are indexed by __cvsio. Paths on the Negative side go into __cpi and are
-        /// indexed by __cvsi. Each side holds at most Setup.CountCurvesMax paths. A side stops at
+        /// Rebuilds every guidance path from the pattern in __patternPoints. Paths on the Positive side go
+        /// into __positivePoints and are indexed by __positiveRanges. Paths on the Negative side go into __negativePoints and are
+        /// indexed by __negativeRanges. Each side holds at most Setup.CountCurvesMax paths. A side stops at
         /// the first path that comes back null, which happens when the offset leaves too few
         /// points.
         /// </summary>
@@ -90,10 +90,10 @@ namespace _CurvesCreate
             // The four lists must be cleared before the loops start. When UsePrevAsPattern is set,
             // each iteration reads the last range already stored, so leftovers from a previous
             // pattern would be used as the base shape.
-            __co.Clear();
-            __cvsio.Clear();
-            __cpi.Clear();
-            __cvsi.Clear();
+            __positivePoints.Clear();
+            __positiveRanges.Clear();
+            __negativePoints.Clear();
+            __negativeRanges.Clear();
             int indexPoint = 0;
             for (int i = 1; i <= Setup.CountCurvesMax; i++)
             {
@@ -108,36 +108,36 @@ namespace _CurvesCreate
                 {
                     if (i == 1)
                     {
-                        cp1 = CreateCurve1(__cp.ToArray(), Setup.AnchorWidth * i, Direction.Positive);
+                        cp1 = CreateCurve1(__patternPoints.ToArray(), Setup.AnchorWidth * i, Direction.Positive);
                     }
                     else
                     {
                         //ultimo de los anteriormente calculados
                         List<CPointF> cc = new List<CPointF>();
                         List<SegmentRange> cci = new List<SegmentRange>();
-                        // Returns references to the live __co and __cvsio lists, not copies. The
+                        // Returns references to the live __positivePoints and __positiveRanges lists, not copies. The
                         // last range therefore always points at the path added by the previous
                         // iteration.
                         CreateUpperCurve(ref cc, ref cci);
                         // GetRange builds a new list, so the path used as the base is not affected
-                        // when __co grows further below.
+                        // when __positivePoints grows further below.
                         var cpc = cc.GetRange(cci[cci.Count - 1].StartIndex, cci[cci.Count - 1].Count);
                         cp1 = CreateCurve1(cpc.ToArray(), Setup.AnchorWidth, Direction.Positive);
                     }
                 }
                 else
                 {
-                    cp1 = CreateCurve1(__cp.ToArray(), Setup.AnchorWidth * i, Direction.Positive);
+                    cp1 = CreateCurve1(__patternPoints.ToArray(), Setup.AnchorWidth * i, Direction.Positive);
                 }
                 if (cp1 == null) break;
                 // indexPoint is the running total of points already stored, so each range starts
                 // right after the previous path.
                 SegmentRange sr = new SegmentRange(indexPoint, cp1.Length);
-                __cvsio.Add(sr);
+                __positiveRanges.Add(sr);
                 indexPoint += cp1.Length;
                 for (int j = 0; j < cp1.Length; j++)
                 {
-                    __co.Add(cp1[j]);
+                    __positivePoints.Add(cp1[j]);
                 }
             }
 
@@ -150,7 +150,7 @@ namespace _CurvesCreate
                 {
                     if (i == 1)
                     {
-                        cp1 = CreateCurve1(__cp.ToArray(), Setup.AnchorWidth * i, Direction.Negative);
+                        cp1 = CreateCurve1(__patternPoints.ToArray(), Setup.AnchorWidth * i, Direction.Negative);
                     }
                     else
                     {
@@ -165,15 +165,15 @@ namespace _CurvesCreate
                 }
                 else
                 {
-                    cp1 = CreateCurve1(__cp.ToArray(), Setup.AnchorWidth * i, Direction.Negative);
+                    cp1 = CreateCurve1(__patternPoints.ToArray(), Setup.AnchorWidth * i, Direction.Negative);
                 }
                 if (cp1 == null) break;
                 SegmentRange sr = new SegmentRange(ikop, cp1.Length);
-                __cvsi.Add(sr);
+                __negativeRanges.Add(sr);
                 ikop += cp1.Length;
                 for (int j = 0; j < cp1.Length; j++)
                 {
-                    __cpi.Add(cp1[j]);
+                    __negativePoints.Add(cp1[j]);
                 }
             }
 
@@ -335,13 +335,13 @@ namespace _CurvesCreate
         {
             if (in_List1 == null || in_List1.Length < 2)
                 return null;
-            int np;
+            int keptCount;
 
-            CPointF[] eli;
+            CPointF[] keptPoints;
 
-            eli = new CPointF[100];
+            keptPoints = new CPointF[100];
 
-            np = 0;
+            keptCount = 0;
             int lowerLimit = 0;
             for (int i2 = 1; i2 < in_List1.Length; i2 += 1)
             {
@@ -354,15 +354,15 @@ namespace _CurvesCreate
                 {
                     if (i2 == 1)
                     {
-                        eli[np].X = in_List1[0].X;
-                        eli[np].Y = in_List1[0].Y;
-                        np++;
+                        keptPoints[keptCount].X = in_List1[0].X;
+                        keptPoints[keptCount].Y = in_List1[0].Y;
+                        keptCount++;
                     }
-                    eli[np].X = in_List1[i2].X;
-                    eli[np].Y = in_List1[i2].Y;
-                    np++;
+                    keptPoints[keptCount].X = in_List1[i2].X;
+                    keptPoints[keptCount].Y = in_List1[i2].Y;
+                    keptCount++;
 
-                    EnsureCapacity(ref eli, np, 100);
+                    EnsureCapacity(ref keptPoints, keptCount, 100);
                     continue;
                 }
 
@@ -429,15 +429,15 @@ namespace _CurvesCreate
                 {
                     // Drops the points already emitted after the start of the crossing segment,
                     // then adds the crossing point and the point that ends the later segment.
-                    np = np - (i2 - indexList1End);
-                    if (np < 0) np = 0;
-                    Array.Resize(ref eli, np + 2);
-                    eli[np] = point1;
-                    np++;
-                    eli[np] = in_List1[indexList2End];
-                    np++;
+                    keptCount = keptCount - (i2 - indexList1End);
+                    if (keptCount < 0) keptCount = 0;
+                    Array.Resize(ref keptPoints, keptCount + 2);
+                    keptPoints[keptCount] = point1;
+                    keptCount++;
+                    keptPoints[keptCount] = in_List1[indexList2End];
+                    keptCount++;
 
-                    EnsureCapacity(ref eli, np, 100);
+                    EnsureCapacity(ref keptPoints, keptCount, 100);
                     // Scanning resumes after the bridged loop. The backward search never goes
                     // below the new corner again, so that loop is not re-examined.
                     i2 = indexList2End;
@@ -445,60 +445,60 @@ namespace _CurvesCreate
                 }
             }
 
-            Array.Resize(ref eli, np);
+            Array.Resize(ref keptPoints, keptCount);
 
-            CPointF[] eli2;
-            eli2 = eli;
-            eli = new CPointF[1];
-            int np2 = 1;
+            CPointF[] previousPoints;
+            previousPoints = keptPoints;
+            keptPoints = new CPointF[1];
+            int finalCount = 1;
             int indDel = 0;
             // The path begins after the last point that lies within 0.98 × AnchoCS of the base
             // path's first point. Those points sit near the start of the pattern, not on the
             // parallel path.
-            for (int i = 0; i < eli2.Length; i++)
+            for (int i = 0; i < previousPoints.Length; i++)
             {
-                float distance = (float)_GeometryGuaja.GeometryGua.DistanceTwoPointF(in_List2[0], eli2[i]);
+                float distance = (float)_GeometryGuaja.GeometryGua.DistanceTwoPointF(in_List2[0], previousPoints[i]);
 
                 if (distance < 0.98 * AnchoCS)
                 {
                     indDel = i + 1;
                 }
             }
-            for (int i = indDel; i < eli2.Length; i++)
+            for (int i = indDel; i < previousPoints.Length; i++)
             {
-                Array.Resize(ref eli, i - indDel + 1);
-                eli[i - indDel] = eli2[i];
+                Array.Resize(ref keptPoints, i - indDel + 1);
+                keptPoints[i - indDel] = previousPoints[i];
             }
 
-            eli2 = eli;
-            Array.Resize(ref eli, 100);
+            previousPoints = keptPoints;
+            Array.Resize(ref keptPoints, 100);
             // With 2 points or fewer left after trimming the start, the result is treated as no
             // path.
-            if (eli2.Length > 2)
+            if (previousPoints.Length > 2)
             {
-                np2 = 1;
+                finalCount = 1;
                 do
                 {
                     // Points are kept until the first one that comes within 0.98 × AnchoCS of the
                     // base path's last point. Everything from there on is dropped.
-                    float distanceLast = (float)_GeometryGuaja.GeometryGua.DistanceTwoPointF(in_List2[in_List2.Length - 1], eli2[np2]);
+                    float distanceLast = (float)_GeometryGuaja.GeometryGua.DistanceTwoPointF(in_List2[in_List2.Length - 1], previousPoints[finalCount]);
                     if (!(distanceLast > 0.98 * AnchoCS))
                     {
                         break;
                     }
-                    eli[np2] = eli2[np2];
-                    np2++;
-                    EnsureCapacity(ref eli, np2, 100);
+                    keptPoints[finalCount] = previousPoints[finalCount];
+                    finalCount++;
+                    EnsureCapacity(ref keptPoints, finalCount, 100);
                 }
-                while (np2 < eli2.Length);
+                while (finalCount < previousPoints.Length);
             }
             else
             {
-                eli = null;
+                keptPoints = null;
             }
 
-            Array.Resize(ref eli, np2);
-            return eli;
+            Array.Resize(ref keptPoints, finalCount);
+            return keptPoints;
         }
 
         static float CalculateCurveLength(ref CPointF[] t)
@@ -1092,14 +1092,14 @@ namespace _CurvesCreate
         /// </summary>
         static void getAllPointsOut(ref List<CPointF> pt, ref List<SegmentRange> sr)
         {
-            pt = __cpi;
-            sr = __cvsi;
+            pt = __negativePoints;
+            sr = __negativeRanges;
         }
 
         static void CreateUpperCurve(ref List<CPointF> pt, ref List<SegmentRange> sr)
         {
-            pt = __co;
-            sr = __cvsio;
+            pt = __positivePoints;
+            sr = __positiveRanges;
         }
 
         /// <summary>
@@ -1111,55 +1111,55 @@ namespace _CurvesCreate
         /// </summary>
         static void ToCacheAllPoints()
         {
-            string filename = __CacheFilePainter + "_Patten.pnt";
+            string filename = __jobPathPrefix + "_Patten.pnt";
             using (BinaryWriter bw = new BinaryWriter(new FileStream(filename, FileMode.Create, FileAccess.Write)))
             {
-                for (int i = 0; i < __cp.Count; i++)
+                for (int i = 0; i < __patternPoints.Count; i++)
                 {
-                    bw.Write(__cp[i].X);
-                    bw.Write(__cp[i].Y);
+                    bw.Write(__patternPoints[i].X);
+                    bw.Write(__patternPoints[i].Y);
                 }
             }
-            filename = __CacheFilePainter + "_Right.pnt";
+            filename = __jobPathPrefix + "_Right.pnt";
             using (BinaryWriter bw = new BinaryWriter(new FileStream(filename, FileMode.Create, FileAccess.Write)))
             {
-                for (int j = 0; j < __cvsi.Count; j++)
+                for (int j = 0; j < __negativeRanges.Count; j++)
                 {
-                    for (int i = 0; i < __cvsi[j].Count; i++)
+                    for (int i = 0; i < __negativeRanges[j].Count; i++)
                     {
-                        bw.Write(__cpi[__cvsi[j].StartIndex + i].X);
-                        bw.Write(__cpi[__cvsi[j].StartIndex + i].Y);
+                        bw.Write(__negativePoints[__negativeRanges[j].StartIndex + i].X);
+                        bw.Write(__negativePoints[__negativeRanges[j].StartIndex + i].Y);
                     }
                 }
             }
-            filename = __CacheFilePainter + "_Left.pnt";
+            filename = __jobPathPrefix + "_Left.pnt";
             using (BinaryWriter bw = new BinaryWriter(new FileStream(filename, FileMode.Create, FileAccess.Write)))
             {
-                for (int j = 0; j < __cvsio.Count; j++)
+                for (int j = 0; j < __positiveRanges.Count; j++)
                 {
-                    for (int i = 0; i < __cvsio[j].Count; i++)
+                    for (int i = 0; i < __positiveRanges[j].Count; i++)
                     {
-                        bw.Write(__co[__cvsio[j].StartIndex + i].X);
-                        bw.Write(__co[__cvsio[j].StartIndex + i].Y);
+                        bw.Write(__positivePoints[__positiveRanges[j].StartIndex + i].X);
+                        bw.Write(__positivePoints[__positiveRanges[j].StartIndex + i].Y);
                     }
                 }
             }
-            filename = __CacheFilePainter + "_IndeRight.pnt";
+            filename = __jobPathPrefix + "_IndeRight.pnt";
             using (BinaryWriter bw = new BinaryWriter(new FileStream(filename, FileMode.Create, FileAccess.Write)))
             {
-                for (int i = 0; i < __cvsi.Count; i++)
+                for (int i = 0; i < __negativeRanges.Count; i++)
                 {
-                    bw.Write(__cvsi[i].StartIndex);
-                    bw.Write(__cvsi[i].Count);
+                    bw.Write(__negativeRanges[i].StartIndex);
+                    bw.Write(__negativeRanges[i].Count);
                 }
             }
-            filename = __CacheFilePainter + "_IndeLeft.pnt";
+            filename = __jobPathPrefix + "_IndeLeft.pnt";
             using (BinaryWriter bw = new BinaryWriter(new FileStream(filename, FileMode.Create, FileAccess.Write)))
             {
-                for (int i = 0; i < __cvsio.Count; i++)
+                for (int i = 0; i < __positiveRanges.Count; i++)
                 {
-                    bw.Write(__cvsio[i].StartIndex);
-                    bw.Write(__cvsio[i].Count);
+                    bw.Write(__positiveRanges[i].StartIndex);
+                    bw.Write(__positiveRanges[i].Count);
                 }
             }
         }
@@ -1170,7 +1170,7 @@ namespace _CurvesCreate
         /// </summary>
         static public void SetPatternCurve(CPointF[] Curve, string fileNameFull)
         {
-            __CacheFilePainter = fileNameFull;
+            __jobPathPrefix = fileNameFull;
             SetPatternCurve(Curve);
             ToCacheAllPoints();
         }
@@ -1178,7 +1178,7 @@ namespace _CurvesCreate
         /// <summary>
         /// Replaces the pattern and rebuilds all paths. The pattern is fitted with cubic segments,
         /// each segment is sampled at 20 points, the result is thinned, and then every path is
-        /// offset from it. A pattern with fewer than 3 points is rejected, and __cp and the stored
+        /// offset from it. A pattern with fewer than 3 points is rejected, and __patternPoints and the stored
         /// paths are then left unchanged.
         /// </summary>
         static public void SetPatternCurve(CPointF[] Curve)
@@ -1198,7 +1198,7 @@ namespace _CurvesCreate
                 cub.AddRange(GetPointsFromDataSegment(cubData, 20, FirstPortion));
             }
             Curve = CleanUnnecessaryPoints(cub.ToArray(), Setup.LinePointMaxDistance, Setup.TwoPointMaxDistance);
-            __cp = Curve.ToList();
+            __patternPoints = Curve.ToList();
 
             CreateAllCurve();
         }
