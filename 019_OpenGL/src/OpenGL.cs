@@ -415,12 +415,12 @@ namespace _OpenGL
             // The measured size is not used later in this method.
             SizeF tefi = grafo.MeasureString(texto, fuente);
             fnt.Dispose();grafo.Dispose(); //Destruye grafo y fuente
-            Texture text;
+            Texture texture;
             using (MemoryStream mem = new MemoryStream())
             {
                 canvas.Save(mem,System.Drawing.Imaging.ImageFormat.Bmp); //Guarda lienzo de letra, como bitmap en memoria mem virtual.
                 //Persistir en memoria mem para poder luego ser transferido, en el formato de memoria necesario por opengl
-                text = Texture.LoadStream(mem,true); //Cargar bitmap de memoria en un materia de transporte de OpenGL (Texture)
+                texture = Texture.LoadStream(mem,true); //Cargar bitmap de memoria en un materia de transporte de OpenGL (Texture)
             }
             // This is a 10x3 quad in strip order: bottom-left, bottom-right, top-left, top-right.
             // It lines up with the order in TexCoord.
@@ -432,7 +432,7 @@ namespace _OpenGL
 
             fixed (float* _Points = &Points[0], _TexCoord = &TexCoord[0])
             {
-                gl.BindTexture(3553 /*GL_TEXTURE_2D*/, text.Name);
+                gl.BindTexture(3553 /*GL_TEXTURE_2D*/, texture.Name);
                 gl.Enable(3553 /*GL_TEXTURE_2D*/);
 
                 // A different blend function is set for the text draw only and is restored below.
@@ -454,7 +454,7 @@ namespace _OpenGL
                 // later color-only draws are not textured.
                 gl.BindTexture( 3553 /*GL_TEXTURE_2D*/ , 0);
 
-                uint texturename = text.Name;
+                uint texturename = texture.Name;
                 gl.DeleteTextures(1, &texturename);
                 gl.Disable(3553 /*GL_TEXTURE_2D*/ );
                 // This restores the alpha blend that PrepareRender set.
