@@ -42,7 +42,7 @@ namespace _GuruCanSpy
         Button       buttonClose;
         Button       buttonConfigFilters;
         Button       buttonSelectFile;
-        Label        labet;
+        Label        headerLabel;
 
         public struct TMsn
             {
@@ -167,7 +167,7 @@ namespace _GuruCanSpy
             buttonSelectFile = new System.Windows.Forms.Button();
             listBoxCanList = new System.Windows.Forms.ListBox();
             flexCOMADAPT = new _GuruCom.GuruCom( this.components );
-            labet = new System.Windows.Forms.Label();
+            headerLabel = new System.Windows.Forms.Label();
             buttonResetCount = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -237,14 +237,14 @@ namespace _GuruCanSpy
             flexCOMADAPT.EventAgsFFF6P00 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgs_FFF6_P00>( flexCOMADAPT_EventAgsFFF6P00 );
             flexCOMADAPT.EventAgcFFF8P30 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgs>( flexCOMADAPT_EventAgcFFF8P30 );            
             // 
-            // labet
+            // headerLabel
             // 
-            labet.Font = new System.Drawing.Font( "Liberation Sans", 12F, FontStyle.Bold );
-            labet.ForeColor = System.Drawing.Color.White;
-            labet.Location = new System.Drawing.Point( 4, 0 );
-            labet.Name = "labet";
-            labet.Size = new System.Drawing.Size( 463, 26 );
-            labet.Text = "Messages Read                         Status";
+            headerLabel.Font = new System.Drawing.Font( "Liberation Sans", 12F, FontStyle.Bold );
+            headerLabel.ForeColor = System.Drawing.Color.White;
+            headerLabel.Location = new System.Drawing.Point( 4, 0 );
+            headerLabel.Name = "labet";
+            headerLabel.Size = new System.Drawing.Size( 463, 26 );
+            headerLabel.Text = "Messages Read                         Status";
             // 
             // buttonResetCount
             // 
@@ -267,7 +267,7 @@ namespace _GuruCanSpy
             this.ClientSize = new System.Drawing.Size( 798, 455 );
             this.ControlBox = false;
             this.Controls.Add( this.buttonResetCount );
-            this.Controls.Add( this.labet );            
+            this.Controls.Add( this.headerLabel );            
             this.Controls.Add( this.buttonClose );
             this.Controls.Add( this.flexReset );            
             this.Controls.Add( this.listBoxCanList );            
