@@ -86,7 +86,7 @@ namespace _MapJobJr
         {
             public int InPoUp;
             public int InPoDown;
-            public List<CPointF> Pls = new List<CPointF>();
+            public List<CPointF> Points = new List<CPointF>();
             public Track(int inPoUp, int inPoDown)
             {
                 InPoUp = inPoUp;
@@ -203,14 +203,14 @@ namespace _MapJobJr
                             {
                                 for (int i = 0; i < TrackUse.Count; i++)
                                 {
-                                    TrackUse[i].Pls.Add(PointSect[TrackUse[i].InPoUp]);
-                                    TrackUse[i].Pls.Add(PointSect[TrackUse[i].InPoDown]);
+                                    TrackUse[i].Points.Add(PointSect[TrackUse[i].InPoUp]);
+                                    TrackUse[i].Points.Add(PointSect[TrackUse[i].InPoDown]);
                                 }
                             }
                             else if (forceTrackUpdate)
                             {
-                                TrackUse[0].Pls.Add(PointSect[0]);
-                                TrackUse[0].Pls.Add(PointSect[1]);
+                                TrackUse[0].Points.Add(PointSect[0]);
+                                TrackUse[0].Points.Add(PointSect[1]);
                             }
                         }
                         StartMessage = false;
@@ -506,32 +506,32 @@ namespace _MapJobJr
             float MinorY= 0;
             float MayorX = 0;
             float MayorY= 0;
-            if (ProcessSects.TrackUse[TypeCalc].Pls.Count > 0)
+            if (ProcessSects.TrackUse[TypeCalc].Points.Count > 0)
             {
-                MinorX = ProcessSects.TrackUse[TypeCalc].Pls[0].X;
-                MinorY = ProcessSects.TrackUse[TypeCalc].Pls[0].Y;
+                MinorX = ProcessSects.TrackUse[TypeCalc].Points[0].X;
+                MinorY = ProcessSects.TrackUse[TypeCalc].Points[0].Y;
 
-                MayorX = ProcessSects.TrackUse[TypeCalc].Pls[0].X;
-                MayorY = ProcessSects.TrackUse[TypeCalc].Pls[0].Y;
+                MayorX = ProcessSects.TrackUse[TypeCalc].Points[0].X;
+                MayorY = ProcessSects.TrackUse[TypeCalc].Points[0].Y;
 
 
-                for (i = 0; i < ProcessSects.TrackUse[TypeCalc].Pls.Count; i++)
+                for (i = 0; i < ProcessSects.TrackUse[TypeCalc].Points.Count; i++)
                 {
-                    if (ProcessSects.TrackUse[TypeCalc].Pls[i].X < MinorX)
+                    if (ProcessSects.TrackUse[TypeCalc].Points[i].X < MinorX)
                     {
-                        MinorX = ProcessSects.TrackUse[TypeCalc].Pls[i].X;
+                        MinorX = ProcessSects.TrackUse[TypeCalc].Points[i].X;
                     }
-                    if (ProcessSects.TrackUse[TypeCalc].Pls[i].Y < MinorY)
+                    if (ProcessSects.TrackUse[TypeCalc].Points[i].Y < MinorY)
                     {
-                        MinorY = ProcessSects.TrackUse[TypeCalc].Pls[i].Y;
+                        MinorY = ProcessSects.TrackUse[TypeCalc].Points[i].Y;
                     }
-                    if (ProcessSects.TrackUse[TypeCalc].Pls[i].X > MayorX)
+                    if (ProcessSects.TrackUse[TypeCalc].Points[i].X > MayorX)
                     {
-                        MayorX = ProcessSects.TrackUse[TypeCalc].Pls[i].X;
+                        MayorX = ProcessSects.TrackUse[TypeCalc].Points[i].X;
                     }
-                    if (ProcessSects.TrackUse[TypeCalc].Pls[i].Y > MayorY)
+                    if (ProcessSects.TrackUse[TypeCalc].Points[i].Y > MayorY)
                     {
-                        MayorY = ProcessSects.TrackUse[TypeCalc].Pls[i].Y;
+                        MayorY = ProcessSects.TrackUse[TypeCalc].Points[i].Y;
                     }
                 }
 
@@ -545,25 +545,25 @@ namespace _MapJobJr
             CPointD PointMin = new CPointD(MainFileHeader.BoundingBoxXmin, MainFileHeader.BoundingBoxYmin);
             CPointD PointMax = new CPointD(MainFileHeader.BoundingBoxXmax, MainFileHeader.BoundingBoxYmax);
 
-            if (ProcessSects.TrackUse[IndexTrack].Pls.Count > 0)
+            if (ProcessSects.TrackUse[IndexTrack].Points.Count > 0)
             {
-                for (int i = 0; i < ProcessSects.TrackUse[IndexTrack].Pls.Count; i++)
+                for (int i = 0; i < ProcessSects.TrackUse[IndexTrack].Points.Count; i++)
                 {
-                    if (ProcessSects.TrackUse[IndexTrack].Pls[i].X < PointMin.X)
+                    if (ProcessSects.TrackUse[IndexTrack].Points[i].X < PointMin.X)
                     {
-                        PointMin.X = ProcessSects.TrackUse[IndexTrack].Pls[i].X;
+                        PointMin.X = ProcessSects.TrackUse[IndexTrack].Points[i].X;
                     }
-                    if (ProcessSects.TrackUse[IndexTrack].Pls[i].Y < PointMin.Y)
+                    if (ProcessSects.TrackUse[IndexTrack].Points[i].Y < PointMin.Y)
                     {
-                        PointMin.Y = ProcessSects.TrackUse[IndexTrack].Pls[i].Y;
+                        PointMin.Y = ProcessSects.TrackUse[IndexTrack].Points[i].Y;
                     }
-                    if (ProcessSects.TrackUse[IndexTrack].Pls[i].X > PointMax.X)
+                    if (ProcessSects.TrackUse[IndexTrack].Points[i].X > PointMax.X)
                     {
-                        PointMax.X = ProcessSects.TrackUse[IndexTrack].Pls[i].X;
+                        PointMax.X = ProcessSects.TrackUse[IndexTrack].Points[i].X;
                     }
-                    if (ProcessSects.TrackUse[IndexTrack].Pls[i].Y > PointMax.Y)
+                    if (ProcessSects.TrackUse[IndexTrack].Points[i].Y > PointMax.Y)
                     {
-                        PointMax.Y = ProcessSects.TrackUse[IndexTrack].Pls[i].Y;
+                        PointMax.Y = ProcessSects.TrackUse[IndexTrack].Points[i].Y;
                     }
                 }
                 MainFileHeader.BoundingBoxXmax = PointMax.X;
@@ -1333,7 +1333,7 @@ namespace _MapJobJr
             int Num = 0;
             for (i = 0; i < ProcessSects.TrackUse.Count; i++)
             {
-                Num += ProcessSects.TrackUse[i].Pls.Count;
+                Num += ProcessSects.TrackUse[i].Points.Count;
 
             }
             return NumPointsAccum + Num;
@@ -1398,21 +1398,21 @@ namespace _MapJobJr
                 {
                     return;
                 }
-                if (ProcessSects.TrackUse[IndexTrack].Pls.Count > 1)
+                if (ProcessSects.TrackUse[IndexTrack].Points.Count > 1)
                 {
                     // The bounds are written into slot NumPolyMain before the counter is
                     // incremented, so they stay aligned with the polygon stored here.
-                    GeometryGua.GetFourPointBoundAndCenterFromArray(ProcessSects.TrackUse[IndexTrack].Pls.ToArray(),
+                    GeometryGua.GetFourPointBoundAndCenterFromArray(ProcessSects.TrackUse[IndexTrack].Points.ToArray(),
               ref PointMenorLeft[NumPolyMain], ref PointMayorLeft[NumPolyMain], ref PointMayorRigth[NumPolyMain], ref PointMenorRigth[NumPolyMain], ref PointCentro[NumPolyMain]);
-                    _HectareasAccum += GeometryGua.PolygonAreaByTriangule(ProcessSects.TrackUse[IndexTrack].Pls.ToArray());
-                    for (int i = 0; i < ProcessSects.TrackUse[IndexTrack].Pls.Count; i++)
+                    _HectareasAccum += GeometryGua.PolygonAreaByTriangule(ProcessSects.TrackUse[IndexTrack].Points.ToArray());
+                    for (int i = 0; i < ProcessSects.TrackUse[IndexTrack].Points.Count; i++)
                     {
 
-                        fArrayXLeft[NumPointsAccum] = ProcessSects.TrackUse[IndexTrack].Pls[i].X;
-                        fArrayYLeft[NumPointsAccum] = ProcessSects.TrackUse[IndexTrack].Pls[i].Y;
+                        fArrayXLeft[NumPointsAccum] = ProcessSects.TrackUse[IndexTrack].Points[i].X;
+                        fArrayYLeft[NumPointsAccum] = ProcessSects.TrackUse[IndexTrack].Points[i].Y;
                         NumPointsAccum++;
                     }
-                    iArrayNumPointOff[NumPolyMain] = ProcessSects.TrackUse[IndexTrack].Pls.Count;
+                    iArrayNumPointOff[NumPolyMain] = ProcessSects.TrackUse[IndexTrack].Points.Count;
                     // The start of the next polygon is set here, which keeps
                     // iArrayIndexPgInicio[n] valid for the polygon to be appended after this one.
                     iArrayIndexPgInicio[NumPolyMain + 1] = NumPointsAccum;
@@ -1439,7 +1439,7 @@ namespace _MapJobJr
                 {
                     ProcessSects.Have2Points = false;
                     ProcessSects.Have1Point = false;
-                    ProcessSects.TrackUse[IndexTrack].Pls.Clear();
+                    ProcessSects.TrackUse[IndexTrack].Points.Clear();
                 }
                 // The visible set is recomputed so the new polygon is drawn and tested for overlap
                 // right away.
@@ -1463,7 +1463,7 @@ namespace _MapJobJr
 
             for (i = 0; i < ProcessSects.TrackUse.Count; i++)
             {
-                _HectareasActual += GeometryGua.PolygonAreaByTriangule(ProcessSects.TrackUse[i].Pls.ToArray());
+                _HectareasActual += GeometryGua.PolygonAreaByTriangule(ProcessSects.TrackUse[i].Points.ToArray());
             }
             Hectareas = _HectareasAccum + _HectareasActual;
         }
@@ -1558,9 +1558,9 @@ namespace _MapJobJr
             }
             for (i = 0; i < ProcessSects.TrackUse.Count; i++)
             {
-                if (ProcessSects.TrackUse[i].Pls.Count > 2)
+                if (ProcessSects.TrackUse[i].Points.Count > 2)
                 {
-                    OpenGl.DibujarPoligono(ProcessSects.TrackUse[i].Pls.ToArray(), ColorOverlap, Alfa);
+                    OpenGl.DibujarPoligono(ProcessSects.TrackUse[i].Points.ToArray(), ColorOverlap, Alfa);
                 }
             }
 
@@ -1692,18 +1692,18 @@ namespace _MapJobJr
             {
                 // An open track is only tested once it has more than 8 points. Its last pair is
                 // left out because it is still being adjusted.
-                if (ProcessSects.TrackUse[i].Pls.Count > 8)
+                if (ProcessSects.TrackUse[i].Points.Count > 8)
                 {
                     P1.Clear();
                     P2.Clear();
                     // With fin = Count − 2, index fin − 2 − j reaches −2 on the last pass when
                     // Count is even, so this loop depends on IsPointInPolygonV1 and the list
                     // bounds. Keep the > 8 guard and the pairing in step with DrawUpdate.
-                    int fin = ProcessSects.TrackUse[i].Pls.Count - 2;
+                    int fin = ProcessSects.TrackUse[i].Points.Count - 2;
                     for (j = 0; j < fin; j += 2)
                     {
-                        P1.Add(ProcessSects.TrackUse[i].Pls[fin  - 2 - j]);
-                        P2.Add(ProcessSects.TrackUse[i].Pls[j + 1]);
+                        P1.Add(ProcessSects.TrackUse[i].Points[fin  - 2 - j]);
+                        P2.Add(ProcessSects.TrackUse[i].Points[j + 1]);
                     }
                     P2.AddRange(P1);
                     if (GeometryGua.IsPointInPolygonV1(PP, P2.ToArray()))
@@ -2020,24 +2020,24 @@ namespace _MapJobJr
         static void ClearPolygonTemporalInProccess(int PolyToDelet)
         {
             if (PolyToDelet >= ProcessSects.TrackUse.Count) return;
-            int t = ProcessSects.TrackUse[PolyToDelet].Pls.Count;
+            int t = ProcessSects.TrackUse[PolyToDelet].Points.Count;
 
             // When the last two pairs cross each other, one point of the newest pair is pulled
             // back onto the older pair, so the strip does not twist.
             if (t > 3)
             {
-                if (GeometryGua.GeetsForGeeks.doIntersect(ProcessSects.TrackUse[PolyToDelet].Pls[t - 4], ProcessSects.TrackUse[PolyToDelet].Pls[t - 3], ProcessSects.TrackUse[PolyToDelet].Pls[t - 2], ProcessSects.TrackUse[PolyToDelet].Pls[t - 1]))
+                if (GeometryGua.GeetsForGeeks.doIntersect(ProcessSects.TrackUse[PolyToDelet].Points[t - 4], ProcessSects.TrackUse[PolyToDelet].Points[t - 3], ProcessSects.TrackUse[PolyToDelet].Points[t - 2], ProcessSects.TrackUse[PolyToDelet].Points[t - 1]))
                 {
                     //se cruza
-                    float rr = GeometryGua.GetDistanceTwoAbsPointF(ProcessSects.TrackUse[PolyToDelet].Pls[t - 4], ProcessSects.TrackUse[PolyToDelet].Pls[t - 2]);
-                    float rr1 = GeometryGua.GetDistanceTwoAbsPointF(ProcessSects.TrackUse[PolyToDelet].Pls[t - 3], ProcessSects.TrackUse[PolyToDelet].Pls[t - 1]);
+                    float rr = GeometryGua.GetDistanceTwoAbsPointF(ProcessSects.TrackUse[PolyToDelet].Points[t - 4], ProcessSects.TrackUse[PolyToDelet].Points[t - 2]);
+                    float rr1 = GeometryGua.GetDistanceTwoAbsPointF(ProcessSects.TrackUse[PolyToDelet].Points[t - 3], ProcessSects.TrackUse[PolyToDelet].Points[t - 1]);
                     if (rr < rr1)
                     {
-                        ProcessSects.TrackUse[PolyToDelet].Pls[t - 2] = ProcessSects.TrackUse[PolyToDelet].Pls[t - 4];
+                        ProcessSects.TrackUse[PolyToDelet].Points[t - 2] = ProcessSects.TrackUse[PolyToDelet].Points[t - 4];
                     }
                     else
                     {
-                        ProcessSects.TrackUse[PolyToDelet].Pls[t - 1] = ProcessSects.TrackUse[PolyToDelet].Pls[t - 3];
+                        ProcessSects.TrackUse[PolyToDelet].Points[t - 1] = ProcessSects.TrackUse[PolyToDelet].Points[t - 3];
                     }
                     
                 }
@@ -2124,14 +2124,14 @@ namespace _MapJobJr
                     {
                         for (i = 0; i < ProcessSects.TrackUse.Count; i++)
                         {
-                            ProcessSects.TrackUse[i].Pls.Add(ProcessSects.PointSect[ProcessSects.TrackUse[i].InPoUp]);
-                            ProcessSects.TrackUse[i].Pls.Add(ProcessSects.PointSect[ProcessSects.TrackUse[i].InPoDown]);
+                            ProcessSects.TrackUse[i].Points.Add(ProcessSects.PointSect[ProcessSects.TrackUse[i].InPoUp]);
+                            ProcessSects.TrackUse[i].Points.Add(ProcessSects.PointSect[ProcessSects.TrackUse[i].InPoDown]);
                         }
                     }
                     else if (ProcessSects.TrackUse.Count > 0)
                     {
-                        ProcessSects.TrackUse[0].Pls.Add(ProcessSects.PointSect[0]);
-                        ProcessSects.TrackUse[0].Pls.Add(ProcessSects.PointSect[1]);
+                        ProcessSects.TrackUse[0].Points.Add(ProcessSects.PointSect[0]);
+                        ProcessSects.TrackUse[0].Points.Add(ProcessSects.PointSect[1]);
                     }
 
                     if (MapJobJr.Setup.SectionsToUse)
@@ -2157,19 +2157,19 @@ namespace _MapJobJr
                     {
                         for (i = 0; i < ProcessSects.TrackUse.Count; i++)
                         {
-                            if (ProcessSects.TrackUse[i].Pls.Count > 1)
+                            if (ProcessSects.TrackUse[i].Points.Count > 1)
                             {
-                                ProcessSects.TrackUse[i].Pls[ProcessSects.TrackUse[i].Pls.Count - 2] = ProcessSects.PointSect[ProcessSects.TrackUse[i].InPoUp];
-                                ProcessSects.TrackUse[i].Pls[ProcessSects.TrackUse[i].Pls.Count - 1] = ProcessSects.PointSect[ProcessSects.TrackUse[i].InPoDown];
+                                ProcessSects.TrackUse[i].Points[ProcessSects.TrackUse[i].Points.Count - 2] = ProcessSects.PointSect[ProcessSects.TrackUse[i].InPoUp];
+                                ProcessSects.TrackUse[i].Points[ProcessSects.TrackUse[i].Points.Count - 1] = ProcessSects.PointSect[ProcessSects.TrackUse[i].InPoDown];
                             }
                         }
                     }
                     else
                     {
-                        if(ProcessSects.TrackUse.Count>0 && ProcessSects.TrackUse[0].Pls.Count>1)
+                        if(ProcessSects.TrackUse.Count>0 && ProcessSects.TrackUse[0].Points.Count>1)
                         {
-                            ProcessSects.TrackUse[0].Pls[ProcessSects.TrackUse[0].Pls.Count-2] = ProcessSects.PointSect[0];
-                            ProcessSects.TrackUse[0].Pls[ProcessSects.TrackUse[0].Pls.Count-1] = ProcessSects.PointSect[1];
+                            ProcessSects.TrackUse[0].Points[ProcessSects.TrackUse[0].Points.Count-2] = ProcessSects.PointSect[0];
+                            ProcessSects.TrackUse[0].Points[ProcessSects.TrackUse[0].Points.Count-1] = ProcessSects.PointSect[1];
                         }
                     }
 
