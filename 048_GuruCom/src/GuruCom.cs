@@ -242,7 +242,7 @@ namespace _GuruCom
             Array.Copy(BitConverter.GetBytes(N2K_GPS_POSITION_FAST_T1.Latitude), 0, Message, 0, 4);
             Array.Copy(BitConverter.GetBytes(N2K_GPS_POSITION_FAST_T1.Longitude), 0, Message, 4, 4);
 
-            flexCAN.WriteFrame(129025, 8, Message);
+            flexCAN.WriteFrame(_Nmea2KSoport.Nmea2KSoport.PGN_N2K_GPS_POSITION_FAST, _Nmea2KSoport.Nmea2KSoport.SIZE_N2K_GPS_POSITION_FAST, Message);
         }
         public void SendGpsCourseSpeedGroudFast_GCSGF(ref _Nmea2KSoport.Nmea2KSoport.N2K_GPS_COURSE_SPEED_GROUND_FAST_T N2K_GPS_COURSE_SPEED_GROUND_FAST_T1)
         {
@@ -263,7 +263,7 @@ namespace _GuruCom
             {
                 System.Runtime.InteropServices.Marshal.FreeHGlobal(Ptr);
             }
-            flexCAN.WriteFrame(129026, 8, Message);
+            flexCAN.WriteFrame(_Nmea2KSoport.Nmea2KSoport.PGN_N2K_GPS_COURSE_SPEED_GROUND_FAST, _Nmea2KSoport.Nmea2KSoport.SIZE_N2K_GPS_COURSE_SPEED_GROUND_FAST, Message);
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace _GuruCom
                 {
                     // Only the first frame carries a byte count, in byte 1, and then 6 payload
                     // bytes. Every later frame carries 7 payload bytes.
-                    FastPacket.Buff8[1] = 51;
+                    FastPacket.Buff8[1] = _Nmea2KSoport.Nmea2KSoport.SIZE_N2K_GPS_POSITION_DATA;
                     Array.Copy(FastPacket.ListBytesGPD.ToArray(), 0, FastPacket.Buff8, 2, 6);
                 }
                 else if (ixMfs == FastPacket.FramesCount - 1)
@@ -311,7 +311,7 @@ namespace _GuruCom
                     int Ix = 6 + ((ixMfs - 1) * 7);
                     Array.Copy(FastPacket.ListBytesGPD.ToArray(), Ix, FastPacket.Buff8, 1, 7);
                 }
-                flexCAN.WriteFrame(129029, 8, FastPacket.Buff8);
+                flexCAN.WriteFrame(_Nmea2KSoport.Nmea2KSoport.PGN_N2K_GPS_POSITION_DATA, 8, FastPacket.Buff8);
             }
 
             // The sequence wraps from 7 back to 0 because it must fit in 3 bits.
