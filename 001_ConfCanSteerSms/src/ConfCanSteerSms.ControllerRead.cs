@@ -16,7 +16,7 @@ namespace _ConfCanSteerSms {
         /// configuration only when the dialog reports a result.
         /// </summary>
         private void EditMotorConfig() {
-            PilotGetBufferSms SMotor = new PilotGetBufferSms(0xffc0, 0x10, StringTable.au(-1630808265));
+            PilotGetBufferSms SMotor = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 0x10, StringTable.au(-1630808265));
             // The handler is attached before ShowDialog so that a reply arriving while the modal
             // dialog is open is handled.
             SMotor.guruCom1.EventCcFFC0P10 += new EventHandler<GuruCom.MyEventArgsBuffer>
@@ -35,7 +35,7 @@ namespace _ConfCanSteerSms {
         private void EditImuConfig()
         {
             // Uses the same flow as the motor read, with sub-code 0x11.
-            PilotGetBufferSms SIMU = new PilotGetBufferSms(0xffc0, 0x11, StringTable.au(-1630808265));
+            PilotGetBufferSms SIMU = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 0x11, StringTable.au(-1630808265));
 
             SIMU.guruCom1.EventCcFFC0P11 += new EventHandler<GuruCom.MyEventArgsBuffer>(SIMU.pilotCom1_EventCcFFC0P00);
             SIMU.ShowDialog();

@@ -9,7 +9,7 @@ namespace _ConfCanSteerSms
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
             byte[] Aux = new byte[8];
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P01 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 1;
             Aux[1] = global::_BackInfoSteerSms.BackInfoSteerSms.EngageConfig1.MaxAngle_i8;
@@ -26,7 +26,7 @@ namespace _ConfCanSteerSms
         {
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             byte[] Aux = new byte[8];
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P02 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 2;
@@ -43,7 +43,7 @@ namespace _ConfCanSteerSms
         {
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             byte[] Aux = new byte[8];
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P03 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 3;
@@ -62,7 +62,7 @@ namespace _ConfCanSteerSms
         {
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             byte[] Aux = new byte[8];
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P04 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 4;
@@ -78,7 +78,7 @@ namespace _ConfCanSteerSms
         {
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             byte[] Aux = new byte[8];
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P05 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 5;
@@ -97,7 +97,7 @@ namespace _ConfCanSteerSms
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
             byte[] Aux = new byte[8];
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P06 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 6;
             Aux[1] = global::_BackInfoSteerSms.BackInfoSteerSms.SteeringConfig1.MinVelocity_i8;
@@ -115,7 +115,7 @@ namespace _ConfCanSteerSms
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
             byte[] Aux = new byte[8];
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P07 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 7;
             Aux[1] = 255;
@@ -132,7 +132,7 @@ namespace _ConfCanSteerSms
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
             byte[] Aux = new byte[8];
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P08 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 8;
             Aux[1] = 255;
@@ -148,7 +148,7 @@ namespace _ConfCanSteerSms
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
             byte[] Aux = new byte[8];
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P09 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 9;
             Aux[1] = 255;
@@ -166,7 +166,7 @@ namespace _ConfCanSteerSms
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P0A += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             OpenPilotSyncroInfoSms.ListPgns.Clear();
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             byte[] Aux = new byte[8];
             Aux[0] = 10;
             Aux[1] = 255;
@@ -182,7 +182,7 @@ namespace _ConfCanSteerSms
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P0B += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             OpenPilotSyncroInfoSms.ListPgns.Clear();
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             byte[] Aux = new byte[8];
             Aux[0] = 11;
             Aux[1] = global::_BackInfoSteerSms.BackInfoSteerSms.ToolConfig2.TypeVehicule_i8;
@@ -198,7 +198,7 @@ namespace _ConfCanSteerSms
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
             byte[] Aux = new byte[8];
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P0C += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 12;
             Aux[1] = global::_BackInfoSteerSms.BackInfoSteerSms.ToolConfig3.MaxSteerAngle_ui8;
@@ -218,7 +218,7 @@ namespace _ConfCanSteerSms
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P0D += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             OpenPilotSyncroInfoSms.ListPgns.Clear();
             byte[] Aux = new byte[8];
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             Aux[0] = 13;
             Aux[1] = global::_BackInfoSteerSms.BackInfoSteerSms.MountingConfig1.TypeMounting_ui8;
             BitConverter.GetBytes(global::_BackInfoSteerSms.BackInfoSteerSms.MountingConfig1.RollOffset_i16).CopyTo(Aux, 2);
@@ -235,7 +235,7 @@ namespace _ConfCanSteerSms
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P0E += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             OpenPilotSyncroInfoSms.ListPgns.Clear();
             byte[] Aux = new byte[8];
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             Aux[0] = 14;
             Aux[1] = 255;
             BitConverter.GetBytes(global::_BackInfoSteerSms.BackInfoSteerSms.StanleyConfig1.DistanceErrorGain_ui16).CopyTo(Aux, 2);
@@ -251,7 +251,7 @@ namespace _ConfCanSteerSms
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
             byte[] Aux = new byte[8];
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P0F += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 15;
             Aux[1] = global::_BackInfoSteerSms.BackInfoSteerSms.CorrHeading2.YawRateLimit_ui8;
@@ -267,7 +267,7 @@ namespace _ConfCanSteerSms
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
             byte[] Aux = new byte[8];
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P10 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 16;
             Aux[1] = global::_BackInfoSteerSms.BackInfoSteerSms.MotorConfig1.MotorType_ui8;
@@ -286,7 +286,7 @@ namespace _ConfCanSteerSms
             _PilotSyncroInfoSms.PilotSyncroInfoSms OpenPilotSyncroInfoSms = new _PilotSyncroInfoSms.PilotSyncroInfoSms(414, sourceAddress, "SMS STEER UPDATE INFO");
             OpenPilotSyncroInfoSms.ListPgns.Clear();
             byte[] Aux = new byte[8];
-            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(0xFFC0));
+            OpenPilotSyncroInfoSms.ListPgns.Add(new _PilotSyncroInfoSms.PilotSyncroInfoSms.ItemPgn(_GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND));
             OpenPilotSyncroInfoSms.guruCom1.EventCcFFC0P11 += new System.EventHandler<_GuruCom.GuruCom.MyEventArgsBuffer>(OpenPilotSyncroInfoSms.pilotCom1_EventCcFFC0P00);
             Aux[0] = 17;
             Aux[1] = global::_BackInfoSteerSms.BackInfoSteerSms.IMUconfig1.EnableTemperatureControl_ui8;

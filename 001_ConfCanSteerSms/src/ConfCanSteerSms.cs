@@ -611,7 +611,7 @@ namespace _ConfCanSteerSms
         /// </summary>
         private void ReadEngageConfig1Buffer() // Engage config 1 MaxAngle_i8,MinVelocity_ui8,MaxVelocity_ui8,MaxDistance_ui16,InterpolationHighVel_ui8,InterpolationLowVel_ui8
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 1, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 1, StringTable.Get(-1630808265));
             // The dialog's own handler is attached to the event for this page before ShowDialog,
             // so the reply for page 1 can reach the dialog while it is modal.
             getBuffer.guruCom1.EventCcFFC0P01 += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
@@ -637,7 +637,7 @@ namespace _ConfCanSteerSms
 
         private void ReadEngageConfig2Buffer() // Engage config 2 EngagedMaxAngle_ui8,EngagedMaxDistance_ui16,EngagedDistanceGoalPointHighVel_ui16,EngagedDistanceGoalPointLowVel_ui16
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 2, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 2, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P02 += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -652,7 +652,7 @@ namespace _ConfCanSteerSms
 
         private void ReadEngageConfig3Buffer() // Engage config 3 EngagedMaxAngularVelocity_ui8
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 3, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 3, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P03 += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -664,7 +664,7 @@ namespace _ConfCanSteerSms
 
         private void ReadEngageConfig4Buffer() // Engage config 4 OnApproachDistanceGoalPointMinHighVel_ui16,OnApproachDistanceGoalPointMaxHighVel_ui16,OnApproachDistanceGoalPointMinLowVel_ui16
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 4, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 4, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P04 += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -678,7 +678,7 @@ namespace _ConfCanSteerSms
 
         private void ReadEngageConfig5Buffer() // Engage config 5 OnApproachDistanceGoalPointMaxLowVel_ui16
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 5, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 5, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P05 += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -691,7 +691,7 @@ namespace _ConfCanSteerSms
 
         private void ReadSteeringConfig1Buffer() // Steering settings 1 MinVelocity_i8,MaxCurrent_i8,TypeSteerControl_ui8,MotorMountingGain_ui16,TypeOnApproachControl_ui8
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 6, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 6, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P06 += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -709,7 +709,7 @@ namespace _ConfCanSteerSms
 
         private void ReadSteeringConfig2Buffer() // Steering settings 2 MotorLimitDegree_ui16,HeadingLimitDegree_ui16,CoordinatesPosition_ui8
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 7, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 7, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P07 += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -725,7 +725,7 @@ namespace _ConfCanSteerSms
 
         private void ReadFilterConfig1Buffer() // Filter AlphaSpeed_ui16,AlphaHeading_ui16,MinDistanceToGetHeading_ui16
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 8, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 8, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P08 += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -739,7 +739,7 @@ namespace _ConfCanSteerSms
 
         private void ReadPatternConfig1Buffer() // Pattern MinDistanceAB_ui16
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 9, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 9, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P09 += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -753,7 +753,7 @@ namespace _ConfCanSteerSms
 
         private void ReadToolConfig1Buffer() // Steer tool 1 Width_ui16,AntennaHeight_ui16,AntennaDistanceToAxisFix_ui16
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 10, StringTable.Get(-1630808544));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 10, StringTable.Get(-1630808544));
             getBuffer.guruCom1.EventCcFFC0P0A += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -767,7 +767,7 @@ namespace _ConfCanSteerSms
 
         private void ReadToolConfig2Buffer() // Steer tool 2 TypeVehicule_i8,AntennaOffsetLeftRight_i16,DistanceBetweeenAxis_ui16,ImplementOffsetLeftRight_i16
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 11, StringTable.Get(-1630808544));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 11, StringTable.Get(-1630808544));
             getBuffer.guruCom1.EventCcFFC0P0B += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -784,7 +784,7 @@ namespace _ConfCanSteerSms
 
         private void ReadToolConfig3Buffer() // Steer tool 3 MaxSteerAngle_ui8,SteeringPlay_ui8
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 12, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 12, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P0C += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -799,7 +799,7 @@ namespace _ConfCanSteerSms
 
         private void ReadMountingConfig1Buffer() // Mounting 1 TypeMounting_ui8,RollOffset_i16,TypeIMUcompensation_ui8,PitchOffset_i16
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 13, StringTable.Get(-1630808366));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 13, StringTable.Get(-1630808366));
             getBuffer.guruCom1.EventCcFFC0P0D += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -818,7 +818,7 @@ namespace _ConfCanSteerSms
 
         private void ReadStanleyConfig1Buffer() // Stanley gains
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 14, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 14, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P0E += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
@@ -832,7 +832,7 @@ namespace _ConfCanSteerSms
 
         private void ReadCorrHeading2Buffer() // Correction heading 2
         {
-            PilotGetBufferSms getBuffer = new PilotGetBufferSms(0xFFC0, 15, StringTable.Get(-1630808265));
+            PilotGetBufferSms getBuffer = new PilotGetBufferSms(GuruCom.CC.PGN_CONFIGURE_COMMAND, 15, StringTable.Get(-1630808265));
             getBuffer.guruCom1.EventCcFFC0P0F += new EventHandler<GuruCom.MyEventArgsBuffer>(getBuffer.pilotCom1_EventCcFFC0P00);
             getBuffer.ShowDialog();
             if (getBuffer.ResuRedy)
