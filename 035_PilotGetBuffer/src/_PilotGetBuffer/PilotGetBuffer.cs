@@ -134,7 +134,7 @@ namespace _PilotGetBuffer
         /// </summary>
         private void Guru_Get0Frame8(object sender, _GuruCom.GuruCom.MyEventArgsBuffer e)
         {
-            if (iPgn == 0xFFC0)
+            if (iPgn == _GuruCom.GuruCom.CC.PGN_CONFIGURE_COMMAND)
                 if (iPage == e.Buffer[0])
                 {
                     e.Buffer.CopyTo(ResuBuff, 0);
@@ -148,7 +148,7 @@ namespace _PilotGetBuffer
         private void Guru_Get1Frame8(object sender, _GuruCom.GuruCom.MyEventArgsBuffer e)
         {
             bool fRedy = false;
-            if (iPgn == 0XFFF8)                
+            if (iPgn == _GuruCom.GuruCom.AGC.PGN_AUTOGUIDE_COMMAND)                
                 if (iPage == e.Buffer[0])
                     fRedy = true;
             if (fRedy)
