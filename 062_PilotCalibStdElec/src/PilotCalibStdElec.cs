@@ -277,7 +277,7 @@ namespace _PilotCalibStdElec
 		void Calibration_StdElectric_Stop(object sender, System.EventArgs e)
 		{
 			// Command 6 is sent, with 255, 255 and 4294967295 filling the remaining fields.
-			flexCAN.flexCAN.WriteFrame(GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, 6 , 255, 255, 4294967295);					
+			flexCAN.flexCAN.WriteFrame(GuruCom.AGC.PGN_AUTOGUIDE_COMMAND, (byte)GuruCom.AGC.AGC_COMMAND_E.AGC_COMMAND_CANCEL_CALIBRATIONS, 255, 255, 4294967295);					
 							
 		}
 		
