@@ -209,7 +209,7 @@ namespace _Max10SectConfMain
                     // On a format or overflow error the assignment never runs, so the stored value
                     // keeps its previous content. Convert uses the current culture's decimal
                     // separator.
-                    BackInfoPilot.DesDistanceRectToPoint = (float)Convert.ToSingle(iTecla1.Dato);
+                    BackInfoPilot.DesDistanceRectToPoint = Convert.ToSingle(iTecla1.Dato);
                 }
                 catch { Mensajes.MostrarOK(BackInfoPilot.Idioma, 75, 7);}//Incorrecto Valor a Salvar
             }

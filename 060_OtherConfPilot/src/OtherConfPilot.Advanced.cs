@@ -87,7 +87,7 @@ namespace _OtherConfPilot
                     {
                     // Convert.ToSingle follows the current culture's decimal separator. With a
                     // comma culture, "1.5" is read differently from "1,5" or rejected.
-                    BackInfoPilot.GradeSpeedMin = (float)Convert.ToSingle(cn.ResuValue);
+                    BackInfoPilot.GradeSpeedMin = Convert.ToSingle(cn.ResuValue);
                     }
                 catch
                     {
@@ -167,7 +167,7 @@ namespace _OtherConfPilot
                     {
                     // The value is parsed with the current culture, so it must use that culture's
                     // separator and not always the one printed by the six-decimal prefill.
-                    BackInfoPilot.Rendering.CameraVertAngleConst = (float)Convert.ToSingle(cn.ResuValue);
+                    BackInfoPilot.Rendering.CameraVertAngleConst = Convert.ToSingle(cn.ResuValue);
                     }
                 catch
                     {
@@ -190,7 +190,7 @@ namespace _OtherConfPilot
                 try
                     {
                     // Any float that parses is stored, with no range check here.
-                    BackInfoPilot.Rendering.ZocaloMain1FontSize = (float)Convert.ToSingle(cn.ResuValue);
+                    BackInfoPilot.Rendering.ZocaloMain1FontSize = Convert.ToSingle(cn.ResuValue);
                     }
                 catch
                     {
@@ -212,7 +212,7 @@ namespace _OtherConfPilot
                     {
                     // This mirrors the ZocaloMain1 handler. Rendering labels refresh only when the
                     // pad returned a value.
-                    BackInfoPilot.Rendering.ZocaloMain2FontSize = (float)Convert.ToSingle(cn.ResuValue);
+                    BackInfoPilot.Rendering.ZocaloMain2FontSize = Convert.ToSingle(cn.ResuValue);
                     }
                 catch
                     {
@@ -645,7 +645,7 @@ namespace _OtherConfPilot
                 try
                     {
                     // Any float that parses is stored, including zero or negative values.
-                    BackInfoPilot.CurvesMat.TwoPointMaxDistance = (float)Convert.ToSingle(cn.ResuValue);
+                    BackInfoPilot.CurvesMat.TwoPointMaxDistance = Convert.ToSingle(cn.ResuValue);
                     }
                 catch
                     {
@@ -667,7 +667,7 @@ namespace _OtherConfPilot
                 try
                     {
                     // The same float parsing applies as for TwoPointMaxDistance.
-                    BackInfoPilot.CurvesMat.LinePointMaxDistance = (float)Convert.ToSingle(cn.ResuValue);
+                    BackInfoPilot.CurvesMat.LinePointMaxDistance = Convert.ToSingle(cn.ResuValue);
                     }
                 catch
                     {
@@ -716,7 +716,7 @@ namespace _OtherConfPilot
                     {
                     // The radius is stored as typed, with no unit conversion, unlike the minimum
                     // angle.
-                    BackInfoPilot.CurvesCreate.EdgeRoundingRadius = (float)Convert.ToSingle(cn.ResuValue);
+                    BackInfoPilot.CurvesCreate.EdgeRoundingRadius = Convert.ToSingle(cn.ResuValue);
                     }
                 catch
                     {
@@ -738,7 +738,7 @@ namespace _OtherConfPilot
                     {
                     // PassCountMax needs a whole number. For example, "10" is accepted and "10.0"
                     // is rejected by Convert.ToInt32.
-                    BackInfoPilot.CurvesCreate.PassCountMax = (int)Convert.ToInt32(cn.ResuValue);
+                    BackInfoPilot.CurvesCreate.PassCountMax = Convert.ToInt32(cn.ResuValue);
                     }
                 catch
                     {
@@ -772,7 +772,7 @@ namespace _OtherConfPilot
                     {
                     // The zoom multiplier is stored as typed. Its relation to ZoomMin and ZoomMax
                     // is not checked here.
-                    BackInfoPilot.ZoomMulti = (float)Convert.ToSingle(cn.ResuValue);
+                    BackInfoPilot.ZoomMulti = Convert.ToSingle(cn.ResuValue);
                     }
                 catch
                     {
@@ -793,7 +793,7 @@ namespace _OtherConfPilot
                 try
                     {
                     // ZoomMax is set on its own, so nothing here keeps it above ZoomMin.
-                    BackInfoPilot.ZoomMax = (float)Convert.ToSingle(cn.ResuValue);
+                    BackInfoPilot.ZoomMax = Convert.ToSingle(cn.ResuValue);
                     }
                 catch
                     {
@@ -814,7 +814,7 @@ namespace _OtherConfPilot
                 try
                     {
                     // ZoomMin is set on its own, so nothing here keeps it below ZoomMax.
-                    BackInfoPilot.ZoomMin = (float)Convert.ToSingle(cn.ResuValue);
+                    BackInfoPilot.ZoomMin = Convert.ToSingle(cn.ResuValue);
                     }
                 catch
                     {
