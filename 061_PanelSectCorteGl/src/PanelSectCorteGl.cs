@@ -442,9 +442,9 @@ namespace _PanelSectCorteGl
             // Bit 0 (play) is set only when the module is in use. Bits 1 and 2 carry the regulator
             // up and down keys. Example: play with the up key pressed gives Keys = 0x03, sent as
             // "03".
-            if (Play && FUseModule) { CFuncionesRS232.BitSet(ref Keys, (int)0); }
-            if (KeyUpReg) { CFuncionesRS232.BitSet(ref Keys, (int)1); }
-            if (KeyDownReg) { CFuncionesRS232.BitSet(ref Keys, (int)2); }
+            if (Play && FUseModule) { CFuncionesRS232.BitSet(ref Keys, 0); }
+            if (KeyUpReg) { CFuncionesRS232.BitSet(ref Keys, 1); }
+            if (KeyDownReg) { CFuncionesRS232.BitSet(ref Keys, 2); }
 
             int SectOn = 0;
 
@@ -475,7 +475,7 @@ namespace _PanelSectCorteGl
             }
 
             ////Indico que el Play Virtual está on
-            if (Play) { CFuncionesRS232.BitSet(ref SectOn, (int)15); }
+            if (Play) { CFuncionesRS232.BitSet(ref SectOn, 15); }
 
 
 
@@ -518,9 +518,9 @@ namespace _PanelSectCorteGl
             string msn = string.Empty;
             byte Keys = 0;
 
-            if (Play && FUseModule) { CFuncionesRS232.BitSet(ref Keys, (int)0); }
-            if (KeyUpReg) { CFuncionesRS232.BitSet(ref Keys, (int)1); }
-            if (KeyDownReg) { CFuncionesRS232.BitSet(ref Keys, (int)2); }
+            if (Play && FUseModule) { CFuncionesRS232.BitSet(ref Keys, 0); }
+            if (KeyUpReg) { CFuncionesRS232.BitSet(ref Keys, 1); }
+            if (KeyDownReg) { CFuncionesRS232.BitSet(ref Keys, 2); }
 
             int SectOn = 0;
 
@@ -609,10 +609,10 @@ namespace _PanelSectCorteGl
 
                 // In this frame the key bits are laid out differently from frame 02: bit 0 = up, 1
                 // = down, 2 = play, 3 = regulator mode.
-                if (KeyUpReg) { CFuncionesRS232.BitSet(ref Buff, (int)0); } else { CFuncionesRS232.BitClear(ref Buff, (int)0); }
-                if (KeyDownReg) { CFuncionesRS232.BitSet(ref Buff, (int)1); } else { CFuncionesRS232.BitClear(ref Buff, (int)1); }
-                if (Play) { CFuncionesRS232.BitSet(ref Buff, (int)2); } else { CFuncionesRS232.BitClear(ref Buff, (int)2); }
-                if (ModoReg) { CFuncionesRS232.BitSet(ref Buff, (int)3); } else { CFuncionesRS232.BitClear(ref Buff, (int)3); }
+                if (KeyUpReg) { CFuncionesRS232.BitSet(ref Buff, 0); } else { CFuncionesRS232.BitClear(ref Buff, 0); }
+                if (KeyDownReg) { CFuncionesRS232.BitSet(ref Buff, 1); } else { CFuncionesRS232.BitClear(ref Buff, 1); }
+                if (Play) { CFuncionesRS232.BitSet(ref Buff, 2); } else { CFuncionesRS232.BitClear(ref Buff, 2); }
+                if (ModoReg) { CFuncionesRS232.BitSet(ref Buff, 3); } else { CFuncionesRS232.BitClear(ref Buff, 3); }
 
                 msn = "$PSCG,36," + string.Format("{0:" + "X2" + "}", Power) + ",";
                 msn += string.Format("{0:" + "X4" + "}", SectOn) + ",";

@@ -2068,12 +2068,12 @@ namespace _CurvesCreate
             double c_ = Segment.Cn;
             double d_ = Segment.Dn;
 
-            double tx = a * (double)Math.Pow(t, 3) +
-                                            b * (double)Math.Pow(t, 2) +
+            double tx = a * Math.Pow(t, 3) +
+                                            b * Math.Pow(t, 2) +
                                             c * t +
                                             d;
-            double ty = a_ * (double)Math.Pow(t, 3) +
-                                            b_ * (double)Math.Pow(t, 2) +
+            double ty = a_ * Math.Pow(t, 3) +
+                                            b_ * Math.Pow(t, 2) +
                                             c_ * t +
                                             d_;
             return new CPointD(tx, ty);
