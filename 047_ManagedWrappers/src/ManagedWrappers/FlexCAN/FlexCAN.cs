@@ -458,7 +458,7 @@ namespace ManagedWrappers.FlexCAN
 			// Identifier layout is priority in bits 26 to 28, the PGN shifted up 8 bits, and the
 			// source address in the low byte. With Pgn 0x1F010, SourceAddress 0x80 and priority 6,
 			// the ID is 0x19F01080.
-			UInt32 tempID = (Pgn << 8) | (UInt32)(SourceAddress);
+			UInt32 tempID = (Pgn << 8) | SourceAddress;
 
 			// 6 << 26 places priority 6 in the top three bits of the 29-bit identifier
 			// (0x18000000).
@@ -484,7 +484,7 @@ namespace ManagedWrappers.FlexCAN
 		{
 			ushort ts;
 			bool tempEF = true;
-			UInt32 tempID = (Pgn << 8) | (UInt32)(SourceAddress);
+			UInt32 tempID = (Pgn << 8) | SourceAddress;
 
 			const UInt32 REQUEST = 6 << 26;
 			tempID |= REQUEST;
@@ -521,7 +521,7 @@ namespace ManagedWrappers.FlexCAN
             Id2			=  (UInt32)(0xEA << 8 | DA); // Address Field
 			// SourceAddress goes in the low byte. With SourceAddress 0x80, 0xEAFF becomes
 			// 0xEAFF80, and priority 6 then makes 0x18EAFF80.
-			ID			= (UInt32) (Id2 << 8 | SourceAddress);
+			ID			= Id2 << 8 | SourceAddress;
 			ID			|= (UInt32)(NA_PRI << 26);
 
 			Data = new byte[3];
