@@ -37,7 +37,7 @@ internal sealed class CircleGeometry
 			E1 = new TypesPoint.CPointF(float.NaN, float.NaN);
 			E2 = new TypesPoint.CPointF(float.NaN, float.NaN);
 		}
-		else if ((int)_GeometryGuaja.GeometryGua.GeetsForGeeks.TurnDirection(P3, startPoint, endPoint) == 0)
+		else if (_GeometryGuaja.GeometryGua.GeetsForGeeks.TurnDirection(P3, startPoint, endPoint) == 0)
 		{
 			float theta;
 			TypesPoint.CPointF C1_M = new();
@@ -53,30 +53,30 @@ internal sealed class CircleGeometry
 			// 起点偏心点,逆时针为正
 			x3 = (float)(-theta * Math.Cos(angle4));  // rsin(θ+α) = y cosα + x sinα; r cos(θ+α) = x cosα - y sinα
 			y3 = (float)(-theta * Math.Sin(angle4));
-			C1_M.X = (float)(startPoint.X + x3);
-			C1_M.Y = (float)(startPoint.Y + y3);
-			C2_M.X = (float)(P3.X + x3);
-			C2_M.Y = (float)(P3.Y + y3);
+			C1_M.X = startPoint.X + x3;
+			C1_M.Y = startPoint.Y + y3;
+			C2_M.X = P3.X + x3;
+			C2_M.Y = P3.Y + y3;
 
 			//终点偏心点
 			angle4 = angle2 - (float)Math.PI / 2;
 			theta = CA3D;
 			x4 = (float)(theta * Math.Cos(angle4));
 			y4 = (float)(theta * Math.Sin(angle4));
-			C3_M.X = (float)(P3.X + x4);
-			C3_M.Y = (float)(P3.Y + y4);
-			C4_M.X = (float)(endPoint.X + x4);
-			C4_M.Y = (float)(endPoint.Y + y4);
+			C3_M.X = P3.X + x4;
+			C3_M.Y = P3.Y + y4;
+			C4_M.X = endPoint.X + x4;
+			C4_M.Y = endPoint.Y + y4;
 
 			// 求两个直线的交点
 			c = _GeometryGuaja.GeometryGua.FindIntersection(C1_M, C2_M, C3_M, C4_M);
 
 			// Subtracting each offset from the center drops it back onto the original line, which
 			// gives the tangent points.
-			E1.X = (float)(c.X - x3);
-			E1.Y = (float)(c.Y - y3);
-			E2.X = (float)(c.X - x4);
-			E2.Y = (float)(c.Y - y4);
+			E1.X = c.X - x3;
+			E1.Y = c.Y - y3;
+			E2.X = c.X - x4;
+			E2.Y = c.Y - y4;
 		}
 		else
 		{
@@ -93,28 +93,28 @@ internal sealed class CircleGeometry
 			// 起点偏心点,逆时针为正
 			x3 = (float)(theta * Math.Cos(angle3));  // r sin(θ+α) = y cosα + x sinα; r cos(θ+α) = x cosα - y sinα
 			y3 = (float)(theta * Math.Sin(angle3));
-			C1_M.X = (float)(startPoint.X + x3);
-			C1_M.Y = (float)(startPoint.Y + y3);
-			C2_M.X = (float)(P3.X + x3);
-			C2_M.Y = (float)(P3.Y + y3);
+			C1_M.X = startPoint.X + x3;
+			C1_M.Y = startPoint.Y + y3;
+			C2_M.X = P3.X + x3;
+			C2_M.Y = P3.Y + y3;
 
 			//终点偏心点
 			angle3 = angle2 - (float)Math.PI / 2;
 			theta = CA3D;
 			x4 = (float)(-theta * Math.Cos(angle3));
 			y4 = (float)(-theta * Math.Sin(angle3));
-			C3_M.X = (float)(P3.X + x4);
-			C3_M.Y = (float)(P3.Y + y4);
-			C4_M.X = (float)(endPoint.X + x4);
-			C4_M.Y = (float)(endPoint.Y + y4);
+			C3_M.X = P3.X + x4;
+			C3_M.Y = P3.Y + y4;
+			C4_M.X = endPoint.X + x4;
+			C4_M.Y = endPoint.Y + y4;
 
 			// 求两个直线的交点
 			c = _GeometryGuaja.GeometryGua.FindIntersection(C1_M, C2_M, C3_M, C4_M);
 
-			E1.X = (float)(c.X - x3);
-			E1.Y = (float)(c.Y - y3);
-			E2.X = (float)(c.X - x4);
-			E2.Y = (float)(c.Y - y4);
+			E1.X = c.X - x3;
+			E1.Y = c.Y - y3;
+			E2.X = c.X - x4;
+			E2.Y = c.Y - y4;
 		}
 
 		// Parallel shifted lines produce a NaN center, which the caller receives as a one-element
