@@ -241,8 +241,8 @@ namespace _PilotSyncroInfoSms
           }
         }
       }
-      ((Form)report).ShowDialog();
-      ((Form)report).Close();
+      report.ShowDialog();
+      report.Close();
     }
 
     private bool AllPagesReady()
@@ -302,41 +302,41 @@ namespace _PilotSyncroInfoSms
       sendAllButton = new Button();
       guruCom1 = new GuruCom(components);
       base.SuspendLayout();
-      ((Control)exitKey).BackColor = Color.FromArgb(255, 255, 192);
+      exitKey.BackColor = Color.FromArgb(255, 255, 192);
       exitKey.ImageBack0 = (Image)((ResourceManager)resources).GetObject(StringTable.GetString(740392922));
       exitKey.ImageBack1 = (Image)((ResourceManager)resources).GetObject(StringTable.GetString(740392909));
-      ((Control)exitKey).Location = new Point(296, 3);
+      exitKey.Location = new Point(296, 3);
       ((Control)exitKey).Name = StringTable.GetString(740392932);
-      ((Control)exitKey).Size = new Size(70, 70);
-      ((Control)exitKey).TabIndex = 112;
-      ((Control)exitKey).Click += ExitKey_Click;
+      exitKey.Size = new Size(70, 70);
+      exitKey.TabIndex = 112;
+      exitKey.Click += ExitKey_Click;
       updateTimer.Interval = 1;
       updateTimer.Tick += UpdateTimer_Tick;
       sendTimer.Interval = 150;
       sendTimer.Tick += SendTimer_Tick;
-      ((Control)progressBar).Location = new Point(3, 3);
+      progressBar.Location = new Point(3, 3);
       progressBar.Maximum = 40;
       ((Control)progressBar).Name = StringTable.GetString(740392720);
-      ((Control)progressBar).Size = new Size(287, 69);
+      progressBar.Size = new Size(287, 69);
       requestTimer.Interval = 200;
       requestTimer.Tick += RequestTimer_Tick;
-      ((Control)autoguideButton).Location = new Point(185, 3);
+      autoguideButton.Location = new Point(185, 3);
       ((Control)autoguideButton).Name = StringTable.GetString(740392711);
-      ((Control)autoguideButton).Size = new Size(72, 69);
-      ((Control)autoguideButton).TabIndex = 113;
+      autoguideButton.Size = new Size(72, 69);
+      autoguideButton.TabIndex = 113;
       ((Control)autoguideButton).Text = StringTable.GetString(740392711);
-      ((Control)autoguideButton).Visible = false;
-      ((Control)autoguideButton).Click += AutoguideButton_Click;
-      ((Control)sendAllButton).Location = new Point(107, 3);
+      autoguideButton.Visible = false;
+      autoguideButton.Click += AutoguideButton_Click;
+      sendAllButton.Location = new Point(107, 3);
       ((Control)sendAllButton).Name = StringTable.GetString(740392753);
-      ((Control)sendAllButton).Size = new Size(72, 69);
-      ((Control)sendAllButton).TabIndex = 113;
+      sendAllButton.Size = new Size(72, 69);
+      sendAllButton.TabIndex = 113;
       ((Control)sendAllButton).Text = StringTable.GetString(740392753);
-      ((Control)sendAllButton).Visible = false;
-      ((Control)sendAllButton).Click += SendAllButton_Click;
+      sendAllButton.Visible = false;
+      sendAllButton.Click += SendAllButton_Click;
       base.AutoScaleDimensions = new SizeF(96f, 96f);
       base.AutoScaleMode = AutoScaleMode.Dpi;
-      ((ScrollableControl)this).AutoScroll = true;
+      AutoScroll = true;
       BackColor = Color.Navy;
       base.ClientSize = new Size(372, 77);
       base.ControlBox = false;
