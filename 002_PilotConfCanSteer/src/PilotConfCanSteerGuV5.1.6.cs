@@ -48,7 +48,7 @@ namespace _PilotConfCanSteer {
 				Byte firstVersionHigh = (Byte) (bufferRequest.ResuBuff[6] & 0x0F);
 				Byte secondVersionHigh = (Byte) (bufferRequest.ResuBuff[6] >> 4);
 				secondVersionHigh = (Byte) (secondVersionHigh & 0x0F);
-				Byte lastByte = (Byte) (bufferRequest.ResuBuff[7]);
+				Byte lastByte = bufferRequest.ResuBuff[7];
 				// Five lines are listed, and entry 0 is selected initially.
 				_SelectItemFromList.SelectItemFromList infoList = new _SelectItemFromList.SelectItemFromList(_GetStringIdiomaLight.GetStringIdiomaLight.GetString(630), new string[5] {_GetStringIdiomaLight.GetStringIdiomaLight.GetString(703) + word0Text, _GetStringIdiomaLight.GetStringIdiomaLight.GetString(623) + nibbleText, _GetStringIdiomaLight.GetStringIdiomaLight.GetString(656) + byte3Text, _GetStringIdiomaLight.GetStringIdiomaLight.GetString(700) + firstVersionHigh.ToString() + _GetStringIdiomaLight.GetStringIdiomaLight.GetString(757) + firstVersionMiddle.ToString() + _GetStringIdiomaLight.GetStringIdiomaLight.GetString(757) + firstVersionLow.ToString(), _GetStringIdiomaLight.GetStringIdiomaLight.GetString(693) + secondVersionHigh.ToString() + _GetStringIdiomaLight.GetStringIdiomaLight.GetString(757) + secondVersionMiddle.ToString() + _GetStringIdiomaLight.GetStringIdiomaLight.GetString(757) + secondVersionLow.ToString() + _GetStringIdiomaLight.GetStringIdiomaLight.GetString(534) + lastByte.ToString()}, 0, 477, 55 ,20);
 				infoList.ShowDialog();

@@ -231,7 +231,7 @@ namespace _GnssUtils
             int i;
             // Longitude comes directly from Atan2, so it lies in -180..180 degrees. If x and y are
             // both 0, Math.Atan2 returns 0.
-            float long2 = (float)Math.Atan2((float)ecefPoint.y, (float)ecefPoint.x);
+            float long2 = (float)Math.Atan2(ecefPoint.y, ecefPoint.x);
 
             float alt = 0;
             float lat = 0;
@@ -484,17 +484,17 @@ namespace _GnssUtils
                 return false;
 
             // Aplicando a matriz adjunta e multiplicando com o inverso do Det
-            inverseMatrix.m11 = (float)((E * I - F * H) / det);
-            inverseMatrix.m12 = (float)((C * H - B * I) / det);
-            inverseMatrix.m13 = (float)((B * F - C * E) / det);
+            inverseMatrix.m11 = (E * I - F * H) / det;
+            inverseMatrix.m12 = (C * H - B * I) / det;
+            inverseMatrix.m13 = (B * F - C * E) / det;
 
-            inverseMatrix.m21 = (float)((F * G - D * I) / det);
-            inverseMatrix.m22 = (float)((A * I - C * G) / det);
-            inverseMatrix.m23 = (float)((C * D - A * F) / det);
+            inverseMatrix.m21 = (F * G - D * I) / det;
+            inverseMatrix.m22 = (A * I - C * G) / det;
+            inverseMatrix.m23 = (C * D - A * F) / det;
 
-            inverseMatrix.m31 = (float)((D * H - E * G) / det);
-            inverseMatrix.m32 = (float)((G * B - A * H) / det);
-            inverseMatrix.m33 = (float)((A * E - B * D) / det);
+            inverseMatrix.m31 = (D * H - E * G) / det;
+            inverseMatrix.m32 = (G * B - A * H) / det;
+            inverseMatrix.m33 = (A * E - B * D) / det;
 
             return true;
         }

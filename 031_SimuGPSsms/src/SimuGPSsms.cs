@@ -148,7 +148,7 @@ namespace _SimuGPSsms
             }
             // Converts the math angle (counterclockwise from east) to a compass bearing (clockwise
             // from north).
-            currentHeading = GnssUtils.toDegree((float)(Math.PI / 2) - (float)currentHeadingRd);
+            currentHeading = GnssUtils.toDegree((float)(Math.PI / 2) - currentHeadingRd);
             if (currentHeading < 0)
             {
                 currentHeading = currentHeading + 360;

@@ -325,7 +325,7 @@ namespace Privator.Firmware.Valdetix {
             //send the getboardinfo
             BootloaderResponse returnPackage = SendPackage(0x72, 100, 3);
             //we could not setup, return error
-            if (returnPackage == null || returnPackage.getApplData() == null || ((byte[])returnPackage.getApplData()).Length < 3) {
+            if (returnPackage == null || returnPackage.getApplData() == null || returnPackage.getApplData().Length < 3) {
                 return null;
             }
             string version = "Version " + returnPackage.getApplData()[0].ToString() + "." + returnPackage.getApplData()[1].ToString() + "." + returnPackage.getApplData()[2].ToString();

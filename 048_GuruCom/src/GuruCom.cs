@@ -582,7 +582,7 @@ namespace _GuruCom
                     flexCAN.CountMsnLevelFIFO = (uint)msg.Length;
                     // The received-message counter is a running total that grows by the size of
                     // each FIFO batch read here.
-                    flexCAN.CountMsnReceived = (uint)(flexCAN.CountMsnReceived + flexCAN.CountMsnLevelFIFO);
+                    flexCAN.CountMsnReceived = flexCAN.CountMsnReceived + flexCAN.CountMsnLevelFIFO;
 
                     for (int i = 0; i < msg.Length; i++)
                     {

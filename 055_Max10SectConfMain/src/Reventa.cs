@@ -1589,7 +1589,7 @@ namespace _Max10SectConfMain
             selAnt.ShowDialog();
             // The antenna type is taken from the dialog after it closes. It is saved on exit, not
             // here.
-            BackInfoPilot.TypeAntena = (int)selAnt.TypeAntena;
+            BackInfoPilot.TypeAntena = selAnt.TypeAntena;
             selAnt.Close();
         }
 

@@ -315,7 +315,7 @@ namespace _NmeaUbloxComSms
             // value must stay within UInt16.
             N2K_GPS_COURSE_SPEED_GROUND_FAST_T1.CourseOverGround = (UInt16)(NmeaUbloxComSms.RMC.Cog * Math.PI / 180.0 * 10000.0);
             // Speed in km/h times 1000/36 gives units of 0.01 m/s: 18.52 km/h becomes 514.
-            N2K_GPS_COURSE_SPEED_GROUND_FAST_T1.SpeedOverGround=(UInt16)((float)NmeaUbloxComSms.RMC.Speed * 1000.0f/36.0f);
+            N2K_GPS_COURSE_SPEED_GROUND_FAST_T1.SpeedOverGround=(UInt16)(NmeaUbloxComSms.RMC.Speed * 1000.0f/36.0f);
         }//
         //
         public static void ProcessMsnGSA()

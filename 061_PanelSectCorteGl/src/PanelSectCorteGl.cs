@@ -464,7 +464,7 @@ namespace _PanelSectCorteGl
                         ListSections[i].UStateSimpleAuto = Valvules[i];
 
                         ///Se guarda el estado de la sección calculada simple si está on
-                        if (ListSections[i].UStateSimpleAuto) { CFuncionesRS232.BitSet(ref SectOn, (int)i); }
+                        if (ListSections[i].UStateSimpleAuto) { CFuncionesRS232.BitSet(ref SectOn, i); }
 
                     }
                     else
@@ -535,7 +535,7 @@ namespace _PanelSectCorteGl
 
 
                         ///Se guarda el estado de la sección calculada simple si está on
-                        if (ListSections[i].UStateSimpleManual) { CFuncionesRS232.BitSet(ref SectOn, (int)i); }
+                        if (ListSections[i].UStateSimpleManual) { CFuncionesRS232.BitSet(ref SectOn, i); }
 
                     }
                     else
@@ -550,7 +550,7 @@ namespace _PanelSectCorteGl
                     ListSections[i].UPlay = true;
 
                     ///Se guarda el estado de la sección calculada simple si está on
-                    if (ListSections[i].UStateSimpleManual) { CFuncionesRS232.BitSet(ref SectOn, (int)i); }
+                    if (ListSections[i].UStateSimpleManual) { CFuncionesRS232.BitSet(ref SectOn, i); }
                 }
             }
 
@@ -602,7 +602,7 @@ namespace _PanelSectCorteGl
                 {
                     if (ListSections[i].UStateSimpleManual)
                     {
-                        CFuncionesRS232.BitSet(ref SectOn, (int)i);
+                        CFuncionesRS232.BitSet(ref SectOn, i);
                     }
                 }
 
@@ -789,7 +789,7 @@ namespace _PanelSectCorteGl
             {
                 // Bit b of Value drives section b, so only the low 16 sections can be set. Higher
                 // sections are cleared because their bit is read as 0.
-                ListSections[b].UStateSimpleManual = CFuncionesRS232.IsBitSet((int)Value, (int)b);
+                ListSections[b].UStateSimpleManual = CFuncionesRS232.IsBitSet((int)Value, b);
             }
         }
 
@@ -975,25 +975,25 @@ namespace _PanelSectCorteGl
             }
             else
             {
-                w = (int)Width;
+                w = Width;
             }
 
             ///Creo la cantidad de secciones que se habia configurado
             for (int i = 0; i < FCountSections; i++)
             {
-                BarSectGl SectionBar = new BarSectGl((int)w, (int)Height);
+                BarSectGl SectionBar = new BarSectGl(w, Height);
                 ListSections.Add(SectionBar);
             }
 
             ///Redimensiono los buttons y los posiciono centrados en el panel principal
-            Pos = (int)(Width - (FCountSections * w) - ((FCountSections - 1) * FMarginInterSection)) / 2;
+            Pos = (Width - (FCountSections * w) - ((FCountSections - 1) * FMarginInterSection)) / 2;
 
             for (int i = 0; i < ListSections.Count; i++)
             {
                 ListSections[i].UCountSections = FCountSections;
-                ListSections[i].Height = (int)Height;
-                ListSections[i].Width = (int)w;
-                ListSections[i].Top = (int)FMarginTopBotton;
+                ListSections[i].Height = Height;
+                ListSections[i].Width = w;
+                ListSections[i].Top = FMarginTopBotton;
 
                 ListSections[i].UFont = FSectionFont;
                 ListSections[i].UTextColor = FSectionFontColor;
@@ -1005,7 +1005,7 @@ namespace _PanelSectCorteGl
                 ListSections[i].UStateSimpleManual = false;
                 ListSections[i].UStateSimpleAuto = false;
                 ListSections[i].UModeWork = FModeWork;
-                ListSections[i].Left = (int)Pos + (i * (w + FMarginInterSection));
+                ListSections[i].Left = Pos + (i * (w + FMarginInterSection));
                 ListSections[i].UNumber = i + 1;
                 ListSections[i].UPorcenjeTop = FSectionPorcenjeTop;
 

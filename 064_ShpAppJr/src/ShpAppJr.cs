@@ -839,7 +839,7 @@ namespace _ShpAppJr
                 {
                     var arrayOfBytes = new byte[Marshal.SizeOf(Info)];
 
-                    var ptr = Marshal.AllocHGlobal((int)arrayOfBytes.Length);
+                    var ptr = Marshal.AllocHGlobal(arrayOfBytes.Length);
 
                     try
                     {

@@ -284,8 +284,8 @@ namespace _ShpSupport
             x1 = (float)(System.Math.Cos(y9) * y6);
             x2 = (x1 * x1 * x1);
             y7 = 5 - 18 * y4 + y4 * y4 + 72 * y5 - 58 * x3;
-            Result.X = (float)(0.9996f * y3 * (x1 + (1 - y4 + y5) * x2 / 6 +
-                    y7 * x2 * x1 * x1 / 120));
+            Result.X = 0.9996f * y3 * (x1 + (1 - y4 + y5) * x2 / 6 +
+                    y7 * x2 * x1 * x1 / 120);
 
             return Result;
         }

@@ -422,7 +422,7 @@ namespace _MapJobJr
         static bool DistancePoints2SegmenteOk()
         {
             bWidthWork = (float)Math.Sqrt(Math.Pow((double)(Point_001_tPunto2.Y - PointCurrentRelative.Y), 2) + Math.Pow((double)(Point_001_tPunto2.X - PointCurrentRelative.X), 2));
-            bWidthWork = (float)Math.Abs(bWidthWork);
+            bWidthWork = Math.Abs(bWidthWork);
             if(bWidthWork > DistanceMinimumTwoPoint)
             {
                 return true;

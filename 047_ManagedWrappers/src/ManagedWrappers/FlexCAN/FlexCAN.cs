@@ -651,7 +651,7 @@ namespace ManagedWrappers.FlexCAN
 			NativeTransferPacket[] canTransfer;
 			bool ret = false;
 
-			canTransfer = new NativeTransferPacket[(int)canPackets.Length];
+			canTransfer = new NativeTransferPacket[canPackets.Length];
 
 			NativeTransferRequest canTransferStruct;
 
@@ -679,7 +679,7 @@ namespace ManagedWrappers.FlexCAN
 				canPackets[i].canFrame.Data.CopyTo(canTransfer[i].Frame.Data2, 0);
 				// Capped at 8 so the length never exceeds the fixed payload field. A 3-byte
 				// payload gives DataLength 3.
-				canTransfer[i].Frame.DataLength = (byte)Math.Min(((byte[])canPackets[i].canFrame.Data).Length, 8);
+				canTransfer[i].Frame.DataLength = (byte)Math.Min(canPackets[i].canFrame.Data.Length, 8);
 				Marshal.StructureToPtr(canTransfer[i], (IntPtr)ptr, false);
 				ptr += Marshal.SizeOf(canTransfer[i]);
 			}
@@ -1140,7 +1140,7 @@ namespace ManagedWrappers.FlexCAN
 						// 300-entry table set to FORMAT_B keeps 256 entries.
 						if(idTable.Length > i)
 						{
-                            IDTableEntry[] arr = (IDTableEntry[])idTable;
+                            IDTableEntry[] arr = idTable;
 
 							Array.Resize(ref arr, i);
 							this.idTable = arr;
