@@ -362,7 +362,7 @@ namespace _OpenGL
         public static void OpenGlAux(Form vista)
         {
             //Asocia Opengl a la ventana (formulario) indicada
-            mDisplay = egl.GetDisplay(new EGLNativeDisplayType(vista as Control));
+            mDisplay = egl.GetDisplay(new EGLNativeDisplayType(vista));
 
             //Inicializa Opengl
             int _MajorVers, _MinorVers;
