@@ -249,8 +249,7 @@ namespace _ShpAppJr
 		{
 			// Scales a dose into a 24-bit RGB value and forces alpha to 0xff so the colour is
 			// opaque.
-			uint colo = (uint)(iColor * InfoMap.DoseFactorColor) | 0xff000000;
-			return colo;
+			return (uint)(iColor * InfoMap.DoseFactorColor) | 0xff000000;
 		}
 		/// <summary>
 		/// Maps a dose onto a red-to-green ramp: the lower half keeps red 255 and raises green from

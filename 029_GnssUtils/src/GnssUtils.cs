@@ -253,8 +253,7 @@ namespace _GnssUtils
                 alt = sqrRoot_x2y2 / (float)Math.Cos(lat) - xy;
             }
 
-            LLApointF Point = new LLApointF(toDegree(lat), toDegree(long2), alt);
-            return Point;
+            return new LLApointF(toDegree(lat), toDegree(long2), alt);
         }
 
         /// <summary>
@@ -629,8 +628,7 @@ namespace _GnssUtils
                 alt = sqrRoot_x2y2 / Math.Cos(lat) - xy;
             }
 
-            LLApointD Point = new LLApointD(toDegree(lat), toDegree(long2), alt);
-            return Point;
+            return new LLApointD(toDegree(lat), toDegree(long2), alt);
         }
 
         public static pointD ECEFtoNED_ref(pointD ecefPoint, Matrix ecefRefRotMatrix, pointD ecefRef)

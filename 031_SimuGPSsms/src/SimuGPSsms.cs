@@ -166,8 +166,7 @@ namespace _SimuGPSsms
             double lat_rad = preCoordinate.y + (speedNorth * refreshTimeSec);
             double lon_rad = preCoordinate.x + (speedEast * refreshTimeSec);
 
-            GnssUtils.pointD newCoordinate = new GnssUtils.pointD(lon_rad, lat_rad, 0);
-            return newCoordinate;
+            return new GnssUtils.pointD(lon_rad, lat_rad, 0);
         }
 
     }

@@ -547,8 +547,7 @@ namespace _LoaderFirmware
             }
 
             string msg = command.Substring(1, starIndex - 1);
-            string[] split = msg.Split(',');
-            return (split);
+            return (msg.Split(','));
         }
 
         /// <summary>

@@ -200,8 +200,7 @@ namespace _NmeaUbloxComSms
                 {
                     // The result is 0..100 for the share of the file already read, or -1 when no
                     // file is loaded.
-                    int Result = (int)(100.0f * ((float)StreamReaderVar.BaseStream.Position / (float)StreamReaderVar.BaseStream.Length));
-                    return Result;
+                    return (int)(100.0f * ((float)StreamReaderVar.BaseStream.Position / (float)StreamReaderVar.BaseStream.Length));
                 }
                 catch { return -1;}
             }// fin de GetInfoStreamPorcent
