@@ -148,7 +148,7 @@ namespace _SimuGPSsms
             }
             // Converts the math angle (counterclockwise from east) to a compass bearing (clockwise
             // from north).
-            currentHeading = GnssUtils.toDegree((float)(Math.PI / 2) - (float)currentHeadingRd);
+            currentHeading = GnssUtils.toDegree((float)(Math.PI / 2) - currentHeadingRd);
             if (currentHeading < 0)
             {
                 currentHeading = currentHeading + 360;
@@ -166,8 +166,7 @@ namespace _SimuGPSsms
             double lat_rad = preCoordinate.y + (speedNorth * refreshTimeSec);
             double lon_rad = preCoordinate.x + (speedEast * refreshTimeSec);
 
-            GnssUtils.pointD newCoordinate = new GnssUtils.pointD(lon_rad, lat_rad, 0);
-            return newCoordinate;
+            return new GnssUtils.pointD(lon_rad, lat_rad, 0);
         }
 
     }

@@ -153,7 +153,7 @@ namespace _PanelSectCorteGl
 
 
         ///Estructura de los mensajes recibidos esta dentro del enum pq NO se puede inicalizar dentro del la estructura
-        private struct p
+        private struct RxState
         {
             public static int Cont = 3;             //Contador del mensaje
             public static int CountError;           //Cantidad de errores debido a mala trama
@@ -442,9 +442,9 @@ namespace _PanelSectCorteGl
             // Bit 0 (play) is set only when the module is in use. Bits 1 and 2 carry the regulator
             // up and down keys. Example: play with the up key pressed gives Keys = 0x03, sent as
             // "03".
-            if (Play && FUseModule) { CFuncionesRS232.BitSet(ref Keys, (int)0); }
-            if (KeyUpReg) { CFuncionesRS232.BitSet(ref Keys, (int)1); }
-            if (KeyDownReg) { CFuncionesRS232.BitSet(ref Keys, (int)2); }
+            if (Play && FUseModule) { CFuncionesRS232.BitSet(ref Keys, 0); }
+            if (KeyUpReg) { CFuncionesRS232.BitSet(ref Keys, 1); }
+            if (KeyDownReg) { CFuncionesRS232.BitSet(ref Keys, 2); }
 
             int SectOn = 0;
 
@@ -464,7 +464,7 @@ namespace _PanelSectCorteGl
                         ListSections[i].UStateSimpleAuto = Valvules[i];
 
                         ///Se guarda el estado de la sección calculada simple si está on
-                        if (ListSections[i].UStateSimpleAuto) { CFuncionesRS232.BitSet(ref SectOn, (int)i); }
+                        if (ListSections[i].UStateSimpleAuto) { CFuncionesRS232.BitSet(ref SectOn, i); }
 
                     }
                     else
@@ -475,7 +475,7 @@ namespace _PanelSectCorteGl
             }
 
             ////Indico que el Play Virtual está on
-            if (Play) { CFuncionesRS232.BitSet(ref SectOn, (int)15); }
+            if (Play) { CFuncionesRS232.BitSet(ref SectOn, 15); }
 
 
 
@@ -518,9 +518,9 @@ namespace _PanelSectCorteGl
             string msn = string.Empty;
             byte Keys = 0;
 
-            if (Play && FUseModule) { CFuncionesRS232.BitSet(ref Keys, (int)0); }
-            if (KeyUpReg) { CFuncionesRS232.BitSet(ref Keys, (int)1); }
-            if (KeyDownReg) { CFuncionesRS232.BitSet(ref Keys, (int)2); }
+            if (Play && FUseModule) { CFuncionesRS232.BitSet(ref Keys, 0); }
+            if (KeyUpReg) { CFuncionesRS232.BitSet(ref Keys, 1); }
+            if (KeyDownReg) { CFuncionesRS232.BitSet(ref Keys, 2); }
 
             int SectOn = 0;
 
@@ -535,7 +535,7 @@ namespace _PanelSectCorteGl
 
 
                         ///Se guarda el estado de la sección calculada simple si está on
-                        if (ListSections[i].UStateSimpleManual) { CFuncionesRS232.BitSet(ref SectOn, (int)i); }
+                        if (ListSections[i].UStateSimpleManual) { CFuncionesRS232.BitSet(ref SectOn, i); }
 
                     }
                     else
@@ -550,7 +550,7 @@ namespace _PanelSectCorteGl
                     ListSections[i].UPlay = true;
 
                     ///Se guarda el estado de la sección calculada simple si está on
-                    if (ListSections[i].UStateSimpleManual) { CFuncionesRS232.BitSet(ref SectOn, (int)i); }
+                    if (ListSections[i].UStateSimpleManual) { CFuncionesRS232.BitSet(ref SectOn, i); }
                 }
             }
 
@@ -602,17 +602,17 @@ namespace _PanelSectCorteGl
                 {
                     if (ListSections[i].UStateSimpleManual)
                     {
-                        CFuncionesRS232.BitSet(ref SectOn, (int)i);
+                        CFuncionesRS232.BitSet(ref SectOn, i);
                     }
                 }
 
 
                 // In this frame the key bits are laid out differently from frame 02: bit 0 = up, 1
                 // = down, 2 = play, 3 = regulator mode.
-                if (KeyUpReg) { CFuncionesRS232.BitSet(ref Buff, (int)0); } else { CFuncionesRS232.BitClear(ref Buff, (int)0); }
-                if (KeyDownReg) { CFuncionesRS232.BitSet(ref Buff, (int)1); } else { CFuncionesRS232.BitClear(ref Buff, (int)1); }
-                if (Play) { CFuncionesRS232.BitSet(ref Buff, (int)2); } else { CFuncionesRS232.BitClear(ref Buff, (int)2); }
-                if (ModoReg) { CFuncionesRS232.BitSet(ref Buff, (int)3); } else { CFuncionesRS232.BitClear(ref Buff, (int)3); }
+                if (KeyUpReg) { CFuncionesRS232.BitSet(ref Buff, 0); } else { CFuncionesRS232.BitClear(ref Buff, 0); }
+                if (KeyDownReg) { CFuncionesRS232.BitSet(ref Buff, 1); } else { CFuncionesRS232.BitClear(ref Buff, 1); }
+                if (Play) { CFuncionesRS232.BitSet(ref Buff, 2); } else { CFuncionesRS232.BitClear(ref Buff, 2); }
+                if (ModoReg) { CFuncionesRS232.BitSet(ref Buff, 3); } else { CFuncionesRS232.BitClear(ref Buff, 3); }
 
                 msn = "$PSCG,36," + string.Format("{0:" + "X2" + "}", Power) + ",";
                 msn += string.Format("{0:" + "X4" + "}", SectOn) + ",";
@@ -789,7 +789,7 @@ namespace _PanelSectCorteGl
             {
                 // Bit b of Value drives section b, so only the low 16 sections can be set. Higher
                 // sections are cleared because their bit is read as 0.
-                ListSections[b].UStateSimpleManual = CFuncionesRS232.IsBitSet((int)Value, (int)b);
+                ListSections[b].UStateSimpleManual = CFuncionesRS232.IsBitSet((int)Value, b);
             }
         }
 
@@ -975,25 +975,25 @@ namespace _PanelSectCorteGl
             }
             else
             {
-                w = (int)Width;
+                w = Width;
             }
 
             ///Creo la cantidad de secciones que se habia configurado
             for (int i = 0; i < FCountSections; i++)
             {
-                BarSectGl SectionBar = new BarSectGl((int)w, (int)Height);
+                BarSectGl SectionBar = new BarSectGl(w, Height);
                 ListSections.Add(SectionBar);
             }
 
             ///Redimensiono los buttons y los posiciono centrados en el panel principal
-            Pos = (int)(Width - (FCountSections * w) - ((FCountSections - 1) * FMarginInterSection)) / 2;
+            Pos = (Width - (FCountSections * w) - ((FCountSections - 1) * FMarginInterSection)) / 2;
 
             for (int i = 0; i < ListSections.Count; i++)
             {
                 ListSections[i].UCountSections = FCountSections;
-                ListSections[i].Height = (int)Height;
-                ListSections[i].Width = (int)w;
-                ListSections[i].Top = (int)FMarginTopBotton;
+                ListSections[i].Height = Height;
+                ListSections[i].Width = w;
+                ListSections[i].Top = FMarginTopBotton;
 
                 ListSections[i].UFont = FSectionFont;
                 ListSections[i].UTextColor = FSectionFontColor;
@@ -1005,7 +1005,7 @@ namespace _PanelSectCorteGl
                 ListSections[i].UStateSimpleManual = false;
                 ListSections[i].UStateSimpleAuto = false;
                 ListSections[i].UModeWork = FModeWork;
-                ListSections[i].Left = (int)Pos + (i * (w + FMarginInterSection));
+                ListSections[i].Left = Pos + (i * (w + FMarginInterSection));
                 ListSections[i].UNumber = i + 1;
                 ListSections[i].UPorcenjeTop = FSectionPorcenjeTop;
 
@@ -1088,16 +1088,16 @@ namespace _PanelSectCorteGl
                 // Bytes after the last '\n' stay in RxPartial and are joined to the next read. A
                 // frame split across two DataReceived events is therefore parsed only once it is
                 // whole.
-                p.RxPartial += dat;
+                RxState.RxPartial += dat;
 
 
-                string[] Rx = p.RxPartial.Split(new char[] { '\n' });
+                string[] Rx = RxState.RxPartial.Split(new char[] { '\n' });
 
                 if (Rx.Length > 1)
                 {
                     // The last split element is either empty (the chunk ended on '\n') or an
                     // unfinished frame. Only the complete lines before it are processed.
-                    p.RxPartial = Rx[Rx.Length - 1];
+                    RxState.RxPartial = Rx[Rx.Length - 1];
 
                     for (i = 0; i < Rx.Length - 1; i++)
                     {
@@ -1136,41 +1136,41 @@ namespace _PanelSectCorteGl
                                     // the raw line and raises a flag. Parsing is deferred to
                                     // ProccesMsnReceived, called from the caller's thread. A newer
                                     // frame of the same type overwrites an unprocessed one.
-                                    p.OnLongMsn = true;
-                                    p.RxFull02_00 = Rx[i];
+                                    RxState.OnLongMsn = true;
+                                    RxState.RxFull02_00 = Rx[i];
                                     StatusRs232.NewMsn = true;
                                 }
                                 else if (TypeMsn == "01" && TypeSect == "02")
                                 {
-                                    p.OnLongMsnStats = true;
-                                    p.RxFull02_01 = Rx[i];
+                                    RxState.OnLongMsnStats = true;
+                                    RxState.RxFull02_01 = Rx[i];
                                     StatusRs232.NewMsn = true;
                                 }
                                 else if (TypeMsn == "02" && TypeSect == "02")
                                 {
-                                    p.OnLongMsnFail = true;
-                                    p.RxFull02_02 = Rx[i];
+                                    RxState.OnLongMsnFail = true;
+                                    RxState.RxFull02_02 = Rx[i];
                                     StatusRs232.NewMsn = true;
                                 }
                                 else if (TypeMsn == "03" && TypeSect == "02")
                                 {
                                     // Type 03 carries no payload. It only signals that the module
                                     // reset its faults, so the sections can be resynchronised.
-                                    p.OnLongMsnManRST = true;
+                                    RxState.OnLongMsnManRST = true;
                                     StatusRs232.NewMsn = true;
                                     StatusRs232.ResetModuloActive = true;
                                 }
                                 else if (TypeMsn == "05" && TypeSect == "02")
                                 {
-                                    p.OnLongMsnTest = true;
-                                    p.RxFull02_05 = Rx[i];
+                                    RxState.OnLongMsnTest = true;
+                                    RxState.RxFull02_05 = Rx[i];
                                     StatusRs232.NewMsn = true;
                                 }
                             }
                         }
                         else
                         {
-                            p.CountErrorFormat++;
+                            RxState.CountErrorFormat++;
                         }
 
 
@@ -1183,7 +1183,7 @@ namespace _PanelSectCorteGl
                 // Any exception, such as a short split array, is swallowed and counted so the
                 // receive handler never throws on the port thread. Lines already flagged in this
                 // call remain flagged.
-                p.CountError++;
+                RxState.CountError++;
             }
 
         }
@@ -1199,12 +1199,12 @@ namespace _PanelSectCorteGl
             StatusRs232.NewMsn = false;
 
             //-------------MENSAJE EN DONDE SE LEEN LAS SECCIONES-------------------
-            if (p.OnLongMsn)
+            if (RxState.OnLongMsn)
             {
-                p.OnLongMsn = false;
+                RxState.OnLongMsn = false;
 
                 string[] DataSplit;
-                string msn = p.RxFull02_00;
+                string msn = RxState.RxFull02_00;
 
                 DataSplit = msn.Split(new char[] { ',' });
 
@@ -1266,12 +1266,12 @@ namespace _PanelSectCorteGl
             //-------------MENSAJE EN DONDE SE LEEN LAS SECCIONES-------------------
 
             //-------------MENSAJE EN DONDE LEEN LAS ESTADISTICAS -------------------
-            if (p.OnLongMsnStats)
+            if (RxState.OnLongMsnStats)
             {
-                p.OnLongMsnStats = false;
+                RxState.OnLongMsnStats = false;
 
                 string[] DataSplit;
-                string msn = p.RxFull02_01;
+                string msn = RxState.RxFull02_01;
 
                 DataSplit = msn.Split(new char[] { ',' });
 
@@ -1290,12 +1290,12 @@ namespace _PanelSectCorteGl
 
 
             //-------------MENSAJE EN FALLAS ------------------------------------
-            if (p.OnLongMsnFail)
+            if (RxState.OnLongMsnFail)
             {
-                p.OnLongMsnFail = false;
+                RxState.OnLongMsnFail = false;
 
                 string[] DataSplit;
-                string msn = p.RxFull02_02;
+                string msn = RxState.RxFull02_02;
 
                 DataSplit = msn.Split(new char[] { ',' });
 
@@ -1352,12 +1352,12 @@ namespace _PanelSectCorteGl
         /// </summary>
         public void ProccesMsnReceived36_03()
         {
-            if (p.OnLongMsnTest)
+            if (RxState.OnLongMsnTest)
             {
-                p.OnLongMsnTest = false;
+                RxState.OnLongMsnTest = false;
 
                 string[] DataSplit;
-                string msn = p.RxFull02_05;
+                string msn = RxState.RxFull02_05;
 
                 DataSplit = msn.Split(new char[] { ',' });
 

@@ -458,7 +458,7 @@ namespace ManagedWrappers.FlexCAN
 			// Identifier layout is priority in bits 26 to 28, the PGN shifted up 8 bits, and the
 			// source address in the low byte. With Pgn 0x1F010, SourceAddress 0x80 and priority 6,
 			// the ID is 0x19F01080.
-			UInt32 tempID = (Pgn << 8) | (UInt32)(SourceAddress);
+			UInt32 tempID = (Pgn << 8) | SourceAddress;
 
 			// 6 << 26 places priority 6 in the top three bits of the 29-bit identifier
 			// (0x18000000).
@@ -484,7 +484,7 @@ namespace ManagedWrappers.FlexCAN
 		{
 			ushort ts;
 			bool tempEF = true;
-			UInt32 tempID = (Pgn << 8) | (UInt32)(SourceAddress);
+			UInt32 tempID = (Pgn << 8) | SourceAddress;
 
 			const UInt32 REQUEST = 6 << 26;
 			tempID |= REQUEST;
@@ -521,7 +521,7 @@ namespace ManagedWrappers.FlexCAN
             Id2			=  (UInt32)(0xEA << 8 | DA); // Address Field
 			// SourceAddress goes in the low byte. With SourceAddress 0x80, 0xEAFF becomes
 			// 0xEAFF80, and priority 6 then makes 0x18EAFF80.
-			ID			= (UInt32) (Id2 << 8 | SourceAddress);
+			ID			= Id2 << 8 | SourceAddress;
 			ID			|= (UInt32)(NA_PRI << 26);
 
 			Data = new byte[3];
@@ -651,7 +651,7 @@ namespace ManagedWrappers.FlexCAN
 			NativeTransferPacket[] canTransfer;
 			bool ret = false;
 
-			canTransfer = new NativeTransferPacket[(int)canPackets.Length];
+			canTransfer = new NativeTransferPacket[canPackets.Length];
 
 			NativeTransferRequest canTransferStruct;
 
@@ -679,7 +679,7 @@ namespace ManagedWrappers.FlexCAN
 				canPackets[i].canFrame.Data.CopyTo(canTransfer[i].Frame.Data2, 0);
 				// Capped at 8 so the length never exceeds the fixed payload field. A 3-byte
 				// payload gives DataLength 3.
-				canTransfer[i].Frame.DataLength = (byte)Math.Min(((byte[])canPackets[i].canFrame.Data).Length, 8);
+				canTransfer[i].Frame.DataLength = (byte)Math.Min(canPackets[i].canFrame.Data.Length, 8);
 				Marshal.StructureToPtr(canTransfer[i], (IntPtr)ptr, false);
 				ptr += Marshal.SizeOf(canTransfer[i]);
 			}
@@ -1140,7 +1140,7 @@ namespace ManagedWrappers.FlexCAN
 						// 300-entry table set to FORMAT_B keeps 256 entries.
 						if(idTable.Length > i)
 						{
-                            IDTableEntry[] arr = (IDTableEntry[])idTable;
+                            IDTableEntry[] arr = idTable;
 
 							Array.Resize(ref arr, i);
 							this.idTable = arr;
