@@ -182,8 +182,8 @@ namespace FieldTerminal.Tests
             var cross = GeometryGua.FindIntersection(new CPointF(-1, 5), new CPointF(1, 5), a, b);
             Assert.Equal(5, cross.Y, 4);
             Assert.True(float.IsNaN(GeometryGua.FindIntersection(a, b, new CPointF(1, 0), new CPointF(1, 10)).X));
-            Assert.True(GeometryGua.GeetsForGeeks.doIntersect(new CPointF(-1, 5), new CPointF(1, 5), a, b));
-            Assert.False(GeometryGua.GeetsForGeeks.doIntersect(new CPointF(-1, 11), new CPointF(1, 11), a, b));
+            Assert.True(GeometryGua.SegmentIntersection.doIntersect(new CPointF(-1, 5), new CPointF(1, 5), a, b));
+            Assert.False(GeometryGua.SegmentIntersection.doIntersect(new CPointF(-1, 11), new CPointF(1, 11), a, b));
         }
 
         [Fact]

@@ -37,7 +37,7 @@ internal sealed class CircleGeometry
 			E1 = new TypesPoint.CPointF(float.NaN, float.NaN);
 			E2 = new TypesPoint.CPointF(float.NaN, float.NaN);
 		}
-		else if (_GeometryGuaja.GeometryGua.GeetsForGeeks.TurnDirection(P3, startPoint, endPoint) == 0)
+		else if (_GeometryGuaja.GeometryGua.SegmentIntersection.TurnDirection(P3, startPoint, endPoint) == 0)
 		{
 			float theta;
 			TypesPoint.CPointF C1_M = new();

@@ -384,7 +384,7 @@ namespace _CurvesCreate
                         CPointD lst2 = new CPointD(in_List1[startIndex2 - 1].X, in_List1[startIndex2 - 1].Y);
                         CPointD ls1 = new CPointD(in_List1[endIndex1 - 1].X, in_List1[endIndex1 - 1].Y);
                         CPointD ls2 = new CPointD(in_List1[endIndex1].X, in_List1[endIndex1].Y);
-                        if (_GeometryGuaja.GeometryGua.GeetsForGeeks.doIntersect(lst1, lst2, ls1, ls2))
+                        if (_GeometryGuaja.GeometryGua.SegmentIntersection.doIntersect(lst1, lst2, ls1, ls2))
                         {
                             float angle1 = GetAngle(in_List2[startIndex2 - 1], in_List2[startIndex2]);
                             float angle2 = GetAngle(in_List1[startIndex2 - 1], in_List1[startIndex2]);

@@ -2026,7 +2026,7 @@ namespace _MapJobJr
             // back onto the older pair, so the strip does not twist.
             if (t > 3)
             {
-                if (GeometryGua.GeetsForGeeks.doIntersect(ProcessSects.TrackUse[PolyToDelet].Points[t - 4], ProcessSects.TrackUse[PolyToDelet].Points[t - 3], ProcessSects.TrackUse[PolyToDelet].Points[t - 2], ProcessSects.TrackUse[PolyToDelet].Points[t - 1]))
+                if (GeometryGua.SegmentIntersection.doIntersect(ProcessSects.TrackUse[PolyToDelet].Points[t - 4], ProcessSects.TrackUse[PolyToDelet].Points[t - 3], ProcessSects.TrackUse[PolyToDelet].Points[t - 2], ProcessSects.TrackUse[PolyToDelet].Points[t - 1]))
                 {
                     //se cruza
                     float rr = GeometryGua.GetDistanceTwoAbsPointF(ProcessSects.TrackUse[PolyToDelet].Points[t - 4], ProcessSects.TrackUse[PolyToDelet].Points[t - 2]);
