@@ -211,7 +211,7 @@ namespace FieldTerminal.Tests
                 box.ProcessMsn28_01();
                 Assert.Equal("MAPS", raised);
                 Assert.True(SwicherRs232Com.Status.Master && SwicherRs232Com.Status.ModeSect && SwicherRs232Com.Status.Minus);
-                Assert.False(SwicherRs232Com.Status.Plas);
+                Assert.False(SwicherRs232Com.Status.Plus);
                 Assert.Equal(5, SwicherRs232Com.Status.Sections);
 
                 // Only the sections changed; a frame with a wrong checksum is dropped.

@@ -441,7 +441,7 @@ using _PilotSetDriftLine;
 
         private void OnSwicherPlasTick(object sender, System.EventArgs e)
         {
-            AppState.PanelPressed = _SwicherRs232Com.SwicherRs232Com.Status.Plas;
+            AppState.PanelPressed = _SwicherRs232Com.SwicherRs232Com.Status.Plus;
             AppState.AuxPressed = _SwicherRs232Com.SwicherRs232Com.Status.Minus;
 
         }

@@ -52,7 +52,7 @@ namespace _SwicherRs232Com
         {
             public static bool Master;
             public static bool ModeSect;
-            public static bool Plas;
+            public static bool Plus;
             public static bool Minus;
             public static ushort Sections;
         }
@@ -68,7 +68,7 @@ namespace _SwicherRs232Com
 
                 bool Master = CFuncionesRS232.IsBitSet(Param, 0);
                 bool ModeSect = CFuncionesRS232.IsBitSet(Param, 1);
-                bool Plas = CFuncionesRS232.IsBitSet(Param, 2);
+                bool Plus = CFuncionesRS232.IsBitSet(Param, 2);
                 bool Minus = CFuncionesRS232.IsBitSet(Param, 3);
 
                 if (Master != Status.Master)
@@ -81,9 +81,9 @@ namespace _SwicherRs232Com
                     Status.ModeSect = ModeSect;
                     OnChange(ChangeModeSection);
                 }
-                if (Plas != Status.Plas || Minus != Status.Minus)
+                if (Plus != Status.Plus || Minus != Status.Minus)
                 {
-                    Status.Plas = Plas;
+                    Status.Plus = Plus;
                     Status.Minus = Minus;
                     OnChange(ChangePressure);
                 }
