@@ -181,8 +181,8 @@ namespace FieldTerminal.Tests
             GuruCom.FastPacket.UpdateGpd(ref gpd);
             // Two sets: the reader starts counting a set's frames at a change of sequence, so the
             // second is read whatever set it saw last.
-            guru.UpdateNeme2KGpdSend();
-            guru.UpdateNeme2KGpdSend();
+            guru.UpdateNmea2KGpdSend();
+            guru.UpdateNmea2KGpdSend();
             var frames = CanPeer.Bus.Received();
             Assert.Equal(new uint[] { 0x1F801, 0x1F802 }, frames.Take(2).Select(f => (f.Id >> 8) & 0x1FFFF));
             Assert.Equal(16, frames.Count(f => ((f.Id >> 8) & 0x1FFFF) == 0x1F805));

@@ -270,7 +270,7 @@ namespace _GuruCom
         /// Sends the bytes prepared by FastPacket.UpdateGpd as a series of fast-packet frames on
         /// PGN 129029. UpdateGpd must have run first so that ListBytesGPD and FramesCount are set.
         /// </summary>
-        public void UpdateNeme2KGpdSend()
+        public void UpdateNmea2KGpdSend()
         {
             // Byte 0 of each frame carries the sequence in its top 3 bits and the frame index in
             // its low 5 bits. For example, sequence 2, frame 3 gives 0x43.
@@ -2301,7 +2301,7 @@ namespace _GuruCom
             public static byte[] Buff8 = new byte[8];
             /// <summary>
             /// Marshals the position structure into bytes and removes three bytes before
-            /// UpdateNeme2KGpdSend splits the result into frames.
+            /// UpdateNmea2KGpdSend splits the result into frames.
             /// </summary>
             public static void UpdateGpd(ref _Nmea2KSoport.Nmea2KSoport.N2K_GPS_POSITION_DATA_T N2K_GPS_POSITION_DATA_T1)
             {

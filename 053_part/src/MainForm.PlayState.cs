@@ -111,7 +111,7 @@ public sealed partial class MainForm : Form
 									{
 										_Nmea2KSoport.Nmea2KSoport.N2K_GPS_POSITION_DATA_T pos = this.NmeaMessages.N2K_GPS_POSITION_DATA_T1;
 										GuruCom.FastPacket.UpdateGpd(ref pos);
-										this.CanBus.UpdateNeme2KGpdSend();
+										this.CanBus.UpdateNmea2KGpdSend();
 									}
 								}
 							}

@@ -198,7 +198,7 @@ namespace _GuruCom
             public static byte[] Buff8 = new byte[8];
             /// <summary>
             /// Flattens a position record into ListBytesGPD and sets FramesCount and Resto for
-            /// UpdateNeme2KGpdSend, which reads only these statics. Call it before each send.
+            /// UpdateNmea2KGpdSend, which reads only these statics. Call it before each send.
             /// </summary>
             public static void UpdateGpd(ref _Nmea2KSoport.Nmea2KSoport.N2K_GPS_POSITION_DATA_T N2K_GPS_POSITION_DATA_T1)
             {
@@ -231,7 +231,7 @@ namespace _GuruCom
                 // 45 is the number of bytes sent after the six that ride in the first frame. 45 /
                 // 7 = 6 full frames, plus one for the first frame, plus one for the remainder 3,
                 // gives 8 frames. Those carry 6 + 6 × 7 + 3 = 51 bytes, the 0x33 count
-                // UpdateNeme2KGpdSend writes, so ListBytesGPD must hold at least 51 bytes after
+                // UpdateNmea2KGpdSend writes, so ListBytesGPD must hold at least 51 bytes after
                 // the removals or the last Array.Copy throws.
                 int sizebuffer1 = 45;
                 FramesCount = sizebuffer1 / 7;
@@ -386,7 +386,7 @@ namespace _GuruCom
             flexCAN.WriteFrame(129026, 8, buff);
         }
         //---------------------------------------------------------------------------
-        public void UpdateNeme2KGpdSend()
+        public void UpdateNmea2KGpdSend()
         {
             // Sends ListBytesGPD as consecutive PGN 129029 frames. Frame 0 carries the total byte
             // count and 6 data bytes, every later frame 7. With FramesCount at 0 no frame goes
