@@ -1095,7 +1095,8 @@ namespace _MapJobJr
 
                 // Only polygons not yet present in the .shx, from index Longitud up to NumPolyMain
                 // − 1, are appended to the end of both files. When the file already holds at least
-                // as many polygons as memory, nothing is written.
+                // as many polygons as memory, or the index is shorter than its 100-byte header,
+                // nothing is written.
                 if (Longitud >= 0 && NumPolyMain > Longitud)
                 {
                     TempS = new FileStream(strPathFileMap + ".shp", FileMode.OpenOrCreate, FileAccess.Write);
