@@ -56,21 +56,21 @@ public sealed partial class MainForm : System.Windows.Forms.Form
         {
             case 0:
             case 1:
-                KeyInfoGl5.Text = _GpsHelperComun.GpsHelperComun.Speed.Value.ToString(TypesPoint.StringFormat.O1);
+                KeyInfoGl5.Text = _GpsHelperComun.GpsHelperComun.Speed.Value.ToString(TypesPoint.NumberFormats.OneDecimal);
                 break;
             case 2:
-                KeyInfoGl5.Text = _GpsHelperComun.GpsHelperComun.Speed.Average.Value.ToString(TypesPoint.StringFormat.O1);
+                KeyInfoGl5.Text = _GpsHelperComun.GpsHelperComun.Speed.Average.Value.ToString(TypesPoint.NumberFormats.OneDecimal);
                 break;
         }
         //-------------------------------
         //---Tipo de area--------------
         if (KeyInfoGl6.ItemIndex == 0)
         {
-            KeyInfoGl6.Text = seriInfo.MainInfoCompu.LoteMap.Hectareas.ToString(TypesPoint.StringFormat.O1);
+            KeyInfoGl6.Text = seriInfo.MainInfoCompu.LoteMap.Hectareas.ToString(TypesPoint.NumberFormats.OneDecimal);
         }
         else
         {
-            KeyInfoGl6.Text = AreaData.AreaRate.ToString(TypesPoint.StringFormat.O1);
+            KeyInfoGl6.Text = AreaData.AreaRate.ToString(TypesPoint.NumberFormats.OneDecimal);
         }//if (KeyInfoGl6.ItemIndex == 0)
 
         //-------------------------------

@@ -51,7 +51,7 @@ namespace TypesPoint {
 		FromNearPointToNearTank
 	}
 
-	public static class StringFormat {
-		public const string O1 = "0.0";
+	public static class NumberFormats {
+		public const string OneDecimal = "0.0";
 	}
 }
