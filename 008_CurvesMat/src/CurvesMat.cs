@@ -648,6 +648,9 @@ namespace _CurvesMat
                 else { IsIndexLeftOk = false; }
 
 
+                // The job lists are filled first, so the pattern below is loaded from them.
+                CurvesMat.UpdateListJobFromOrg();
+
                 // all files exits and have information indicate that is possible to work grids
                 if (IsPatternOk)
                 {
@@ -661,7 +664,6 @@ namespace _CurvesMat
                                 {
                                     // Starts on the pattern as the active pass, since no position
                                     // has been searched yet.
-                                    CurvesMat.UpdateListJobFromOrg();
                                     CurvesMat.SearchSegmentToGuie.StatusSearch.ForceToPatron();
                                     CurvesMat.SearchSegmentToGuie.LoadThreePassToWork();
                                     CurvesMat.Status.ThereIsCurve = true;
@@ -673,7 +675,6 @@ namespace _CurvesMat
                     }
                 }
 
-                CurvesMat.UpdateListJobFromOrg();
                 CurvesMat.UpdateSegmentToGuie();
 
             }
