@@ -273,14 +273,22 @@ namespace _FileFuntions
             return result.ToArray();
         }
 
+        /// <summary>
+        /// Creates the folder a file is saved in when it is missing. A bare file name gives an
+        /// empty folder name, and nothing is created then.
+        /// </summary>
+        static void CreateDirectoryOf(string FullName)
+        {
+            string directory = Path.GetDirectoryName(FullName);
+            if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
+            {
+                Directory.CreateDirectory(directory);
+            }
+        }
+
         public static void SaveBytesToFileTxt(byte[] Buff, string FullName)
         {
-            // GetDirectoryName gives an empty string for a bare file name, and no directory is
-            // created in that case.
-            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(FullName));
-            }
+            CreateDirectoryOf(FullName);
             using (StreamWriter writer = new StreamWriter(FullName, false))
             {
                 for (int i = 0; i < Buff.Length; i++)
@@ -293,10 +301,7 @@ namespace _FileFuntions
 
         public static void SaveArrayOfStringToFile(string[] Buff, string FullName)
         {
-            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(FullName));
-            }
+            CreateDirectoryOf(FullName);
             using (StreamWriter writer = new StreamWriter(FullName, false))
             {
                 string text = string.Empty;
@@ -312,10 +317,7 @@ namespace _FileFuntions
 
         public static void SaveBytesToFile(byte[] Buff, string FullName)
         {
-            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(FullName));
-            }
+            CreateDirectoryOf(FullName);
             using (BinaryWriter writer = new BinaryWriter(new FileStream(FullName, FileMode.Create, FileAccess.Write)))
             {
                 writer.Write(Buff, 0, Buff.Length);
@@ -325,10 +327,7 @@ namespace _FileFuntions
 
         public static void SaveInfoToFile(double[] Buff, string FullName)
         {
-            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(FullName));
-            }
+            CreateDirectoryOf(FullName);
             using (BinaryWriter writer = new BinaryWriter(new FileStream(FullName, FileMode.Create, FileAccess.Write)))
             {
                 for (int i = 0; i < Buff.Length; i++)
@@ -343,10 +342,7 @@ namespace _FileFuntions
 
         public static void SaveBytesToFileSpecial(byte[] Buff, string FullName, FileMode FileMode1)
         {
-            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(FullName));
-            }
+            CreateDirectoryOf(FullName);
             // Only Create and Append write anything; any other FileMode value returns without
             // touching the file.
             switch (FileMode1)
@@ -371,10 +367,7 @@ namespace _FileFuntions
 
         public static void SaveInfoToFile(string Txt, string FullName)
         {
-            if (!string.IsNullOrEmpty(Path.GetDirectoryName(FullName)) && !Directory.Exists(Path.GetDirectoryName(FullName)))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(FullName));
-            }
+            CreateDirectoryOf(FullName);
             try
             {
                 // Write, not WriteLine, keeps the text exactly as given with no trailing newline;
