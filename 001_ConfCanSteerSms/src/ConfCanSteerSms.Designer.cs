@@ -1400,7 +1400,7 @@ namespace _ConfCanSteerSms
 			this.teclaConfIbTdMotorVoltage3.UnitNum = -1;
 			this.teclaConfIbTdMotorVoltage3.UnitText = "%E";
 			this.teclaConfIbTdMotorVoltage3.UnitY = 72;
-			this.teclaConfIbTdMotorVoltage3.MouseMove += new MouseEventHandler(this.ScanDevices);
+			this.teclaConfIbTdMotorVoltage3.MouseDown += new MouseEventHandler(this.ScanDevices);
 			this.teclaConfIbTdSensor50.BackColor = Color.FromArgb(255, 255, 192);
 			this.teclaConfIbTdSensor50.Dato = "DATO";
 			this.teclaConfIbTdSensor50.DatoColor = Color.Black;
@@ -1429,7 +1429,7 @@ namespace _ConfCanSteerSms
 			this.teclaConfIbTdSensor50.UnitNum = -1;
 			this.teclaConfIbTdSensor50.UnitText = "%E";
 			this.teclaConfIbTdSensor50.UnitY = 72;
-			this.teclaConfIbTdSensor50.MouseMove += new MouseEventHandler(this.GoBackSensors);
+			this.teclaConfIbTdSensor50.MouseDown += new MouseEventHandler(this.GoBackSensors);
 			this.teclaConfIbTdMotorVoltage1.BackColor = Color.FromArgb(255, 255, 192);
 			this.teclaConfIbTdMotorVoltage1.Dato = "DATO";
 			this.teclaConfIbTdMotorVoltage1.DatoColor = Color.Black;
