@@ -145,7 +145,7 @@ namespace _BarSectGl
             {
                 UBarColor = VertGradientColor.Green1;
             }
-            else if (UEtalonImage == "BarSectGray")
+            else if (UEtalonImage == "BarSectRed2")
             {
                 UBarColor = VertGradientColor.Red2;
             }
