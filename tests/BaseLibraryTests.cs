@@ -81,6 +81,14 @@ namespace FieldTerminal.Tests
             Assert.Equal(20, read.PointCentral.X);
             Assert.Equal(5, read.PointCentral.Y);
             Assert.Equal(TypeFile.ErrorFile, new MainFileHeader().LoadMainFileHeader(file + ".missing"));
+            // A header that cannot be saved is an error to the caller.
+            Assert.Throws<FileNotFoundException>(() => header.SaveMainFileHeader(file + ".missing"));
+
+            // The job map's header reader takes the same box as it is, signs and all.
+            var job = new _MapJobJr.CMainFileHeader();
+            job.GetMainFileHeader(file);
+            Assert.Equal(-5, job.BoundingBoxYmin);
+            Assert.Equal(5, job.PointCentral.Y);
             File.Delete(file);
         }
     }
@@ -126,15 +134,24 @@ namespace FieldTerminal.Tests
         public void ReadsKeyAndExportsImports()
         {
             string key = "FieldTerminalTest" + Guid.NewGuid().ToString("N");
+            string file = Path.Combine(Path.GetTempPath(), key, "export.txt");
+            // An absent key exports an empty file.
+            RegistryHelper.SaveRegistryToFile(file, key);
+            Assert.Equal("", File.ReadAllText(file));
+
             using (var k = Registry.Users.CreateSubKey(key))
+            {
                 k.SetValue("Port", "COM3");
+                k.SetValue("Baud", 9600, RegistryValueKind.DWord);
+            }
             Assert.Equal("COM3", RegistryHelper.GetInfoOfKey(Registry.Users, key, "Port"));
 
-            string file = Path.Combine(Path.GetTempPath(), key, "export.txt");
+            // A DWORD is exported as its number and comes back as text.
             RegistryHelper.SaveRegistryToFile(file, key);
             Registry.Users.DeleteSubKeyTree(key);
             RegistryHelper.SaveFileToRegistry(file, key);
             Assert.Equal("COM3", RegistryHelper.GetInfoOfKey(Registry.Users, key, "Port"));
+            Assert.Equal("9600", RegistryHelper.GetInfoOfKey(Registry.Users, key, "Baud"));
             Registry.Users.DeleteSubKeyTree(key);
         }
     }

@@ -44,8 +44,9 @@ namespace _RegistryHelper
             RegistryKey SubKey;
 
             SubKey = Registry.Users;
+            // An absent key exports no values.
             SubKey = SubKey.OpenSubKey(KeyReg);
-            string[] name = SubKey.GetValueNames();
+            string[] name = SubKey == null ? new string[0] : SubKey.GetValueNames();
 
             string DirectoryToSave = Path.GetDirectoryName(FileNameFull);
 
@@ -56,9 +57,10 @@ namespace _RegistryHelper
             {
                 for (i = 0; i < name.Length; i++)
                 {
-                    // A non-string value makes the cast throw mid-file, leaving a partial file. A
-                    // value that is missing or null is written as an empty text after the tab.
-                    string teste = (string)SubKey.GetValue(name[i]);
+                    // A non-string value is written as Convert.ToString gives it: a DWORD as its
+                    // decimal number, a binary or multi-string value as its type's name. A value
+                    // that is missing or null is written as an empty text after the tab.
+                    string teste = Convert.ToString(SubKey.GetValue(name[i]));
 
                     // Each line is name, tab, value. A tab or line break inside a name or value
                     // breaks the round trip when the file is read back.
@@ -135,7 +137,7 @@ namespace _RegistryHelper
 
                 SubKey = Registry.Users;
                 SubKey = SubKey.OpenSubKey(KeyRegistry[Count]);
-                string[] name = SubKey.GetValueNames();
+                string[] name = SubKey == null ? new string[0] : SubKey.GetValueNames();
 
                 // This path must match the one the loader builds from FileName and the suffix.
                 // With false the writer overwrites an existing file instead of appending to it.
@@ -143,7 +145,7 @@ namespace _RegistryHelper
                 {
                     for (i = 0; i < name.Length; i++)
                     {
-                        string teste = (string)SubKey.GetValue(name[i]);
+                        string teste = Convert.ToString(SubKey.GetValue(name[i]));
 
                         sw.WriteLine(name[i] + "\t" + teste);
                     }
