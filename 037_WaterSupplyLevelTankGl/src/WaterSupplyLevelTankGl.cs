@@ -76,8 +76,8 @@ namespace _WaterSupplyLevelTankGl {
             if (this.ShowLiterSymbol) {
                 // Render  L
                 base.RenderText(
-                    "Tahoma", 0, 0, 16, Align.LeftCenter, 80, base.TitleAreaHeight,
-                    RemainWidth, this.Height - base.TitleAreaHeight, "點", base.ContentTxtColor
+                    "Tahoma", 0, 0, 16, Align.LeftCenter, this.Width - 30, base.TitleAreaHeight,
+                    30, this.Height - base.TitleAreaHeight, "點", base.ContentTxtColor
                 );
             }
 
