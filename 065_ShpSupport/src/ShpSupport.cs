@@ -105,7 +105,7 @@ namespace _ShpSupport
             try
             {
             // FileMode.Open needs the file to exist already. Only bytes 0 to 99 are overwritten
-            // and the records after them are kept. All errors are swallowed silently.
+            // and the records after them are kept. An error reaches the caller.
             using (System.IO.BinaryWriter bw = new System.IO.BinaryWriter(new FileStream(Archivo, System.IO.FileMode.Open, System.IO.FileAccess.Write)))
             {
             ShpSupport.InsertInt32ToArray(iFileCode, ref byArchivo, 0, true);
@@ -132,6 +132,7 @@ namespace _ShpSupport
             }
             catch 
             {      
+                throw;
             }
             
 

@@ -70,14 +70,7 @@ namespace _MapJobJr
                 BoundingBoxXmax = ByteOrderConverter.ReadDouble(Buffer, 52, false);
                 BoundingBoxYmax = ByteOrderConverter.ReadDouble(Buffer, 60, false);
 
-                // The centre is built from magnitudes only. For example, Xmin -10 and Xmax 30
-                // become 10 and 30, giving a centre X of 20 instead of 10.
-                BoundingBoxXmin = Math.Abs(BoundingBoxXmin);
-                BoundingBoxYmin = Math.Abs(BoundingBoxYmin);
-                BoundingBoxXmax = Math.Abs(BoundingBoxXmax);
-                BoundingBoxYmax = Math.Abs(BoundingBoxYmax);
-
-                // The centre is the midpoint of the absolute box, e.g. Ymin 4 and Ymax 8 give Y 6.
+                // The centre is the midpoint of the box, e.g. Xmin -10 and Xmax 30 give X 10.
                 PointCentral.X =  (BoundingBoxXmin+BoundingBoxXmax)/2;
                 PointCentral.Y =  (BoundingBoxYmin+BoundingBoxYmax)/2;
 
