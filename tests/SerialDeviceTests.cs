@@ -79,7 +79,8 @@ namespace FieldTerminal.Tests
 
         public void Dispose()
         {
-            socat.Kill();
+            if (!socat.HasExited)
+                socat.Kill();
             socat.WaitForExit();
         }
     }
@@ -124,6 +125,11 @@ namespace FieldTerminal.Tests
                 Assert.Equal(8, NmeaUbloxComSms.GGA.NumSV);
                 Assert.Equal(45319f, NmeaUbloxComSms.GGA.TimeSeg, 2);
                 Assert.Equal(new[] { 2023, 3, 23, 12, 35, 19 }, new[] { NmeaUbloxComSms.TimeByItem.Anio, NmeaUbloxComSms.TimeByItem.Month, NmeaUbloxComSms.TimeByItem.Day, NmeaUbloxComSms.TimeByItem.Hora, NmeaUbloxComSms.TimeByItem.Min, NmeaUbloxComSms.TimeByItem.Second });
+                Assert.Equal(NmeaUbloxComSms.StatusData.DataValid, NmeaUbloxComSms.RMC.Status1);
+                // A receiver that reports its data void (status V) gives a warning.
+                NmeaUbloxComSms.Rs232.FrameRMCString = "$GPRMC,123521.00,V,4807.0380,N,01131.0000,E,10.0,84.4,230323,003.1,W*00";
+                NmeaUbloxComSms.ProcessMsnRMC();
+                Assert.Equal(NmeaUbloxComSms.StatusData.NavigationsReceverWarning, NmeaUbloxComSms.RMC.Status1);
 
                 gps.SendCommandAsciiAbbre("GXVER");
                 Assert.Contains("GXVER\r\n", cable.ReadUntil("GXVER\r\n"));

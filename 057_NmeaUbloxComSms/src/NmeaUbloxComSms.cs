@@ -258,9 +258,9 @@ namespace _NmeaUbloxComSms
                 string[] RMCPar=RMCString.Split(',');
                 //
                 RMC.Time = RMCPar[1];
-                // A time of exactly 235959.000 is treated as a receiver warning; every other time
-                // marks the data valid.
-                if (RMCPar[1]=="235959.000") 
+                // A status field other than A (valid), or a time of exactly 235959.000, is a
+                // receiver warning; otherwise the data is valid.
+                if (RMCPar[1]=="235959.000" || RMCPar[2] != "A") 
                 {
                     RMC.Status1 = NmeaUbloxComSms.StatusData.NavigationsReceverWarning; 
                 }
