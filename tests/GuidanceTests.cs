@@ -73,8 +73,12 @@ namespace FieldTerminal.Tests
             Near(new CPointF(40, -50), LinePatron.GetPointAFromCurrent(), 1e-3);
             Near(new CPointF(40, 150), LinePatron.GetPointBFromCurrent(), 1e-3);
 
+            // A job loaded while a line is being captured ends the capture.
+            LinePatron.ProcessTypePoint(p, TypePointCuves.StartLine, TypeReferToGenerateCurve.None);
             LinePatron.ClearAllList();
             Assert.True(LinePatron.LoadPatronFromFile("ab"));
+            LinePatron.PointCurrentRelative = p;
+            Assert.False(LinePatron.Status.IsProcessLine);
             Near(new CPointF(0, 150), LinePatron.GetPointBFromOrg(), 1e-3);
 
             // The guide file for the steering controller: origin record and the line A·x + B·y + C = 0.
@@ -192,6 +196,17 @@ namespace FieldTerminal.Tests
             Assert.NotEmpty(CurvesMat.Curves.Job.RightPoints);
             Assert.All(CurvesMat.Curves.Job.RightPoints, q => Assert.Equal(10, q.X, 2));
             Assert.All(CurvesMat.Curves.Job.LeftPoints, q => Assert.Equal(-10, q.X, 2));
+
+            // A pass's corner that cannot be rounded leaves the pass whole: one at the second
+            // vertex, and one whose moved corner lies past the last point.
+            var round = typeof(CurvesCreate).GetMethod("RoundVertices", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static, null, new[] { typeof(List<CPointF>), typeof(float), typeof(float) }, null);
+            foreach (var pass in new[] {
+                new List<CPointF> { new CPointF(0, 0), new CPointF(10, 0), new CPointF(10, 10), new CPointF(10, 20), new CPointF(10, 30) },
+                new List<CPointF> { new CPointF(-22, -200), new CPointF(-12, -100), new CPointF(-2, 0), new CPointF(0, 0), new CPointF(0, 5), new CPointF(0, 10) } })
+            {
+                var whole = pass.ToList();
+                Assert.Equal(whole, (List<CPointF>)round.Invoke(null, new object[] { pass, (float)(5 * Math.PI / 180), 20f }));
+            }
         }
 
         [Fact]

@@ -134,8 +134,8 @@ namespace _LinePatron
                 {
                     #region Color1
 
-                    internal static Pen HeadPen = new Pen(Color.FromArgb(0x77E5B1));
-                    internal static Color HeadColor = Color.FromArgb(0x77E5B1);
+                    internal static Pen HeadPen = new Pen(Color.FromArgb(255, 0x77, 0xE5, 0xB1));
+                    internal static Color HeadColor = Color.FromArgb(255, 0x77, 0xE5, 0xB1);
 
                     public static Color Color1
                     {
@@ -164,8 +164,8 @@ namespace _LinePatron
             {
                 #region Color1
 
-                internal static Pen LinePen = new Pen(Color.FromArgb(0x77E5B1));
-                internal static Color LineColor = Color.FromArgb(0x77E5B1);
+                internal static Pen LinePen = new Pen(Color.FromArgb(255, 0x77, 0xE5, 0xB1));
+                internal static Color LineColor = Color.FromArgb(255, 0x77, 0xE5, 0xB1);
 
                 public static Color Color1
                 {
@@ -194,7 +194,7 @@ namespace _LinePatron
             {
                 #region Color1
 
-                public static Color Color1 = Color.FromArgb(0x77E5B1);
+                public static Color Color1 = Color.FromArgb(255, 0x77, 0xE5, 0xB1);
                 #endregion
 
                 #region Widht
@@ -345,6 +345,7 @@ namespace _LinePatron
             Setup.FileName = file;
             Setup.PathWorksFile = Setup.PathWorks + "\\" + Setup.FileName;
             Directory.CreateDirectory(Setup.PathWorksFile);
+            CancelAllProcessOfLoad();
             ClearAllList();
             Status.IsFileOpenOk = true;
             try

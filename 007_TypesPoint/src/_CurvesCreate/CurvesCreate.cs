@@ -636,7 +636,7 @@ namespace _CurvesCreate
                                         oldAngle = GetAngle(oldCorner, t[forward]);
                                         ShiftQuarterIfLow(ref oldAngle, ref newAngle);
                                     }
-                                    while (forward < t.Count && Math.Abs(oldAngle - newAngle) > HalfPi);
+                                    while (forward < t.Count - 1 && Math.Abs(oldAngle - newAngle) > HalfPi);
                                     back--;
                                     tangentLength = GetTangentLength(roundRadius, GetAngle(corner, t[forward]), GetAngle(t[back], corner));
                                 }
@@ -707,6 +707,14 @@ namespace _CurvesCreate
                         {
                             result.Add(t[i]);
                         }
+                    }
+                    else
+                    {
+                        // A corner at the second vertex, or past the cap, is left as it is, and
+                        // the pass ends with the points unchanged.
+                        result.Clear();
+                        result.AddRange(t);
+                        break;
                     }
                 }
                 else
