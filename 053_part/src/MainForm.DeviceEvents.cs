@@ -362,6 +362,10 @@ using _PilotSetDriftLine;
             }
             catch
             {
+                // A failure after the ports were closed reopens them and lowers busyDepth, as the
+                // end of the run does.
+                SetPortsState(true, true, true);
+                busyDepth--;
             }
             Counter1500Ms = 0;
         }
