@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -427,6 +428,33 @@ namespace FieldTerminal.Tests
                 Assert.Equal(FirmwareUpdater.UpdateErrorStatus.UnknownError, FirmwareUpdater.errorStatus);
                 Exit(loader);
             }
+
+            // The device unplugged while the image is written: the update ends as lost. The port
+            // is opened to the bootloader as the loader does.
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".EHEX");
+            File.WriteAllBytes(file, UpdaterFile());
+            Assert.True(FirmwareUpdater.OpenFile(file));
+            using (var unplugged = new PtyCable())
+            using (var port = new SerialPort(unplugged.ProgramPort, 9600) { WriteTimeout = 100 })
+            {
+                var gone = new SerialBootloader(unplugged);
+                PlayUpdater(gone, new List<int>());
+                var play = gone.Framed;
+                gone.Framed = (cmd, data) =>
+                {
+                    if (cmd != 0x50)
+                        return play(cmd, data);
+                    unplugged.Dispose();
+                    return null;
+                };
+                port.Open();
+                port.Write(StringTable.bb(1685404292));
+                FirmwareUpdater.StartUpdate(port);
+                PtyCable.Wait(() => FirmwareUpdater.updateStatus != FirmwareUpdater.UpdateStatus.InProgress, 10000);
+            }
+            File.Delete(file);
+            Assert.Equal(FirmwareUpdater.UpdateStatus.Error, FirmwareUpdater.updateStatus);
+            Assert.Equal(FirmwareUpdater.UpdateErrorStatus.CommuncationLost, FirmwareUpdater.errorStatus);
         }
 
         [Fact]

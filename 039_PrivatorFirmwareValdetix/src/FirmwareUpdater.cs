@@ -554,10 +554,16 @@ namespace Privator.Firmware.Valdetix {
         }
 
         /// <summary>
-        /// The thread entry point. Status and Percentage are the only results it produces.
+        /// The thread entry point. Status and Percentage are the only results it produces: a port
+        /// that fails while it is written or read (the device unplugged) ends the update as lost.
         /// </summary>
         private static void RunUpdateThread() {
-            PerformUpdate();
+            try {
+                PerformUpdate();
+            } catch (Exception) {
+                updateStatus = UpdateStatus.Error;
+                errorStatus = UpdateErrorStatus.CommuncationLost;
+            }
         }
     }
 }
