@@ -191,12 +191,13 @@ namespace FieldTerminal.Tests
             // The gasoline tab's forward key sends page 1 with its keys' values.
             using (SmsController sms = new SmsController())
             {
+                // Set before the send: the controller's answers to its requests stay queued on the bus.
+                sms.Pages[10] = new byte[] { 10, 0, 0xE8, 0x03, 0, 0, 0, 0 };
                 Click(Field<Button>(conf, "buttonNextGasoline"));
                 Assert.Equal(new byte[] { 1, 20, 0, 12, 150, 0, 0, 0 }, sms.Pages[1]);
 
                 // The pointer passing over the sensors tab's read and scan keys reads nothing; a
                 // press on the read key reads the tool page.
-                sms.Pages[10] = new byte[] { 10, 0, 0xE8, 0x03, 0, 0, 0, 0 };
                 foreach (string key in new[] { "teclaConfIbTdSensor50", "teclaConfIbTdMotorVoltage3" })
                     typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Control>(conf, key), new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0) });
                 Assert.Equal(600, BackInfoSteerSms.ToolConfig1.Width_ui16);
