@@ -196,10 +196,10 @@ namespace FieldTerminal.Tests
                 Click(Field<Button>(conf, "buttonNextGasoline"));
                 Assert.Equal(new byte[] { 1, 20, 0, 12, 150, 0, 0, 0 }, sms.Pages[1]);
 
-                // The pointer passing over the sensors tab's read and scan keys reads nothing; a
+                // The pointer moving over the sensors tab's read and scan keys reads nothing; a
                 // press on the read key reads the tool page.
                 foreach (string key in new[] { "teclaConfIbTdSensor50", "teclaConfIbTdMotorVoltage3" })
-                    typeof(Control).GetMethod("OnMouseMove", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<Control>(conf, key), new object[] { new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0) });
+                    move(Field<Control>(conf, key));
                 Assert.Equal(600, BackInfoSteerSms.ToolConfig1.Width_ui16);
                 Press(Field<Control>(conf, "teclaConfIbTdSensor50"));
                 Assert.Equal(1000, BackInfoSteerSms.ToolConfig1.Width_ui16);
