@@ -77,11 +77,15 @@ namespace FieldTerminal.Tests
             }
         }
 
+        // A killed socat leaves its links behind, and the pty they name goes to a later cable:
+        // a port name kept in the settings would open that cable. The links go with the cable.
         public void Dispose()
         {
             if (!socat.HasExited)
                 socat.Kill();
             socat.WaitForExit();
+            if (Directory.Exists(Path.GetDirectoryName(ProgramPort)))
+                Directory.Delete(Path.GetDirectoryName(ProgramPort), true);
         }
     }
 

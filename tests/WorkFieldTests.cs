@@ -137,14 +137,6 @@ namespace FieldTerminal.Tests
             var demo = _BackInfoCanSteer.BackInfoCanSteer.DemoMode;
             try
             {
-                // An application map on the equator at 0.62 E, opened by the job manager: the
-                // simulator starts at its centre, where degrees and minutes need their leading zeros.
-                string map = "m" + Guid.NewGuid().ToString("N").Substring(0, 8);
-                DoseAndMapTests.WriteMap(_ShpAppJr.ShpAppJr.PathWorks, map, 0.62, 0, 0.0012, 0.0009, new float[] { 60 });
-                using (Ui.Answer(true))
-                    DoseAndMapTests.OpenFromJobManager(main, "ListApps", map, "ButtOpenApp");
-                Assert.True(AppState.MyMapProjectIsValid);
-
                 // The steering controller's demo: its speed drives the simulator's fixes, with no
                 // receiver.
                 _BackInfoCanSteer.BackInfoCanSteer.DemoMode = 1;
@@ -152,6 +144,16 @@ namespace FieldTerminal.Tests
                 Assert.True(ModeFlags.ReplayActive);
                 _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_Speed_kph = 36f;
                 _GuruCom.GuruCom.AGS.SimulatorSteer.Demo_WheelAngle_deg = 5f;
+                Tick(main, 2);
+
+                // An application map on the equator at 0.62 E, opened by the job manager once the
+                // fixes come: the simulator starts at its centre, where degrees and minutes need
+                // their leading zeros.
+                string map = "m" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                DoseAndMapTests.WriteMap(_ShpAppJr.ShpAppJr.PathWorks, map, 0.62, 0, 0.0012, 0.0009, new float[] { 60 });
+                using (Ui.Answer(true))
+                    DoseAndMapTests.OpenFromJobManager(main, "ListApps", map, "ButtOpenApp");
+                Assert.True(AppState.MyMapProjectIsValid);
                 Tick(main, 2);
                 Ui.Invoke(main, "StartNewWork", "demo" + Environment.TickCount);
                 Tick(main, 1);
