@@ -159,12 +159,12 @@ namespace FieldTerminal.Tests
         [Fact]
         public void ModuleFramesCarryTheOperatorsDoseAndTheRegulatorKeys()
         {
-            string port = BackInfo.PortModuleNumber, boxPort = BackInfo.PortModuleSwicheraNumber;
-            var boxMode = BackInfo.ModuleSwichera1;
             using (var module = new PtyCable())
             using (var box = new PtyCable())
             {
                 MainForm main = WorkJobTests.BehindTheGate();
+                string port = BackInfo.PortModuleNumber, boxPort = BackInfo.PortModuleSwicheraNumber;
+                var boxMode = BackInfo.ModuleSwichera1;
                 Action<int> tick = n => { for (int i = 0; i < n; i++) Ui.Invoke(main, "OnMainTimerTick", null, EventArgs.Empty); };
                 _GpsHelperComun.GpsHelperComun.Status.ThereIsComm = _GpsHelperComun.GpsHelperComun.Status.SignAvailable = true;
                 try
@@ -225,11 +225,11 @@ namespace FieldTerminal.Tests
         [Fact]
         public void AfterANewerFirmwareAnswerTheModuleGetsTheNewerSettingsImage()
         {
-            string port = BackInfo.PortModuleNumber;
-            int delay = BackInfo.DelayStartToSyncGeneral;
             using (var module = new PtyCable())
             {
                 MainForm main = WorkJobTests.BehindTheGate();
+                string port = BackInfo.PortModuleNumber;
+                int delay = BackInfo.DelayStartToSyncGeneral;
                 try
                 {
                     // The section module on its port in manual sections, no wait before serving.
@@ -268,12 +268,12 @@ namespace FieldTerminal.Tests
         [Fact]
         public void FlowMasterFramesTankLevelAndLowTankAlarm()
         {
-            var mode = BackInfo.ModuleMFRMode1;
-            string port = BackInfo.PortModuleMFRNumber;
-            short minimum = BackInfo.RegLevelMinimumTank;
             using (var cable = new PtyCable())
             {
                 MainForm main = WorkJobTests.BehindTheGate();
+                var mode = BackInfo.ModuleMFRMode1;
+                string port = BackInfo.PortModuleMFRNumber;
+                short minimum = BackInfo.RegLevelMinimumTank;
                 var master = Ui.Field<_MasterFlowRs232Com.MasterFlowRs232Com>(main, "masterFlowPort");
                 try
                 {
@@ -357,11 +357,11 @@ namespace FieldTerminal.Tests
         [Fact]
         public void ToolMonitorOpensThePortItsSettingNames()
         {
-            string port = BackInfo.ToolMonitorPortName;
-            bool enable = BackInfo.ToolMonitorRunAppEnable;
             using (var cable = new PtyCable())
             {
                 MainForm main = WorkJobTests.BehindTheGate();
+                string port = BackInfo.ToolMonitorPortName;
+                bool enable = BackInfo.ToolMonitorRunAppEnable;
                 try
                 {
                     // The port and the switch as the other-settings dialog saves them.
