@@ -84,8 +84,9 @@ namespace FieldTerminal.Tests
             if (!socat.HasExited)
                 socat.Kill();
             socat.WaitForExit();
-            if (Directory.Exists(Path.GetDirectoryName(ProgramPort)))
-                Directory.Delete(Path.GetDirectoryName(ProgramPort), true);
+            string dir = Path.GetDirectoryName(ProgramPort);
+            if (Directory.Exists(dir))
+                Directory.Delete(dir, true);
         }
     }
 
