@@ -298,6 +298,15 @@ namespace FieldTerminal.Tests
             }
         }
 
+        /// <summary>Runs act under a culture whose decimal separator is a comma.</summary>
+        static void InSpanish(Action act)
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-ES");
+            try { act(); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
         [Fact]
         public void SectionModuleGetsTheSectionStatesInItsFrames()
         {
@@ -307,8 +316,9 @@ namespace FieldTerminal.Tests
                 Assert.True(panel.PortConfAndOpen(cable.ProgramPort, 19200));
                 panel.UEnableModulo = true;
 
-                // Map mode: the computed valves, play (bit 15) and the keys (play, up).
-                panel.SendMsnToSyncroAuto(true, true, false, 12.5f, 80f, new[] { true, false, true });
+                // Map mode: the computed valves, play (bit 15) and the keys (play, up). A culture
+                // with a decimal comma still writes a point.
+                InSpanish(() => panel.SendMsnToSyncroAuto(true, true, false, 12.5f, 80f, new[] { true, false, true }));
                 Assert.True(panel.ListSections[0].UPlay && panel.ListSections[2].UStateSimpleAuto);
                 string auto = Nmea("PSCG,02,03,12.5,80.0,8005,");
                 Assert.Equal(auto, cable.ReadUntil(auto));
@@ -357,7 +367,7 @@ namespace FieldTerminal.Tests
                     return panel.StatusRs232.Fail;
                 };
 
-                Assert.False(receive(Nmea("PSCG,00,02,07,12.5,80.0,03E8,")));
+                InSpanish(() => Assert.False(receive(Nmea("PSCG,00,02,07,12.5,80.0,03E8,"))));
                 Assert.Equal("PRM", raised);
                 Assert.Equal(12.5f, panel.InfoModule.LxM);
                 Assert.Equal(80f, panel.InfoModule.LxHa);

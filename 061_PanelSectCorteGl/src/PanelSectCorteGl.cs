@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -479,12 +480,11 @@ namespace _PanelSectCorteGl
 
 
 
-            // Speed and setpoint are written with one decimal using the current culture. A culture
-            // with a comma decimal separator would add an extra field to this comma-separated
-            // frame.
+            // Speed and setpoint are written with one decimal and a point, whatever the culture, so
+            // a decimal comma cannot add a field to this comma-separated frame.
             msn = "$PSCG,02," + string.Format("{0:" + "X2" + "}", Keys) + ",";
-            msn += Speed.ToString("F1") + ",";
-            msn += SetpointLxHa.ToString("F1") + ",";
+            msn += Speed.ToString("F1", CultureInfo.InvariantCulture) + ",";
+            msn += SetpointLxHa.ToString("F1", CultureInfo.InvariantCulture) + ",";
             msn += string.Format("{0:" + "X4" + "}", SectOn) + ",";
 
 
@@ -558,8 +558,8 @@ namespace _PanelSectCorteGl
             // Unlike the automatic variant, bit 15 (virtual play) is never set here. Play reaches
             // the module only through bit 0 of Keys.
             msn = "$PSCG,02," + string.Format("{0:" + "X2" + "}", Keys) + ",";
-            msn += Speed.ToString("F1") + ",";
-            msn += SetpointLxHa.ToString("F1") + ",";
+            msn += Speed.ToString("F1", CultureInfo.InvariantCulture) + ",";
+            msn += SetpointLxHa.ToString("F1", CultureInfo.InvariantCulture) + ",";
             msn += string.Format("{0:" + "X4" + "}", SectOn) + ",";
 
 
@@ -1255,8 +1255,8 @@ namespace _PanelSectCorteGl
                     //Fin del cambio de modo de las secciones
 
 
-                    InfoModule.LxM = Convert.ToSingle(DataSplit[4]);
-                    InfoModule.LxHa = Convert.ToSingle(DataSplit[5]);
+                    InfoModule.LxM = Convert.ToSingle(DataSplit[4], CultureInfo.InvariantCulture);
+                    InfoModule.LxHa = Convert.ToSingle(DataSplit[5], CultureInfo.InvariantCulture);
                     InfoModule.LevelTank = Convert.ToUInt16(DataSplit[6], 16);
                 }
                 catch
@@ -1277,9 +1277,9 @@ namespace _PanelSectCorteGl
 
                 try
                 {
-                    InfoMain.Ha = Convert.ToSingle(DataSplit[3]);
-                    InfoMain.Tn = Convert.ToSingle(DataSplit[4]);
-                    InfoMain.Time = Convert.ToSingle(DataSplit[5]);
+                    InfoMain.Ha = Convert.ToSingle(DataSplit[3], CultureInfo.InvariantCulture);
+                    InfoMain.Tn = Convert.ToSingle(DataSplit[4], CultureInfo.InvariantCulture);
+                    InfoMain.Time = Convert.ToSingle(DataSplit[5], CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -1363,12 +1363,12 @@ namespace _PanelSectCorteGl
 
                 try
                 {
-                    InfoTestReceived.LxHa = Convert.ToSingle(DataSplit[3]);
-                    InfoTestReceived.Error = Convert.ToSingle(DataSplit[4]);
-                    InfoTestReceived.TermProportional = Convert.ToSingle(DataSplit[5]);
-                    InfoTestReceived.TermIntegral= Convert.ToSingle(DataSplit[6]);
-                    InfoTestReceived.Output= Convert.ToSingle(DataSplit[7]);
-                    InfoTestReceived.LxM = Convert.ToSingle(DataSplit[8]);
+                    InfoTestReceived.LxHa = Convert.ToSingle(DataSplit[3], CultureInfo.InvariantCulture);
+                    InfoTestReceived.Error = Convert.ToSingle(DataSplit[4], CultureInfo.InvariantCulture);
+                    InfoTestReceived.TermProportional = Convert.ToSingle(DataSplit[5], CultureInfo.InvariantCulture);
+                    InfoTestReceived.TermIntegral= Convert.ToSingle(DataSplit[6], CultureInfo.InvariantCulture);
+                    InfoTestReceived.Output= Convert.ToSingle(DataSplit[7], CultureInfo.InvariantCulture);
+                    InfoTestReceived.LxM = Convert.ToSingle(DataSplit[8], CultureInfo.InvariantCulture);
 
     
                     Byte param = Convert.ToByte(DataSplit[9], 16);
