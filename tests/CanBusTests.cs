@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Xml.Serialization;
 using Xunit;
 using _GuruCanComm;
 using _GuruCom;
@@ -114,6 +116,16 @@ namespace FieldTerminal.Tests
             Assert.Equal(0x18EAE680u, frames[2].Id);
             Assert.Equal(new byte[] { 0x05, 0xF8, 0x01 }, frames[2].Data);
             guru.ClosePort(1);
+
+            // A filter table that another reader holds open still opens the port: it is only read.
+            string table = Path.Combine(Path.GetDirectoryName(typeof(GuruCom).Assembly.Location), "inuse_IDFlexCan.xml");
+            using (var file = File.Create(table))
+                new XmlSerializer(typeof(GuruCom.IDTable)).Serialize(file, new GuruCom.IDTable());
+            using (new FileStream(table, FileMode.Open, FileAccess.Read, FileShare.Read))
+                guru.OpenPort(1, 128, "inuse");
+            Assert.True(GuruCom.Status.PortOpend);
+            guru.ClosePort(1);
+            File.Delete(table);
         }
 
         [Fact]

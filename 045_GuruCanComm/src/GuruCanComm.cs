@@ -232,7 +232,7 @@ namespace _GuruCanComm
             if (File.Exists(aux))
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(IDTable));
-                using (FileStream fs = new FileStream(aux, FileMode.Open))
+                using (FileStream fs = new FileStream(aux, FileMode.Open, FileAccess.Read))
                 {
                     // Replaces the whole table. XmlSerializer throws InvalidOperationException on
                     // malformed XML, and the port settings above have already been applied by

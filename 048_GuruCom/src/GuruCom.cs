@@ -510,7 +510,7 @@ namespace _GuruCom
             if (File.Exists(PutrPath))
             {
                 XmlSerializer mySerializer = new XmlSerializer(typeof(IDTable));
-                using (FileStream myFileStream = new FileStream(PutrPath, FileMode.Open))
+                using (FileStream myFileStream = new FileStream(PutrPath, FileMode.Open, FileAccess.Read))
                 {
                     // The deserialized table replaces idFilterTable completely. An empty list in the file is
                     // treated the same as a missing file.

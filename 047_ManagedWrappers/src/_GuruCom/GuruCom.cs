@@ -2146,7 +2146,7 @@ namespace _GuruCom
                     // element of IDTableEntry items. A malformed file throws out of OpenPort with
                     // PortOpend still false.
                     XmlSerializer serializer = new XmlSerializer(typeof(IDTable));
-                    using (FileStream fs = new FileStream(filename, FileMode.Open))
+                    using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
                     {
                         idTable = (IDTable)serializer.Deserialize(fs);
                     }
