@@ -35,7 +35,9 @@ namespace FieldTerminal.Tests
             ModeFlags.PilotEnabled = true;
             _BackInfoPilot.BackInfoPilot.FileToJob = "ab";
             _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess1 = _BackInfoPilot.BackInfoPilot.Pilot.PatronGuie.TypeProcess.Reload1;
-            _LinePatron.LinePatron.Status.IsProcessLine = false;
+            // The job's line store, as a new job makes it: the line is saved in its folder.
+            _LinePatron.LinePatron.Setup.PathWorks = AppState.WorkDirectory;
+            _LinePatron.LinePatron.CreateNewWork("ab");
             var frames = new List<CanPeer.Frame>();
             var controller = new Thread(() =>
             {
@@ -153,7 +155,7 @@ namespace FieldTerminal.Tests
             MainForm main = BehindGate();
             GuruCom can = Driving(main);
             _LinePatron.LinePatron.Setup.PathWorks = AppState.WorkDirectory;
-            _LinePatron.LinePatron.CancelAllProcessOfLoad();
+            _LinePatron.LinePatron.CreateNewWork("ab");
             _BackInfoPilot.BackInfoPilot.TypeOfGuie = TypeCuves.Lines;
 
             CurveData.PointCurrentAverage = new CPointF(5, 0);

@@ -11,6 +11,7 @@ using _FlagGl;
 using _GeometryGuaja;
 using _LinePatron;
 using _MachineGl;
+using _MensajesPro;
 using _MapJobJr;
 using _OpenGLControl;
 using _PatronGuieLine;
@@ -91,6 +92,16 @@ namespace FieldTerminal.Tests
                 Assert.Equal(0, la * q.X + lb * q.Y + lc, 4);
             // Positive to the right of A to B.
             Assert.Equal(40, la * 40 + lb * 7 + lc, 4);
+
+            // A line whose file cannot be written (a folder holds its name) shows why.
+            string file = LinePatron.Setup.PathWorksFile + "\\" + "P_ABOrg.tco";
+            File.Delete(file);
+            Directory.CreateDirectory(file);
+            string shown = null;
+            Ui.WhenShown<CMensajeOK>(m => { shown = m.label1.Text; m.Close(); });
+            LinePatron.ProcessTypePoint(p, TypePointCuves.StartLine, TypeReferToGenerateCurve.None);
+            LinePatron.ProcessTypePoint(b, TypePointCuves.EndLine, TypeReferToGenerateCurve.None);
+            Assert.Contains("P_ABOrg.tco", shown);
         }
 
         static List<CPointF> RecordCurve()
@@ -309,6 +320,14 @@ namespace FieldTerminal.Tests
             MapJobJr.SaveListsToFileV1(true);
             Assert.Equal(shp, File.ReadAllBytes(job + ".shp"));
             Assert.Equal(shx, File.ReadAllBytes(job + ".shx"));
+
+            // Closed with a .shp that cannot be written (a folder holds its name): the reason shows.
+            File.Delete(job + ".shp");
+            Directory.CreateDirectory(job + ".shp");
+            string shown = null;
+            Ui.WhenShown<CMensajeOK>(m => { shown = m.label1.Text; m.Close(); });
+            MapJobJr.CloseMap();
+            Assert.Contains("job.shp", shown);
         }
 
         [Fact]

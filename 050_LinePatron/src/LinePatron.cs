@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using EvaluationPointCurve;
 using OpenGLES;
 using TypesPoint;
+using _MensajesPro;
 using _OpenGL;
 
 namespace _LinePatron
@@ -473,10 +474,12 @@ namespace _LinePatron
 
 
             }
-            catch
+            catch (Exception ex)
             {
                 Status.IsFileOpenOk = false;
-
+                CMensajeOK cMensajeOK = new CMensajeOK(Setup.FileName, ex.Message);
+                cMensajeOK.ShowDialog();
+                cMensajeOK.Dispose();
             }
         }
 

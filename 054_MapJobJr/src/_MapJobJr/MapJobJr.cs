@@ -764,8 +764,8 @@ namespace _MapJobJr
         /// <summary>
         /// This writes a different layout from SaveListsToFileV0: the .shp holds the header fields
         /// in order followed by raw point pairs, and the .shx holds only one point count per
-        /// polygon. LoadListsFromFileV1 reads this layout back. Any failure while writing is
-        /// ignored.
+        /// polygon. LoadListsFromFileV1 reads this layout back. A failure while writing either file
+        /// is shown in a message, as the settings' saves show theirs.
         /// </summary>
         public static void SaveListsToFileV1(bool FileHeader)
         {
@@ -810,8 +810,11 @@ namespace _MapJobJr
                     bWriter.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CMensajeOK cMensajeOK = new CMensajeOK(MapJobJr.Setup.FileName, ex.Message);
+                cMensajeOK.ShowDialog();
+                cMensajeOK.Dispose();
             }
 
             try
@@ -825,8 +828,11 @@ namespace _MapJobJr
                     bWriter2.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                CMensajeOK cMensajeOK = new CMensajeOK(MapJobJr.Setup.FileName, ex.Message);
+                cMensajeOK.ShowDialog();
+                cMensajeOK.Dispose();
             }
         }
 
