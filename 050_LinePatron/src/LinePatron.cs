@@ -477,9 +477,7 @@ namespace _LinePatron
             catch (Exception ex)
             {
                 Status.IsFileOpenOk = false;
-                CMensajeOK cMensajeOK = new CMensajeOK(Setup.FileName, ex.Message);
-                cMensajeOK.ShowDialog();
-                cMensajeOK.Dispose();
+                new Mensaje().MostrarOK(Setup.FileName, ex.Message);
             }
         }
 

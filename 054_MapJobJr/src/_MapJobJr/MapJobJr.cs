@@ -812,9 +812,7 @@ namespace _MapJobJr
             }
             catch (Exception ex)
             {
-                CMensajeOK cMensajeOK = new CMensajeOK(MapJobJr.Setup.FileName, ex.Message);
-                cMensajeOK.ShowDialog();
-                cMensajeOK.Dispose();
+                new Mensaje().MostrarOK(MapJobJr.Setup.FileName, ex.Message);
             }
 
             try
@@ -830,9 +828,7 @@ namespace _MapJobJr
             }
             catch (Exception ex)
             {
-                CMensajeOK cMensajeOK = new CMensajeOK(MapJobJr.Setup.FileName, ex.Message);
-                cMensajeOK.ShowDialog();
-                cMensajeOK.Dispose();
+                new Mensaje().MostrarOK(MapJobJr.Setup.FileName, ex.Message);
             }
         }
 
